@@ -1,0 +1,27 @@
+using RENBEBEX.BOL.Domain.Enums.Security;
+namespace RENBEBEX.PrinoNex.Controllers
+{
+    using Microsoft.AspNetCore.Mvc;
+    using Interfaces.Filters;
+    using Models.ViewModels;
+    using Controllers.Attributes;
+
+    // url: /CustomiseSite
+    [RoleAuthorize(Role.SystemAdmin)]
+    [Route("CustomiseSite")]
+    [Controllers.Attributes.IgnoreDatabaseValidation]
+    [IgnoreSelectionValidation]
+    public class CustomiseSiteController : BaseLayoutController
+    {
+        // url: /CustomiseSite
+        // url: /CustomiseSite/Index
+        [Route("")]
+        [Route("Index")]
+        [HttpGet]
+        public ActionResult Index()
+        {
+            var vm = new CustomiseSite();
+            return View(vm);
+        }
+    }
+}

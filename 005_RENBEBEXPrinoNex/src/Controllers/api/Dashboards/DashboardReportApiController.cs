@@ -1,0 +1,53 @@
+using AutoMapper;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Interfaces.Managers.Dashboards;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.PrinoNex.Attributes;
+using RENBEBEX.PrinoNex.Models.Requests.Dashboards;
+using RENBEBEX.PrinoNex.Models.Responses.Dashboards;
+using Microsoft.AspNetCore.Mvc;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace RENBEBEX.PrinoNex.Controllers.api.Dashboards;
+
+[Route("api/dashboards/{dashboardId:int}/reports/{widgetId:int}")]
+[ObjectAuthorize(GatewayObjectType.Dashboard, "dashboardId", RedirectPath = "/NoAccess", Mode = PermissionType.ReadOnly)]
+[FeatureAuthorize(FeatureCode.ActionPlanDashboard)]
+[ApiController]
+public class DashboardReportApiController : ControllerBase
+{
+    private readonly IDashboardReportWidgetManager _dashboardReportWidgetManager;
+    private readonly IUserPrincipalityFactory _userPrincipalityFactory;
+    private readonly IMapper _mapper;
+
+    public DashboardReportApiController(IDashboardReportWidgetManager dashboardReportWidgetManager, IUserPrincipalityFactory userPrincipalityFactory, IMapper mapper)
+    {
+        _dashboardReportWidgetManager = dashboardReportWidgetManager;
+        _userPrincipalityFactory = userPrincipalityFactory;
+        _mapper = mapper;
+    }
+
+    [HttpGet]
+    [Route("")]
+    public async Task<IActionResult> GetDataAsync(int widgetId)
+    {
+        var principalities = _userPrincipalityFactory.GetPrincipalities();
+
+        var reportWidget = await _dashboardReportWidgetManager.GetAsync(widgetId, principalities).ConfigureAwait(false);
+
+        return Ok(_mapper.Map<ReportWidgetDataResponse>(reportWidget));
+    }
+
+    [HttpPut]
+    [Route("")]
+    public async Task<IActionResult> UpdateAsync(ReportWidgetDataRequest request)
+    {
+        var reportItems = _mapper.Map<IEnumerable<BOL.ClientData.Dashboards.ReportWidget.ReportWidgetItem>>(request.Reports);
+
+        await _dashboardReportWidgetManager.UpdateAsync(request.Id, request.Title, reportItems).ConfigureAwait(false);
+
+        return Ok(request.Id);
+    }
+}

@@ -1,0 +1,47 @@
+using RENBEBEX.BOL.Domain.Actions;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using RENBEBEX.PrinoNex.Attributes;
+using RENBEBEX.PrinoNex.Domain.Actions.Pipelines;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.StaticFiles;
+using User = RENBEBEX.BOL.Domain.Users.User;
+using RENBEBEX.BOL.Domain;
+using RENBEBEX.BOL.Domain.Gateway.Organisations;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Files;
+
+namespace RENBEBEX.PrinoNex.Controllers.api.GatewayEmbeddedFiles;
+
+[Route("api/embeddedfiles")]
+[ApiController]
+public class GatewayEmbeddedFileApiController : ControllerBase
+{
+    private readonly IEmbeddedFileRepository _gatewayEmbeddedFileRepository;
+
+    public GatewayEmbeddedFileApiController(IEmbeddedFileRepository gatewayEmbeddedFileRepository)
+    {
+        _gatewayEmbeddedFileRepository = gatewayEmbeddedFileRepository;
+    }
+
+    [FeatureAuthorize(FeatureCode.Organisations)]
+    [HttpGet]
+    [Route("{id}/download")]
+    public async Task<IActionResult> DownloadFileAsync(int id)
+    {
+        var file = await _gatewayEmbeddedFileRepository.GetFileByIdAsync(id).ConfigureAwait(false);
+        new FileExtensionContentTypeProvider().TryGetContentType(file.FileName, out var contentType);
+        return File(file.File, contentType ?? "application/octet-stream", file.FileName);
+    }
+
+    [RoleAuthorize(Role.Admin)]
+    [HttpGet]
+    [Route("{id}/download/admin")]
+    public async Task<IActionResult> AdminDownloadFileAsync(int id)
+    {
+        var file = await _gatewayEmbeddedFileRepository.GetFileByIdAsync(id).ConfigureAwait(false);
+        new FileExtensionContentTypeProvider().TryGetContentType(file.FileName, out var contentType);
+        return File(file.File, contentType ?? "application/octet-stream", file.FileName);
+    }
+}

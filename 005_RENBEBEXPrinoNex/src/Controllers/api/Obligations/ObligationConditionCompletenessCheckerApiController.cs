@@ -1,0 +1,102 @@
+namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using BOL;
+    using BOL.ClientData.Obligations;
+    using BOL.Interfaces.Managers.Obligations;
+    using BOL.Interfaces.Managers.Security;
+    using BOL.Interfaces.Repositories.Data.CompletenessCheckers;
+    using RENBEBEX.BOL.Domain.Enums.Security;
+    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using Microsoft.AspNetCore.Mvc;
+    using Models.Api.Response.Obligation;
+
+    /// <summary>
+    /// This uses the same authorization stack as the other condition link controllers. Reads need
+    /// MONITORING plus object access to the obligation and the condition, and writes also need the
+    /// desktop administrator role.
+    /// </summary>
+    [Route("api/{databaseId:int}/obligations/{obligationId:int}/conditions/{conditionId:int}/completenesscheckers")]
+    [RoleAuthorize(Role.MONITORING)]
+    [FeatureAuthorize(FeatureCode.OBLIGATIONS, FeatureCode.OBLIGATIONCLONING, Condition = BooleanCondition.ANY)]
+    [ObjectAuthorize(ObjectType.OBLIGATION, "obligationId")]
+    [ObjectAuthorize(ObjectType.CONDITION, "conditionId")]
+    [ApiController]
+    [UnchangedCase]
+    public class ObligationConditionCompletenessCheckerApiController : ControllerBase
+    {
+        private readonly IUserPrincipalityFactory _userPrincipalityFactory;
+        private readonly ICompletenessCheckerRepository _completenessCheckerRepository;
+        private readonly IObligationManager _obligationManager;
+
+        public ObligationConditionCompletenessCheckerApiController(IUserPrincipalityFactory userPrincipalityFactory,
+                                                                   ICompletenessCheckerRepository completenessCheckerRepository,
+                                                                   IObligationManager obligationManager)
+        {
+            _userPrincipalityFactory = userPrincipalityFactory;
+            _completenessCheckerRepository = completenessCheckerRepository;
+            _obligationManager = obligationManager;
+        }
+
+        [HttpGet]
+        [Route("details")]
+        public async Task<IActionResult> GetDataTableListAsync(int conditionId)
+        {
+            // Last_page is 0 because the full list is sent in one page, and the client does not
+            // page it.
+            var model = new ObligationConditionLinkDataTableResponse { Last_page = 0 };
+
+            // Unlike the action plans, completeness checkers are not filtered by data binding, so
+            // every checker linked to the condition is listed.
+            var list = await _completenessCheckerRepository.GetByConditionAsync(conditionId).ConfigureAwait(false);
+            model.Data = list.Select(x => new KeyValuePair<int, string>(x.Id, x.Name)).ToList();
+
+            return Ok(model);
+        }
+
+        [HttpPost]
+        [Route("")]
+        [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
+        public IActionResult AddLink(int conditionId, [FromBody] int completenessCheckerId)
+        {
+            var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
+
+            // lObjectID holds the checker id. The CompletenessChecker type keeps it apart from
+            // other object kinds that use the same number.
+            var newLink = new ObligationConditionLink
+            {
+                lConditionID = conditionId,
+                lObjectID = completenessCheckerId,
+                Type = ObligationConditionType.CompletenessChecker
+            };
+
+            // The desktop user id goes with the save so that the manager can attribute the change.
+            _obligationManager.SaveObligationConditionLink(userPrincipality.GetDesktopUserId(), newLink);
+            return Ok(true);
+        }
+
+        [HttpGet]
+        [Route("unselected")]
+        public async Task<IActionResult> GetUnselectedAsync(int conditionId)
+        {
+            // This returns the checkers that are not yet linked to the condition, which are the
+            // candidates the client can offer for AddLink.
+            var items = await _completenessCheckerRepository.GetNotInConditionAsync(conditionId).ConfigureAwait(false);
+            return Ok(items.Select(x => new KeyValuePair<int, string>(x.Id, x.Name)));
+        }
+
+        [HttpDelete]
+        [Route("{completenessCheckerId:int}")]
+        [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
+        public IActionResult RemoveLink(int conditionId, int completenessCheckerId)
+        {
+            var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
+            // This removes only the link with this condition, id and CompletenessChecker type.
+            // Links of other types that use the same id are not affected.
+            _obligationManager.DeleteObligationConditionLink(userPrincipality.GetDesktopUserId(), conditionId, completenessCheckerId, ObligationConditionType.CompletenessChecker);
+            return Ok(true);
+        }
+    }
+}

@@ -1,0 +1,120 @@
+namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using BOL;
+    using BOL.ClientData.Obligations;
+    using BOL.Interfaces.Managers.Obligations;
+    using BOL.Interfaces.Managers.Security;
+    using BOL.Interfaces.Repositories.Data.MonitoringSchedules;
+    using BOL.Interfaces.Repositories.Data.Security;
+    using RENBEBEX.BOL.Domain.Enums.Security;
+    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using Microsoft.AspNetCore.Mvc;
+    using Models.Api.Response.Obligation;
+
+    /// <summary>
+    /// Reads need MONITORING, the obligation or cloning feature, and access to the obligation and
+    /// the condition. Adding and removing links also need the desktop administrator role.
+    /// </summary>
+    [Route("api/{databaseId:int}/obligations/{obligationId:int}/conditions/{conditionId:int}/monitoringschedules")]
+    [RoleAuthorize(Role.MONITORING)]
+    [FeatureAuthorize(FeatureCode.OBLIGATIONS, FeatureCode.OBLIGATIONCLONING, Condition = BooleanCondition.ANY)]
+    [ObjectAuthorize(ObjectType.OBLIGATION, "obligationId")]
+    [ObjectAuthorize(ObjectType.CONDITION, "conditionId")]
+    [ApiController]
+    [UnchangedCase]
+    public class ObligationConditionMonitoringScheduleApiController : ControllerBase
+    {
+        private readonly IMonitoringScheduleRepository _monitoringScheduleRepository;
+        private readonly IObligationManager _obligationManager;
+        private readonly IUserPrincipalityFactory _userPrincipalityFactory;
+        /// <summary>
+        /// The factory takes the databaseId from the route, so permissions are checked against the
+        /// repository for that database.
+        /// </summary>
+        private readonly Func<int, IObjectAccessRepository> _funcObjectAccessRepository;
+
+        public ObligationConditionMonitoringScheduleApiController(IMonitoringScheduleRepository monitoringScheduleRepository,
+                                                                  IObligationManager obligationManager,
+                                                                  IUserPrincipalityFactory userPrincipalityFactory,
+                                                                  Func<int, IObjectAccessRepository> funcObjectAccessRepository)
+        {
+            _monitoringScheduleRepository = monitoringScheduleRepository;
+            _obligationManager = obligationManager;
+            _userPrincipalityFactory = userPrincipalityFactory;
+            _funcObjectAccessRepository = funcObjectAccessRepository;
+        }
+
+        [HttpGet]
+        [Route("details")]
+        public async Task<IActionResult> GetListWithAccessibilityAsync(int databaseId, int conditionId)
+        {
+            var model = new ObligationConditionLinkObjectAccessDataTableResponse { Last_page = 0 };
+            // The principality is read once and reused for every permission check in the loop.
+            var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
+
+            var monitoringSchedules = await _monitoringScheduleRepository.GetByConditionAsync(conditionId).ConfigureAwait(false);
+            model.Data = new List<ObligationConditionObjectAccessRow>();
+
+            // The permission checks run one at a time, so the number of awaited checks equals the
+            // number of linked schedules.
+            foreach (var item in monitoringSchedules)
+            {
+                // A schedule still appears when the user has no access to it, with IsAccessible
+                // set to false. This keeps the link visible without hiding it.
+                model.Data.Add(new ObligationConditionObjectAccessRow
+                {
+                    Key = item.Id,
+                    Value = item.Name,
+                    IsAccessible = await _funcObjectAccessRepository(databaseId).CheckPermissionAsync(userPrincipality, ObjectType.MONITORING_SCHEDULE, item.Id)
+                                                                               .ConfigureAwait(false)
+                });
+            }
+
+            return Ok(model);
+        }
+
+        [HttpPost]
+        [Route("")]
+        [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
+        public IActionResult AddLink(int conditionId, [FromBody] int scheduleId)
+        {
+            var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
+
+            var newLink = new ObligationConditionLink
+            {
+                lConditionID = conditionId,
+                lObjectID = scheduleId,
+                Type = ObligationConditionType.MonitoringSchedule
+            };
+
+            // The desktop user id is passed so that the manager attributes the new link to that
+            // user.
+            _obligationManager.SaveObligationConditionLink(userPrincipality.GetDesktopUserId(), newLink);
+            return Ok(true);
+        }
+
+        [HttpGet]
+        [Route("unselected")]
+        public async Task<IActionResult> GetUnselectedAsync(int conditionId)
+        {
+            var schedules = await _monitoringScheduleRepository.GetNotInConditionAsync(conditionId).ConfigureAwait(false);
+            return Ok(schedules.Select(x => new KeyValuePair<int, string>(x.Id, x.Name)));
+        }
+
+        [HttpDelete]
+        [Route("{monitoringScheduleId:int}")]
+        [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
+        public IActionResult RemoveLink(int conditionId, int monitoringScheduleId)
+        {
+            var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
+            // The MonitoringSchedule type must match the type used in AddLink, or the link will
+            // not be found.
+            _obligationManager.DeleteObligationConditionLink(userPrincipality.GetDesktopUserId(), conditionId, monitoringScheduleId, ObligationConditionType.MonitoringSchedule);
+            return Ok(true);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
+using RENBEBEX.PrinoNex.Controllers.Attributes;
+using Microsoft.AspNetCore.Mvc;
+
+namespace RENBEBEX.PrinoNex.Controllers.api
+{
+    [Route("api/user/{userId:Guid}/databases")]
+    [ApiController]
+    [UnchangedCase]
+    public class UserDatabasesApiController : ControllerBase
+    {
+        private readonly IUserDatabaseRepository _userDatabaseRepository;
+
+        public UserDatabasesApiController(IUserDatabaseRepository userDatabaseRepository)
+        {
+            _userDatabaseRepository = userDatabaseRepository;
+        }
+
+        [HttpGet]
+        [Route("")]
+        public async Task<IActionResult> GetAssignedDatabasesAsync(Guid userId)
+        {
+            var databases = await _userDatabaseRepository.GetDatabasesDirectlyAssignedToUserAsync(userId).ConfigureAwait(false);
+            return Ok(databases);
+        }
+
+        [HttpGet]
+        [Route("unassigned")]
+        public async Task<IActionResult> GetUnassignedDatabasesAsync(Guid userId)
+        {
+            var databases = await _userDatabaseRepository.GetDatabasesNotDirectlyAssignedToUserAsync(userId).ConfigureAwait(false);
+            return Ok(databases);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace RENBEBEX.PrinoNex.Interfaces.Managers.Data {
+    public interface ISamplePointManager {
+        /// <summary>
+        /// Summarises variables for one sample point within a selection.
+        /// </summary>
+        Task<IEnumerable<DataPointResponse>> GetSamplePointVariableSummaryAsync(int samplePointId, int selectionId);
+    }
+}

@@ -1,0 +1,12 @@
+using RENBEBEX.BOL.Domain.System;
+
+namespace RENBEBEX.PrinoNex.Interfaces.Services
+{
+	/// <summary>
+	/// Reports file upload status as a CheckState.
+	/// </summary>
+	public interface ISystemCheckFileUpload
+	{
+		CheckState CheckStatus();
+	}
+}

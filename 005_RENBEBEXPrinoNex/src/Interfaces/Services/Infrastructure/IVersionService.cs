@@ -1,0 +1,8 @@
+using RENBEBEX.BOL.Domain.Infrastructure;
+
+namespace RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
+
+public interface IVersionService
+{
+    VersionNumber GetProductVersion();
+}

@@ -1,0 +1,17 @@
+namespace RENBEBEX.PrinoNex
+{
+    public partial class MP5v3WebLink
+    {
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder head;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl MasterPageBodyTag;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder BreadcrumbPageTop;
+
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;
+
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder PostPageScripts;
+    }
+}

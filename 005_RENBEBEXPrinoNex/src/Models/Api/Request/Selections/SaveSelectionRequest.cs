@@ -1,0 +1,12 @@
+using RENBEBEX.BOL.JSONData;
+
+namespace RENBEBEX.PrinoNex.Models.Api.Request.Selections
+{
+    /// <summary>
+    /// Wraps a Selection object for saving, along with the base fields.
+    /// </summary>
+    public class SaveSelectionRequest : BaseSelectionRequest
+    {
+        public Selection Selection { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace RENBEBEX.PrinoNex.Models.Enums
+{
+    public enum ObligationItemType
+    {
+        ConditionTypes,
+        IssuingAuthorities,
+        ObligationTypes,
+    }
+}

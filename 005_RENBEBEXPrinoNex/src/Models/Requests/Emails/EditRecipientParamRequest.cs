@@ -1,0 +1,7 @@
+namespace RENBEBEX.PrinoNex.Models.Requests.Emails
+{
+    public class EditRecipientParamRequest
+    {
+        public string EmailAddress { get; set; }
+    }
+}

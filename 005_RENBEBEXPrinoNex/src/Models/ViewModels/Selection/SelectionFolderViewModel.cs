@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+
+using AutoMapper;
+
+using RENBEBEX.BOL;
+using RENBEBEX.BOL.ClientData.Reports;
+using RENBEBEX.BOL.Domain;
+using RENBEBEX.PrinoNex.AppCode.Automapper;
+
+namespace RENBEBEX.PrinoNex.Models.ViewModels.Selection
+{
+    /// <summary>
+    /// Databases listed on the selection folder page.
+    /// </summary>
+    public class SelectionFolderViewModel
+    {
+        public IEnumerable<RENBEBEX.BOL.Domain.Database> Databases { get; set; }
+    }  
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace RENBEBEX.BOL.ClientData.Security {
+    public class UserRoles {
+        /// <summary>
+        /// Starts as an empty list, so callers can add roles without a null check.
+        /// </summary>
+        public List<UserRole> Roles { get; set; } = new List<UserRole>();
+    }
+}

@@ -1,0 +1,18 @@
+namespace RENBEBEX.BOL.Domain.Enums.ActionCentre
+{
+  /// <summary>
+  ///   Action plan breach filter mode.
+  /// </summary>
+  public enum ActionPlanBreachFilterMode
+  {
+    /// <summary>
+    ///   Normal mode.
+    /// </summary>
+    NormalMode = 0,
+
+    /// <summary>
+    ///   Ignored mode.
+    /// </summary>
+    IgnoredMode
+  }
+}

@@ -1,0 +1,28 @@
+namespace RENBEBEX.BOL.Domain.Enums.ActionCentre
+{
+  /// <summary>
+  ///   Action plan task status.
+  /// </summary>
+  public enum ActionPlanTaskStatus
+  {
+    /// <summary>
+    ///   No Status.
+    /// </summary>
+    None = 0,
+
+    /// <summary>
+    ///   Open.
+    /// </summary>
+    Open = 1,
+
+    /// <summary>
+    ///   In progress.
+    /// </summary>
+    InProgress = 2,
+
+    /// <summary>
+    ///   Closed.
+    /// </summary>
+    Closed = 3
+  }
+}

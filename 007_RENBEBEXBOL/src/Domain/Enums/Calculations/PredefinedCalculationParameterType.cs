@@ -1,0 +1,14 @@
+namespace RENBEBEX.BOL.Domain.Enums.Calculations;
+
+/// <summary>
+/// Unknown is zero, so an unset parameter type reads as Unknown, not as a real type.
+/// </summary>
+public enum PredefinedCalculationParameterType
+{
+    Unknown,
+    ObjectList,
+    Text,
+    Numeric,
+    Date,
+    Boolean
+}

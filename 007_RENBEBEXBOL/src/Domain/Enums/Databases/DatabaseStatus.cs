@@ -1,0 +1,13 @@
+namespace RENBEBEX.BOL.Domain.Enums.Databases;
+
+/// <summary>
+/// Values are implicit from zero; names are lower case and must stay as written wherever they are
+/// matched as text.
+/// </summary>
+public enum DatabaseStatus
+{
+    noconnection,
+    okconnection,
+    addednew,
+    restored
+}

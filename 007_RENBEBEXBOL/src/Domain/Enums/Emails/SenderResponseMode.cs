@@ -1,0 +1,11 @@
+namespace RENBEBEX.BOL.Domain.Enums.Emails;
+
+/// <summary>
+/// Numbering starts at 1, so zero is not a defined mode and a default value matches no member.
+/// </summary>
+public enum SenderResponseMode
+{
+    None = 1,
+    Always,
+    OnlySenders
+}

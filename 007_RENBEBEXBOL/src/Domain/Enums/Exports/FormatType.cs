@@ -1,0 +1,18 @@
+namespace RENBEBEX.BOL.Domain.Enums.Exports;
+
+/// <summary>
+/// Explicit values are stored; VisitRecordPlan here shares its name with an ExportParameterType
+/// member but not its value.
+/// </summary>
+public enum FormatType
+{
+    Csv = 0,
+    Excel = 1,
+    Mpr = 2,
+    GridCsv = 3,
+    ListCsv = 4,
+    GridExcel = 5,
+    ListExcel = 6,
+    VisitRecordPlan = 7,
+    VisitRecordCompletenessReport = 8
+}

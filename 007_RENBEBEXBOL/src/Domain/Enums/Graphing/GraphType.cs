@@ -1,0 +1,18 @@
+namespace RENBEBEX.BOL.Domain.Enums.Graphing;
+
+/// <summary>
+/// Explicit values are stored; Bar is zero and so the default graph type.
+/// </summary>
+public enum GraphType
+{
+    Bar = 0,
+    Line = 1,
+    Pie = 2,
+    Donut = 3,
+    Polar = 4,
+    Combo = 5,
+    Scatter = 6,
+    Seasonal = 7,
+    CrossSection = 8,
+    Gauge = 9
+}

@@ -1,0 +1,12 @@
+namespace RENBEBEX.BOL.Domain.Enums.Infrastructure;
+
+/// <summary>
+/// Active is zero and the default; the first three values match Objects.Status.
+/// </summary>
+public enum StatusState
+{
+    Active,
+    Deleted,
+    Archived,
+    Unapproved
+}

@@ -1,0 +1,16 @@
+namespace RENBEBEX.BOL.Domain.Enums.MonitoringSchedules;
+
+/// <summary>
+/// Declared out of order, but values are explicit, so sorting by value gives None, Reminder,
+/// MissingSamples and on.
+/// </summary>
+public enum AlertType
+{
+    MissingResults = 3,
+    MissingSamples = 2,
+    None = 0,
+    Reminder = 1,
+    SamplingComplete = 5,
+    StatusReport = 4,
+    FieldReport = 6
+}

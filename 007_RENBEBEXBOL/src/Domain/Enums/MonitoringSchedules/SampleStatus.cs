@@ -1,0 +1,12 @@
+namespace RENBEBEX.BOL.Domain.Enums.MonitoringSchedules;
+
+/// <summary>
+/// Pending is zero and is the default sample status.
+/// </summary>
+public enum SampleStatus
+{
+    Pending,
+    SampleTaken,
+    SampleNotTaken,
+    NotRequired
+}

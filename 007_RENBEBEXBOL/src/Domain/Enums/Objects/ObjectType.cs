@@ -1,0 +1,98 @@
+namespace RENBEBEX.BOL.Domain.Enums.Objects;
+
+/// <summary>
+/// Values are stored and not contiguous, so a new type needs a number not yet used.
+/// </summary>
+public enum ObjectType
+{
+    SamplePoint = 1,
+    Site = 2,
+    SamplePointGroup = 3,
+    Variable = 4,
+    VariableSuite = 5,
+    Batch = 6,
+    Selection = 7,
+    Threshold = 8,
+    ThresholdLevel = 9,
+    DataSource = 10,
+    Contact = 14,
+    Document = 15,
+    Datum = 19,
+    OtherType = 24,
+    Unit = 26,
+    ImportData = 28,
+    CalculationGroup = 29,
+    Calculation = 30,
+    Aggregate = 31,
+    AutoImport = 32,
+    /// <summary>
+    /// The jump from 32 to 86 leaves the numbers between unused here.
+    /// </summary>
+    CalculationSuite = 86,
+    Mapping = 89,
+    DataSourceFamily = 91,
+    EmailAlert = 92,
+    EmailAccountSettings = 93,
+    ScheduledTask = 95,
+    Compliance = 96,
+
+    ThresholdLevelType = 98,
+    SampleType = 99,
+    MonitoringSchedule = 100,
+    VisitRecord = 101,
+    SelectionFolder = 102,
+    Constant = 106,
+    SamplePointCategory = 108,
+    TranslationGrid = 110,
+
+    SampleTemplate = 112,
+    Sample = 113,
+    SiteGroup = 114,
+
+    ReportFolder = 116,
+
+    FactorGrid = 118,
+    CustomCalculation = 119,
+
+    /// <summary>
+    /// 144 follows 119, and the gap between is unused here.
+    /// </summary>
+    TaskRecord = 144,
+    LabReference = 145,
+
+    /// <summary>
+    /// Declared before 147, but the values are explicit; 146 is still unused.
+    /// </summary>
+    ContainerType = 148,
+
+    ScheduledTaskFolder = 147,
+    Preservative = 149,
+
+    ThresholdRule = 152,
+    ThresholdBreach = 153,
+    Header = 162,
+
+    ActionPlan = 163,
+
+    /// <summary>
+    /// 160 is declared after 163, so the order here does not sort by value.
+    /// </summary>
+    Obligation = 160,
+
+    CompletenessChecker = 167,
+    MonitoringScheduleFolder = 172,
+    ObligationCondition = 175,
+    SampleTemplateFolder = 177,
+    ObligationGroup = 178,
+    DataQualifier = 179,
+
+    Lithology = 180,
+    Construction = 181,
+    Fill = 182,
+    ThresholdFolder = 183,
+    MultiColumnAlias = 185,
+    /// <summary>
+    /// The last value is 187; a new type needs a number not yet used, not the next line's place.
+    /// </summary>
+    CalculationRun = 187
+}

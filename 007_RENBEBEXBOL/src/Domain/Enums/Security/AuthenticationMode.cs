@@ -1,0 +1,11 @@
+namespace RENBEBEX.BOL.Domain.Enums.Security;
+
+/// <summary>
+/// SqlAuthentication is zero and so the default mode.
+/// </summary>
+public enum AuthenticationMode
+{
+    SqlAuthentication = 0,
+    WindowsAuthentication = 1,
+    Saml2Authentication = 2
+}

@@ -1,0 +1,10 @@
+namespace RENBEBEX.BOL.Domain.Enums.Selections;
+
+/// <summary>
+/// Only 0 and 2 are defined, so 1 matches no member.
+/// </summary>
+public enum DateType
+{
+    Sampled = 0,
+    ImportedUpdated = 2
+}

@@ -1,0 +1,35 @@
+namespace RENBEBEX.BOL.Domain.Threshold
+{
+    public class ThresholdRuleGrid
+    {
+        /// <summary>
+        /// Each array is independent; nothing here ensures they have the same length or line up by
+        /// index.
+        /// </summary>
+        public int Id { get; set; }
+
+        public int ThresholdRuleId { get; set; }
+
+        public string[] ThresholdLevelTypes { get; set; }
+
+        public string[] SamplePoints { get; set; }
+
+        public string[] ThresholdLevels { get; set; }
+
+        public string[] ThresholdRuleInstances { get; set; }
+
+        public string[] Variables { get; set; }
+
+        public string[] ColumnNames { get; set; }
+
+        public string[] InsertedValues { get; set; }
+
+        public string[] DeletedValues { get; set; }
+
+        public string[] Names { get; set; }
+
+        public string[] Actions { get; set; }
+
+        public string[] Comments { get; set; }
+    }
+}

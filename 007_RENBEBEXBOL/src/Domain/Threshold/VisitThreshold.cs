@@ -1,0 +1,23 @@
+namespace RENBEBEX.BOL.Domain.Threshold
+{
+    /// <summary>
+    /// A threshold level resolved for one sample point, variable and source, with its limits,
+    /// action and comment.
+    /// </summary>
+    public class VisitThreshold
+    {
+        public int SamplePointId { get; set; }
+        public int VariableId { get; set; }
+        public int SourceId { get; set; }
+        public decimal? LowerLimit { get; set; }
+        public decimal? UpperLimit { get; set; }
+        public string LevelName { get; set; }
+        public string LevelAction { get; set; }
+        public string LevelComment { get; set; }
+        public string LevelType { get; set; }
+        public int? LevelImportance { get; set; }
+        public string ThresholdName { get; set; }
+        public string RuleName { get; set; }
+
+    }
+}

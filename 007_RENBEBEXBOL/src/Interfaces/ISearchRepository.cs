@@ -1,0 +1,11 @@
+using RENBEBEX.BOL.ClientData.Search;
+using System.Collections.Generic;
+
+namespace RENBEBEX.BOL.Interfaces {
+    public interface ISearchRepository {
+        /// <summary>
+        /// A null userId or objectType leaves that filter unset.
+        /// </summary>
+        List<SearchResult> FindMatches(string searchQuery, int? userId, ObjectType? objectType);
+    }
+}

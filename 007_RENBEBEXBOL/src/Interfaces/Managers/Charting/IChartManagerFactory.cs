@@ -1,0 +1,11 @@
+using RENBEBEX.BOL.Domain.Enums.Graphing;
+
+namespace RENBEBEX.BOL.Interfaces.Managers.Charting;
+
+public interface IChartManagerFactory
+{
+    /// <summary>
+    /// Chooses the chart manager by graph type.
+    /// </summary>
+    IChartManager GetManager(GraphType chartType);
+}

@@ -1,0 +1,14 @@
+using RENBEBEX.BOL.Domain.Audits;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace RENBEBEX.BOL.Interfaces.Managers.DataSources
+{
+    /// <summary>
+    /// Audit trail for one data source family.
+    /// </summary>
+    public interface IDataSourceFamilyAuditHistoryManager
+    {
+        Task<IEnumerable<AuditHistory>> GetHistoryAsync(int dataSourceFamilyId);
+    }
+}

@@ -1,0 +1,18 @@
+using RENBEBEX.BOL.ClientData.Importer;
+
+namespace RENBEBEX.BOL.Interfaces.Managers;
+
+/// <summary>
+/// Contract for processing an imported batch and taking it out of the import processor.
+/// </summary>
+public interface IBatchManager
+{
+    /// <summary>
+    /// Returns a summary of the import for the given batch.
+    /// </summary>
+    ImportationSummary ProcessBatch(int batchId);
+
+    ImportBatch GetBatch(int batchId);
+
+    void RemoveFromImportProcessor(int batchId);
+}

@@ -1,0 +1,13 @@
+using RENBEBEX.BOL.Domain.Users;
+using System.Threading.Tasks;
+
+namespace RENBEBEX.BOL.Interfaces.Managers.Security
+{
+    /// <summary>
+    /// Answers whether the user, through their principalities, may access one object.
+    /// </summary>
+    public interface IObjectPermisionsAccessManager
+    {
+        Task<bool> CheckUserHasObjectPermissionAsync(ObjectType type, int ObjectId, UserPrincipalities userPrincipalities);
+    }
+}

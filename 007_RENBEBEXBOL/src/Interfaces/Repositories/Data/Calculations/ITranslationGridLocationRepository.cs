@@ -1,0 +1,15 @@
+using System.Threading.Tasks;
+
+namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Calculations
+{
+    /// <summary>
+    /// Location associations of a translation grid.
+    /// </summary>
+    public interface ITranslationGridLocationRepository : IAssociationRepository
+    {
+        /// <summary>
+        /// Removes every location of the grid.
+        /// </summary>
+        Task RemoveAllAsync(int translationGridId);
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.MonitoringSchedules;
+using RENBEBEX.BOL.Domain.Users;
+
+namespace RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules
+{
+    /// <summary>
+    /// Links sample point groups to a schedule, with inherited and hierarchical reads.
+    /// </summary>
+    public interface IMonitoringScheduleSamplePointGroupRepository
+    {
+        Task AddAsync(int monitoringScheduleId, int samplePointGroupId, UserPrincipalities userPrincipalities);
+        Task<IEnumerable<InheritedItem>> GetForAsync(int monitoringScheduleId);
+        Task<IEnumerable<HierarchicalItem>> GetHierarchicalForAsync(int monitoringScheduleId);
+        Task RemoveAsync(int monitoringScheduleId, int samplePointGroupId, UserPrincipalities userPrincipalities);
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.MonitoringSchedules;
+using RENBEBEX.BOL.Domain.Users;
+
+namespace RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules
+{
+    /// <summary>
+    /// Sites linked to a schedule, with inherited and hierarchical reads.
+    /// </summary>
+    public interface IMonitoringScheduleSiteRepository
+    {
+        Task AddAsync(int monitoringScheduleId, int siteId, UserPrincipalities userPrincipalities);
+        Task<IEnumerable<InheritedItem>> GetForAsync(int monitoringScheduleId);
+        Task<IEnumerable<HierarchicalItem>> GetHierarchicalForAsync(int monitoringScheduleId);
+        Task RemoveAsync(int monitoringScheduleId, int siteId, UserPrincipalities userPrincipalities);
+    }
+}

@@ -1,0 +1,16 @@
+using RENBEBEX.BOL.ClientData.Obligations;
+
+namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
+
+/// <summary>
+/// Save takes the condition link plus mp5UserId and returns whether the schedule saved.
+/// </summary>
+public interface IObligationConditionMonitoringScheduleRepository
+{
+    /// <summary>
+    ///     Saves the Obligation Condition Monitoring Schedule for this condition.
+    /// </summary>
+    /// <param name="obligationConditionLink">The Obligation Condition Link with subject identifiers.</param>
+    /// <returns>True/False: If saved</returns>
+    bool Save(ObligationConditionLink obligationConditionLink, int mp5UserId);
+}

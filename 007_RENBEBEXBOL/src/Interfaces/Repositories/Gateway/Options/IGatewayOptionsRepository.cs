@@ -1,0 +1,24 @@
+namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway.Options
+{
+    /// <summary>
+    /// Repository for Gateway specific options
+    /// </summary>
+    public interface IGatewayOptionsRepository
+    {
+        /// <summary>
+        /// Returns null when the option is unset.
+        /// </summary>
+        bool? GetHERESatelliteLayerState();
+        /// <summary>
+        /// Unlike the other getters, this return type is non-nullable.
+        /// </summary>
+        string GetSentinelSatelliteLayers();
+        bool? GetSentinelSatelliteLayerState();
+        int? GetIntegerOptionsValue(string optionName);
+        bool? GetBooleanOptionsValue(string optionName);
+        /// <summary>
+        /// Returns the raw option value, or null when it is absent.
+        /// </summary>
+        string? GetOptionsValue(string optionName);
+    }
+}

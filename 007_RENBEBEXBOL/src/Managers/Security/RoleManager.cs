@@ -1,0 +1,51 @@
+using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.BOL.Interfaces;
+
+namespace RENBEBEX.BOL.Managers.Security
+{
+    public class RoleManager : IRoleManager
+    {
+        private readonly IRoleChecker _roleChecker;
+
+        public RoleManager(IRoleChecker roleChecker)
+        {
+            _roleChecker = roleChecker;
+        }
+
+        /// <summary>
+        /// Admin is checked without a database id, so it holds across all databases; the other
+        /// roles are checked per database.
+        /// </summary>
+        public bool HasAdmin(UserPrincipalities userPrincipalities)
+        {
+            return _roleChecker.Check(userPrincipalities, Role.Admin.ToString());
+        }
+
+        public bool HasManager(UserPrincipalities userPrincipalities, int dbId)
+        {
+            return _roleChecker.Check(userPrincipalities, Role.Manager.ToString(), dbId);
+        }
+
+        public bool HasSupervisor(UserPrincipalities userPrincipalities, int dbId)
+        {
+            return _roleChecker.Check(userPrincipalities, Role.Supervisor.ToString(), dbId);
+        }
+
+        public bool HasStandardUser(UserPrincipalities userPrincipalities, int dbId)
+        {
+            return _roleChecker.Check(userPrincipalities, Role.StandardUser.ToString(), dbId);
+        }
+
+        /// <summary>
+        /// This reads the role directly instead of going through the role checker. When the user
+        /// has no role for the database it returns false.
+        /// </summary>
+        public bool IsReadOnly(UserPrincipalities userPrincipalities, int dbId)
+        {
+            var userTypeRole = userPrincipalities.GetRole(dbId);
+            return userTypeRole?.RoleName == Role.ReadOnlyUser.ToString();
+        }
+    }
+
+}

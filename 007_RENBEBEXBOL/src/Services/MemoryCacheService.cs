@@ -1,0 +1,21 @@
+using RENBEBEX.BOL.Enums;
+using RENBEBEX.BOL.Interfaces.AssociatedObjects;
+using RENBEBEX.BOL.Interfaces.Caching;
+using RENBEBEX.BOL.Interfaces.Services;
+using RENBEBEX.BOL.Interfaces.Settings;
+using System.Runtime.Caching;
+namespace RENBEBEX.BOL.Services
+{
+    public class MemoryCacheService : IMemoryCacheService
+    {
+        public MemoryCacheService()
+        {
+            // Every instance points at the process-wide default cache, so entries are shared
+            // across instances unless the property is replaced.
+            MemoryCache = MemoryCache.Default;
+        }
+
+        public MemoryCache MemoryCache { get; set; }
+    }
+
+}

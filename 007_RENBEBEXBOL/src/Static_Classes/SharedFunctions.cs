@@ -1,0 +1,25 @@
+using RENBEBEX.DAL;
+using RENBEBEX.DAL.SprocResults.Variables;
+using RENBEBEX.BOL.ClientData;
+using RENBEBEX.BOL.ClientData.Variables;
+using RENBEBEX.BOL.ClientData.SitesSamplePoints;
+using RENBEBEX.BOL.ClientData.DataSources;
+
+namespace RENBEBEX.BOL.Static_Classes
+{
+    internal static class SharedFunctions
+    {
+        /// <summary>
+        /// Any status other than ACTIVE counts as deleted, so a new status value is treated as
+        /// deleted unless handled here.
+        /// </summary>
+        public static bool IsDeleted(eStatus eStatus)
+        {
+            if(eStatus == eStatus.ACTIVE)
+            {
+                return false;
+            }
+            return true;
+        }
+    }
+}

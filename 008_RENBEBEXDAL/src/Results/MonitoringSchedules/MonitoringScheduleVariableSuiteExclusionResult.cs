@@ -1,0 +1,20 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace RENBEBEX.DAL.Results.MonitoringSchedules
+{
+    #nullable disable
+    /// <summary>
+    /// Suite exclusion per sample point and type, with copy and inherited flags.
+    /// </summary>
+    public class MonitoringScheduleVariableSuiteExclusionResult
+    {
+        public int lSuiteExcludeId { get; set; }
+        public int lMonitoringScheduleId { get; set; }
+        public int lSamplePointId { get; set; }
+        public int lSuiteId { get; set; }
+        public int lSampleTypeId { get; set; }
+        public bool bCopyFromSamplePoint { get; set; }
+        public bool bInherited { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using RENBEBEX.DAL.Interfaces;
+
+namespace RENBEBEX.DAL.Results.MonitoringSchedules;
+
+/// <summary>
+/// Test costs excluded for one sample point and sample type on a visit.
+/// </summary>
+public class VisitRecordSampleTemplateExclusionResult
+{
+    public int lTestCostExcludeId { get; set; }
+    public int lVisitRecordId { get; set; }
+    public int lSamplePointId { get; set; }
+    public int lTestCostId { get; set; }
+    public int lSampleTypeId { get; set; }
+    public bool bCopyFromSamplePoint { get; set; }
+}

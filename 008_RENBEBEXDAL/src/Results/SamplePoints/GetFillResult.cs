@@ -1,0 +1,28 @@
+using System;
+
+namespace RENBEBEX.DAL.Results.SamplePoints
+{
+    /// <summary>
+    /// Fill interval for a sample point between two optional depths.
+    /// </summary>
+    public class GetFillResult
+    {
+        public int lFillId { get; set; }
+        public int lSamplePointId { get; set; }
+        public Nullable<double> dDepthFrom { get; set; }
+        public Nullable<double> dDepthTo { get; set; }
+        public string? sFillCode { get; set; }
+        public string? sDescription { get; set; }
+        public Nullable<System.DateTime> dtSurvey { get; set; }
+        public string? sSurveyor { get; set; }
+        public string? sUDF1 { get; set; }
+        public string? sUDF2 { get; set; }
+        public string? sUDF3 { get; set; }
+        public string? sUDF4 { get; set; }
+        public string? sUDF5 { get; set; }
+        /// <summary>
+        /// Sample point name joined in for display.
+        /// </summary>
+        public string? sSamplePoint { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace RENBEBEX.DAL.SprocResults.MonitoringSchedules
+{
+    /// <summary>
+    /// Single id result.
+    /// </summary>
+    public class VisitRecordIdResult
+    {
+        public int lVisitRecordId { get; set; }
+    }
+}

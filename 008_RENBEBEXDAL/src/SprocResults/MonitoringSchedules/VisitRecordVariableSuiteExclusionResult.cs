@@ -1,0 +1,15 @@
+namespace RENBEBEX.DAL.SprocResults.MonitoringSchedules
+{
+    /// <summary>
+    /// Suite removed for a point and type on a visit.
+    /// </summary>
+    public class VisitRecordVariableSuiteExclusionResult
+    {
+        public int  lSuiteExcludeId       { get; set; }
+        public int  lVisitRecordId        { get; set; }
+        public int  lSamplePointId        { get; set; }
+        public int  lSuiteId              { get; set; }
+        public int  lSampleTypeId         { get; set; }
+        public bool bCopyFromSamplePoint  { get; set; }
+    }
+}

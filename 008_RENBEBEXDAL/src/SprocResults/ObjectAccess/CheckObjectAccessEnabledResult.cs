@@ -1,0 +1,12 @@
+namespace RENBEBEX.DAL.SprocResults.ObjectAccess;
+public class CheckObjectAccessEnabledResult
+{
+  /// <summary>
+  /// An int flag rather than a bool. Callers test its numeric value.
+  /// </summary>
+  public int Found
+  {
+    get;
+    set;
+  }
+}

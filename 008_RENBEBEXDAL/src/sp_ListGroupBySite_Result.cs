@@ -1,0 +1,21 @@
+namespace RENBEBEX.DAL
+{
+    using System;
+    
+    /// <summary>
+    /// Group row scoped to a site; dtUpdate is non-nullable, so a NULL update time fails
+    /// materialisation.
+    /// </summary>
+    public class sp_ListGroupBySite_Result
+    {
+        public int lGroupID { get; set; }
+        public string sLongName { get; set; }
+        public string sShortName { get; set; }
+        public int lSiteID { get; set; }
+        public int lUpdateUserID { get; set; }
+        public System.DateTime dtUpdate { get; set; }
+        public string sComment { get; set; }
+        public bool bDeleted { get; set; }
+        public Nullable<byte> lStatusID { get; set; }
+    }
+}

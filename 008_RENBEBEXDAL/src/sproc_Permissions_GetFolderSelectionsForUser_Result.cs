@@ -1,0 +1,16 @@
+namespace RENBEBEX.DAL
+{
+    /// <summary>
+    /// Has the same shape as the roles variant, but the two types are separate.
+    /// </summary>
+    public class sproc_Permissions_GetFolderSelectionsForUser_Result
+    {
+        public int lSelectionID { get; set; } // lSelectionID
+        public string sSelectionStoreName { get; set; } // sSelectionStoreName
+        /// <summary>
+        /// Read and write access are nullable ints and must be null-checked.
+        /// </summary>
+        public int? ReadAccess { get; set; } // ReadAccess
+        public int? WriteAccess { get; set; } // WriteAccess
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Data.SqlClient;
+using System.Data.Entity;
+using System.Data.Entity.Spatial;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace RENBEBEX.DAL
+{
+    /// <summary>
+    /// This maps the by-group report view. The key is lSelectionID, Sample_Point_ID, Sample_Date,
+    /// Variable_ID, Data_Source_ID, Site_ID and the long lDataID, in the order 0 to 6. The Spt_Grp_
+    /// columns are outside the key, so a sample point that appears in several groups yields one
+    /// entity per key and loses all but one group's names.
+    /// </summary>
+    public class uvw_Report_008_Data_Basic_by_Grp
+    {
+        [StringLength(50)]
+        public string Spt_Grp_Long_Name { get; set; }
+
+        [StringLength(20)]
+        public string Spt_Grp_Short_Name { get; set; }
+
+        [Key]
+        [Column(Order = 0)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int lSelectionID { get; set; }
+
+        [StringLength(20)]
+        public string Site_Short_Name { get; set; }
+
+        /// <summary>
+        /// This maps the database column name, which contains a space, onto a valid property name.
+        /// </summary>
+        [Column("Site_ Long_Name")]
+        [StringLength(50)]
+        public string Site__Long_Name { get; set; }
+
+        [Key]
+        [Column(Order = 1)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Sample_Point_ID { get; set; }
+
+        [StringLength(20)]
+        public string Sample_Point_Short_Name { get; set; }
+
+        [StringLength(50)]
+        public string Sample_Point_Long_Name { get; set; }
+
+        public double? Easting { get; set; }
+
+        public double? Northing { get; set; }
+
+        [Key]
+        [Column(Order = 2)]
+        public DateTime Sample_Date { get; set; }
+
+        [Key]
+        [Column(Order = 3)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Variable_ID { get; set; }
+
+        [StringLength(1000)]
+        public string Variable_Short_Name { get; set; }
+
+        [StringLength(1000)]
+        public string Variable_Long_Name { get; set; }
+
+        [StringLength(50)]
+        public string Unit { get; set; }
+
+        [StringLength(200)]
+        public string Data_Text_Value { get; set; }
+
+        public double? Data_Value { get; set; }
+
+        [Key]
+        [Column(Order = 4)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Data_Source_ID { get; set; }
+
+        [StringLength(50)]
+        public string Data_Source_Name { get; set; }
+
+        [StringLength(1000)]
+        public string sComment { get; set; }
+
+        [StringLength(50)]
+        public string sSampleRef { get; set; }
+
+        public DateTime? Selection_Start_Date { get; set; }
+
+        public DateTime? Selection_End_Date { get; set; }
+
+        [Key]
+        [Column(Order = 5)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Site_ID { get; set; }
+
+        /// <summary>
+        /// This key part is a long rather than an int. It must stay 64-bit to match the view
+        /// column.
+        /// </summary>
+        [Key]
+        [Column(Order = 6)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public long lDataID { get; set; }
+
+        [StringLength(50)]
+        public string SampleType { get; set; }
+
+        [StringLength(50)]
+        public string sSelectionStoreName { get; set; }
+    }
+}

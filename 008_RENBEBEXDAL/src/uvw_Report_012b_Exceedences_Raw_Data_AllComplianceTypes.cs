@@ -1,0 +1,140 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace RENBEBEX.DAL
+{
+    /// <summary>
+    /// Exceedance row covering all compliance types. It has the same shape and key as the
+    /// ComplianceGridsOnly variant, and only the mapped view differs.
+    /// </summary>
+    public class uvw_Report_012b_Exceedences_Raw_Data_AllComplianceTypes
+    {
+        [StringLength(160)]
+        public string Level_Name { get; set; }
+
+        [StringLength(1000)]
+        public string Level_Action { get; set; }
+
+        [StringLength(1000)]
+        public string Level_Comment { get; set; }
+
+        /// <summary>
+        /// A null limit means that side of the range is not bounded.
+        /// </summary>
+        public double? Level_Lower_Limit { get; set; }
+
+        public double? Level_Upper_Limit { get; set; }
+
+        public DateTime? Level_Start_Date { get; set; }
+
+        /// <summary>
+        /// Together with Level_Start_Date, this gives the period the level applies to. Either end
+        /// may be null.
+        /// </summary>
+        public DateTime? Level_End_Date { get; set; }
+
+        [StringLength(50)]
+        public string Level_Type { get; set; }
+
+        public int? Level_Importance { get; set; }
+
+        /// <summary>
+        /// The composite key runs over Column Order 0 to 6. Entity Framework merges rows that agree
+        /// on all seven values, so the view must keep them distinct.
+        /// </summary>
+        [Key]
+        [Column(Order = 0)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int lSelectionID { get; set; }
+
+        [StringLength(20)]
+        public string Site_Short_Name { get; set; }
+
+        /// <summary>
+        /// The space inside the database column name requires this explicit mapping.
+        /// </summary>
+        [Column("Site_ Long_Name")]
+        [StringLength(50)]
+        public string Site__Long_Name { get; set; }
+
+        [Key]
+        [Column(Order = 1)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Sample_Point_ID { get; set; }
+
+        [StringLength(20)]
+        public string Sample_Point_Short_Name { get; set; }
+
+        [StringLength(50)]
+        public string Sample_Point_Long_Name { get; set; }
+
+        public double? Easting { get; set; }
+
+        public double? Northing { get; set; }
+
+        /// <summary>
+        /// Key member without DatabaseGenerated(None). As a DateTime it is never an identity
+        /// column, and it must be non-null in every row.
+        /// </summary>
+        [Key]
+        [Column(Order = 2)]
+        public DateTime Sample_Date { get; set; }
+
+        [Key]
+        [Column(Order = 3)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Variable_ID { get; set; }
+
+        [StringLength(1000)]
+        public string Variable_Short_Name { get; set; }
+
+        [StringLength(1000)]
+        public string Variable_Long_Name { get; set; }
+
+        [StringLength(50)]
+        public string Unit { get; set; }
+
+        [StringLength(200)]
+        public string Data_Text_Value { get; set; }
+
+        /// <summary>
+        /// Null when the result is recorded only as text.
+        /// </summary>
+        public double? Data_Value { get; set; }
+
+        [Key]
+        [Column(Order = 4)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Data_Source_ID { get; set; }
+
+        [StringLength(50)]
+        public string Data_Source_Name { get; set; }
+
+        [StringLength(1000)]
+        public string sComment { get; set; }
+
+        [StringLength(50)]
+        public string sSampleRef { get; set; }
+
+        public DateTime? Selection_Start_Date { get; set; }
+
+        public DateTime? Selection_End_Date { get; set; }
+
+        [Key]
+        [Column(Order = 5)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Site_ID { get; set; }
+
+        [Key]
+        [Column(Order = 6)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public long lDataID { get; set; }
+
+        [StringLength(50)]
+        public string SampleType { get; set; }
+
+        [StringLength(50)]
+        public string sSelectionStoreName { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace RENBEBEX.DAL.Gateway.SprocResults.Dashboards
+{
+    public class GetUserGroupOwnerResult
+    {
+        public int lUserGroupId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace RENBEBEX.DAL.Gateway.SprocResults.Settings
+{
+    public class UpdateReportPathResult
+    {
+        public int lReportPathId { get; set; }
+    }
+}

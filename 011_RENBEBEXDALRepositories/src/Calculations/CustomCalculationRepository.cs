@@ -1,0 +1,28 @@
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Calculations;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace RENBEBEX.DAL.Repositories.Calculations
+{
+    public class CustomCalculationRepository : BaseRepository, ICustomCalculationRepository
+    {
+        public CustomCalculationRepository(Lazy<DataDBContext> context)
+            : base(context)
+        {
+        }
+
+        public Task<IEnumerable<KeyValuePair<int, string>>> GetAllAsync()
+        {
+
+            return AsyncHelper.Async(() =>
+            {
+                // Lists only calculations of type 4, as id and name pairs. The Select is deferred,
+                // so the pairs are built when the caller enumerates them.
+                return Context.GetCalculationsByType(4).Select(x => new KeyValuePair<int, string>(x.lCalcID, x.sCalcName));
+            });
+        }
+
+    }
+}

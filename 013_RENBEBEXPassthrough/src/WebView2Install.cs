@@ -1,0 +1,26 @@
+namespace RENBEBEX.Passthrough;
+
+public static class WebView2Install
+{
+    public static InstallInfo GetInfo()
+    {
+        return new InstallInfo(GetWebView2Version());
+    }
+
+    /// <summary>
+    /// Any failure to query the runtime is reported as an empty version, which callers treat as not
+    /// installed.
+    /// </summary>
+    private static string GetWebView2Version()
+    {
+        try
+        {
+            string installedVersion = Microsoft.Web.WebView2.Core.CoreWebView2Environment.GetAvailableBrowserVersionString();
+            return installedVersion;
+        }
+        catch (System.Exception)
+        {
+            return "";
+        }
+    }
+}
