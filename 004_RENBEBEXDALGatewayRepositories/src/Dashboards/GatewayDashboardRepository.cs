@@ -7,7 +7,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
     /// <summary>
     /// Answers dashboard lookups per user through the Gateway context.
     /// </summary>
-    public class GatewayDashboardRepository : BaseGatewayRepository, IGatewayDashboardRepository
+    public class GatewayDashboardRepository : BaseRepository, IGatewayDashboardRepository
     {
         public DashboardResult GetDashboardForUser(int dashboardId, Guid userId)
         {

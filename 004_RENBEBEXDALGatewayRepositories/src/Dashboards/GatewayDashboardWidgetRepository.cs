@@ -10,7 +10,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
     /// <summary>
     /// Synchronous widget store that maps tblDashboardWidget rows to DashboardWidget by hand.
     /// </summary>
-    public class GatewayDashboardWidgetRepository : BaseGatewayRepository,
+    public class GatewayDashboardWidgetRepository : BaseRepository,
         IGetEntities<int, DashboardWidget>,
         ISaveEntity<DashboardWidget>,
         IGetEntity<int, DashboardWidget>

@@ -8,7 +8,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Options;
 /// Reads satellite map-layer settings from the options table. Rows are matched on sDefault, and the
 /// value is taken from sLocal.
 /// </summary>
-public class GatewayOptionsRepository : BaseGatewayRepository, IGatewayOptionsRepository
+public class GatewayOptionsRepository : BaseRepository, IGatewayOptionsRepository
 {
     /// <summary>
     /// These strings must match the stored sDefault keys exactly.

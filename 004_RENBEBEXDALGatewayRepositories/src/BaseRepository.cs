@@ -1,4 +1,3 @@
-using RENBEBEX.DAL.Gateway.Repositories.Contexts;
 using Ninject;
 
 namespace RENBEBEX.DAL.Gateway.Repositories
@@ -7,11 +6,20 @@ namespace RENBEBEX.DAL.Gateway.Repositories
     /// Exposes one lazily created GatewayContext, filled in by property injection; the context is
     /// only built on first use of m_gateway or Gateway.
     /// </summary>
-    public class BaseGatewayRepository : IDisposable
+    public class BaseRepository : IDisposable
     {
+        public BaseRepository()
+        {
+        }
+
+        public BaseRepository(Lazy<GatewayContext> lazyContext)
+        {
+            LazyContext = lazyContext;
+        }
 
         [Inject]
         public Lazy<GatewayContext> LazyContext { get; set; }
+        protected GatewayContext Context => LazyContext.Value;
         protected GatewayContext m_gateway
         {
             get
