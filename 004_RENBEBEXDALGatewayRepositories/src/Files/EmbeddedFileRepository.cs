@@ -1,7 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Documents;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Files;
-using RENBEBEX.DAL.Gateway.Entities.Files;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Linq;

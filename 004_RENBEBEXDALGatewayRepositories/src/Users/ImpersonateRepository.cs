@@ -1,5 +1,4 @@
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Security;
-using RENBEBEX.DAL.Gateway.Repositories.Utils;
 
 namespace RENBEBEX.DAL.Gateway.Repositories.Users
 {

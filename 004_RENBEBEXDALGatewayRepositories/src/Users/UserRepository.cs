@@ -3,7 +3,6 @@ using RENBEBEX.BOL.Domain.Audits;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Users;
 using RENBEBEX.DAL.Gateway.Entities.Users;
-using RENBEBEX.DAL.Gateway.Repositories.Utils;
 
 namespace RENBEBEX.DAL.Gateway.Repositories.Users
 {

@@ -1,7 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Users;
-using RENBEBEX.DAL.Gateway.Repositories.Utils;
 using RENBEBEX.DAL.Gateway.Results.Users;
 
 namespace RENBEBEX.DAL.Gateway.Repositories.Users

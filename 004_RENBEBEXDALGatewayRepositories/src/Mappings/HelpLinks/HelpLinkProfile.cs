@@ -3,10 +3,8 @@ using RENBEBEX.BOL.Domain.Audits;
 using RENBEBEX.BOL.Domain.Dashboards;
 using RENBEBEX.BOL.Domain.Enums.Auditing;
 using RENBEBEX.BOL.Domain.Enums.Dashboards;
-using RENBEBEX.DAL.Gateway.Entities.Documents;
 using RENBEBEX.BOL.Domain.Documents;
 using RENBEBEX.DAL.Gateway.Results.Objects;
-using RENBEBEX.DAL.Gateway.Results.HelpLinks;
 using RENBEBEX.BOL.Domain.HelpLinks;
 
 namespace RENBEBEX.DAL.Gateway.Repositories.Mappings.HelpLinks
