@@ -49,15 +49,6 @@ public class CalculationsProfile : BaseAlriViobaseProfile
             .ForMember(d => d.Id, o =>
                 o.MapFrom(s => s.lCalcID));
 
-        CreateMap<CalcListResult, KeyValuePair<int, string>>()
-            .ConstructUsing(s => new KeyValuePair<int, string>(s.lCalcID, s.sCalcName));
-
-        CreateMap<GeneralCalculation, CalculationListItem>()
-            .ForMember(d => d.CalculationType, o =>
-                o.MapFrom(s => s.yCalcType.HasValue ? (CalculationType)s.yCalcType : CalculationType.None))
-            .ForMember(d => d.Id, o =>
-                o.MapFrom(s => s.lCalcID));
-
         CreateMap<PredefinedCalculationTypeResult, PredefinedCalculationType>()
             .ForMember(d => d.Id, o =>
                 o.MapFrom(s => s.lCustomCalculationTypeId))
