@@ -5,7 +5,6 @@ using System.Linq;
 using Microsoft.EntityFrameworkCore;
 using RENBEBEX.DAL.Gateway.Entities;
 using RENBEBEX.DAL.Gateway.Entities.Dashboards;
-using RENBEBEX.DAL.Gateway.Entities.Documents;
 using RENBEBEX.DAL.Gateway.Entities.UserGroups;
 using RENBEBEX.DAL.Gateway.Entities.Users;
 using RENBEBEX.DAL.Gateway.Results.Objects;

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using RENBEBEX.DAL.Gateway.Entities.Documents;
 
 namespace RENBEBEX.DAL.Gateway
 {

@@ -1,4 +1,3 @@
-using RENBEBEX.DAL.Gateway.Configuration;
 using Microsoft.EntityFrameworkCore;
 using System.ComponentModel.DataAnnotations;
 
