@@ -19,7 +19,6 @@ namespace RENBEBEX.DAL
         public DbSet<usp_Data_ListBreachesPaged> DataListBreachesPaged { get; set; }
         public DbSet<usp_Data_GetBreachDetailsResult> DataGetBreachDetails { get; set; }
         public DbSet<usp_Data_ListWithCoordinates_Result> DataListWithCoordinates { get; set; }
-        public DbSet<sproc_WEB_LoadData_Result> Data { get; set; }
         public DbSet<sproc_WEB_LoadDataHistory_Result> LoadDataHistory { get; set; }
         public DbSet<VariableValidationRulesResult> VariableValidationLimitsResults { get; set; }
 

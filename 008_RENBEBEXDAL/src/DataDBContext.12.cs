@@ -1,25 +1,12 @@
-using RENBEBEX.DAL.Entities.Attributes;
-using RENBEBEX.DAL.Entities.Changesets;
-using RENBEBEX.DAL.Entities.Budgets;
 using RENBEBEX.DAL.Entities.Contacts;
-using RENBEBEX.DAL.Entities.CorrectiveActions;
 using RENBEBEX.DAL.Entities.Documents;
-using RENBEBEX.DAL.Entities.DynamicForms;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using System.Collections.Generic;
 using RENBEBEX.DAL.Entities.Emails;
-using RENBEBEX.DAL.Entities.Groups;
-using RENBEBEX.DAL.Entities.Hierarchies;
-using RENBEBEX.DAL.Entities.Messages;
 using RENBEBEX.DAL.Entities.MonitoringSchedules;
-using RENBEBEX.DAL.Entities.Objects;
 using RENBEBEX.DAL.Entities.Samples;
-using RENBEBEX.DAL.Entities.Codes; using RENBEBEX.DAL.Results.Codes;
-using RENBEBEX.DAL.Entities.SecurityQuestions;
 using RENBEBEX.DAL.Entities.Sites;
-using RENBEBEX.DAL.Entities.Thumbnails;
-using RENBEBEX.DAL.Entities.Tickets;
 using RENBEBEX.DAL.Results.Datums;
 using RENBEBEX.DAL.Results.Documents;
 using RENBEBEX.DAL.Entities.Users;
@@ -29,18 +16,9 @@ using RENBEBEX.DAL.Enums;
 using RENBEBEX.DAL.Results.MonitoringSchedules;
 using RENBEBEX.DAL.Results.Objects;
 using RENBEBEX.DAL.Results.Exporting;
-using RENBEBEX.DAL.Results.SageIntacct;
 using Microsoft.Data.SqlClient;
 using System.Linq;
-using RENBEBEX.DAL.Results.Messages;
-using RENBEBEX.DAL.Results.Tickets;
 using Microsoft.EntityFrameworkCore.Metadata.Conventions;
-using RENBEBEX.DAL.Helpers;
-using RENBEBEX.DAL.Results.Budgets;
-using RENBEBEX.DAL.Enums.Budgets;
-using RENBEBEX.DAL.Enums.MonitoringSchedules;
-using RENBEBEX.DAL.Results.Sampling;
-using DataDao = RENBEBEX.DAL.Results.Exporting.CustomExportResult.DataAccessObject;
 using DateTime = System.DateTime;
 
 
@@ -48,10 +26,6 @@ namespace RENBEBEX.DAL
 {
     public partial class DataDBContext: DbContext
     {
-        /// <summary>
-        /// Sets of result types exist so that FromSqlRaw has a set to run each procedure against.
-        /// </summary>
-        public DbSet<sproc_WEB_LoadData_Result> Data { get; set; }
         public DbSet<CheckForExistingEmbeddedFileResult> CheckForExistingEmbeddedFileResult { get; set; }
 
         public DbSet<MonitoringSchedule> MonitoringSchedules { get; set; }
@@ -247,24 +221,24 @@ namespace RENBEBEX.DAL
 
         public int SaveEmailAlert(int emailAlertId, string name, UpdateUserId updateUserId, string comment, bool? emailAddressInFiles, bool? siteSpecificEmails, bool? secondarySiteSpecificEmails, bool? tertiarySiteSpecificEmails, int? selectionId, string reportName, string reportExportFormat, string preReportActions, string exportLocation, bool allAutoImports)
         {
-            var emailAlertIdParameter = this.CreateSqlParameter("plEmailAlertID", emailAlertId, SqlDbType.Int);
+            var emailAlertIdParameter = CreateSqlParameter("plEmailAlertID", emailAlertId, SqlDbType.Int);
             emailAlertIdParameter.Direction = ParameterDirection.InputOutput;
 
-            var nameParameter = this.CreateSqlParameter("psAlertName", name, SqlDbType.NVarChar);
+            var nameParameter = CreateSqlParameter("psAlertName", name, SqlDbType.NVarChar);
             // The procedure takes the user as a plain int.
-            var updateUserIdParameter = this.CreateSqlParameter("plUpdateUserID", (int)updateUserId, SqlDbType.Int);
-            var commentParameter = this.CreateSqlParameter("psComment", comment, SqlDbType.NVarChar);
-            var emailAddressInFilesParameter = this.CreateSqlParameter("pbEmailAddressInFiles", emailAddressInFiles, SqlDbType.Bit);
-            var siteSpecificEmailsParameter = this.CreateSqlParameter("pbSiteSpecificEmails", siteSpecificEmails, SqlDbType.Bit);
-            var secondarySiteSpecificEmailsParameter = this.CreateSqlParameter("pbSecondarySiteSpecificEmails", secondarySiteSpecificEmails, SqlDbType.Bit);
-            var tertiarySiteSpecificEmailsParameter = this.CreateSqlParameter("pbTertiarySiteSpecificEmails", tertiarySiteSpecificEmails, SqlDbType.Bit);
+            var updateUserIdParameter = CreateSqlParameter("plUpdateUserID", (int)updateUserId, SqlDbType.Int);
+            var commentParameter = CreateSqlParameter("psComment", comment, SqlDbType.NVarChar);
+            var emailAddressInFilesParameter = CreateSqlParameter("pbEmailAddressInFiles", emailAddressInFiles, SqlDbType.Bit);
+            var siteSpecificEmailsParameter = CreateSqlParameter("pbSiteSpecificEmails", siteSpecificEmails, SqlDbType.Bit);
+            var secondarySiteSpecificEmailsParameter = CreateSqlParameter("pbSecondarySiteSpecificEmails", secondarySiteSpecificEmails, SqlDbType.Bit);
+            var tertiarySiteSpecificEmailsParameter = CreateSqlParameter("pbTertiarySiteSpecificEmails", tertiarySiteSpecificEmails, SqlDbType.Bit);
 
-            var selectionIdParameter = this.CreateSqlParameter("plSelectionID", selectionId, SqlDbType.Int);
-            var reportNameParameter = this.CreateSqlParameter("psReport", reportName, SqlDbType.NVarChar);
-            var reportExportFormatParameter = this.CreateSqlParameter("psReportExportFormat", reportExportFormat, SqlDbType.NVarChar);
-            var preReportActionsParameter = this.CreateSqlParameter("psPreReportActions", preReportActions, SqlDbType.NVarChar);
-            var exportLocationParameter = this.CreateSqlParameter("psExportLocation", exportLocation, SqlDbType.NVarChar);
-            var allAutoImportsParameter = this.CreateSqlParameter("pbAllAutoImports", allAutoImports, SqlDbType.Bit);
+            var selectionIdParameter = CreateSqlParameter("plSelectionID", selectionId, SqlDbType.Int);
+            var reportNameParameter = CreateSqlParameter("psReport", reportName, SqlDbType.NVarChar);
+            var reportExportFormatParameter = CreateSqlParameter("psReportExportFormat", reportExportFormat, SqlDbType.NVarChar);
+            var preReportActionsParameter = CreateSqlParameter("psPreReportActions", preReportActions, SqlDbType.NVarChar);
+            var exportLocationParameter = CreateSqlParameter("psExportLocation", exportLocation, SqlDbType.NVarChar);
+            var allAutoImportsParameter = CreateSqlParameter("pbAllAutoImports", allAutoImports, SqlDbType.Bit);
 
             // The OUT keyword in the command text is what carries the procedure's assigned id
             // back. InputOutput direction alone would leave the parameter holding the value sent

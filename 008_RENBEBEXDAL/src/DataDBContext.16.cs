@@ -5,23 +5,12 @@ using RENBEBEX.DAL.Results.Datums;
 using RENBEBEX.DAL.Results.MonitoringSchedules;
 using RENBEBEX.DAL.Results.Objects;
 using RENBEBEX.DAL.Results.Options;
-using RENBEBEX.DAL.Results.QAQC;
 using RENBEBEX.DAL.Results.Documents;
-using RENBEBEX.DAL.Results.Hydrograph;
-using RENBEBEX.DAL.Results.Images;
 using RENBEBEX.DAL.Results.Mapping;
-using RENBEBEX.DAL.Results.Profiles;
 using RENBEBEX.DAL.Results.Selections;
-using RENBEBEX.DAL.Results.Metrics;
-using RENBEBEX.DAL.Results.Attachments;
 using RENBEBEX.DAL.Results.Sites;
-using RENBEBEX.DAL.Results.Alerts;
-using RENBEBEX.DAL.Results.Checkouts;
-using RENBEBEX.DAL.Results.Events;
-using RENBEBEX.DAL.Results.Editing;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
-using RENBEBEX.DAL.Results.Private;
 using System.Data;
 
 
@@ -29,14 +18,9 @@ namespace RENBEBEX.DAL;
 
 public partial class DataDBContext : DbContext
 {
-    public DbSet<sproc_WEB_LoadData_Result> Data { get; set; }
 
-    public DbSet<usp_MapArea_Selection_Result> MapAreaSelection { get; set; }
 
-    public DbSet<MapImageResult> MapImages { get; set; }
 
-    public DbSet<tblPictureLayerSelection> tblPictureLayerSelections { get; set; }
-    public DbSet<tblMapArea> tblMapAreas { get; set; }
 
     /// <summary>
     /// Holds single-column id rows returned by insert procedures such as
@@ -208,7 +192,6 @@ public partial class DataDBContext : DbContext
             .HasForeignKey(e => e.lPictureLayerID);
     }
 
-    public DbSet<VisitRecordIdResult> VisitRecordId { get; set; }
     public DbSet<HierarchicalAlertRecipientResult> HierarchicalAlertRecipient { get; set; }
     public DbSet<HierarchicalItemResult> HierarchicalItem { get; set; }
     public DbSet<HierarchicalSamplePointResult> HierarchicalSamplePoint { get; set; }
@@ -284,11 +267,9 @@ public partial class DataDBContext : DbContext
     public DbSet<tblVisitRecord_SamplePoint> tblVisitRecord_SamplePoint { get; set; }
     public DbSet<tblVisitRecord_TestCost> tblVisitRecord_TestCost { get; set; }
     public DbSet<tblVisitRecord_TestCostExclude> tblVisitRecord_TestCostExclude { get; set; }
-    public DbSet<MonitoringSchedule> MonitoringSchedules { get; set; } 
 
     public DbSet<usp_VisitRecord_Variables_Validation_Result> VisitRecordVariablesValidationResult { get; set; }
     
-    public DbSet<MonitoringScheduleMaxSampleDelayResult> MonitoringScheduleMaxSampleDelayResult { get; set; }
 
     public IEnumerable<HierarchicalAlertAttachmentResult> GetHierarchicalAlertAttachmentsForMonitoringSchedule(int monitoringScheduleId, string culture)
     {

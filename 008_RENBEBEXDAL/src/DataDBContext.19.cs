@@ -20,7 +20,6 @@ namespace RENBEBEX.DAL
         /// </summary>
         public DbSet<VisitRecordIdResult> VisitRecordId { get; set; } = null!;
 
-        public DbSet<MonitoringSchedule> MonitoringSchedules { get; set; } = null!;
 
         /// <summary>
         /// Result set used only to read the single day count returned by

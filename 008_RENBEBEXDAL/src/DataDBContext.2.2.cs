@@ -1,8 +1,6 @@
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
-using RENBEBEX.DAL.Entities.Calculations;
 using RENBEBEX.DAL.Entities.SamplePoints;
-using RENBEBEX.DAL.Extensions;
 using RENBEBEX.DAL.Results.Calculations;
 using RENBEBEX.DAL.Results.Objects;
 

@@ -19,7 +19,6 @@ namespace RENBEBEX.DAL
         public DbSet<usp_EmbeddedFile_Load_Result> EmbeddedFile { get; set; }
         public DbSet<DAL.Entities.Documents.tblDocument> tblDocument { get; set; }
         public DbSet<DAL.Entities.Documents.tblEmbeddedFile> tblEmbeddedFiles { get; set; }
-        public DbSet<CheckForExistingEmbeddedFileResult> CheckForExistingEmbeddedFileResult { get; set; }
         public DbSet<GetObjectTypesWithImagesResult> GetObjectTypesWithDocumentsResults { get; set; }
 
         public IEnumerable<AuditHistoryResult> GetAuditHistoryDocument(int documentId)

@@ -250,20 +250,20 @@ namespace RENBEBEX.DAL
         {
             // The id goes in and comes back as the saved id, so a new layout or a cloned one
             // reports its new id. The clone source is a separate argument, @p8.
-            SqlParameter id = this.CreateSqlParameter("@p0", tableBuilderId, SqlDbType.Int);
+            SqlParameter id = CreateSqlParameter("@p0", tableBuilderId, SqlDbType.Int);
             id.Direction = ParameterDirection.InputOutput;
             this.Database.ExecuteSqlRaw(
                 "dbo.usp_TableBuilder_Save @p0 OUT, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9",
                 id,
-                this.CreateSqlParameter("@p1", name, SqlDbType.NVarChar),
-                this.CreateSqlParameter("@p2", highlightBreaches, SqlDbType.Bit),
-                this.CreateSqlParameter("@p3", isCommon, SqlDbType.Bit),
-                this.CreateSqlParameter("@p4", summaryType, SqlDbType.TinyInt),
-                this.CreateSqlParameter("@p5", timeSeries, SqlDbType.TinyInt),
-                this.CreateSqlParameter("@p6", suppressEmptyColumns, SqlDbType.Bit),
-                this.CreateSqlParameter("@p7", updateUserId, SqlDbType.Int),
-                this.CreateSqlParameter("@p8", cloneTableBuilderId, SqlDbType.Int),
-                this.CreateSqlParameter("@p9", drillDownListTableId, SqlDbType.Int));
+                CreateSqlParameter("@p1", name, SqlDbType.NVarChar),
+                CreateSqlParameter("@p2", highlightBreaches, SqlDbType.Bit),
+                CreateSqlParameter("@p3", isCommon, SqlDbType.Bit),
+                CreateSqlParameter("@p4", summaryType, SqlDbType.TinyInt),
+                CreateSqlParameter("@p5", timeSeries, SqlDbType.TinyInt),
+                CreateSqlParameter("@p6", suppressEmptyColumns, SqlDbType.Bit),
+                CreateSqlParameter("@p7", updateUserId, SqlDbType.Int),
+                CreateSqlParameter("@p8", cloneTableBuilderId, SqlDbType.Int),
+                CreateSqlParameter("@p9", drillDownListTableId, SqlDbType.Int));
             // Convert is used rather than an unboxing cast, so any numeric type the driver returns
             // is accepted. A database null becomes 0, not an exception.
             return Convert.ToInt32(id.Value, CultureInfo.InvariantCulture);

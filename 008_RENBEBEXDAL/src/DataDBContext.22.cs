@@ -12,18 +12,10 @@ namespace RENBEBEX.DAL
 {
     public partial class DataDBContext : DbContext
     {
-        public DbSet<sproc_WEB_LoadData_Result> Data { get; set; }
-        public DbSet<MonitoringScheduleVariableSuiteExclusionResult> MonitoringScheduleVariableSuiteExclusionResult { get; set; }
 
         # region Monitoring Schedules
 
-        public DbSet<tblVisitRecord_QAQC> tblVisitRecord_QAQC { get; set; }
-        public DbSet<tblVisitRecord_SamplePoint> tblVisitRecord_SamplePoint { get; set; }
-        public DbSet<tblVisitRecord_TestCost> tblVisitRecord_TestCost { get; set; }
-        public DbSet<tblVisitRecord_TestCostExclude> tblVisitRecord_TestCostExclude { get; set; }
 
-        public DbSet<MonitoringSchedule> MonitoringSchedules { get; set; }
-        public DbSet<MonitoringScheduleMaxSampleDelayResult> MonitoringScheduleMaxSampleDelayResult { get; set; }        
 
         void BuildMonitoringSchedulesModel(ModelBuilder modelBuilder)
         {
@@ -114,9 +106,6 @@ namespace RENBEBEX.DAL
 
         #region Objects
 
-        public DbSet<ListAssociationsResult> ListAssociations { get; set; }
-        public DbSet<AuditHistoryResult> AuditHistory { get; set; }
-        public DbSet<IdResult> Ids { get; set; }
         public DbSet<sp_CheckForName_Result> CheckForName { get; set; }
         public DbSet<usp_Search_NamesOnly_Result> SearchNames { get; set; }
 

@@ -18,19 +18,14 @@ namespace RENBEBEX.DAL
     {
         #region "Data"
 
-        public DbSet<sproc_WEB_LoadData_Result> Data { get; set; }
 
         #endregion
 
         #region "Objects"
 
-        public DbSet<AuditHistoryResult> AuditHistory { get; set; }
 
-        public DbSet<RestoreObjectResult> RestoreObjectResult { get; set; }
 
-        public DbSet<LastModifiedResult> LastModifiedResult { get; set; }
 
-        public DbSet<ObjectImportSaveLogResult> ObjectImportSaveResults { get; set; }
 
         /// <summary>
         /// Saves one imported sample point through a stored procedure and returns the first log row

@@ -12,7 +12,6 @@ using RENBEBEX.DAL.Entities.Dashboards;
 using RENBEBEX.DAL.Entities.Obligations;
 using RENBEBEX.DAL.Enums;
 using RENBEBEX.DAL.Results.Obligations;
-using RENBEBEX.DAL.Entities.Selection;
 using RENBEBEX.DAL.Results.Datums;
 using RENBEBEX.DAL.Results.Objects;
 using RENBEBEX.DAL.Results.ScheduledTasks;
@@ -57,7 +56,7 @@ public partial class DataDBContext : DbContext
     {
         // This identifier is both input and output; the value returned by the procedure is what
         // callers should keep.
-        SqlParameter sqlParameter = this.CreateSqlParameter("plConditionId", conditionId,
+        SqlParameter sqlParameter = CreateSqlParameter("plConditionId", conditionId,
             SqlDbType.Int);
         // InputOutput lets the same parameter carry the incoming identifier and receive the one
         // the procedure settles on, which must match the OUT marker in the command text.
@@ -67,50 +66,50 @@ public partial class DataDBContext : DbContext
         SqlParameter conditionIdParameter = sqlParameter;
 
         //@psConditionName,
-        SqlParameter conditionNameParameter = this.CreateSqlParameter("psConditionName", name,
+        SqlParameter conditionNameParameter = CreateSqlParameter("psConditionName", name,
             SqlDbType.NVarChar);
 
         //@psConditionComment,
-        SqlParameter conditionCommentParameter = this.CreateSqlParameter("psConditionComment", comment,
+        SqlParameter conditionCommentParameter = CreateSqlParameter("psConditionComment", comment,
             SqlDbType.NVarChar);
 
         //@plObligationID,
-        SqlParameter conditionObligationIdParameter = this.CreateSqlParameter("plObligationID",
+        SqlParameter conditionObligationIdParameter = CreateSqlParameter("plObligationID",
             obligationId, SqlDbType.Int);
 
         //@plStatusID,
-        SqlParameter statusIdParameter = this.CreateSqlParameter("plStatusID", statusId, SqlDbType.TinyInt);
+        SqlParameter statusIdParameter = CreateSqlParameter("plStatusID", statusId, SqlDbType.TinyInt);
 
         //@plUpdateUserID,
-        SqlParameter updateUserIdParameter = this.CreateSqlParameter("plUpdateUserID",
+        SqlParameter updateUserIdParameter = CreateSqlParameter("plUpdateUserID",
             (int)updateUserId, SqlDbType.Int);
 
         //@plObligationConditionTypeID
-        SqlParameter obligationConditionTypeIdParameter = this.CreateSqlParameter(
+        SqlParameter obligationConditionTypeIdParameter = CreateSqlParameter(
             "plObligationConditionTypeID", conditionTypeId, SqlDbType.Int);
 
         //@plResponsibleContactId
-        SqlParameter responsibleContactIdParameter = this.CreateSqlParameter("plResponsibleContactId",
+        SqlParameter responsibleContactIdParameter = CreateSqlParameter("plResponsibleContactId",
             responsibleContactId, SqlDbType.Int);
 
         //@plSelectionID
-        SqlParameter selectionIdParameter = this.CreateSqlParameter("plSelectionID", selectionId,
+        SqlParameter selectionIdParameter = CreateSqlParameter("plSelectionID", selectionId,
             SqlDbType.Int);
 
         //@plDashboardID
-        SqlParameter dashboardIdParameter = this.CreateSqlParameter("plDashboardID", dashboardId,
+        SqlParameter dashboardIdParameter = CreateSqlParameter("plDashboardID", dashboardId,
             SqlDbType.Int);
 
         //@plUdfGroupId
-        SqlParameter udfGroupIdParameter = this.CreateSqlParameter("plUdfGroupId", udfGroupId,
+        SqlParameter udfGroupIdParameter = CreateSqlParameter("plUdfGroupId", udfGroupId,
             SqlDbType.Int);
 
         //@pbCompliant
-        SqlParameter isCompliantParameter = this.CreateSqlParameter("pbCompliant", isCompliant,
+        SqlParameter isCompliantParameter = CreateSqlParameter("pbCompliant", isCompliant,
             SqlDbType.Bit);
 
         //@pbSignificant
-        SqlParameter isSignificantParameter = this.CreateSqlParameter("pbSignificant", isSignificant,
+        SqlParameter isSignificantParameter = CreateSqlParameter("pbSignificant", isSignificant,
             SqlDbType.Bit);
 
         // Parameters bind by the @names in this text, so each name here must match the name given
@@ -198,7 +197,7 @@ public partial class DataDBContext : DbContext
     {
         // A null condition identifier is passed on to the procedure, which decides whether that
         // lists links for every condition.
-        SqlParameter conditionIdParameter = this.CreateSqlParameter("plConditionId", plConditionId, SqlDbType.Int);
+        SqlParameter conditionIdParameter = CreateSqlParameter("plConditionId", plConditionId, SqlDbType.Int);
         IEnumerable<sproc_Obligation_Condition_ListLinks_Result> result = this.ObligationConditionLinks.FromSqlRaw(
                 "dbo.sproc_Obligation_Condition_ListLinks @plConditionId", conditionIdParameter)
             .ToList();
@@ -208,7 +207,7 @@ public partial class DataDBContext : DbContext
     public IEnumerable<sproc_Obligation_IssueAuthority_List_Result> sproc_Obligation_IssueAuthority_List(
         bool? bShowDeleted)
     {
-        SqlParameter showDeletedParameter = this.CreateSqlParameter("bShowDeleted", bShowDeleted, SqlDbType.Bit);
+        SqlParameter showDeletedParameter = CreateSqlParameter("bShowDeleted", bShowDeleted, SqlDbType.Bit);
         // This command text has no dbo schema prefix, unlike the others, so it resolves against
         // the connection's default schema.
         IEnumerable<sproc_Obligation_IssueAuthority_List_Result> result = this.ObligationIssueAuthority.FromSqlRaw(
@@ -234,12 +233,12 @@ public partial class DataDBContext : DbContext
     public IEnumerable<usp_Report_ObligationConditionBreakdown_Result>
         usp_Report_ObligationConditionBreakdown(int? plObligationID, DateTime? pdtStart, DateTime? pdtEnd)
     {
-        SqlParameter obligationIdParameter = this.CreateSqlParameter("plObligationID", plObligationID,
+        SqlParameter obligationIdParameter = CreateSqlParameter("plObligationID", plObligationID,
             SqlDbType.Int);
         // DateTime maps to the SQL datetime type, whose range starts in the year 1753, so earlier
         // values fail at execution.
-        SqlParameter startParameter = this.CreateSqlParameter("pdtStart", pdtStart, SqlDbType.DateTime);
-        SqlParameter endParameter = this.CreateSqlParameter("pdtEnd", pdtEnd, SqlDbType.DateTime);
+        SqlParameter startParameter = CreateSqlParameter("pdtStart", pdtStart, SqlDbType.DateTime);
+        SqlParameter endParameter = CreateSqlParameter("pdtEnd", pdtEnd, SqlDbType.DateTime);
         IEnumerable<usp_Report_ObligationConditionBreakdown_Result> result =
             this.ReportObligationConditionBreakdown.FromSqlRaw("dbo.usp_Report_ObligationConditionBreakdown @plObligationID, @pdtStart, @pdtEnd",
                     obligationIdParameter, startParameter, endParameter)
@@ -288,14 +287,14 @@ public partial class DataDBContext : DbContext
 
     public int SaveObligationIssuingAuthority(int id, string name, UpdateUserId updateUserId)
     {
-        SqlParameter authorityIdParameter = this.CreateSqlParameter("plIssuingAuthorityId", id,
+        SqlParameter authorityIdParameter = CreateSqlParameter("plIssuingAuthorityId", id,
             SqlDbType.Int);
         // The procedure returns the saved authority's identifier through this parameter.
         authorityIdParameter.Direction = ParameterDirection.InputOutput;
 
-        SqlParameter nameParameter = this.CreateSqlParameter("psName", name, SqlDbType.NVarChar);
+        SqlParameter nameParameter = CreateSqlParameter("psName", name, SqlDbType.NVarChar);
 
-        SqlParameter updateUserIdParameter = this.CreateSqlParameter("plUpdateUserId", (int)updateUserId,
+        SqlParameter updateUserIdParameter = CreateSqlParameter("plUpdateUserId", (int)updateUserId,
             SqlDbType.Int);
 
         this.Database.ExecuteSqlRaw(
@@ -334,12 +333,12 @@ public partial class DataDBContext : DbContext
     /// </summary>
     public int CountConditionsWithConditionType(int conditionTypeId)
     {
-        SqlParameter obligationConditionTypeIdParameter = this.CreateSqlParameter("plObligationConditionTypeId",  //@plObligationConditionTypeId
+        SqlParameter obligationConditionTypeIdParameter = CreateSqlParameter("plObligationConditionTypeId",  //@plObligationConditionTypeId
             conditionTypeId, SqlDbType.Int);
 
         // The starting value of 0 is only a placeholder for the InputOutput direction; the
         // procedure overwrites it.
-        SqlParameter countParameter = this.CreateSqlParameter("plCount", 0, SqlDbType.Int);
+        SqlParameter countParameter = CreateSqlParameter("plCount", 0, SqlDbType.Int);
         countParameter.Direction = ParameterDirection.InputOutput;
 
         this.Database.ExecuteSqlRaw(
@@ -357,15 +356,15 @@ public partial class DataDBContext : DbContext
 
     public int SaveObligationConditionType(int id, string name, UpdateUserId updateUserId)
     {
-        SqlParameter conditionTypeIdParameter = this.CreateSqlParameter("plObligationConditionTypeId", id,
+        SqlParameter conditionTypeIdParameter = CreateSqlParameter("plObligationConditionTypeId", id,
             SqlDbType.Int);
         // As with the other save methods, the procedure reports the stored identifier back through
         // this parameter.
         conditionTypeIdParameter.Direction = ParameterDirection.InputOutput;
 
-        SqlParameter nameParameter = this.CreateSqlParameter("psName", name, SqlDbType.NVarChar);
+        SqlParameter nameParameter = CreateSqlParameter("psName", name, SqlDbType.NVarChar);
 
-        SqlParameter updateUserIdParameter = this.CreateSqlParameter("plUpdateUserId", (int)updateUserId,
+        SqlParameter updateUserIdParameter = CreateSqlParameter("plUpdateUserId", (int)updateUserId,
             SqlDbType.Int);
 
         this.Database.ExecuteSqlRaw(

@@ -19,14 +19,6 @@ namespace RENBEBEX.DAL
     {
         #region Query Tables
 
-        /// <summary>
-        /// These sets back read-only stored procedure results. The null! initialiser only silences
-        /// nullable warnings, and EF assigns the sets when the context is built.
-        /// </summary>
-        public DbSet<CalcListResult> CalcList { get; set; } = null!;
-        public DbSet<sproc_WEB_LoadData_Result> Data { get; set; } = null!;
-        public DbSet<ListAssociationsResult> ListAssociations { get; set; } = null!;
-        public DbSet<AuditHistoryResult> AuditHistory { get; set; } = null!;
         public DbSet<usp_SamplePoint_ListSelected_Result> SamplePointSelected { get; set; } = null!;
         public DbSet<usp_Lists_GroupsForUser_Result> GroupsForUser { get; set; } = null!;
 
@@ -107,7 +99,6 @@ namespace RENBEBEX.DAL
         public DbSet<GetSamplePointListResult> SamplePoint { get; set; } = null!;
         public DbSet<sp_ListSamplePointFast_Result> SamplePointFast { get; set; } = null!;
         public DbSet<SamplePointTypeResult> SamplePointType { get; set; } = null!;
-        public DbSet<GetSamplePointResult> SamplePoints { get; set; } = null!;
         public DbSet<usp_SamplePoint_VariableSummary_Result> SamplePointVariableSummary { get; set; } = null!;
         public DbSet<ValidateSamplePointResolutionResult> ValidateSamplePoint { get; set; } = null!;
         public DbSet<usp_Lists_SamplePointsForUser_Result> SamplePointsForUser { get; set; } = null!;

@@ -1,76 +1,32 @@
 using System.Data;
 using Microsoft.EntityFrameworkCore;
-using RENBEBEX.DAL.Context.DAL.Gateway;
 using RENBEBEX.DAL.Entities.Contacts;
 using RENBEBEX.DAL.Entities.Dashboards;
-using RENBEBEX.DAL.Entities.FailureMessages;
-using RENBEBEX.DAL.Entities.Forms;
-using RENBEBEX.DAL.Entities.Locations;
-using RENBEBEX.DAL.Entities.MonitoringEvents;
-using RENBEBEX.DAL.Entities.MonitoringPeriods;
 using RENBEBEX.DAL.Entities.MonitoringSchedules;
-using RENBEBEX.DAL.Entities.PredictedTasks;
-using RENBEBEX.DAL.Entities.PreservativeTypes;
-using RENBEBEX.DAL.Entities.ReadingValues;
-using RENBEBEX.DAL.Entities.Reports;
-using RENBEBEX.DAL.Entities.SampleAmountTypes;
 using RENBEBEX.DAL.Entities.SamplePoints;
 using RENBEBEX.DAL.Entities.Samples;
-using RENBEBEX.DAL.Entities.SampleSources;
 using RENBEBEX.DAL.Entities.SampleTemplates;
 using RENBEBEX.DAL.Entities.SampleTypes;
 using RENBEBEX.DAL.Entities.ScheduledTasks;
-using RENBEBEX.DAL.Entities.SyncLogs;
-using RENBEBEX.DAL.Entities.TestResults;
-using RENBEBEX.DAL.Entities.Validations;
-using RENBEBEX.DAL.Entities.Visits;
-using RENBEBEX.DAL.Entities.WorkPlans;
 using RENBEBEX.DAL.Enums;
 using RENBEBEX.DAL.Gateway;
-using RENBEBEX.DAL.Helpers;
 using RENBEBEX.DAL.Results.Contacts;
 using RENBEBEX.DAL.Results.Datums;
 using RENBEBEX.DAL.Results.Dashboards;
-using RENBEBEX.DAL.Results.Helpers;
-using RENBEBEX.DAL.Results.MonitoringEvents;
-using RENBEBEX.DAL.Results.MonitoringPeriods;
 using RENBEBEX.DAL.Results.MonitoringSchedules;
 using RENBEBEX.DAL.Results.Objects;
-using RENBEBEX.DAL.Results.Reports;
-using RENBEBEX.DAL.Results.SampleAmountTypes;
 using RENBEBEX.DAL.Results.SamplePoints;
-using RENBEBEX.DAL.Results.SampleHistory;
-using RENBEBEX.DAL.Results.SampleSources;
 using RENBEBEX.DAL.Results.SampleTemplates;
 using RENBEBEX.DAL.Results.SampleTypes;
 using RENBEBEX.DAL.Results.ScheduledTasks;
 using RENBEBEX.DAL.Results.Selections;
-using RENBEBEX.DAL.Results.TestResults;
-using RENBEBEX.DAL.Results.Validations;
-using RENBEBEX.DAL.Results.Visits;
-using RENBEBEX.DAL.Results.WorkPlans;
 using Microsoft.Data.SqlClient;
-using RENBEBEX.DAL.Entities.Logs;
-using RENBEBEX.DAL.Entities.Results;
-using RENBEBEX.DAL.Entities.Samples.Core;
-using RENBEBEX.DAL.Extensions;
 
 
 namespace RENBEBEX.DAL
 {
     public partial class DataDBContext : DbContext
     {
-        public DbSet<sproc_WEB_LoadData_Result> Data { get; set; }
-        public DbSet<MonitoringSchedule> MonitoringSchedules { get; set; }
-        public DbSet<ListAssociationsResult> ListAssociations { get; set; }
-        public DbSet<AuditHistoryResult> AuditHistory { get; set; }
-        public DbSet<GetSamplePointListResult> SamplePoint { get; set; }
-        public DbSet<GetSamplePointResult> SamplePoints { get; set; }
-        public DbSet<ContainerTypeResult> ContainerType { get; set; }
-        public DbSet<SampleTemplateResult> SampleTemplate { get; set; }
-        public DbSet<SampleTemplateContainerResult> SampleTemplateContainer { get; set; }
-        public DbSet<SampleTemplateVariableResult> SampleTemplateVariable { get; set; }
-        public DbSet<SampleTemplate> SampleTemplates { get; set; }
         public DbSet<SelectionSampleTypeResult> SelectionSampleTypeResult { get; set; }
 
         #region DETCodesAndLookups

@@ -1,31 +1,21 @@
 using RENBEBEX.DAL.Enums;
 using RENBEBEX.DAL.Entities.DataSources;
 using RENBEBEX.DAL.Entities.Contacts;
-using RENBEBEX.DAL.Entities.Events;
-using RENBEBEX.DAL.Entities.Rooms;
 using RENBEBEX.DAL.Entities.ScheduledTasks;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Data.SqlClient;
 using RENBEBEX.DAL.Results.Datums;
 using RENBEBEX.DAL.Results.Objects;
-using RENBEBEX.DAL.Results.SampleEvents;
 using RENBEBEX.DAL.Results.SamplePoints;
 using RENBEBEX.DAL.Results.ScheduledTasks;
-using RENBEBEX.DAL.Entities.Legacy;
 using RENBEBEX.DAL.Results.Selections;
 using RENBEBEX.DAL.Results.Variables;
 using RENBEBEX.DAL.Entities.Selections;
 using RENBEBEX.DAL.Entities.Security;
 using System.Data;
-using RENBEBEX.DAL.Entities.SampleEvents;
 using RENBEBEX.DAL.Results.DataSources;
-using RENBEBEX.DAL.Results.SampleEvent;
-using RENBEBEX.DAL.Enums.Entity.TableGenerator;
 using RENBEBEX.DAL.Results.Security;
-using RENBEBEX.DAL.Entities.Events.Results;
-using RENBEBEX.DAL.Results.Events;
 using RENBEBEX.DAL.Entities.Sites;
-using RENBEBEX.DAL.Entities.Suites;
 using RENBEBEX.DAL.Results.Sites;
 
 namespace RENBEBEX.DAL
@@ -195,7 +185,6 @@ namespace RENBEBEX.DAL
         public DbSet<usp_Variable_ListSelected_Result> VariableSelected { get; set; }
         public DbSet<usp_Selection_LoadSkipUpdate_Result> SelectionLoadSkipUpdate { get; set; }
         public DbSet<usp_Selection_Details_Result> SelectionDetails { get; set; }
-        public DbSet<usp_SamplePoint_ListSelected_Result> SamplePointSelected { get; set; }
         public DbSet<sproc_WEB_Selection_CurrentSelectionRow_Result> CurrentSelection { get; set; }
         public DbSet<sproc_WEB_Selection_Data_Paged_Result> SelectionDataPaged { get; set; }
         public DbSet<sproc_WEB_Selection_KML_Result> SelectionKML { get; set; }
@@ -220,7 +209,6 @@ namespace RENBEBEX.DAL
         public DbSet<SelectionDerivedSiteResult> SelectionDerivedSiteResult { get; set; }
         public DbSet<SelectionDerivedSuiteResult> SelectionDerivedSuiteResult { get; set; }
         public DbSet<SelectionGroupResult> SelectionGroupResult { get; set; }
-        public DbSet<SelectionSampleTypeResult> SelectionSampleTypeResult { get; set; }
         public DbSet<GetTempSelectionForWebLoginResult> GetTempSelectionForWebLoginResult { get; set; }
         public DbSet<SelectionCountResult> SelectionCountResult { get; set; }
         public DbSet<SelectionSaveFromCurrentResult> SelectionSaveFromCurrentResult { get; set; }

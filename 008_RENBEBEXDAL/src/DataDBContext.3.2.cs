@@ -33,7 +33,6 @@ namespace RENBEBEX.DAL
         }
         #endregion
         #region <General Calculations>
-        public DbSet<CalcListResult> CalcList { get; set; }
         public DbSet<GeneralCalculation> GeneralCalculations { get; set; }
 
         public IEnumerable<GeneralCalculation> GetGeneralCalculations(int status)
@@ -103,13 +102,7 @@ namespace RENBEBEX.DAL
             return CalculationLogResults.FromSqlRaw("dbo.usp_CalculationLog_FilteredBatchList @plUserID, @plCalcType, @plObjectID, @pyDateFilterType, @pdtStart, @pdtEnd, @start, @end",
                paramUserId, paramCalculationTypeId, paramCalculationGroupId, paramDateFilterType, paramStartDate, paramEndDate, paramStartRow, paramEndRow).ToList();
         }
-        public DbSet<CalculationsForSamplePointResult> CalculationsForSamplePoint { get; set; }
         public DbSet<CalculationGroupSamplePointResult> CalculationGroupSamplePointResults { get; set; }
-        public DbSet<CalculationSamplePointGroupResult> CalculationSamplePointGroupResults { get; set; }
-        public DbSet<CalculationVariableResult> CalculationVariableResults { get; set; }
-        public DbSet<CalculationVariableSuiteResult> CalculationVariableSuiteResults { get; set; }
-        public DbSet<CalculationDataSourceResult> CalculationDataSourceResults { get; set; }
-        public DbSet<CalculationSampleTypeResult> CalculationSampleTypeResults { get; set; }
 
         public IEnumerable<AuditHistoryResult> GetAuditHistoryCalculation(int calculationId, string culture)
         {

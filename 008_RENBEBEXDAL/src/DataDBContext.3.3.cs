@@ -6,7 +6,6 @@ namespace RENBEBEX.DAL
     using RENBEBEX.DAL.Entities;
     using RENBEBEX.DAL.Results;
     using RENBEBEX.DAL.Results.Datums;
-    using RENBEBEX.DAL.Results.Lists;
     using RENBEBEX.DAL.Results.Thresholds;
     using RENBEBEX.DAL.Results.Sites;
     using Microsoft.EntityFrameworkCore;

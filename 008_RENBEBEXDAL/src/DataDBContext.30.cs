@@ -5,7 +5,6 @@ using System.Linq;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Data.SqlClient;
 using RENBEBEX.DAL.Enums;
-using RENBEBEX.DAL.Extensions;
 using RENBEBEX.DAL.Entities.Selections;
 using RENBEBEX.DAL.Results.Datums;
 using RENBEBEX.DAL.Results.Selections;

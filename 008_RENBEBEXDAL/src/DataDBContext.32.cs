@@ -4,11 +4,8 @@ namespace RENBEBEX.DAL
     using RENBEBEX.DAL.Entities.Sites;
     using RENBEBEX.DAL.Entities.Thresholds;
     using RENBEBEX.DAL.Entities.SamplePoints;
-    using RENBEBEX.DAL.Entities.Structures;
     using RENBEBEX.DAL.Entities;
     using RENBEBEX.DAL.Enums;
-    using RENBEBEX.DAL.Profiles;
-    using RENBEBEX.DAL.Results.Lists;
     using RENBEBEX.DAL.Results.Datums;
     using RENBEBEX.DAL.Results.Sites;
     using RENBEBEX.DAL.Results.Thresholds;
@@ -27,20 +24,12 @@ namespace RENBEBEX.DAL
     /// </summary>
     public partial class DataDBContext : DbContext
     {
-        /// <summary>
-        /// Gets or sets the data
-        /// </summary>
-        public DbSet<sproc_WEB_LoadData_Result> Data { get; set; }
 
         /// <summary>
         /// Gets or sets the sample points
         /// </summary>
         public DbSet<GetSamplePointResult> SamplePoints { get; set; }
 
-        /// <summary>
-        /// Gets or sets the tblSamplePoints
-        /// </summary>
-        public DbSet<tblSamplePoint> tblSamplePoints { get; set; }
 
         /// <summary>
         /// Gets or sets the site
@@ -78,10 +67,10 @@ namespace RENBEBEX.DAL
             // Named SqlParameter objects are used so each value gets an explicit SQL type.
             // Nullable inputs such as the site id, the permanent flag and the status id can still
             // be typed correctly when they hold no value.
-            SqlParameter plSiteIDParam = this.CreateSqlParameter("plSiteID", siteID, SqlDbType.Int);
-            SqlParameter plUpdateUserIDParam = this.CreateSqlParameter("plUpdateUserID", (int)updateUserID, SqlDbType.Int);
-            SqlParameter pbPermanentParam = this.CreateSqlParameter("pbPermanent", isPermanent, SqlDbType.Bit);
-            SqlParameter plStatusIDParam = this.CreateSqlParameter("plStatusID", statusId, SqlDbType.TinyInt);
+            SqlParameter plSiteIDParam = CreateSqlParameter("plSiteID", siteID, SqlDbType.Int);
+            SqlParameter plUpdateUserIDParam = CreateSqlParameter("plUpdateUserID", (int)updateUserID, SqlDbType.Int);
+            SqlParameter pbPermanentParam = CreateSqlParameter("pbPermanent", isPermanent, SqlDbType.Bit);
+            SqlParameter plStatusIDParam = CreateSqlParameter("plStatusID", statusId, SqlDbType.TinyInt);
 
             // Arguments in the text are positional, so the placeholder order must follow the
             // procedure's signature. The parameter names only have to match the placeholders in
@@ -131,37 +120,37 @@ namespace RENBEBEX.DAL
             // This parameter is both input and output. The caller's id goes in, and the procedure
             // writes back the id that was actually saved, which is how a new site's id reaches the
             // caller.
-            SqlParameter plSiteId = this.CreateSqlParameter("plSiteId", siteId, SqlDbType.Int);
+            SqlParameter plSiteId = CreateSqlParameter("plSiteId", siteId, SqlDbType.Int);
             plSiteId.Direction = ParameterDirection.InputOutput;
-            SqlParameter psLongName = this.CreateSqlParameter("psLongName", longName, SqlDbType.NVarChar);
-            SqlParameter psShortName = this.CreateSqlParameter("psShortName", shortName, SqlDbType.NVarChar);
-            SqlParameter pdLocX = this.CreateSqlParameter("pdLocX", locX, SqlDbType.Float);
-            SqlParameter pdLocY = this.CreateSqlParameter("pdLocY", locY, SqlDbType.Float);
-            SqlParameter pdLocZ = this.CreateSqlParameter("pdLocZ", locZ, SqlDbType.Float);
-            SqlParameter psClient = this.CreateSqlParameter("psClient", client, SqlDbType.NVarChar);
-            SqlParameter plUpdateUserID = this.CreateSqlParameter("plUpdateUserID", (int)updateUserID, SqlDbType.Int);
-            SqlParameter psComment = this.CreateSqlParameter("psComment", comment, SqlDbType.NVarChar);
-            SqlParameter psAddress = this.CreateSqlParameter("psAddress", address, SqlDbType.NVarChar);
-            SqlParameter psTown = this.CreateSqlParameter("psTown", town, SqlDbType.NVarChar);
-            SqlParameter psCounty = this.CreateSqlParameter("psCounty", county, SqlDbType.NVarChar);
-            SqlParameter psCountry = this.CreateSqlParameter("psCountry", country, SqlDbType.NVarChar);
-            SqlParameter psPostcode = this.CreateSqlParameter("psPostcode", postcode, SqlDbType.NVarChar);
-            SqlParameter psEmail = this.CreateSqlParameter("psEmail", email, SqlDbType.NVarChar);
-            SqlParameter psPhone = this.CreateSqlParameter("psPhone", phone, SqlDbType.NVarChar);
-            SqlParameter psMobile = this.CreateSqlParameter("psMobile", mobile, SqlDbType.NVarChar);
-            SqlParameter psPermitNumber = this.CreateSqlParameter("psPermitNumber", permitNumber, SqlDbType.NVarChar);
-            SqlParameter psUDF1 = this.CreateSqlParameter("psUDF1", udf1, SqlDbType.NVarChar);
-            SqlParameter psUDF2 = this.CreateSqlParameter("psUDF2", udf2, SqlDbType.NVarChar);
-            SqlParameter psUDF3 = this.CreateSqlParameter("psUDF3", udf3, SqlDbType.NVarChar);
-            SqlParameter psUDF4 = this.CreateSqlParameter("psUDF4", udf4, SqlDbType.NVarChar);
-            SqlParameter psUDF5 = this.CreateSqlParameter("psUDF5", udf5, SqlDbType.NVarChar);
+            SqlParameter psLongName = CreateSqlParameter("psLongName", longName, SqlDbType.NVarChar);
+            SqlParameter psShortName = CreateSqlParameter("psShortName", shortName, SqlDbType.NVarChar);
+            SqlParameter pdLocX = CreateSqlParameter("pdLocX", locX, SqlDbType.Float);
+            SqlParameter pdLocY = CreateSqlParameter("pdLocY", locY, SqlDbType.Float);
+            SqlParameter pdLocZ = CreateSqlParameter("pdLocZ", locZ, SqlDbType.Float);
+            SqlParameter psClient = CreateSqlParameter("psClient", client, SqlDbType.NVarChar);
+            SqlParameter plUpdateUserID = CreateSqlParameter("plUpdateUserID", (int)updateUserID, SqlDbType.Int);
+            SqlParameter psComment = CreateSqlParameter("psComment", comment, SqlDbType.NVarChar);
+            SqlParameter psAddress = CreateSqlParameter("psAddress", address, SqlDbType.NVarChar);
+            SqlParameter psTown = CreateSqlParameter("psTown", town, SqlDbType.NVarChar);
+            SqlParameter psCounty = CreateSqlParameter("psCounty", county, SqlDbType.NVarChar);
+            SqlParameter psCountry = CreateSqlParameter("psCountry", country, SqlDbType.NVarChar);
+            SqlParameter psPostcode = CreateSqlParameter("psPostcode", postcode, SqlDbType.NVarChar);
+            SqlParameter psEmail = CreateSqlParameter("psEmail", email, SqlDbType.NVarChar);
+            SqlParameter psPhone = CreateSqlParameter("psPhone", phone, SqlDbType.NVarChar);
+            SqlParameter psMobile = CreateSqlParameter("psMobile", mobile, SqlDbType.NVarChar);
+            SqlParameter psPermitNumber = CreateSqlParameter("psPermitNumber", permitNumber, SqlDbType.NVarChar);
+            SqlParameter psUDF1 = CreateSqlParameter("psUDF1", udf1, SqlDbType.NVarChar);
+            SqlParameter psUDF2 = CreateSqlParameter("psUDF2", udf2, SqlDbType.NVarChar);
+            SqlParameter psUDF3 = CreateSqlParameter("psUDF3", udf3, SqlDbType.NVarChar);
+            SqlParameter psUDF4 = CreateSqlParameter("psUDF4", udf4, SqlDbType.NVarChar);
+            SqlParameter psUDF5 = CreateSqlParameter("psUDF5", udf5, SqlDbType.NVarChar);
             // GetValueOrDefault turns a missing contact into 0, not a database null. The procedure
             // therefore receives 0 for "no contact" in all three contact slots.
-            SqlParameter plPrimaryContactID = this.CreateSqlParameter("plPrimaryContactID", primaryContactId.GetValueOrDefault(), SqlDbType.Int);
+            SqlParameter plPrimaryContactID = CreateSqlParameter("plPrimaryContactID", primaryContactId.GetValueOrDefault(), SqlDbType.Int);
             // This parameter's name is plContactID, so it fills the @plContactID placeholder. That
             // is the eighth position in the call below, between client and update user.
-            SqlParameter plSecondaryContactID = this.CreateSqlParameter("plContactID", secondaryContactId.GetValueOrDefault(), SqlDbType.Int);
-            SqlParameter plTertiaryContactID = this.CreateSqlParameter("plTertiaryContactID", tertiaryContactId.GetValueOrDefault(), SqlDbType.Int);
+            SqlParameter plSecondaryContactID = CreateSqlParameter("plContactID", secondaryContactId.GetValueOrDefault(), SqlDbType.Int);
+            SqlParameter plTertiaryContactID = CreateSqlParameter("plTertiaryContactID", tertiaryContactId.GetValueOrDefault(), SqlDbType.Int);
 
             // The order of placeholders in this text sets which procedure argument each value
             // fills. The order of the parameter objects after it does not matter, because they are
@@ -221,9 +210,9 @@ namespace RENBEBEX.DAL
         {
             // The group id and the status id are nullable and get explicit types, so a missing
             // value can still be sent with the right SQL type.
-            SqlParameter param1 = this.CreateSqlParameter("plSiteGroupID", plSiteGroupID, SqlDbType.Int);
-            SqlParameter param2 = this.CreateSqlParameter("plUpdateUserID", (int)plUpdateUserID, SqlDbType.Int);
-            SqlParameter param3 = this.CreateSqlParameter("plStatusID", plStatusID, SqlDbType.TinyInt);
+            SqlParameter param1 = CreateSqlParameter("plSiteGroupID", plSiteGroupID, SqlDbType.Int);
+            SqlParameter param2 = CreateSqlParameter("plUpdateUserID", (int)plUpdateUserID, SqlDbType.Int);
+            SqlParameter param3 = CreateSqlParameter("plStatusID", plStatusID, SqlDbType.TinyInt);
 
             this.Database.ExecuteSqlRaw(
                 "dbo.usp_SiteGroup_Delete @plSiteGroupID, @plUpdateUserID, @plStatusID",
@@ -258,16 +247,16 @@ namespace RENBEBEX.DAL
         {
             // This is an InputOutput parameter. The procedure returns the group id it saved, which
             // lets an insert hand its new id back to the caller.
-            SqlParameter plSiteGroupID = this.CreateSqlParameter("plSiteGroupID", siteGroupId, SqlDbType.Int);
+            SqlParameter plSiteGroupID = CreateSqlParameter("plSiteGroupID", siteGroupId, SqlDbType.Int);
             plSiteGroupID.Direction = ParameterDirection.InputOutput;
-            SqlParameter psSiteGroupParam = this.CreateSqlParameter("psSiteGroup", psSiteGroup, SqlDbType.NVarChar);
-            SqlParameter plUpdateUserIDParam = this.CreateSqlParameter("plUpdateUserID", (int)plUpdateUserID, SqlDbType.Int);
-            SqlParameter plContactIDParam = this.CreateSqlParameter("plContactID", plContactID, SqlDbType.Int);
-            SqlParameter psUDF1 = this.CreateSqlParameter("psUDF1", udf1, SqlDbType.NVarChar);
-            SqlParameter psUDF2 = this.CreateSqlParameter("psUDF2", udf2, SqlDbType.NVarChar);
-            SqlParameter psUDF3 = this.CreateSqlParameter("psUDF3", udf3, SqlDbType.NVarChar);
-            SqlParameter psUDF4 = this.CreateSqlParameter("psUDF4", udf4, SqlDbType.NVarChar);
-            SqlParameter psUDF5 = this.CreateSqlParameter("psUDF5", udf5, SqlDbType.NVarChar);
+            SqlParameter psSiteGroupParam = CreateSqlParameter("psSiteGroup", psSiteGroup, SqlDbType.NVarChar);
+            SqlParameter plUpdateUserIDParam = CreateSqlParameter("plUpdateUserID", (int)plUpdateUserID, SqlDbType.Int);
+            SqlParameter plContactIDParam = CreateSqlParameter("plContactID", plContactID, SqlDbType.Int);
+            SqlParameter psUDF1 = CreateSqlParameter("psUDF1", udf1, SqlDbType.NVarChar);
+            SqlParameter psUDF2 = CreateSqlParameter("psUDF2", udf2, SqlDbType.NVarChar);
+            SqlParameter psUDF3 = CreateSqlParameter("psUDF3", udf3, SqlDbType.NVarChar);
+            SqlParameter psUDF4 = CreateSqlParameter("psUDF4", udf4, SqlDbType.NVarChar);
+            SqlParameter psUDF5 = CreateSqlParameter("psUDF5", udf5, SqlDbType.NVarChar);
 
             this.Database.ExecuteSqlRaw(
                 "dbo.usp_SiteGroup_Save @plSiteGroupID out, @psSiteGroup, @plUpdateUserID, @plContactID, "
@@ -287,30 +276,5 @@ namespace RENBEBEX.DAL
             return (int)plSiteGroupID.Value;
         }
 
-        /// <summary>
-        /// Builds the sites model.
-        /// </summary>
-        /// <param name="modelBuilder">The model builder.</param>
-        private void BuildSitesModel(ModelBuilder modelBuilder)
-        {
-            // These result shapes come from stored procedure output and have no primary key.
-            // Marking them keyless lets EF materialize them, but it never tracks or saves them.
-            modelBuilder.Entity<CheckSiteNameResult>().HasNoKey();
-            modelBuilder.Entity<DeletedSiteGroupResult>().HasNoKey();
-            modelBuilder.Entity<DeletedSiteResult>().HasNoKey();
-            modelBuilder.Entity<GetSiteWithStatusResult>().HasNoKey();
-            modelBuilder.Entity<GetSiteGroupResult>().HasNoKey();
-            modelBuilder.Entity<GetSiteListResult>().HasNoKey();
-            modelBuilder.Entity<GetSiteResult>().HasNoKey();
-            modelBuilder.Entity<usp_Lists_SitesForUser_Result>().HasNoKey();
-            // Each sample point must belong to a site through lSiteID. Deleting a Site that EF
-            // tracks also deletes its tracked sample points.
-            modelBuilder.Entity<Site>()
-                .HasMany(e => e.tblSamplePoints)
-                .WithOne(e => e.Site)
-                .HasForeignKey(e => e.lSiteID)
-                .IsRequired()
-                .OnDelete(DeleteBehavior.Cascade);
-        }
     }
 }

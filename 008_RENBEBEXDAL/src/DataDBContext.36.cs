@@ -294,7 +294,7 @@ public partial class DataDBContext
     /// Stored-procedure results map onto these entities, so keys and relationships are declared
     /// here for EF.
     /// </summary>
-    partial void BuildUserDefinedFieldsModel(ModelBuilder modelBuilder)
+    private void BuildUserDefinedFieldsModel(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<tblUdfGroup_Udf>(entity =>
         {

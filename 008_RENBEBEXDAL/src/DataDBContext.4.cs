@@ -3,9 +3,9 @@ using Microsoft.Data.SqlClient;
 using RENBEBEX.DAL.Entities.Batches;
 using RENBEBEX.DAL.Entities.Datums;
 using RENBEBEX.DAL.Enums;
-using RENBEBEX.DAL.Extensions;
 using RENBEBEX.DAL.Results.Batches;
 using RENBEBEX.DAL.Results.Importing;
+using RENBEBEX.DAL.Results.Objects;
 using System.Data;
 
 namespace RENBEBEX.DAL;

@@ -1,60 +1,39 @@
-using RENBEBEX.DAL.Entities.Actions;
 using RENBEBEX.DAL.Entities.Aliases;
 using RENBEBEX.DAL.Entities.Batches;
-using RENBEBEX.DAL.Entities.Calculations;
-using RENBEBEX.DAL.Entities.Constants;
 using RENBEBEX.DAL.Entities.Contacts;
 using RENBEBEX.DAL.Entities.CustomFiltering;
 using RENBEBEX.DAL.Entities.CustomForms;
-using RENBEBEX.DAL.Entities.DataQualifiers;
 using RENBEBEX.DAL.Entities.DataSources;
 using RENBEBEX.DAL.Entities.Datums;
 using RENBEBEX.DAL.Entities.Emails;
-using RENBEBEX.DAL.Entities.Excel;
-using RENBEBEX.DAL.Entities.Factors;
 using RENBEBEX.DAL.Entities.Importers;
-using RENBEBEX.DAL.Entities.Jobs;
-using RENBEBEX.DAL.Entities.LabReferences;
 using RENBEBEX.DAL.Entities.Locales;
 using RENBEBEX.DAL.Entities.MonitoringSchedules;
 using RENBEBEX.DAL.Entities.ObjectTypes;
-using RENBEBEX.DAL.Entities.Objects;
 using RENBEBEX.DAL.Entities.Obligations;
-using RENBEBEX.DAL.Entities.Passthrough;
-using RENBEBEX.DAL.Entities.PredefinedCalculations;
 using RENBEBEX.DAL.Entities.SampleTypes;
 using RENBEBEX.DAL.Entities.Samples;
 using RENBEBEX.DAL.Entities.SampleTemplates;
 using RENBEBEX.DAL.Entities.ScheduledTasks;
 using RENBEBEX.DAL.Entities.Security;
 using RENBEBEX.DAL.Entities.Selections;
-using RENBEBEX.DAL.Entities.ServiceApplication;
 using RENBEBEX.DAL.Entities.Sites;
 using RENBEBEX.DAL.Entities.Thresholds;
-using RENBEBEX.DAL.Entities.TranslationGrids;
 using RENBEBEX.DAL.Entities.Upgrades;
 using RENBEBEX.DAL.Entities.UserDefinedFields;
 using RENBEBEX.DAL.Entities.Users;
 using RENBEBEX.DAL.Enums;
-using RENBEBEX.DAL.Results.Actions;
-using RENBEBEX.DAL.Results.Administrator;
-using RENBEBEX.DAL.Results.Administrator.AdminLeftPanelCounts;
 using RENBEBEX.DAL.Results.Aliases;
 using RENBEBEX.DAL.Results.Batches;
 using RENBEBEX.DAL.Results.Calculations;
 using RENBEBEX.DAL.Results.Charting;
 using RENBEBEX.DAL.Results.CompletenessCheckers;
 using RENBEBEX.DAL.Results.Contacts;
-using RENBEBEX.DAL.Results.CustomFiltering;
 using RENBEBEX.DAL.Results.CustomForms;
 using RENBEBEX.DAL.Results.Dashboards;
 using RENBEBEX.DAL.Results.DataQualifiers;
 using RENBEBEX.DAL.Results.Datums;
 using RENBEBEX.DAL.Results.Emails;
-using RENBEBEX.DAL.Results.Excel;
-using RENBEBEX.DAL.Results.Exports;
-using RENBEBEX.DAL.Results.Factors;
-using RENBEBEX.DAL.Results.GraphingTool;
 using RENBEBEX.DAL.Results.Importers;
 using RENBEBEX.DAL.Results.LabReferences;
 using RENBEBEX.DAL.Results.Locales;
@@ -63,14 +42,9 @@ using RENBEBEX.DAL.Results.Objects;
 using RENBEBEX.DAL.Results.Obligations;
 using RENBEBEX.DAL.Results.Options;
 using RENBEBEX.DAL.Results.Passthrough;
-using RENBEBEX.DAL.Results.PredefinedCalculations;
 using RENBEBEX.DAL.Results.SampleTemplates;
 using RENBEBEX.DAL.Results.Sites;
 using RENBEBEX.DAL.Results.Thresholds;
-using RENBEBEX.DAL.Results.TranslationGrids;
-using RENBEBEX.DAL.Results.Upgrades;
-using RENBEBEX.DAL.Results.UserDefinedFields;
-using RENBEBEX.DAL.Results.UserMaintenance;
 using RENBEBEX.DAL.Results.Variables;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
@@ -187,6 +161,15 @@ namespace RENBEBEX.DAL
             }
 
             return new SqlParameter { ParameterName = parameterName, Value = value, SqlDbType = SqlDbType };
+        }
+
+        /// <summary>
+        /// The same without a SqlDbType: the provider infers the type from the value; null is sent
+        /// as DBNull.Value.
+        /// </summary>
+        public static SqlParameter CreateSqlParameter(string parameterName, object value)
+        {
+            return new SqlParameter { ParameterName = parameterName, Value = value ?? DBNull.Value };
         }
 
         #region Charting

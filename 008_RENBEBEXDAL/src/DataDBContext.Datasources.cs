@@ -227,16 +227,8 @@ namespace RENBEBEX.DAL
         public DbSet<CheckPendingDataResult> CheckPendingData { get; set; }
 
         // resulsets for uSp calls
-        public DbSet<usp_Data_ListBreachesForCalendar_Result> DataListBreachesForCalendar { get; set; } = null!;
-        public DbSet<usp_Data_ListBreachesForCalendarAggregated_Result> DataListBreachesForCalendarAggregated { get; set; } = null!;
-        public DbSet<usp_Data_ListBreachesPaged> DataListBreachesPaged { get; set; } = null!;
-        public DbSet<usp_Data_GetBreachDetailsResult> DataGetBreachDetails { get; set; } = null!;
-        public DbSet<usp_Data_ListWithCoordinates_Result> DataListWithCoordinates { get; set; } = null!;
-        public DbSet<sproc_WEB_LoadData_Result> Data { get; set; } = null!;
-        public DbSet<sproc_WEB_LoadDataHistory_Result> LoadDataHistory { get; set; } = null!;
         public DbSet<BreachListPagedResult> BreachListPagedResults { get; set; } = null!;
         public DbSet<tblData> tblDatas { get; set; } = null!;
-        public DbSet<VariableValidationRulesResult> VariableValidationLimitsResults { get; set; } = null!;
         public DbSet<DuplicateDatumResult> DuplicateData { get; set; } = null!;
 
         public IEnumerable<ThresholdLimitResult> GetDataPointThresholdLimits(long dataPointId)

@@ -1,5 +1,4 @@
 using RENBEBEX.DAL.Entities.Options;
-using RENBEBEX.DAL.Entities.SitePortal;
 using RENBEBEX.DAL.Results.Options;
 using System.Data;
 using System.Linq;
@@ -10,11 +9,6 @@ namespace RENBEBEX.DAL
 {
     public partial class DataDBContext
     {
-        /// <summary>
-        /// Each DbSet here is the source the matching method below queries with FromSqlRaw.
-        /// </summary>
-        public DbSet<ObjectOptionResult> OptionResults { get; set; }
-        public DbSet<OptionsResult> Options { get; set; }
         public DbSet<tblServerReport> tblServerReports { get; set; }
         public DbSet<tblOption> tblOptions { get; set; }
         /// <summary>

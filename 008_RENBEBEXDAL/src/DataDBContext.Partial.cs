@@ -10,14 +10,6 @@ namespace RENBEBEX.DAL
 {
     public partial class DataDBContext : DbContext
     {
-        public DbSet<sproc_WEB_LoadData_Result> Data { get; set; }
-        public DbSet<usp_TaskRecord_Load_Result> TaskRecord { get; set; }
-        public DbSet<ScheduledTaskFolderResult> ScheduledTaskFolder { get; set; }
-        public DbSet<ScheduledTaskLinkedResult> ScheduledTaskLinked { get; set; }
-        public DbSet<usp_TaskRecord_ListPredictedBySelection_Result> TaskRecordPredictedBySelection { get; set; }
-        public DbSet<GetLinkableScheduledTasksResult> LinkableScheduledTasks { get; set; }
-        public DbSet<usp_ScheduledTask_List_Result> ScheduledTask { get; set; }
-        public DbSet<TaskRecordByDateResult> TaskRecordByDate { get; set; }
 
         public IEnumerable<usp_TaskRecord_Load_Result> GetTasksByScheduleId(int scheduleId, DateTime? from, DateTime? to, int dateFilterOptionId)
         {

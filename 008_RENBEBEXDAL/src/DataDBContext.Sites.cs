@@ -19,14 +19,12 @@ public partial class DataDBContext : DbContext
     /// </summary>
     public DbSet<DeletedSiteResult> DeletedSite { get; set; }
     public DbSet<GetSiteListResult> SiteList { get; set; }
-    public DbSet<GetSiteResult> Site { get; set; }
 
     public DbSet<GetSiteGroupResult> SiteGroup { get; set; }
 
     public DbSet<GetSiteWithStatusResult> GetSiteWithStatusResults { get; set; }
     public DbSet<DeletedSiteGroupResult> DeletedSiteGroup { get; set; }
 
-    public DbSet<Site> Sites { get; set; }
 
     public DbSet<GetSiteResult> GetSiteResults { get; set; }
 
@@ -204,8 +202,6 @@ public partial class DataDBContext : DbContext
 
         modelBuilder.Entity<DeletedSiteResult>()                .HasNoKey();
 
-        modelBuilder.Entity<usp_SiteGroup_ListSitesByStatus_Result>().HasNoKey();
-
         modelBuilder.Entity<GetSiteListResult>()                .HasNoKey();
 
         modelBuilder.Entity<GetSiteResult>()                    .HasNoKey();
@@ -229,17 +225,14 @@ public partial class DataDBContext : DbContext
         modelBuilder.Entity<usp_Lists_SitesForUser_Result>()    .HasNoKey();
             
 
-        // The add and update dates default to getdate() in the database. EF leaves them to the
-        // database only when the property holds its CLR default.
-        modelBuilder.Entity<SiteGroup>(entity =>
-        {
-            entity.Property(e => e.dAddedOn).HasDefaultValueSql("(getdate())");
-            entity.Property(e => e.dUpdatedOn).HasDefaultValueSql("(getdate())");
-            // With ClientSetNull, deleting a user nulls this reference only on tracked groups. The
-            // database itself does not cascade.
-            entity.HasOne(d => d.AddedByNavigation).WithMany(p => p.tblSiteGroupAddedByNavigations).OnDelete(DeleteBehavior.ClientSetNull);
-            entity.HasOne(d => d.UpdatedByNavigation).WithMany(p => p.tblSiteGroupUpdatedByNavigations).OnDelete(DeleteBehavior.ClientSetNull);
-        });
+        // Each sample point must belong to a site through lSiteID. Deleting a Site that EF
+        // tracks also deletes its tracked sample points.
+        modelBuilder.Entity<Site>()
+            .HasMany(e => e.tblSamplePoints)
+            .WithOne(e => e.Site)
+            .HasForeignKey(e => e.lSiteID)
+            .IsRequired()
+            .OnDelete(DeleteBehavior.Cascade);
     }
     #endregion
 }

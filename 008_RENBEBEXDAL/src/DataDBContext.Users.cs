@@ -14,7 +14,6 @@ namespace RENBEBEX.DAL;
 
 public partial class DataDBContext
 {
-    public DbSet<usp_Lists_GroupsForUser_Result> GroupsForUser { get; set; }
     public DbSet<tblWeb_UserSelection> tblWeb_UserSelection { get; set; }
     public DbSet<tblUser> tblUsers { get; set; }
     public DbSet<CreateUserSessionResult> CreateUserSessionResult { get; set; }
@@ -121,7 +120,7 @@ public partial class DataDBContext
             deleteAssociations);
     }
 
-    partial void BuildUsersModel(ModelBuilder modelBuilder)
+    private void BuildUsersModel(ModelBuilder modelBuilder)
     {
         // The session result has no key, so EF treats it as a keyless query type used only for
         // reading.

@@ -1,7 +1,6 @@
 namespace RENBEBEX.DAL
 {
     using System;
-    using System.Data.Entity;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.ComponentModel.DataAnnotations;
 

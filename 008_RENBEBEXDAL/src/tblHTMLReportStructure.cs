@@ -1,6 +1,5 @@
 namespace RENBEBEX.DAL
 {
-    using System.Data.Entity;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.ComponentModel.DataAnnotations;
 

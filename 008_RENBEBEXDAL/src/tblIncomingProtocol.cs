@@ -3,7 +3,6 @@
 namespace RENBEBEX.DAL
 {
     using System.Collections.Generic;
-    using System.Data.Entity;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Diagnostics.CodeAnalysis;
     using System.ComponentModel.DataAnnotations;

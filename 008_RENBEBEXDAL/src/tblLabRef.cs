@@ -4,7 +4,6 @@ namespace RENBEBEX.DAL
 {
     using System;
     using System.Collections.Generic;
-    using System.Data.Entity;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Diagnostics.CodeAnalysis;
     using System.ComponentModel.DataAnnotations;

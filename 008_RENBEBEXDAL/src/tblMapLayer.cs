@@ -2,7 +2,6 @@ namespace RENBEBEX.DAL
 {
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity.Spatial;
 
     [Table("tblMapLayer")]
     public partial class tblMapLayer

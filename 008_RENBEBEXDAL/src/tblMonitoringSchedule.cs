@@ -4,7 +4,6 @@ namespace RENBEBEX.DAL
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity.Spatial;
     using System.Diagnostics.CodeAnalysis;
 
     [Table("tblMonitoringSchedule")]

@@ -1,10 +1,8 @@
 namespace RENBEBEX.DAL
 {
     using System;
-    using System.Data.Entity;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity.Spatial;
 
     public partial class uvw_Database_002_Data_Plus_Threshold_Level
     {

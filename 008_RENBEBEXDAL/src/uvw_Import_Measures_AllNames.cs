@@ -1,9 +1,7 @@
 namespace RENBEBEX.DAL
 {
-    using System.Data.Entity;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity.Spatial;
 
     public partial class uvw_Import_Measures_AllNames
     {

@@ -1,7 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using System.Data.Entity;
-using System.Data.Entity.Spatial;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

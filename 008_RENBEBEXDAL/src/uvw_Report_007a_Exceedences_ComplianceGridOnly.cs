@@ -1,6 +1,4 @@
 using System.Data.SqlClient;
-using System.Data.Entity;
-using System.Data.Entity.Spatial;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

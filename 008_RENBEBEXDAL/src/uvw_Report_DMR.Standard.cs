@@ -5,8 +5,6 @@ namespace RENBEBEX.DAL
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity;
-    using System.Data.Entity.Infrastructure;
 
     /// <summary>
     /// Row of a view keyed only by selection and variable, so each pair of those may appear only

@@ -5,8 +5,6 @@ namespace RENBEBEX.DAL
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity;
-    using System.Data.Entity.Infrastructure;
 
     /// <summary>
     /// Field log row keyed by selection, site, sample point, date, variable and data source; two

@@ -5,8 +5,6 @@ namespace RENBEBEX.DAL
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity;
-    using System.Data.Entity.Infrastructure;
 
     /// <summary>
     /// Field log row with the same six-part key as the other field log view, but with its own set

@@ -1,4 +1,3 @@
-using RENBEBEX.DAL.Entities.Interfaces;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -1,4 +1,3 @@
-using RENBEBEX.DAL.Gateway.Models;
 
 namespace RENBEBEX.DAL.Results.Selections;
 

@@ -1,5 +1,4 @@
 using System;
-using RENBEBEX.DAL.Gateway.Models;
 
 namespace RENBEBEX.DAL.Results.Selections;
 
