@@ -1,0 +1,87 @@
+using System.Data;
+using Microsoft.Data.SqlClient;
+using Microsoft.EntityFrameworkCore;
+using RENBEBEX.DAL;
+using RENBEBEX.DAL.Entities.MonitoringSchedules;
+using RENBEBEX.DAL.Entities.Sites;
+using RENBEBEX.DAL.Interfaces;
+using RENBEBEX.DAL.Results.CompletenessCheckers;
+using RENBEBEX.DAL.Results.Objects;
+using Xunit;
+
+namespace RENBEBEX.Tests.Data
+{
+    public class DataDBContextModelTests
+    {
+        internal static DataDBContext Context(string connection = "Server=localhost;Database=MP") =>
+            new DataDBContext(new DbContextOptionsBuilder<DataDBContext>().UseSqlServer(connection).Options, 3);
+
+        [Fact]
+        public void Model_BuildsFromEveryPiece_ForSqlServer()
+        {
+            using var context = Context();
+
+            Assert.True(context.Database.IsSqlServer());
+            Assert.Equal(3, context.DatabaseId);
+            Assert.Null(context.Model.FindEntityType(typeof(AuditHistoryResult)).FindPrimaryKey());
+        }
+
+        [Fact]
+        public void Model_KeysVisitSamplePointsByVisitAndPoint_AndCascadesSiteToSamplePoints()
+        {
+            using var context = Context();
+
+            var key = context.Model.FindEntityType(typeof(tblVisitRecord_SamplePoint)).FindPrimaryKey();
+            Assert.Equal(new[] { "lVisitRecordID", "lSamplePointID" }, key.Properties.Select(p => p.Name));
+            var samplePoints = context.Model.FindEntityType(typeof(Site)).FindNavigation("tblSamplePoints").ForeignKey;
+            Assert.Equal(DeleteBehavior.Cascade, samplePoints.DeleteBehavior);
+        }
+    }
+
+    public class DataDBContextProcedureTests
+    {
+        [Fact]
+        public void CreateSqlParameter_SendsNullAsDbNull_WithTheGivenType()
+        {
+            var parameter = DataDBContext.CreateSqlParameter("psComment", null, SqlDbType.NVarChar);
+
+            Assert.Equal(("psComment", DBNull.Value, SqlDbType.NVarChar), (parameter.ParameterName, parameter.Value, parameter.SqlDbType));
+        }
+
+        [Fact]
+        public void CreateSqlParameter_WithoutType_TakesItFromTheValue()
+        {
+            Assert.Equal(SqlDbType.Int, DataDBContext.CreateSqlParameter("@plCalcSuiteID", 7).SqlDbType);
+            Assert.Equal(DBNull.Value, DataDBContext.CreateSqlParameter("@psName", null).Value);
+        }
+
+        [Fact]
+        public void ProcedureCall_WithoutServer_ReportsTheMissingServer()
+        {
+            using var context = DataDBContextModelTests.Context("Server=localhost,1;Database=MP;Connect Timeout=2;TrustServerCertificate=True");
+
+            Assert.ThrowsAny<SqlException>(() => context.GetAuditHistoryBatch(1));
+        }
+    }
+
+    public class DataResultTests
+    {
+        [Fact]
+        public void CompletenessChecker_UnsetAdHoc_ReadsFalseThroughTheSchedule()
+        {
+            IMonitoringSchedule schedule = new usp_CompletenessChecker_List_Result { bAdHoc = null };
+
+            Assert.False(schedule.bAdHoc);
+        }
+
+        [Fact]
+        public void SqlConnectionString_WindowsAuth_LeavesOutUserAndPassword()
+        {
+            var windows = new SqlConnectionStringBuilder(MPDatabase.CreateSqlConnectionString("localhost", "MP", "sa", "pw", 15, true));
+            var sql = new SqlConnectionStringBuilder(MPDatabase.CreateSqlConnectionString("localhost", "MP", "sa", "pw", 15, false));
+
+            Assert.Equal((true, "", 15), (windows.IntegratedSecurity, windows.UserID, windows.ConnectTimeout));
+            Assert.Equal((false, "sa", "pw"), (sql.IntegratedSecurity, sql.UserID, sql.Password));
+        }
+    }
+}
