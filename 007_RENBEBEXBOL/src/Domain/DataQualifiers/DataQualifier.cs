@@ -13,7 +13,7 @@ namespace RENBEBEX.BOL.Domain.DataQualifiers
 
         public int? UpdateUserId { get; set; }
 
-        public System.DateTime? UpdateDate { get; set; }
+        public global::System.DateTime? UpdateDate { get; set; }
 
         public string UpdateUsername { get; set; }
     }

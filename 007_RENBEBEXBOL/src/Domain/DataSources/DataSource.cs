@@ -43,7 +43,7 @@ namespace RENBEBEX.BOL.Domain.DataSources
         /// </summary>
         public bool? ShowInMPField { get; set; }
 
-        public System.DateTime? UpdateDate { get; set; }
+        public global::System.DateTime? UpdateDate { get; set; }
 
         public string UpdateUsername { get; set; }
     }

@@ -26,10 +26,10 @@ public class AccountSettings
     /// <summary>
     /// Marks the password for the UI as a password field; it does not encrypt the value.
     /// </summary>
-    [DataType(DataType.Password)]
+    [DataType(global::System.ComponentModel.DataAnnotations.DataType.Password)]
     public string? OutgoingPassword { get; set; }
 
-    [DataType(DataType.Password)]
+    [DataType(global::System.ComponentModel.DataAnnotations.DataType.Password)]
     public string? IncomingPassword { get; set; }
 
     public string? OutgoingFromName { get; set; }

@@ -19,7 +19,7 @@ namespace RENBEBEX.BOL.Domain.Infrastructure
     /// </summary>
     public class DataDatabaseCheckState : CheckState
     {
-        public DataDatabaseCheckState(System.Collections.Generic.ICollection<CheckState> states)
+        public DataDatabaseCheckState(global::System.Collections.Generic.ICollection<CheckState> states)
         {
             DatabaseStates = states;
         }
@@ -27,6 +27,6 @@ namespace RENBEBEX.BOL.Domain.Infrastructure
         /// <summary>
         /// Set only through the constructor; the collection passed in is kept, not copied.
         /// </summary>
-        public System.Collections.Generic.ICollection<CheckState> DatabaseStates { get; private set; }
+        public global::System.Collections.Generic.ICollection<CheckState> DatabaseStates { get; private set; }
     }
 }

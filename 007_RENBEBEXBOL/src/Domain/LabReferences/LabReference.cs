@@ -42,12 +42,12 @@ namespace RENBEBEX.BOL.Domain.LabReferences
 		/// <summary>
 		/// Analysis date.
 		/// </summary>
-		public System.DateTime? AnalysisDate { get; set; }
+		public global::System.DateTime? AnalysisDate { get; set; }
 
 		/// <summary>
 		/// Received date.
 		/// </summary>
-		public System.DateTime? ReceivedDate { get; set; }
+		public global::System.DateTime? ReceivedDate { get; set; }
 
 		/// <summary>
 		/// Indicates if the lab reference has been reported.
@@ -77,7 +77,7 @@ namespace RENBEBEX.BOL.Domain.LabReferences
 		/// <summary>
 		/// Date of the last update.
 		/// </summary>
-		public System.DateTime? UpdateDate { get; set; }
+		public global::System.DateTime? UpdateDate { get; set; }
 
 		/// <summary>
 		/// User id of the last update user.

@@ -96,10 +96,10 @@ namespace RENBEBEX.BOL.Domain.MonitoringSchedules
         /// once.
         /// </summary>
         [RENBEBEXProperty(PropertyGroup = PropertyGroups.LoadDefinitions)]
-        public ICollection<System.Collections.Generic.KeyValuePair<AlertType, string>> AlertAttachments { get; } = new List<KeyValuePair<AlertType, string>>();
+        public ICollection<global::System.Collections.Generic.KeyValuePair<AlertType, string>> AlertAttachments { get; } = new List<KeyValuePair<AlertType, string>>();
 
         [RENBEBEXProperty(PropertyGroup = PropertyGroups.LoadDefinitions)]
-        public ICollection<System.Collections.Generic.KeyValuePair<AlertType, int>> AlertRecipients { get; } = new List<KeyValuePair<AlertType, int>>();
+        public ICollection<global::System.Collections.Generic.KeyValuePair<AlertType, int>> AlertRecipients { get; } = new List<KeyValuePair<AlertType, int>>();
 
         [RENBEBEXProperty(PropertyGroup = PropertyGroups.LoadDefinitions)]
         public ICollection<ExcludedObject> Exclusions { get; } = new List<ExcludedObject>();

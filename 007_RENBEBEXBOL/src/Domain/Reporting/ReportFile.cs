@@ -1,9 +1,9 @@
 namespace RENBEBEX.BOL.Domain.Reporting
 {
     using System;
-    using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Globalization;
+    using global::System.Linq;
 
     /// <summary>
     /// One report series. AvailableDates holds every date a file exists, and the latest date is

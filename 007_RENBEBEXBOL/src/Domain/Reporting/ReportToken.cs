@@ -3,7 +3,7 @@ using System;
 
 namespace RENBEBEX.BOL.Domain.Reporting
 {
-    using System.ComponentModel.DataAnnotations;
+    using global::System.ComponentModel.DataAnnotations;
 
     /// <summary>
     /// Holds only a hash of the token, so the raw token cannot be read back from this object.

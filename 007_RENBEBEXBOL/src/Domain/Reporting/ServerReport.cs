@@ -1,7 +1,7 @@
 namespace RENBEBEX.BOL.Domain.Reporting
 {
     using System;
-    using System.IO;
+    using global::System.IO;
 
     /// <summary>
     /// A report file stored on the server. The constants are the single-character codes that

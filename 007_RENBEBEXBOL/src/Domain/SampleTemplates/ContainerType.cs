@@ -15,7 +15,7 @@ namespace RENBEBEX.BOL.Domain.SampleTemplates
 
         public int? UpdateUserId { get; set; }
 
-        public System.DateTime? UpdateDate { get; set; }
+        public global::System.DateTime? UpdateDate { get; set; }
 
         public string UpdateUsername { get; set; }
     }

@@ -1,7 +1,7 @@
 namespace RENBEBEX.BOL.Domain.SampleTemplates
 {
     using System;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// A folder that lists templates as id/name pairs rather than full objects. The update fields

@@ -1,6 +1,6 @@
 namespace RENBEBEX.BOL.Domain.TableBuilders
 {
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// A named group of table builders, each listed as an id/name pair.

@@ -18,7 +18,7 @@ namespace RENBEBEX.BOL.Domain.Threshold
         /// </summary>
         public int? UpdateUserID { get; set; }
 
-        public System.DateTime? UpdatedOn { get; set; }
+        public global::System.DateTime? UpdatedOn { get; set; }
 
         public string Comment { get; set; }
 
@@ -40,7 +40,7 @@ namespace RENBEBEX.BOL.Domain.Threshold
 
         public bool? AllDataQualifiers { get; set; }
 
-        public System.DateTime? CreatedOn { get; set; }
+        public global::System.DateTime? CreatedOn { get; set; }
 
         /// <summary>
         /// UpdatedBy is a display string held alongside UpdateUserID; nothing here keeps the two

@@ -17,9 +17,9 @@ namespace RENBEBEX.BOL.Domain.Threshold
         /// </summary>
         public bool FilterTime { get; set; }
 
-        public System.DateTime? FilterStartTime { get; set; }
+        public global::System.DateTime? FilterStartTime { get; set; }
 
-        public System.DateTime? FilterEndTime { get; set; }
+        public global::System.DateTime? FilterEndTime { get; set; }
 
         public bool? FilterMonth { get; set; }
 
@@ -82,13 +82,13 @@ namespace RENBEBEX.BOL.Domain.Threshold
 
         public int? ComparisonSamplePointID { get; set; }
 
-        public System.DateTime? StartDate { get; set; }
+        public global::System.DateTime? StartDate { get; set; }
 
-        public System.DateTime? EndDate { get; set; }
+        public global::System.DateTime? EndDate { get; set; }
 
         public byte? StatusID { get; set; }
 
-        public System.DateTime? Update { get; set; }
+        public global::System.DateTime? Update { get; set; }
 
         /// <summary>
         /// The id of the user whose action last updated this record

@@ -49,7 +49,7 @@ namespace RENBEBEX.BOL.Domain.Thresholds
 
         public StatusState Status { get; set; }
 
-        public System.DateTime? UpdateDate { get; set; }
+        public global::System.DateTime? UpdateDate { get; set; }
 
         public int UpdateUserId { get; set; }
 

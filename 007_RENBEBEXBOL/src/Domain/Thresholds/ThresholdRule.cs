@@ -90,9 +90,9 @@ namespace RENBEBEX.BOL.Domain.Thresholds
 
         public Month? EndMonth { get; set; }
 
-        public System.DateTime? EndDate { get; set; }
+        public global::System.DateTime? EndDate { get; set; }
 
-        public System.DateTime? EndTime { get; set; }
+        public global::System.DateTime? EndTime { get; set; }
 
         /// <summary>
         /// FilterObjectId, FilterConstraint, the filter values and the filter sample point settings
@@ -154,11 +154,11 @@ namespace RENBEBEX.BOL.Domain.Thresholds
         /// Only the time of day matters when ApplyTimeFilter is set; the value is still stored as a
         /// full DateTime.
         /// </summary>
-        public System.DateTime? StartTime { get; set; }
+        public global::System.DateTime? StartTime { get; set; }
 
         public Month? StartMonth { get; set; }
 
-        public System.DateTime? StartDate { get; set; }
+        public global::System.DateTime? StartDate { get; set; }
 
         public int ThresholdId { get; set; }
 
@@ -173,7 +173,7 @@ namespace RENBEBEX.BOL.Domain.Thresholds
         /// </summary>
         public int? SuccessorThresholdRuleID { get; set; }
 
-        public System.DateTime? UpdateDate { get; set; }
+        public global::System.DateTime? UpdateDate { get; set; }
 
         public int UpdateUserId { get; set; }
 

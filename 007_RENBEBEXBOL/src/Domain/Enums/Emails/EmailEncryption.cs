@@ -8,4 +8,6 @@ public enum EmailEncryption
     None = 0,
     SSL = 1,
     TLS = 2,
+    NotEncrypted = None,
+    TLSOrSSL = TLS,
 }

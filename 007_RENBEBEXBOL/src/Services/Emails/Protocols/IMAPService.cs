@@ -38,7 +38,7 @@ namespace RENBEBEX.BOL.Services.Emails.Protocols
         public void Connect(AccountSettings settings)
         {
             // Any encryption setting other than NotEncrypted means an SSL connection.
-            var useSSL = settings.IncomingEncryption != EmailEncryption.NotEncrypted;
+            var useSSL = (EmailEncryption)settings.IncomingEncryption != EmailEncryption.NotEncrypted;
 
             Connect(settings.IncomingServer, settings.IncomingPort, useSSL);
             // Login happens only on the SSL path; an unencrypted connection is left

@@ -20,14 +20,14 @@ namespace RENBEBEX.BOL.Services.Emails.Protocols
         {
             // TLSOrSSL connects in plain text first and upgrades with StartTLS; SSL opens an
             // encrypted socket directly, and any other value stays unencrypted.
-            if (settings.OutgoingEncryption == EmailEncryption.TLSOrSSL)
+            if ((EmailEncryption)settings.OutgoingEncryption == EmailEncryption.TLSOrSSL)
             {
                 Connect(settings.SMTPServer, settings.OutgoingPort);
                 StartTLS();
             }
             else
             {
-                Connect(settings.SMTPServer, settings.OutgoingPort, settings.OutgoingEncryption == EmailEncryption.SSL);
+                Connect(settings.SMTPServer, settings.OutgoingPort, (EmailEncryption)settings.OutgoingEncryption == EmailEncryption.SSL);
             }
 
             // Login is skipped only when authentication is None, independent of the encryption
