@@ -1,7 +1,7 @@
-using RENBEBEX.BOL.Interfaces;
+using RENBEBEX.BOL.Interfaces.Services;
 using RENBEBEX.BOL.ClientData;
 
-namespace RENBEBEX.BOL.Services
+namespace RENBEBEX.BOL.Services.Infrastructure
 {
     public static class ServiceLocator
     {

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Domain.Enums.Groups;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.DAL.Gateway.Entities;
