@@ -13,7 +13,7 @@ using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
 using RENBEBEX.DAL;
 using RENBEBEX.DAL.Interfaces;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Filters;
 using RENBEBEX.PrinoNex.Models;
 using RENBEBEX.PrinoNex.Models.ActionPlans;

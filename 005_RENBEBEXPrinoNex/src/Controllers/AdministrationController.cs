@@ -1,7 +1,7 @@
 namespace RENBEBEX.PrinoNex.Controllers
 {
     using RENBEBEX.BOL.Domain.Enums.Security;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
 
     /// <summary>

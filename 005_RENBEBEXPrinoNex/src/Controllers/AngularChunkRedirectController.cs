@@ -1,6 +1,6 @@
 namespace RENBEBEX.PrinoNex.Controllers
 {
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
     using System.IO;
 

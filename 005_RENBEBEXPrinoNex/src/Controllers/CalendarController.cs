@@ -2,7 +2,7 @@ namespace RENBEBEX.PrinoNex.Controllers
 {
     using BOL.Domain.Enums.Security;
     using BOL.Interfaces;
-    using Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
 
     /// <summary>

@@ -7,7 +7,7 @@ namespace RENBEBEX.PrinoNex.Controllers
     using BOL.Interfaces;
     using BOL.Interfaces.Repositories.Data;
     using BOL.Interfaces.Repositories.Gateway;
-    using Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Models.ViewModels;

@@ -4,7 +4,7 @@ namespace RENBEBEX.PrinoNex.Controllers
     using Microsoft.AspNetCore.Mvc;
     using Interfaces.Filters;
     using Models.ViewModels;
-    using Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
 
     // url: /CustomiseSite
     [RoleAuthorize(Role.SystemAdmin)]

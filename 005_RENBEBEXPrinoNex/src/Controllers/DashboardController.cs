@@ -11,7 +11,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards;
 using RENBEBEX.DAL.Gateway.Interfaces;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.PrinoNex.Models;
 using RENBEBEX.PrinoNex.Models.Api.DTOs;

@@ -3,7 +3,7 @@ using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.FileUploader;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.FileUploader;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models;
 using ElmahCore;
 using Microsoft.AspNetCore.Http;

@@ -4,7 +4,7 @@ using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails;
 using RENBEBEX.DAL.Gateway;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models;
 using RENBEBEX.PrinoNex.Models.ViewModels;
 using Microsoft.AspNetCore.Http.Extensions;

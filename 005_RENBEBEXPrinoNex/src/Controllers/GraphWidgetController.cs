@@ -23,7 +23,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards;
 using RENBEBEX.DAL;
 using RENBEBEX.DAL.Gateway.Interfaces;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Charting;
 using RENBEBEX.PrinoNex.Interfaces.Services.Charting;
 using RENBEBEX.PrinoNex.Models;

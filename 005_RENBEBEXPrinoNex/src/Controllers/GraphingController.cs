@@ -11,7 +11,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Controllers.Managers;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.PrinoNex.Models.ViewModels.Graphing;

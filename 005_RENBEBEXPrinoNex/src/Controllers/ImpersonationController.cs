@@ -3,7 +3,7 @@ using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Users;
 using RENBEBEX.PrinoNex.Interfaces.Services;

@@ -3,7 +3,7 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Extensions;
 using RENBEBEX.BOL.Interfaces.Managers.Options;
 using RENBEBEX.BOL.Interfaces.Managers.Translations;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.ViewModels.Importers;
 using Microsoft.AspNetCore.Mvc;
 

@@ -5,7 +5,7 @@ using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.EF_Repositories;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models;
 using RENBEBEX.PrinoNex.Models.ViewModelData.Dashboard;
 using Microsoft.AspNetCore.Mvc;

@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.Enums.Security;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Mvc;
 
 namespace RENBEBEX.PrinoNex.Controllers

@@ -6,7 +6,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Services.Interfaces;
 using Microsoft.AspNetCore.Mvc;
 using RENBEBEX.BOL;

@@ -14,7 +14,7 @@ using RENBEBEX.PrinoNex.AppCode;
 using RENBEBEX.PrinoNex.AppCode.Adapters;
 using RENBEBEX.PrinoNex.AppCode.ApplicationConstants;
 using RENBEBEX.PrinoNex.AppCode.Factories;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Helpers;
 using RENBEBEX.PrinoNex.Models;
 using RENBEBEX.PrinoNex.Models.Enums;

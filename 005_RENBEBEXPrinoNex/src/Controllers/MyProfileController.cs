@@ -9,7 +9,7 @@ using RENBEBEX.BOL.Interfaces.Services.Security;
 using RENBEBEX.BOL.Domain.Infrastructure.SystemConfiguration;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.PrinoNex.AppCode;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Profile;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;

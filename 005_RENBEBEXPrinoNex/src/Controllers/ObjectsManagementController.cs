@@ -3,7 +3,7 @@ using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Mvc;
 using System.Threading.Tasks;
 

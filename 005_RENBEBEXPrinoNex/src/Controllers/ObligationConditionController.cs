@@ -6,7 +6,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Services;
 using RENBEBEX.PrinoNex.Models.ViewModels.ObligationConditions;
 using RENBEBEX.PrinoNex.Models.ViewModels.PolicyTree;

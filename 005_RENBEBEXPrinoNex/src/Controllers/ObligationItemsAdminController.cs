@@ -1,7 +1,7 @@
 using RENBEBEX.BOL;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models;
 using RENBEBEX.PrinoNex.Models.Enums;
 using Microsoft.AspNetCore.Mvc;

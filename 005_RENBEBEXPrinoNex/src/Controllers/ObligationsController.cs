@@ -4,7 +4,7 @@ using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Domain;
 using RENBEBEX.PrinoNex.Domain.Enums;
 using RENBEBEX.PrinoNex.Interfaces.Services;

@@ -4,7 +4,7 @@ using RENBEBEX.BOL.Domain.Enums.Obligations;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.ViewModels.Policies;
 using Microsoft.AspNetCore.Mvc;
 

@@ -4,7 +4,7 @@ using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Controllers.Factories;
 using RENBEBEX.PrinoNex.Services;
 using Microsoft.AspNetCore.Mvc;

@@ -16,7 +16,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Selections;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.BOL.Interfaces.Services.Reporting;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;

@@ -2,7 +2,7 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.PrinoNex.AppCode;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models;
 using Microsoft.AspNetCore.Mvc;
 

@@ -9,7 +9,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Exports;
 using RENBEBEX.BOL.Interfaces.Managers.Options;
 using RENBEBEX.BOL.Interfaces.Managers.Reporting;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Extensions;
 using RENBEBEX.PrinoNex.Models;
 using RENBEBEX.PrinoNex.Models.ViewModels.Selection;

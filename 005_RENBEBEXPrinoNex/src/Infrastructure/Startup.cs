@@ -6,7 +6,7 @@ using Castle.DynamicLinqQueryBuilder;
 using ElmahCore.Mvc;
 using RENBEBEX.BOL.Domain.Infrastructure.SystemConfiguration;
 using RENBEBEX.DAL.Gateway;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Domain.Infrastructure.SystemConfiguration;
 using RENBEBEX.PrinoNex.Infrastructure.FilterProviders;
 using RENBEBEX.PrinoNex.Services.Infrastructure;

@@ -7,7 +7,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.DataSources;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Sites;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SampleTypes;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.DTOs;
 using RENBEBEX.PrinoNex.Models.Api.Response;
 using BOL.ClientData;

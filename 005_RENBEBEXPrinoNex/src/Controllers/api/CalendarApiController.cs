@@ -1,4 +1,4 @@
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Response.Calendar;
 using Microsoft.AspNetCore.Mvc;
 using RENBEBEX.BOL.Interfaces.Managers.ControlPanelCalendar;

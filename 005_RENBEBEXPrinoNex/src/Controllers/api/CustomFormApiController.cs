@@ -1,7 +1,7 @@
 namespace RENBEBEX.PrinoNex.Controllers.api
 {
     using RENBEBEX.BOL.Interfaces.Repositories.Data;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
     using System;
 

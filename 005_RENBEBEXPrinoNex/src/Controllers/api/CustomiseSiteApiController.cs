@@ -4,7 +4,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     using RENBEBEX.BOL.Domain.Enums.Security;
     using RENBEBEX.BOL.Interfaces;
     using RENBEBEX.BOL.Models;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
 
     [Route("api/CustomiseSite")]

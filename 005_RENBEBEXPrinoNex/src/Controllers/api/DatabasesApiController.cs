@@ -11,7 +11,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     using RENBEBEX.BOL.Interfaces.Managers.Security;
     using RENBEBEX.BOL.Interfaces.Managers.Users;
     using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using RENBEBEX.PrinoNex.Interfaces.Services;
     using RENBEBEX.PrinoNex.Models.Api.Response;
     using RENBEBEX.PrinoNex.Models.ViewModels.Services;

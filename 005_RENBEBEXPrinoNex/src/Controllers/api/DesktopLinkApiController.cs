@@ -2,7 +2,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
 {
     using RENBEBEX.BOL.Domain.Enums.Security;
     using RENBEBEX.BOL.Interfaces.Managers;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
 
     [Route("api/desktoplink")]

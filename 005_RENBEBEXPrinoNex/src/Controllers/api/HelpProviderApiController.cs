@@ -4,7 +4,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     using System.Threading.Tasks;
     using AutoMapper;
     using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using RENBEBEX.PrinoNex.Models.Api.Response.Help;
     using Microsoft.AspNetCore.Mvc;
 

@@ -19,7 +19,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using RENBEBEX.PrinoNex.Models.Api.Request.ManualDataEntry;
     using Microsoft.AspNetCore.Mvc;
 

@@ -2,7 +2,7 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.Mapping;
 using Microsoft.AspNetCore.Mvc;
 using System.Threading.Tasks;

@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.Enums.Security;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Domain;
 using RENBEBEX.PrinoNex.Domain.Enums;
 using RENBEBEX.PrinoNex.Services.Interfaces;

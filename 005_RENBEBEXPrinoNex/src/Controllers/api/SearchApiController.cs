@@ -1,7 +1,7 @@
 using RENBEBEX.BOL;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.DTOs;
 using Microsoft.AspNetCore.Mvc;
 using System.Threading.Tasks;

@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.Infrastructure.SystemConfiguration;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using Microsoft.AspNetCore.Mvc;
 

@@ -1,7 +1,7 @@
 using BOL.Enums;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.SystemSettings;
 using Microsoft.AspNetCore.Mvc;
 

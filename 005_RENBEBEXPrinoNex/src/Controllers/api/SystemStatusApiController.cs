@@ -1,7 +1,7 @@
 using RENBEBEX.BOL.Domain.Enums.System;
 using RENBEBEX.BOL.Domain.System;
 using RENBEBEX.BOL.Interfaces.Managers;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

@@ -2,7 +2,7 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Translations;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Translations;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Services.Translations;
 using RENBEBEX.PrinoNex.Models.Api.Response.Translations;
 using RENBEBEX.PrinoNex.Models.Translation;

@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Mvc;
 
 namespace RENBEBEX.PrinoNex.Controllers.api

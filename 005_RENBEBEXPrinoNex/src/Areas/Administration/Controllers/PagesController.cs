@@ -1,5 +1,5 @@
 using RENBEBEX.PrinoNex.Controllers;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Services.Translations;
 using Microsoft.AspNetCore.Mvc;
 

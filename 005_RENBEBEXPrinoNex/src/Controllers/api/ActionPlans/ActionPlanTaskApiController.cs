@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using AutoMapper;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.ActionPlans;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.PrinoNex.Models.Api.Response.ActionPlans;
 using Microsoft.AspNetCore.Mvc;

@@ -5,7 +5,7 @@ using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Managers.Charting;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Charting;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.BOL.Domain.Enums.Security;

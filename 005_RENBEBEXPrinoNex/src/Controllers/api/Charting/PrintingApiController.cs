@@ -6,7 +6,7 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Domain.Charting;
 using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Managers.Charting;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.PrinoNex.Models.Api.Request.Charting;
 using RENBEBEX.PrinoNex.Models.Api.Response.Charting;

@@ -1,7 +1,7 @@
 using AutoMapper;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Contacts;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.Calendar;
 using RENBEBEX.PrinoNex.Models.Api.Response.Emails;
 using Microsoft.AspNetCore.Mvc;

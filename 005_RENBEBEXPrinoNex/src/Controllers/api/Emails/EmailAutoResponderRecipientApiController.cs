@@ -1,7 +1,7 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Emails;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Mvc;
 using static RENBEBEX.BOL.Domain.Enums.Security.Role;
 

@@ -3,9 +3,11 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.ObjectManagement;
 using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Mvc;
 using System.Diagnostics.CodeAnalysis;
-using Domain = RENBEBEX.BOL.Domain;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.ObjectManagement;
+
+// Inside the namespace, so that Domain names this alias rather than RENBEBEX.PrinoNex.Domain.
+using Domain = RENBEBEX.BOL.Domain;
 
 /// <summary>
 /// databaseId is in the route only so these URLs match the other per-database APIs; the action

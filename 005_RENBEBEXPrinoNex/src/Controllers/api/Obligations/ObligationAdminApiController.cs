@@ -5,9 +5,11 @@ using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 using Microsoft.AspNetCore.Mvc;
 using System.Diagnostics.CodeAnalysis;
-using Domain = RENBEBEX.BOL.Domain;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Obligations;
+
+// Inside the namespace, so that Domain names this alias rather than RENBEBEX.PrinoNex.Domain.
+using Domain = RENBEBEX.BOL.Domain;
 
 /// <summary>
 /// Unlike the sample point routes there is no databaseId segment; class-level attributes limit

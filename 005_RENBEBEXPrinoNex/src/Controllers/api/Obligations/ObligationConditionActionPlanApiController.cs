@@ -10,7 +10,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using BOL.Interfaces.Managers.Security;
     using BOL.Interfaces.Repositories.Data.ActionPlans;
     using RENBEBEX.BOL.Domain.Enums.Security;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
     using Models.Api.Response.Obligation;
 

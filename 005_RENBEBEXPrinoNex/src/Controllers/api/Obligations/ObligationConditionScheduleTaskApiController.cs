@@ -11,7 +11,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using BOL.Interfaces.Repositories.Data.ScheduledTasks;
     using BOL.Interfaces.Repositories.Data.Security;
     using RENBEBEX.BOL.Domain.Enums.Security;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
     using Models.Api.Response.Obligation;
 

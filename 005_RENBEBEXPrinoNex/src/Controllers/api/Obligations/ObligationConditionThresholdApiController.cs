@@ -5,7 +5,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
     using RENBEBEX.BOL.Domain.Enums.Security;
-    using RENBEBEX.PrinoNex.Controllers.Attributes;
+    using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
 
     /// <summary>

@@ -6,7 +6,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Filters;
 using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Controllers.api.Infrastruture;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Domain;
 using RENBEBEX.PrinoNex.Domain.Enums;
 using RENBEBEX.PrinoNex.Models.Api.Request.Filter;

@@ -3,7 +3,7 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.Obligation;
 using RENBEBEX.PrinoNex.Models.Api.Response.Obligation;
 using Microsoft.AspNetCore.Mvc;

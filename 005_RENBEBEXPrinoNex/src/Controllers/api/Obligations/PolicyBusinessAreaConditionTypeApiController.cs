@@ -2,7 +2,7 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Response.Obligation;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;

@@ -18,9 +18,11 @@ using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
 using RENBEBEX.PrinoNex.Models.Responses.TableBuilders;
 using Microsoft.AspNetCore.Mvc;
 using System.Diagnostics.CodeAnalysis;
-using Domain = RENBEBEX.BOL.Domain;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.SamplePoints;
+
+// Inside the namespace, so that Domain names this alias rather than RENBEBEX.PrinoNex.Domain.
+using Domain = RENBEBEX.BOL.Domain;
 
 /// <summary>
 /// Every route carries databaseId even when an action does not bind it; only GetAssociationsAsync

@@ -1,6 +1,6 @@
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers;
 using RENBEBEX.PrinoNex.Models.Api.Request.UserDefinedFields;
 using Microsoft.AspNetCore.Mvc;

@@ -3,7 +3,7 @@ using RENBEBEX.BOL;
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.UserDefinedFields;
 using RENBEBEX.PrinoNex.Models.Api.Response.UserDefinedFields;
 using Microsoft.AspNetCore.Mvc;

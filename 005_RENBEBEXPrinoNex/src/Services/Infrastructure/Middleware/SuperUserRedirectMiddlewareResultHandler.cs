@@ -1,4 +1,4 @@
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Http;
 using System.Threading.Tasks;
 using System;
