@@ -66,7 +66,6 @@ public class Startup
 		{
 			// Profiles are scanned from this assembly and both repository assemblies; a profile
 			// placed elsewhere is not registered.
-			cfg.LicenseKey = "<AUTOMAPPER_LICENSE_KEY>";
 		}, typeof(Startup).Assembly, typeof(DAL.Gateway.Repositories.BaseRepository).Assembly, typeof(DAL.Repositories.BaseRepository).Assembly);
 
 		// register our SignalR hub to use SignalR

@@ -56,10 +56,10 @@ namespace RENBEBEX.MPService.Workers
 
                                 try
                                 {
-                                    // Only NotQueued processes are added; setting Queued below
+                                    // Only Idle processes are added; setting Queued below
                                     // stops them being added again on later passes until other
                                     // code resets the status.
-                                    if (process.Status == ProcessState.NotQueued && process.NextRun <= DateTime.UtcNow)
+                                    if (process.Status == ProcessState.Idle && process.NextRun <= DateTime.UtcNow)
                                     {
                                         await _processQueueManager.AddAsync(new()
                                         {

@@ -12,11 +12,14 @@ public static class DataProtectionExtensions
 	{
 		// A lifetime of 360,000 days, about 986 years, stops keys from rotating; DPAPI encrypts
 		// keys at machine level, so the key files only decrypt on this machine.
-		services.AddDataProtection()
+		IDataProtectionBuilder builder = services.AddDataProtection()
 			.SetDefaultKeyLifetime(TimeSpan.FromDays(360_000))
-			.SetApplicationName(ConfigurationSettings.AppName)
-			.ProtectKeysWithDpapi(true)
-			.PersistKeysToFileSystem(new DirectoryInfo(ConfigurationSettings.KeysFolderPath));
+			.SetApplicationName(ConfigurationSettings.AppName);
+		// DPAPI exists only on Windows; elsewhere the keys folder is protected by the file
+		// system's own permissions, the data protection default off Windows.
+		if (OperatingSystem.IsWindows())
+			builder.ProtectKeysWithDpapi(true);
+		builder.PersistKeysToFileSystem(new DirectoryInfo(ConfigurationSettings.KeysFolderPath));
 
 		return services;
 	}

@@ -1,12 +1,8 @@
 using RENBEBEX.BOL.Attributes;
 using RENBEBEX.BOL.Interfaces.Managers.Emails;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
-using RENBEBEX.BOL.Interfaces.Repositories.Base;
-using RENBEBEX.BOL.Interfaces.Repositories.DataHistory;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails;
-using RENBEBEX.BOL.Interfaces.Utility;
 using RENBEBEX.BOL.Managers.Emails;
-using RENBEBEX.BOL.Utility;
 using RENBEBEX.DAL;
 using RENBEBEX.DAL.Gateway;
 using RENBEBEX.DAL.Gateway.Repositories;

@@ -16,7 +16,6 @@ using RENBEBEX.MPService.Domain.Importers;
 using RENBEBEX.MPService.Domain.Processes;
 using RENBEBEX.MPService.Interfaces.Managers.Databases;
 using RENBEBEX.MPService.Interfaces.Managers.Logging;
-using RENBEBEX.MPService.Interfaces.Workers;
 using RENBEBEX.MPService.Workers;
 
 namespace RENBEBEX.MPService.Managers.Databases;

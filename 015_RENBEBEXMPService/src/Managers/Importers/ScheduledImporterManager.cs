@@ -1,7 +1,6 @@
 using RENBEBEX.BOL.Domain.Enums.Importing;
 using RENBEBEX.BOL.Domain.Importing;
 using RENBEBEX.BOL.Domain.Users;
-using RENBEBEX.BOL.Interfaces.Repositories;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.AutoImporters;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Batches;
