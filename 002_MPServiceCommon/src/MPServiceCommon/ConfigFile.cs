@@ -3,11 +3,14 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Configuration;
 using System.Management;
 using System.Windows.Forms;
 using System.Xml;
-namespace MPServiceCommon
+namespace RENBEBEX.MPService.Common
 {
+    using MPServiceCommon;
+
     [Serializable()]
     public class ConfigFile
     {
@@ -299,6 +302,39 @@ namespace MPServiceCommon
                 return result;
             }
         }
+        public bool EnableReportFileCleanup
+        {
+            get
+            {
+                return ConfigSetting("EnableReportFileCleanup").ToLower() == "true";
+            }
+            set
+            {
+                ConfigSetting("EnableReportFileCleanup", value.ToString());
+            }
+        }
+        public int ReportFileCleanupIntervalInMinutes
+        {
+            get
+            {
+                return int.Parse(ConfigSetting("ReportFileCleanupIntervalInMinutes"));
+            }
+            set
+            {
+                ConfigSetting("ReportFileCleanupIntervalInMinutes", value.ToString());
+            }
+        }
+        public int ScheduledImporterTimeoutInMinutes
+        {
+            get
+            {
+                return int.Parse(ConfigSetting("ScheduledImporterTimeoutInMinutes"));
+            }
+            set
+            {
+                ConfigSetting("ScheduledImporterTimeoutInMinutes", value.ToString());
+            }
+        }
         #endregion // Public Members
 
         #region " Private Methods "
@@ -321,11 +357,25 @@ namespace MPServiceCommon
         /// </summary>
         private void GetConfigFilePath()
         {
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Service Where Name=\"MonitorProService\"");
             string v = "";
-            foreach (ManagementObject queryObj in searcher.Get())
+            try
             {
-                v = queryObj.GetPropertyValue("PathName").ToString();
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Service Where Name=\"MonitorProService\"");
+                foreach (ManagementObject queryObj in searcher.Get())
+                {
+                    v = queryObj.GetPropertyValue("PathName").ToString();
+                }
+            }
+            catch (Exception) when (Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono has no WMI: the ServiceConfigFile setting (relative to the program's folder)
+                // names the service's ServiceConfig.xml instead.
+                string setting = ConfigurationManager.AppSettings["ServiceConfigFile"];
+                if (!string.IsNullOrEmpty(setting))
+                {
+                    _ConfigFilePath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, setting));
+                    return;
+                }
             }
             if (!string.IsNullOrEmpty(v))
             {
@@ -476,6 +526,18 @@ namespace MPServiceCommon
                         case "TcpPort":
                             {
                                 return createElement(ElementName, "8085");
+                            }
+                        case "EnableReportFileCleanup":
+                            {
+                                return createElement(ElementName, "false");
+                            }
+                        case "ReportFileCleanupIntervalInMinutes":
+                            {
+                                return createElement(ElementName, "60");
+                            }
+                        case "ScheduledImporterTimeoutInMinutes":
+                            {
+                                return createElement(ElementName, "120");
                             }
                     }
                 }
@@ -629,13 +691,13 @@ namespace MPServiceCommon
                 }
             }
         }
-        public void cleanApplications()
+        public void CleanApplications()
         {
             XmlElement RootNode = (XmlElement)_Config.SelectSingleNode("configuration");
             XmlElement appNode = (XmlElement)RootNode.SelectSingleNode("applications");
             appNode.RemoveAll();
         }
-        public void cleanGatewayDatabase()
+        public void CleanGatewayDatabase()
         {
             XmlElement RootNode = (XmlElement)_Config.SelectSingleNode("configuration");
             XmlElement gateWayNode = (XmlElement)RootNode.SelectSingleNode("GatewayDatabases");

@@ -1,5 +1,6 @@
-namespace MPServiceCommon
+namespace RENBEBEX.MPService.Common
 {
+    using MPServiceCommon;
     using System;
     using System.Collections.Generic;
     using System.IO;

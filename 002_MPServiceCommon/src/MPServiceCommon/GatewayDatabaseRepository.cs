@@ -9,7 +9,8 @@ namespace MPServiceCommon
     /// Lists the databases registered in a central gateway, and builds Entity Framework connection
     /// strings for the gateway model.
     /// </summary>
-    public class GatewayDatabaseRepository : IGatewayDatabaseRepository
+    // IGatewayDatabaseRepository (ServiceInterfaces.cs) is left out of the build with the EF6 gateway model.
+    public class GatewayDatabaseRepository
     {
         #region EFConnectionStrings
         private string BuildConnectionStringForEntityFramework(string dataSource, string database, string user, string password)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ServiceModel;
-using RENBEBEX.BOL;
 
 namespace MPServiceCommon
 {
