@@ -1,4 +1,4 @@
-using RENBEBEX.BOL;
+using RENBEBEX.BOL.Services.Security;
 using RENBEBEX.MPService.Common;
 using RENBEBEX.MPService.Manager;
 using MPServiceCommon;
@@ -8,7 +8,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using static RENBEBEX.BOL.MP5Application;
+using static MPServiceCommon.MP5Application;
 
 namespace MonitorProServiceManager
 {
@@ -666,7 +666,7 @@ namespace MonitorProServiceManager
             else
             {
                 this.TextBoxUserName.Text = cFile.ConnectionUserName;
-                this.TextBoxPassword.Text = Encryptor.Decrypt(cFile.ConnectionPassword);
+                this.TextBoxPassword.Text = new Encryptor().Decrypt(cFile.ConnectionPassword);
             }
             // Assigning a NumericUpDown value outside its Minimum/Maximum throws. For example, a
             // stored MaxImporters of 0 or a TcpPort above 20000 would fail the load.
@@ -758,7 +758,7 @@ namespace MonitorProServiceManager
                 }
                 else
                 {
-                    decString = Encryptor.Decrypt(encString);
+                    decString = new Encryptor().Decrypt(encString);
                 }
 
                 row.Cells[3].Value = cFile.GatewayDBSettings(cFile.GatewayDatabaseList[i], "UserName");
@@ -948,7 +948,7 @@ namespace MonitorProServiceManager
             else
             {
                 cFile.ConnectionUserName = TextBoxUserName.Text;
-                cFile.ConnectionPassword = Encryptor.Encrypt(TextBoxPassword.Text);
+                cFile.ConnectionPassword = new Encryptor().Encrypt(TextBoxPassword.Text);
             }
 
             cFile.MaxImporters = (Int32)NumericUpDownMaxImporters.Value;
@@ -983,7 +983,7 @@ namespace MonitorProServiceManager
                     // Path is never passed for the inbuilt processor. Timeout is passed as read
                     // from its locked cell, which stays empty when the row was loaded from the
                     // file.
-                    cFile.AddInbuiltApplication(name, interval, timeout, eInbuiltApp.MPEmailProcessor);
+                    cFile.AddInbuiltApplication(name, interval, timeout, eInbuiltApp.EmailProcessor);
                 }
             }
 
@@ -1009,7 +1009,7 @@ namespace MonitorProServiceManager
                     }
                     else if(!String.IsNullOrEmpty(serverName) && !String.IsNullOrEmpty(databaseName))
                     {
-                        cFile.SaveGatewayDB(serverName, databaseName, winAuth, userName, Encryptor.Encrypt(password));
+                        cFile.SaveGatewayDB(serverName, databaseName, winAuth, userName, new Encryptor().Encrypt(password));
                     }
                 }
             }

@@ -34,7 +34,7 @@ namespace RENBEBEX.MPService.Common
             _logger = LogManager.GetLogger("MonitorProService");
         }
 
-        public void Write(string message, LogLevel level)
+        public void Write(string message, LogLevel level = null)
         {
             _logger.Log(level ?? LogLevel.Info, message);
         }

@@ -275,7 +275,7 @@ namespace RENBEBEX.MPService.Manager
         /// </summary>
         private void SaveForm()
         {
-            var newApp = new BOL.MP5Application
+            var newApp = new MPServiceCommon.MP5Application
                          {
                              Name = txtApplicationName.Text, 
                              Path = txtPath.Text,

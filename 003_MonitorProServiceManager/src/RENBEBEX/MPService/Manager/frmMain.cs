@@ -1,4 +1,3 @@
-using RENBEBEX.BOL;
 using RENBEBEX.MPService.Common;
 using MonitorProServiceManager;
 using MPServiceCommon;
@@ -32,7 +31,7 @@ namespace RENBEBEX.MPService.Manager
         public static ConfigFile ConfigFile;
         private DateTime _lastDisplayLogTime;
         private int _finalCountdown;
-        private readonly Logger _logger;
+        private readonly NLog.Logger _logger;
         private int _lastDisplayLogNumber;
         private IWCFServer _serverService;
         private ChannelFactory<IWCFServer> _channelFactory;
