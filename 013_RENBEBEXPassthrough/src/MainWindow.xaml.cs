@@ -52,7 +52,7 @@ public partial class MainWindow : System.Windows.Window, System.IDisposable
         // UI thread, which the later webView access needs.
         Microsoft.Web.WebView2.Core.CoreWebView2Environment environment = await Microsoft.Web.WebView2.Core.CoreWebView2Environment.CreateAsync(null, browserFolder).ConfigureAwait(false);
 
-        _ = await webView.EnsureCoreWebView2Async(environment).ConfigureAwait(true);
+        await webView.EnsureCoreWebView2Async(environment).ConfigureAwait(true);
 
         webView.CoreWebView2.Settings.AreHostObjectsAllowed = false;
         webView.CoreWebView2.Settings.IsWebMessageEnabled = false;
