@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Codebehind="src/Global.asax.cs" Inherits="RENBEBEX.Reports.Global" %>
