@@ -190,6 +190,7 @@ namespace RENBEBEX.MP5Email
                     Name = GetString(contact, "sContact"),
                     Emails = GetString(contact, "sEmail"),
                     Phone = GetString(contact, "sPhone"),
+                    Mobile = GetString(contact, "sMobile"),
                     Status = (BOL.Domain.Enums.Infrastructure.StatusState)GetByte(contact, "lStatusID")
                 };
             }

@@ -167,6 +167,8 @@ namespace RENBEBEX.MP5Email
         {
             OutgoingEmail outgoingEmail = new OutgoingEmail()
             {
+                SenderEmailAddress = accountSettings.OutgoingFromEmail,
+                SenderName = accountSettings.OutgoingFromName,
                 Subject = email.Subject,
                 Body = string.Join("\r\n", new string[]
                 {
