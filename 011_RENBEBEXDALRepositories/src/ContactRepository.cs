@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.Domain.Contacts;
-using RENBEBEX.BOL.Entities.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using Microsoft.EntityFrameworkCore;
 using System;

@@ -1,7 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Mapping;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
-using RENBEBEX.DAL.Repositories.SourceData.Data;
 using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL.Repositories;

@@ -1,8 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Users;
-using RENBEBEX.BOL.Interfaces.DAL;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
-using RENBEBEX.DAL.RENBEBEX;
 using RENBEBEX.DAL.Entities;
 using Microsoft.EntityFrameworkCore;
 using System;

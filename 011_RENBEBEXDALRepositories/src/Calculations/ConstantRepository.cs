@@ -1,5 +1,4 @@
 using AutoMapper;
-using RENBEBEX.BOL.Common;
 using RENBEBEX.BOL.Domain.Calculations;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Calculations;

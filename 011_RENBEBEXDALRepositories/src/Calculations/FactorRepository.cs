@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBEBEX.BOL.ClientData;
-using RENBEBEX.BOL.Common;
 using RENBEBEX.BOL.Domain.Calculations;
 using RENBEBEX.BOL.Domain.Enums.Calculations;
 using RENBEBEX.BOL.Domain.Users;

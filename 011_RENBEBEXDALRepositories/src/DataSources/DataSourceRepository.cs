@@ -12,7 +12,6 @@ using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Domain.DataSources;
 using RENBEBEX.BOL.ClientData;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.DataSources;
-using RENBEBEX.BOL.Infrastructure.Extensions;
 
 namespace RENBEBEX.DAL.Repositories.DataSources;
 

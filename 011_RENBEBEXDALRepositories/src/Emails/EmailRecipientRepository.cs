@@ -3,7 +3,6 @@ namespace RENBEBEX.DAL.Repositories.Emails
     using AutoMapper;
     using RENBEBEX.BOL.Domain.Emails;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Emails;
-    using RENBEBEX.BOL.Repositories.Data;
     using System.Collections.Generic;
     using System.Threading.Tasks;
 

@@ -2,9 +2,7 @@ using AutoMapper;
 using RENBEBEX.BOL.Attributes;
 using RENBEBEX.BOL.Domain.FileUploader;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.FileUploader;
-using RENBEBEX.BOL.Services.Providers;
 using RENBEBEX.DAL.Entities.FileUploader;
-using MP5.DAL;
 
 namespace RENBEBEX.DAL.Repositories.FileUploader;
 

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Filters;
-using RENBEBEX.DAL.Data;
 using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL.Repositories.Filters

@@ -4,9 +4,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Importers;
 using Microsoft.EntityFrameworkCore;
 using RENBEBEX.DAL.Entities;
 using RENBEBEX.BOL.Attributes;
-using RENBEBEX.BOL.Services.Providers;
 using RENBEBEX.DAL.Entities.Importers;
-using MP5.DAL;
 
 namespace RENBEBEX.DAL.Repositories.Importers
 {

@@ -2,10 +2,8 @@ using AutoMapper;
 using RENBEBEX.BOL.Attributes;
 using RENBEBEX.BOL.Domain.Importers;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.AutoImporters;
-using RENBEBEX.BOL.Services.Providers;
 using RENBEBEX.DAL.Entities.Importers;
 using RENBEBEX.DAL.Results.Importers;
-using MP5.DAL;
 
 namespace RENBEBEX.DAL.Repositories.Importers;
 

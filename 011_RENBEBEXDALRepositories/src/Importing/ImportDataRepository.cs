@@ -3,7 +3,6 @@ using RENBEBEX.BOL.Domain.Enums.Importing;
 using RENBEBEX.BOL.Domain.Importing;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Importing;
-using RENBEBEX.DAL.Database.Importing;
 using System.Linq;
 using System.Threading.Tasks;
 

@@ -1,7 +1,6 @@
 using RENBEBEX.BOL.Attributes;
 using RENBEBEX.BOL.Domain.Importing;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Importing;
-using RENBEBEX.DAL.Database.Importing;
 using System.Threading.Tasks;
 
 namespace RENBEBEX.DAL.Repositories.Importing

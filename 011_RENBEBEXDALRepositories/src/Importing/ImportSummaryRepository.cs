@@ -1,7 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Importing;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Importing;
-using RENBEBEX.DAL.Database.Importing;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

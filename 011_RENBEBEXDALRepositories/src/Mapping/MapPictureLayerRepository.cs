@@ -8,7 +8,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.ClientData.FilesAndHyperlinks;
-using RENBEBEX.BOL.Common;
 using RENBEBEX.BOL.Domain.Mapping;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Mapping;
 using RENBEBEX.DAL.Entities.Mapping;

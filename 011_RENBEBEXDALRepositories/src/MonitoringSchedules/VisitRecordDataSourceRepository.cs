@@ -1,7 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Exceptions;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules;
-using RENBEBEX.DAL.Entities.Repositories.MonitoringSchedules;
 using RENBEBEX.DAL.Results.MonitoringSchedules;
 using System;
 using System.Collections.Generic;

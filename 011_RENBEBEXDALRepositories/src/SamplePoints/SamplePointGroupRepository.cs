@@ -1,17 +1,14 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Infrastructure;
-using RENBEBEX.BOL.Domain.NamedItems;
 using RENBEBEX.BOL.Domain.Objects;
 using RENBEBEX.BOL.Domain.SamplePointGroups;
 using RENBEBEX.BOL.Domain.SamplePoints;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.DAL.Entities.SamplePointGroups;
-using RENBEBEX.DAL.Results.NamedItems;
 using RENBEBEX.DAL.Results.Objects;
 using RENBEBEX.DAL.Results.SamplePointGroups;
 using RENBEBEX.DAL.Results.SamplePoints;
-using RENBEBEX.Helper;
 using Microsoft.EntityFrameworkCore;
 
 

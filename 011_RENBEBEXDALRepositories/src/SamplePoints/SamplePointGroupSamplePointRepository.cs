@@ -3,7 +3,6 @@ using RENBEBEX.BOL.Domain.SamplePoints;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.DAL.Results.SamplePoints;
-using RENBEBEX.Helper;
 
 
 namespace RENBEBEX.DAL.Repositories.SamplePoints

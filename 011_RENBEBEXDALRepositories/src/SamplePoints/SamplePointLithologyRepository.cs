@@ -2,7 +2,6 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.SamplePoints;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.DAL.Results.SamplePoints;
-using RENBEBEX.Helper;
 
 
 namespace RENBEBEX.DAL.Repositories.SamplePoints

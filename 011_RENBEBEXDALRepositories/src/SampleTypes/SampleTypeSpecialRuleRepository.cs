@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SampleTypes;
-using RENBEBEX.Component.Framework;
 using AutoMapper;
 
 namespace RENBEBEX.DAL.Repositories.SampleTypes

@@ -6,7 +6,6 @@ using RENBEBEX.BOL.Domain.Enums.ScheduledTasks;
 using RENBEBEX.BOL.Domain.ScheduledTasks;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.ScheduledTasks;
-using RENBEBEX.Component.Framework;
 using RENBEBEX.DAL.Results.ScheduledTasks;
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Enums.TaskRecords;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using RENBEBEX.BOL.Domain.Selections;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
-using RENBEBEX.DAL.Data;
 
 namespace RENBEBEX.DAL.Repositories.Selections;
 

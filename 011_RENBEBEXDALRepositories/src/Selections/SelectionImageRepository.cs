@@ -6,7 +6,6 @@ using RENBEBEX.BOL.Domain.Mapping;
 using RENBEBEX.BOL.Domain.Selections;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
-using RENBEBEX.DAL.Data;
 using RENBEBEX.DAL.Results.Options;
 using RENBEBEX.DAL.Results.Selections;
 

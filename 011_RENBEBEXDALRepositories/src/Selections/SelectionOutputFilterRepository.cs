@@ -6,7 +6,6 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Selections;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
-using RENBEBEX.DAL.Data;
 using RENBEBEX.DAL.Entities.Selections;
 
 namespace RENBEBEX.DAL.Repositories.Selections;

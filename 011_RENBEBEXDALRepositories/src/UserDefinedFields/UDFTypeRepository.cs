@@ -7,7 +7,6 @@ using RENBEBEX.BOL.Domain.UserDefinedFields;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
 using RENBEBEX.BOL.Exceptions;
-using RENBEBEX.DAL.RENBEBEX;
 using RENBEBEX.DAL.Entities;
 
 namespace RENBEBEX.DAL.Repositories.UserDefinedFields

@@ -6,7 +6,6 @@ using AutoMapper;
 using RENBEBEX.BOL;
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
-using RENBEBEX.DAL.RENBEBEX;
 using RENBEBEX.DAL.Entities;
 using Microsoft.EntityFrameworkCore;
 

@@ -7,7 +7,6 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
 using RENBEBEX.DAL.Entities;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
-using RENBEBEX.DAL.RENBEBEX;
 
 namespace RENBEBEX.DAL.Repositories.UserDefinedFields
 {

@@ -22,7 +22,7 @@ namespace RENBEBEX.DAL.Repositories.Variables
     {
         private readonly IMapper _mapper;
 
-        public VariableRepository(Lazy<Context.DataDBContext> lazyContext, IMapper mapper) : base(lazyContext) 
+        public VariableRepository(Lazy<DataDBContext> lazyContext, IMapper mapper) : base(lazyContext) 
         {
             _mapper = mapper;
         }

@@ -53,7 +53,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Mappings.Emails
                  .ForMember(d => d.Id, o => o.MapFrom(s => s.lEmailID))
                  .ForMember(d => d.CreatedOn, o => o.MapFrom(s => s.dtCreated))
                  .ForMember(d => d.Item, o => o.Ignore())
-                 .ForMember(d => d.Status, o => o.MapFrom(s => s.yStatus))
+                 .ForMember(d => d.Status, o => o.MapFrom(s => (EmailStatus)s.yStatus))
                  .ForMember(d => d.Type, o => o.Ignore())
                  .ForMember(d => d.SenderEmailAddress, o => o.Ignore())
                  .ForMember(d => d.SenderName, o => o.Ignore())

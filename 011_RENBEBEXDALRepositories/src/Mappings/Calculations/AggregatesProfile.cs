@@ -2,8 +2,6 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Calculations;
 using RENBEBEX.BOL.Domain.Enums.Calculations;
 using RENBEBEX.DAL.Entities;
-using RENBEBEX.DAL.Repositories.Base;
-using RENBEBEX.DAL.Repositories.Profiles.BOL_To_BO.Base;
 using RENBEBEX.DAL.Results;
 using RENBEBEX.DAL.Results.Calculations;
 using System.Linq;

@@ -23,7 +23,8 @@ public class ImporterEventProfile
 
         // The reverse map sets the event key from Id so a saved event keeps its identity.
         CreateMap<ImporterEvent, TblImporterEvent>()
-            .ForMember(d => d.ImportEventId, o => o.MapFrom(s => s.Id));
+            .ForMember(d => d.ImportEventId, o => o.MapFrom(s => s.Id))
+            .ForMember(d => d.Group, o => o.Ignore());
     }
 
     #endregion

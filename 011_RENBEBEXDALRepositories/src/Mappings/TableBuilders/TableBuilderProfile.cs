@@ -1,5 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.TableBuilders;
+using RENBEBEX.BOL.Domain.Enums.TableBuilders;
 using RENBEBEX.DAL.Results.TableBuilders;
 using System.Collections.Generic;
 
@@ -22,20 +23,20 @@ namespace RENBEBEX.DAL.Repositories.Mappings.TableBuilders
                 .ForMember(d => d.UpdateDate, o => o.MapFrom(s => s.dtUpdate))
                 .ForMember(d => d.UpdatedBy, o => o.MapFrom(s => s.lUpdateUserID))
                 .ForMember(d => d.UpdatedByName, o => o.MapFrom(s => s.UpdateName))
-                .ForMember(d => d.TimeSeries, o => o.MapFrom(s => s.yTimeSeriesID))
-                .ForMember(d => d.SummaryType, o => o.MapFrom(s => s.ySummaryTypeID))
+                .ForMember(d => d.TimeSeries, o => o.MapFrom(s => (TimeSeries?)s.yTimeSeriesID))
+                .ForMember(d => d.SummaryType, o => o.MapFrom(s => (SummaryType?)s.ySummaryTypeID))
                 .ForMember(d => d.StoredProcedure, o => o.MapFrom(s => s.sStoredProcedureName));
 
             // No Id mapping here, unlike the column map below, so any Id member relies on a
             // same-named source member.
             CreateMap<TableBuilderSelectedColumnResult, TableBuilderSelectedColumn>()
                 .ForMember(d => d.Name, o => o.MapFrom(s => s.sUserFacingName))
-                .ForMember(d => d.ColumnType, o => o.MapFrom(s => s.yColumnTypeID));
+                .ForMember(d => d.ColumnType, o => o.MapFrom(s => (ColumnType)s.yColumnTypeID));
 
             CreateMap<TableBuilderColumnResult, TableBuilderColumn>()
                 .ForMember(d => d.Id, o => o.MapFrom(s => s.lTableBuilderColumnID))
                 .ForMember(d => d.Name, o => o.MapFrom(s => s.sUserFacingName))
-                .ForMember(d => d.ColumnType, o => o.MapFrom(s => s.yColumnTypeID));
+                .ForMember(d => d.ColumnType, o => o.MapFrom(s => (ColumnType)s.yColumnTypeID));
 
             // No explicit members, so every destination member must match a source name or
             // AutoMapper configuration validation will report it.

@@ -1,6 +1,7 @@
 using System.Linq;
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Contacts;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using RENBEBEX.DAL.Entities.Contacts;
 
 namespace RENBEBEX.DAL.Repositories.Mappings.Users;
@@ -34,7 +35,7 @@ public class ContactProfile : BaseAlriViobaseProfile
             )
             .ForMember(
                 d => d.Status,
-                o => o.MapFrom(s => s.lStatusID)
+                o => o.MapFrom(s => (StatusState)s.lStatusID.GetValueOrDefault())
             )
             .ForMember(
                 d => d.Emails,
