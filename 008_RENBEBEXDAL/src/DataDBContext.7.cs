@@ -332,6 +332,7 @@ namespace RENBEBEX.DAL
         public DbSet<tblDataWidget> tblDataWidgets { get; set; }
         public DbSet<tblDataWidget_SecondaryAxis> tblDataWidget_SecondaryAxis { get; set; }
         public DbSet<tblDataWidget_Polar> tblDataWidget_Polars { get; set; }
+        public DbSet<Entities.tblDataWidget_WindRose> tblDataWidget_WindRoses { get; set; }
 
         public DbSet<DataWidgetThresholdRulesResult> DataWidgetThresholdRulesResult { get; set; }
 

@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
+using RENBEBEX.DAL.Entities.Dashboards;
 
 namespace RENBEBEX.DAL.Entities
 {
