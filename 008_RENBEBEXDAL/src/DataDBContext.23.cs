@@ -231,6 +231,14 @@ namespace RENBEBEX.DAL
 
         public DbSet<ObligationConditionActionPlanResult> ObligationConditionActionPlanResults { get; set; }
 
+        public DbSet<Entities.Policy> Policies { get; set; }
+
+        public DbSet<tblBusinessArea> tblBusinessAreas { get; set; }
+
+        public DbSet<sproc_Obligation_Policy_AddNew_Result> ObligationPolicyAddNew { get; set; }
+
+        public DbSet<sproc_Obligation_BusinessArea_AddNew_Result> ObligationBusinessAreaAddNew { get; set; }
+
         public IEnumerable<AuditHistoryResult> GetAuditHistoryObligations(int obligationId)
         {
             const string query = "dbo.usp_obligation_listhistoryaudit @p0";
@@ -261,6 +269,30 @@ namespace RENBEBEX.DAL
             var sDescriptionParameter = CreateSqlParameter("sDescription", sDescription, SqlDbType.NVarChar);
             var query = "dbo.sproc_Obligation_BusinessAreaUpdateDetails @lBusinessAreaID, @sName, @sDescription";
             var _ = Database.ExecuteSqlRaw(query, lBusinessAreaIDParameter, sNameParameter, sDescriptionParameter);
+        }
+
+        /// <summary>
+        /// Adds a policy and returns its node row for the obligation tree.
+        /// </summary>
+        public IEnumerable<sproc_Obligation_Policy_AddNew_Result> sproc_Obligation_Policy_AddNew(string sPolicyName, string sPolicyDescription)
+        {
+            var sPolicyNameParameter = CreateSqlParameter("sPolicyName", sPolicyName, SqlDbType.NVarChar);
+            var sPolicyDescriptionParameter = CreateSqlParameter("sPolicyDescription", sPolicyDescription, SqlDbType.NVarChar);
+            var query = "dbo.sproc_Obligation_Policy_AddNew @sPolicyName, @sPolicyDescription";
+            return ObligationPolicyAddNew.FromSqlRaw(query, sPolicyNameParameter, sPolicyDescriptionParameter).ToList();
+        }
+
+        /// <summary>
+        /// Adds a business area under its parent node and returns its node row for the obligation tree.
+        /// </summary>
+        public IEnumerable<sproc_Obligation_BusinessArea_AddNew_Result> sproc_Obligation_BusinessArea_AddNew(string sBusinessAreaName, string sBusinessAreaDescription, int? lPolicyParentID, string sPolicyParentType)
+        {
+            var sBusinessAreaNameParameter = CreateSqlParameter("sBusinessAreaName", sBusinessAreaName, SqlDbType.NVarChar);
+            var sBusinessAreaDescriptionParameter = CreateSqlParameter("sBusinessAreaDescription", sBusinessAreaDescription, SqlDbType.NVarChar);
+            var lPolicyParentIDParameter = CreateSqlParameter("lPolicyParentID", lPolicyParentID, SqlDbType.Int);
+            var sPolicyParentTypeParameter = CreateSqlParameter("sPolicyParentType", sPolicyParentType, SqlDbType.NVarChar);
+            var query = "dbo.sproc_Obligation_BusinessArea_AddNew @sBusinessAreaName, @sBusinessAreaDescription, @lPolicyParentID, @sPolicyParentType";
+            return ObligationBusinessAreaAddNew.FromSqlRaw(query, sBusinessAreaNameParameter, sBusinessAreaDescriptionParameter, lPolicyParentIDParameter, sPolicyParentTypeParameter).ToList();
         }
 
         public void sproc_Obligation_DeleteBusinessArea(int lBusinessAreaID)
