@@ -24,7 +24,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Emails
         }
         public Task<IEnumerable<EmailImporterEmailLog>> GetLogAsync(DateTime fromDate, DateTime toDate, string search)
         {
-            return AsyncHelper.Async(() =>
+            return AsyncHelper.Async<IEnumerable<EmailImporterEmailLog>>(() =>
             {
                 // The query returns one row per log entry and attachment, so a single email can
                 // appear several times.

@@ -263,7 +263,7 @@ namespace RENBEBEX.DAL.Repositories.Contacts
             // itself is kept so that RestoreContactAsync can bring it back. The favourites entry
             // is removed only after SaveChangesAsync returns, so a failed save leaves the
             // favourites untouched.
-            tblContact.lUpdateUserID = userPrincipalities.GetUpdateDesktopUserId();
+            tblContact.lUpdateUserID = (int)userPrincipalities.GetUpdateDesktopUserId();
             tblContact.dtUpdate = DateTime.Now;
 
             // Execute change for the contact
@@ -291,7 +291,7 @@ namespace RENBEBEX.DAL.Repositories.Contacts
             // DeleteContactAsync does, so the update fields always show the last of the two
             // actions. Nothing is added back to favourites here; a restored contact has to be
             // added again.
-            tblContact.lUpdateUserID = userPrincipalities.GetUpdateDesktopUserId();
+            tblContact.lUpdateUserID = (int)userPrincipalities.GetUpdateDesktopUserId();
             tblContact.dtUpdate = DateTime.Now;
 
             // Execute change for the contact

@@ -22,7 +22,7 @@ public class DashboardListWidgetRepository : BaseRepository, IDashboardListWidge
 
     public Task<IEnumerable<IEnumerable<string>>> GetAsync(ListWidgetConfiguration configuration)
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<IEnumerable<string>>>(() =>
         {
             var results = new List<IEnumerable<string>>();
             // Opens its own connection from the context's connection string instead of using the

@@ -27,7 +27,7 @@ public class MonitorScheduleFolderRepository : BaseRepository, IMonitoringSchedu
     
     public Task<IEnumerable<MonitoringScheduleFolder>> GetActiveAsync(UserPrincipalities userPrincipalities)
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<MonitoringScheduleFolder>>(() =>
         {
             var folders = new List<MonitoringScheduleFolder>();
 

@@ -34,7 +34,7 @@ public class VisitRecordContactRepository : BaseRepository, IVisitRecordContactR
 
     public Task<IEnumerable<int>> GetForAsync(int visitRecordId)
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<int>>(() =>
         {
             // ToList runs the query here, inside the async work, and not later when the caller
             // enumerates the result.

@@ -71,7 +71,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
             {
                 // The user id comes from the current user and is passed to the save call as the
                 // acting user.
-                int desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
+                var desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
                 return Context.SaveObligationIssuingAuthority(issuingAuthority.Id, issuingAuthority.Name, desktopProHeaderUserId);
             });
         }
@@ -86,7 +86,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
         {
             return AsyncHelper.Async(() =>
             {
-                int desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
+                var desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
                 // Passing 0 as the id is what makes the save create a row instead of updating one;
                 // any Id already on the object is ignored.
                 return Context.SaveObligationIssuingAuthority(0, issuingAuthority.Name, desktopProHeaderUserId);
@@ -115,7 +115,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
         {
             return AsyncHelper.Async(() =>
             {
-                int desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
+                var desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
                 // Delete is a status change to 1, not a row removal, so RestoreAsync can bring the
                 // authority back with status 0.
                 Context.UpdateObligationIssuingAuthorityStatus(authorityId, desktopProHeaderUserId, 1);
@@ -131,7 +131,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
         {
             return AsyncHelper.Async(() =>
             {
-                int desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
+                var desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
                 Context.UpdateObligationIssuingAuthorityStatus(authorityId, desktopProHeaderUserId, 0);
             });
         }

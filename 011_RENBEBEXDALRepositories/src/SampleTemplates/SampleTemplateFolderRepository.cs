@@ -65,7 +65,7 @@ public class SampleTemplateFolderRepository : BaseRepository, ISampleTemplateFol
     /// </summary>
     public Task<IEnumerable<SampleTemplateFolder>> GetActiveAsync()
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<SampleTemplateFolder>>(() =>
         {
             var folders = new List<SampleTemplateFolder>();
             var sampleTemplates = Context.GetSampleTemplates();

@@ -51,7 +51,7 @@ namespace RENBEBEX.DAL.Repositories.ScheduledTasks
 
         public Task<IEnumerable<ScheduledTaskFolder>> GetAllActiveAsync(UserPrincipalities userPrincipalities)
         {
-            return AsyncHelper.Async(() =>
+            return AsyncHelper.Async<IEnumerable<ScheduledTaskFolder>>(() =>
             {
                 var folders = new List<ScheduledTaskFolder>();
 

@@ -87,7 +87,7 @@ public class SelectionFolderRepository : BaseRepository, ISelectionFolderReposit
 
     public Task<IEnumerable<SelectionFolder>> GetAllAsync(UserPrincipalities userPrincipalities)
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<SelectionFolder>>(() =>
         {
             var dbResults = Context.usp_SelectionFolder_GlobalFoldersWithSelections();
             var folders = new List<SelectionFolder>();
@@ -118,7 +118,7 @@ public class SelectionFolderRepository : BaseRepository, ISelectionFolderReposit
 
     public Task<IEnumerable<SelectionFolder>> GetForUserAsync(UserPrincipalities userPrincipalities)
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<SelectionFolder>>(() =>
         {
             // Unlike GetAllAsync, this call passes user, role, group and desktop-user ids, and a
             // row's selection id may be null.
@@ -155,7 +155,7 @@ public class SelectionFolderRepository : BaseRepository, ISelectionFolderReposit
 
     public Task<IEnumerable<KeyValuePair<int, string>>> UnselectedSelectionsAsync(int selectionFolderId)
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<KeyValuePair<int, string>>>(() =>
         {
             var unselected = Context.usp_SelectionFolder_ListUnselectedSelections(selectionFolderId, 0);
             var selections = new List<KeyValuePair<int, string>>();

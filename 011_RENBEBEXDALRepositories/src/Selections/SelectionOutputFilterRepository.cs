@@ -42,7 +42,7 @@ public class SelectionOutputFilterRepository : BaseRepository, ISelectionOutputF
 
     public Task<IEnumerable<string>> ReportsNotAvailableInSelectionAsync(int selectionId)
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<string>>(() =>
         {
             // Only rows with bShow false count as unavailable; a report with no row is treated as
             // available. ToList runs the query inside the background task.

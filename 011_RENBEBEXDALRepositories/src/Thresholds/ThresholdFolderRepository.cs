@@ -35,7 +35,7 @@ namespace RENBEBEX.DAL.Repositories.Thresholds
 
         public Task<IEnumerable<ThresholdFolder>> GetActiveAsync(UserPrincipalities userPrincipalities)
         {
-            return AsyncHelper.Async(() =>
+            return AsyncHelper.Async<IEnumerable<ThresholdFolder>>(() =>
             {
                 var folders = new List<ThresholdFolder>();
 

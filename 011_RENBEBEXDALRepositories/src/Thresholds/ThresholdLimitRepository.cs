@@ -17,7 +17,7 @@ namespace RENBEBEX.DAL.Repositories.Thresholds
         /// with the current culture name added at the end.
         /// </summary>
         public Task<IEnumerable<ThresholdLimitPoint>> GetAssociatedLimitsAsync(int selectionId, DateTime startDate, DateTime endDate, int samplePointId, int variableId)
-            => AsyncHelper.Async(() => Context.GetThresholdLimitsForGraphing(samplePointId, variableId, startDate, endDate, selectionId, BaseRepository.CurrentCultureName)
+            => AsyncHelper.Async<IEnumerable<ThresholdLimitPoint>>(() => Context.GetThresholdLimitsForGraphing(samplePointId, variableId, startDate, endDate, selectionId, BaseRepository.CurrentCultureName)
                 .Select(x => new ThresholdLimitPoint()
                 {
                     ThresholdRuleId = x.lThresholdRuleID,
