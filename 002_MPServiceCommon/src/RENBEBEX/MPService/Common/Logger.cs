@@ -24,7 +24,7 @@ namespace RENBEBEX.MPService.Common
                     var file = new FileTarget("monitorproservice")
                     {
                         FileName = "${basedir}/logs/monitorproservice.log",
-                        Layout = "${counter}|${date:format=yyyy-MM-dd HH\\:mm\\:ss.fff:culture=invariant}|${level:uppercase=true}|${logger}|${replace-newlines:replacement= :${message}}"
+                        Layout = "${counter}|${longdate}|${level:uppercase=true}|${logger}|${replace-newlines:replacement= :${message}}"
                     };
                     config.AddRule(LogLevel.Trace, LogLevel.Fatal, file);
                     LogManager.Configuration = config;
