@@ -16,6 +16,7 @@ using BOL;
 using BOL.EF_Repositories;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Services;
+using RENBEBEX.BOL.Services.Security;
 using MPServiceCommon;
 using Ninject;
 using MPService.ApplicationProcesses.EmailProcess;
@@ -433,7 +434,7 @@ public class MonitorProService : ServiceBase
             }
             else
             {
-                password = Encryptor.Decrypt(confPassword);
+                password = new Encryptor().Decrypt(confPassword);
             }
 
         myConnections = new Common.ConnectionFile(
@@ -515,7 +516,7 @@ public class MonitorProService : ServiceBase
                 }
                 else
                 {
-                    password = Encryptor.Decrypt(confPassword);
+                    password = new Encryptor().Decrypt(confPassword);
                 }
 
                 string authInfo = "Connecting to Gateway Database: " + gatewayDatabaseName + " on " + serverName;
@@ -721,7 +722,7 @@ public class MonitorProService : ServiceBase
 
                                 addApp.GatewayApp = ConfigFile.AppData(appName, "GatewayApp") == "True";
 
-                                addApp.InbuiltApp = MP5Application.eInbuiltApp.None;
+                                addApp.InbuiltApp = MP5Application.eInbuiltApp.NotInbuilt;
 
                                 // An entry with no executable path is treated as a built-in app.
                                 // It is recognised either by InbuiltApp=EmailProcessor or by a
@@ -767,7 +768,7 @@ public class MonitorProService : ServiceBase
                                 addApp.LastRun = DateTime.Now;
 
                                 if ((addApp.Path.Trim() != string.Empty) |
-                                    (addApp.InbuiltApp != MP5Application.eInbuiltApp.None))
+                                    (addApp.InbuiltApp != MP5Application.eInbuiltApp.NotInbuilt))
                                 {
                                     // Non-gateway databases get every application that is not
                                     // GatewayOnly. Gateway databases get only applications marked
@@ -846,7 +847,7 @@ public class MonitorProService : ServiceBase
 
             switch (App.InbuiltApp)
             {
-                case MP5Application.eInbuiltApp.None:
+                case MP5Application.eInbuiltApp.NotInbuilt:
                 {
                     bool addProcess = false;
                     // The argument string is built first only so that an identical process already
@@ -930,7 +931,7 @@ public class MonitorProService : ServiceBase
                             }
 
                             myApp.Start();
-                            App.Status = MP5Application.eAppStatus.Processing;
+                            App.Status = MP5Application.eAppStatus.Running;
                             App.ProcessHandle = myApp.Handle;
                             myAppProcessList.Add(myApp);
 
@@ -1096,7 +1097,7 @@ public class MonitorProService : ServiceBase
                         if ((app.InbuiltApp == inbuiltApp) || app.Name.ToUpperInvariant().Contains("EMAILPROCESSOR"))
                         {
                             app.ThreadId = 0;
-                            app.Status = MP5Application.eAppStatus.Idle;
+                            app.Status = MP5Application.eAppStatus.Ready;
                             app.LastRun = DateTime.Now;
                             // The stopwatch is stopped on the first matching application, so every
                             // matching application reports the same elapsed time.
@@ -1153,7 +1154,7 @@ public class MonitorProService : ServiceBase
                 foreach (MP5Application app in db.ApplicationList)
                 {
                     //check that the app is not already running and that it's time for it to run again
-                    if (app.Status == MP5Application.eAppStatus.Idle && DateTime.Now > app.NextRun)
+                    if (app.Status == MP5Application.eAppStatus.Ready && DateTime.Now > app.NextRun)
                     {
                         RunApplication(app.Name, db.DatabaseName);
                     }
@@ -1189,7 +1190,7 @@ public class MonitorProService : ServiceBase
                             if (app.ProcessHandle == myApp.Handle)
                             {
                                 app.ProcessHandle = IntPtr.Zero;
-                                app.Status = MP5Application.eAppStatus.Idle;
+                                app.Status = MP5Application.eAppStatus.Ready;
                                 app.LastRun = DateTime.Now;
                                 Logger.Write(
                                     $"{app.Name} finished running against database {db.DatabaseName}. Handle={myApp.Handle}. TimeTaken={(myApp.ExitTime - myApp.StartTime).TotalSeconds} seconds",

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
-using RENBEBEX.BOL;
+using MPServiceCommon;
 using RENBEBEX.BOL.EF_Repositories;
 
 namespace RENBEBEX.MPService
@@ -42,7 +42,7 @@ namespace RENBEBEX.MPService
 							{
 								// A TimeOut of zero or less means no limit; inbuilt apps and apps
 								// not InProgress are never killed here.
-								if (app.TimeOut > 0 && app.InbuiltApp == MP5Application.eInbuiltApp.None && app.Status == MP5Application.eAppStatus.InProgress)
+								if (app.TimeOut > 0 && app.InbuiltApp == MP5Application.eInbuiltApp.NotInbuilt && app.Status == MP5Application.eAppStatus.Running)
 								{
 									// The process is tied to its application only by the stored
 									// handle.
