@@ -6,20 +6,17 @@ using System.Threading.Tasks;
 using AutoMapper;
 using RENBEBEX.BOL.ClientData.Dashboards.GraphWidget;
 using RENBEBEX.BOL.Domain.Charting;
-using RENBEBEX.BOL.Domain.Enums.Charting;
 using RENBEBEX.BOL.Domain.Enums.Graphing;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Selections;
 using RENBEBEX.BOL.Domain.Graphing;
 using RENBEBEX.BOL.Extensions;
 using RENBEBEX.BOL.Interfaces.Domain.Charting;
-using RENBEBEX.BOL.Interfaces.Domain.Graphing;
 using RENBEBEX.BOL.Interfaces.Managers.Charting;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Dashboards;
-using RENBEBEX.BOL.Interfaces.Repositories.Data.LocationHierarchies;
 using RENBEBEX.BOL.Interfaces.Services.Infrastructure;
-using RENBEBEX.DAL.Entities.Dbo;
 using Newtonsoft.Json;
+using Axis = RENBEBEX.BOL.Domain.Charting.Axis;
 
 namespace RENBEBEX.BOL.Managers.Charting
 {

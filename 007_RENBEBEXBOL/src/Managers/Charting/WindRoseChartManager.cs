@@ -124,7 +124,7 @@ namespace RENBEBEX.BOL.Managers.Charting
             return new ChartTitle { Title = details.ToString() };
         }
 
-        public async Task<ChartSettings> LoadSettingsAsync(ClientData.Dashboards.DashboardWidget dashboardWidget)
+        public async Task<ChartSettings> LoadSettingsAsync(Domain.Dashboards.DashboardWidget dashboardWidget)
         {
             // A missing database or data widget id becomes 0 through GetValueOrDefault.
             var databaseId = dashboardWidget.DatabaseId.GetValueOrDefault();

@@ -16,5 +16,6 @@ public enum GraphSubType
     Source = 8,
     SampleType = 9,
     Bar = 10,
-    Line = 11
+    Line = 11,
+    Standard = 12
 }

@@ -14,5 +14,6 @@ public enum GraphType
     Scatter = 6,
     Seasonal = 7,
     CrossSection = 8,
-    Gauge = 9
+    Gauge = 9,
+    WindRose = 10
 }

@@ -194,6 +194,12 @@ namespace RENBEBEX.BOL.Managers.Charting.ComboCharts
             return Task.FromResult(chartTitle);
         }
 
+        // Drill-down is not offered for this chart type, as for line charts.
+        public Task<ChartSettings> DrillDownAsync(Interfaces.Domain.Charting.IDrillDownDetails drillDownDetails, ChartSettings originalSettings)
+        {
+            throw new NotSupportedException();
+        }
+
         /// <summary>
         /// Returns null when the data widget record is missing. Callers must handle a widget
         /// without stored data.

@@ -14,6 +14,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Charting;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Dashboards;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
+using Axis = RENBEBEX.BOL.Domain.Charting.Axis;
 
 namespace RENBEBEX.BOL.Managers.Charting.CrossSectionCharts;
 
@@ -127,6 +128,12 @@ public class CrossSectionChartManager(
         {
             Title = title.ToString()
         };
+    }
+
+    // Drill-down is not offered for this chart type, as for line charts.
+    public Task<ChartSettings> DrillDownAsync(IDrillDownDetails drillDownDetails, ChartSettings originalSettings)
+    {
+        throw new NotSupportedException();
     }
 
     /// <summary>

@@ -13,6 +13,7 @@ using RENBEBEX.BOL.Interfaces.Services.Translations;
 using RENBEBEX.BOL.Managers.Charting;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Axis = RENBEBEX.BOL.Domain.Charting.Axis;
 
 namespace RENBEBEX.BOL.Managers.Charting.LineCharts;
 

@@ -1,5 +1,4 @@
 using RENBEBEX.BOL.Domain.Charting;
-using RENBEBEX.BOL.Domain.Enums.Charting;
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.Data;
 using RENBEBEX.BOL.Interfaces.Managers.Charting;

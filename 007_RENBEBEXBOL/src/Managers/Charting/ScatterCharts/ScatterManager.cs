@@ -20,6 +20,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Dashboards;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
 using Newtonsoft.Json;
+using Axis = RENBEBEX.BOL.Domain.Charting.Axis;
 
 /// <summary>
 /// Scatter chart manager

@@ -15,6 +15,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Dashboards;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
+using Axis = RENBEBEX.BOL.Domain.Charting.Axis;
 
 namespace RENBEBEX.BOL.Managers.Charting.SeasonalCharts;
 
@@ -152,6 +153,12 @@ public class SeasonalChartManager(
         {
             Title = details.ToString()
         };
+    }
+
+    // Drill-down is not offered for this chart type, as for line charts.
+    public Task<ChartSettings> DrillDownAsync(IDrillDownDetails drillDownDetails, ChartSettings originalSettings)
+    {
+        throw new NotSupportedException();
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Domain.Objects;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Domain.Variables;
+using VariableOption = RENBEBEX.BOL.Domain.Variables.VariableOption;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
 

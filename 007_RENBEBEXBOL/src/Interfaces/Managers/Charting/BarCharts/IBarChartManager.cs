@@ -1,0 +1,5 @@
+namespace RENBEBEX.BOL.Interfaces.Managers.Charting.BarCharts;
+
+public interface IBarChartManager : IChartManager
+{
+}

@@ -1,0 +1,5 @@
+namespace RENBEBEX.BOL.Interfaces.Managers.Charting.CrossSectionCharts;
+
+public interface ICrossSectionChartManager : IChartManager
+{
+}

@@ -1,0 +1,5 @@
+namespace RENBEBEX.BOL.Interfaces.Managers.Charting.PieCharts;
+
+public interface IPieChartManager : IChartManager
+{
+}

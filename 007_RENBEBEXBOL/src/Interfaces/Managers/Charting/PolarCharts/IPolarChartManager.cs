@@ -1,0 +1,5 @@
+namespace RENBEBEX.BOL.Interfaces.Managers.Charting.PolarCharts;
+
+public interface IPolarChartManager : IChartManager
+{
+}

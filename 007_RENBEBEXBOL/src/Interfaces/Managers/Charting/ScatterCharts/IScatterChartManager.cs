@@ -1,0 +1,5 @@
+namespace RENBEBEX.BOL.Interfaces.Managers.Charting.ScatterCharts;
+
+public interface IScatterChartManager : IChartManager
+{
+}

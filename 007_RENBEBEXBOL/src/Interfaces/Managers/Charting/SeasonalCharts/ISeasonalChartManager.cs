@@ -1,0 +1,5 @@
+namespace RENBEBEX.BOL.Interfaces.Managers.Charting.SeasonalCharts;
+
+public interface ISeasonalChartManager : IChartManager
+{
+}
