@@ -1,0 +1,17 @@
+using RENBEBEX.BOL.Domain.Users;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations
+{
+    /// <summary>
+    /// Implemented by ObligationConditionCompletenessCheckerRepository (RENBEBEX.DAL.Repositories).
+    /// </summary>
+    public interface IObligationConditionCompletenessCheckerRepository
+    {
+        Task<IEnumerable<int>> GetForAsync(int obligationConditionId);
+        Task AddAsync(int obligationConditionId, int completenessCheckerId, UserPrincipalities userPrincipalities);
+        Task RemoveAsync(int obligationConditionId, int completenessCheckerId);
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
+
+namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards
+{
+    /// <summary>
+    /// Implemented by DashboardRoleRepository (RENBEBEX.DAL.Gateway.Repositories).
+    /// </summary>
+    public interface IDashboardRoleRepository : IAssociationRepository<Guid>
+    {
+    }
+}
