@@ -58,6 +58,15 @@ namespace RENBEBEX.BOL
         Lithology = 180,
         Construction = 181,
         Fill = 182,
-        ThresholdFolder = 183
+        ThresholdFolder = 183,
+        // Members of Domain.Enums.Objects.ObjectType (same values) that code under RENBEBEX.BOL,
+        // where this enum shadows that one, uses.
+        Batch = 6,
+        Document = 15,
+        CalculationSuite = 86,
+        EmailAccountSettings = 93,
+        Constant = 106,
+        SamplePointCategory = 108,
+        MultiColumnAlias = 185
     }
 }

@@ -41,7 +41,7 @@ namespace RENBEBEX.BOL.Domain.Documents
             {
                 // GetExtension returns null for a null name and empty text when there is no
                 // extension.
-                string path = System.IO.Path.GetExtension(FileName);
+                string path = global::System.IO.Path.GetExtension(FileName);
 
                 // A bare "." counts as no extension, so the result is empty rather than failing.
                 if(path == null || path.Length <= 1)

@@ -22,16 +22,16 @@ namespace RENBEBEX.BOL.Domain.Exports
         public bool Skip
         {
             // Name must not be null here, or EndsWith throws.
-            get { return Name.EndsWith(_skipColumnEnding, System.StringComparison.OrdinalIgnoreCase) || IsFormatting || IsOrder; }
+            get { return Name.EndsWith(_skipColumnEnding, global::System.StringComparison.OrdinalIgnoreCase) || IsFormatting || IsOrder; }
         }
         public bool IsFormatting
         {
-            get { return Name.EndsWith(_formatColumnEnding, System.StringComparison.OrdinalIgnoreCase); }
+            get { return Name.EndsWith(_formatColumnEnding, global::System.StringComparison.OrdinalIgnoreCase); }
         }
 
         public bool IsOrder
         {
-            get { return Name.EndsWith(_orderColumnEnding, System.StringComparison.OrdinalIgnoreCase); }
+            get { return Name.EndsWith(_orderColumnEnding, global::System.StringComparison.OrdinalIgnoreCase); }
         } 
     }
 }

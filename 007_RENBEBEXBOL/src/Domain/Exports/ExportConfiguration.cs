@@ -76,7 +76,7 @@ namespace RENBEBEX.BOL.Domain.Exports
                 default:
                     // Any format not listed above throws, so each new FormatType needs a case
                     // here.
-                    throw new System.NotImplementedException(Format.ToString() + " is missing");
+                    throw new global::System.NotImplementedException(Format.ToString() + " is missing");
             }
         }
     }

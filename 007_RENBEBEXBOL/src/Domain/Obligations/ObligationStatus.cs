@@ -60,7 +60,7 @@ namespace RENBEBEX.BOL.Domain.Obligations
                 // Rounded to the nearest whole number; for example 3 breaches over 40 points gives
                 // 92.5, which rounds to 92 under banker's rounding. More breaches than points
                 // gives a negative value.
-                return System.Convert.ToInt64((100.0 * (1.0 - (double)(totalExceedances ?? 0) / (double)totalDataPoints)));
+                return global::System.Convert.ToInt64((100.0 * (1.0 - (double)(totalExceedances ?? 0) / (double)totalDataPoints)));
             }
         }
 
@@ -95,7 +95,7 @@ namespace RENBEBEX.BOL.Domain.Obligations
 
                 // Can exceed 100 when more schedules were obtained than expected, for example 6 of
                 // 5 gives 120.
-                return System.Convert.ToInt64((100.0 * ((double)(totalObtainedSchedules ?? 0) / (double)totalExpectedSchedules)));
+                return global::System.Convert.ToInt64((100.0 * ((double)(totalObtainedSchedules ?? 0) / (double)totalExpectedSchedules)));
             }
         }
         /// <summary>
@@ -126,7 +126,7 @@ namespace RENBEBEX.BOL.Domain.Obligations
                     return 100;
                 }
 
-                return System.Convert.ToInt64((100.0 * ((double)(totalTasksComplete ?? 0) / (double)totalTasksRun)));
+                return global::System.Convert.ToInt64((100.0 * ((double)(totalTasksComplete ?? 0) / (double)totalTasksRun)));
             }
         }
     }

@@ -17,6 +17,6 @@ public class WebFeature
     /// </summary>
     public override string ToString()
     {
-        return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}:{1}", FeaturePackage, Total);
+        return string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "{0}:{1}", FeaturePackage, Total);
     }
 }

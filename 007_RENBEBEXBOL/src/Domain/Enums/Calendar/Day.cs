@@ -1,7 +1,7 @@
 namespace RENBEBEX.BOL.Domain.Enums.Calendar;
 
 /// <summary>
-/// Monday is 1 and Sunday 7, unlike System.DayOfWeek, where Sunday is 0; convert rather than cast.
+/// Monday is 1 and Sunday 7, unlike global::System.DayOfWeek, where Sunday is 0; convert rather than cast.
 /// </summary>
 public enum Day
 {
