@@ -9,5 +9,10 @@ public enum DatabaseStatus
     noconnection,
     okconnection,
     addednew,
-    restored
+    restored,
+
+    // The names the current service (015) reports an add or update under.
+    Failed = noconnection,
+    Updated = okconnection,
+    Added = addednew
 }

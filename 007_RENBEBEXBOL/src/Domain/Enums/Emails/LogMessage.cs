@@ -21,5 +21,27 @@ public enum LogMessage
     AutoImportFolderDoesNotExistInDatabase,
     UnknownErrorOccurred,
     AttachmentSavedToImporter,
-    StartingEmailProcessor
+    StartingEmailProcessor,
+
+    // The names the current service (015) logs under; each is the stored message above with the
+    // same meaning, so no new number is taken.
+    NotAuthorized = CouldNotSaveInRequestedLocationNoPermission,
+    FileNotFound = CouldNotSaveInRequestedLocationNotFound,
+    NoMatches = EmailFailedToMatchAnyRule,
+    MatchedRule = EmailMatchedRule,
+    DownloadEmail = EmailProcessingHasStarted,
+    EmailSaved = EmailWasReceived,
+    ErrorDownloading = EmailWasNotReceived,
+    FailedToSaveEmail = EmailWasNotReceived,
+    ErrorConnecting = FailedToConnectToMailServer,
+    ErrorConnectingToEmailClient = FailedToConnectToMailServer,
+    ErrorEmail = AdminEmailWasSent,
+    ErrorSendingEmail = ErrorSendingAdminEmail,
+    MissingDatabases = DatabaseDoesNotExist,
+    MissingImporter = AutoImportFolderDoesNotExistInDatabase,
+    UnknownError = UnknownErrorOccurred,
+    Error = UnknownErrorOccurred,
+    Exception = UnknownErrorOccurred,
+    SavedFile = AttachmentSavedToImporter,
+    DownloadingEmail = StartingEmailProcessor
 }

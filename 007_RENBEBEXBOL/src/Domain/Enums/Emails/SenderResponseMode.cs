@@ -7,5 +7,10 @@ public enum SenderResponseMode
 {
     None = 1,
     Always,
-    OnlySenders
+    OnlySenders,
+
+    // The names the current service (015) reads the option under.
+    NoResponse = None,
+    ReplyToSender = Always,
+    NotifyIfOnList = OnlySenders
 }

@@ -5,5 +5,8 @@ namespace RENBEBEX.BOL.Domain.Enums.Importing;
 /// </summary>
 public enum ImportMessageType
 {
-    PreProcessorError = 68
+    PreProcessorError = 68,
+
+    // The name the current service (015) writes a scheduled pre-processor error under.
+    ERROR = PreProcessorError
 }

@@ -60,5 +60,9 @@ public enum ImportStatus
     /// </summary>
     PartialFailureErrorUnknownDate = 46,
     FailedToCommit = 47,
-    DuplicateOfPreviousFile = 48
+    DuplicateOfPreviousFile = 48,
+
+    // The names the current service (015) marks a failed scheduled pre-processor run with.
+    TIMEOUT = PreProcessorAborted,
+    ERRORED = PreProcessUnknownError
 }

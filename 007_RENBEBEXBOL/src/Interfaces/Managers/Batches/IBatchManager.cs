@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.ClientData.Importers;
 using RENBEBEX.BOL.Domain.Batches;
 using RENBEBEX.BOL.Domain.Users;
+using Batch = RENBEBEX.BOL.Domain.Batches.Batch;
 
 namespace RENBEBEX.BOL.Interfaces.Managers.Batches;
 

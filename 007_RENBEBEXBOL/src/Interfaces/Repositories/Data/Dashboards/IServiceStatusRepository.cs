@@ -15,6 +15,6 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Dashboards
         /// <summary>
         /// The three flags report the current stage; queueLength is the work still waiting.
         /// </summary>
-        Task SaveAsync(string name, bool starting, bool finishing, bool killing, int queueLength);
+        Task SaveAsync(string name, bool starting = false, bool finishing = false, bool killing = false, int queueLength = 0);
     }
 }

@@ -11,6 +11,6 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway.Contacts
         /// <summary>
         /// Returns the new contact's id. The updateUserId argument records who made the change.
         /// </summary>
-        Task<int> AddAsync(Contact contact, DAL.Gateway.Enums.UpdateUserId updateUserId);
+        Task<int> AddAsync(Contact contact, DAL.Gateway.Enums.UpdateUserId updateUserId = DAL.Gateway.Enums.UpdateUserId.None);
     }
 }
