@@ -49,8 +49,7 @@ public class AspNetCoreKernel : KernelBase
 
     protected override object GetFromOutside(Type service)
     {
-        var requestServices = RequestScope.CurrentContext?.RequestServices;
-        var provider = requestServices is NinjectServiceProvider ninjectProvider ? ninjectProvider.Inner : requestServices ?? _rootServices;
+        var provider = RequestScope.CurrentContext?.RequestServices ?? _rootServices;
         return provider.GetService(service);
     }
 

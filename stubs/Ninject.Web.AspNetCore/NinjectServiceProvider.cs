@@ -1,6 +1,7 @@
-// Stand-in for the unserved Ninject.Web.AspNetCore package: the service provider ASP.NET Core uses.
-// A service the kernel has a binding for comes from the kernel; everything else from the services
-// registered with Microsoft.Extensions.DependencyInjection, in the same scope.
+// Stand-in for the unserved Ninject.Web.AspNetCore package: builds the service provider ASP.NET Core
+// uses. Each service the kernel has a binding for is registered with
+// Microsoft.Extensions.DependencyInjection as a call to the kernel, so framework and kernel services
+// can depend on each other; the kernel takes what it has no binding for from that provider.
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.Extensions.DependencyInjection;
@@ -23,12 +24,21 @@ public class NinjectServiceProviderBuilder
     public IServiceProvider Build()
     {
         _services.TryAddSingleton(_kernel);
+        if (_kernel is KernelBase kernel)
+        {
+            // The kernel applies its own scopes, so the registration itself is transient; a kernel
+            // binding takes precedence over a registration of the same service made earlier.
+            foreach (var service in kernel.GetBoundServices().Where(x => !x.ContainsGenericParameters))
+            {
+                _services.AddTransient(service, x => _kernel.Get(service));
+            }
+        }
         // Controllers are created by the kernel, so their constructor and [Inject] properties are filled from it.
         _services.Replace(ServiceDescriptor.Singleton<IControllerActivator, NinjectControllerActivator>());
 
-        var rootServices = _services.BuildServiceProvider();
-        (_kernel as AspNetCoreKernel)?.UseServiceProvider(rootServices);
-        return new NinjectServiceProvider(_kernel, rootServices, rootServices);
+        var services = _services.BuildServiceProvider();
+        (_kernel as AspNetCoreKernel)?.UseServiceProvider(services);
+        return services;
     }
 }
 
@@ -67,59 +77,4 @@ internal sealed class NinjectControllerActivator : IControllerActivator
     public object Create(ControllerContext context) => _kernel.Get(context.ActionDescriptor.ControllerTypeInfo.AsType());
 
     public void Release(ControllerContext context, object controller) => (controller as IDisposable)?.Dispose();
-}
-
-internal sealed class NinjectServiceProvider : IServiceProvider, IKeyedServiceProvider, IServiceScopeFactory, IServiceScope, IServiceProviderIsService, IAsyncDisposable
-{
-    private readonly IKernel _kernel;
-    private readonly IDisposable _owned;
-
-    public NinjectServiceProvider(IKernel kernel, IServiceProvider inner, IDisposable owned)
-    {
-        _kernel = kernel;
-        Inner = inner;
-        _owned = owned;
-    }
-
-    /// <summary>The Microsoft.Extensions.DependencyInjection provider of this scope.</summary>
-    public IServiceProvider Inner { get; }
-
-    public IServiceProvider ServiceProvider => this;
-
-    public object GetService(Type serviceType)
-    {
-        if (serviceType == typeof(IServiceProvider) || serviceType == typeof(IServiceScopeFactory)
-            || serviceType == typeof(IServiceProviderIsService) || serviceType == typeof(IKeyedServiceProvider))
-        {
-            return this;
-        }
-        return _kernel.GetBindings(serviceType).Any() ? _kernel.Get(serviceType) : Inner.GetService(serviceType);
-    }
-
-    public object GetKeyedService(Type serviceType, object serviceKey) => ((IKeyedServiceProvider)Inner).GetKeyedService(serviceType, serviceKey);
-
-    public object GetRequiredKeyedService(Type serviceType, object serviceKey) => ((IKeyedServiceProvider)Inner).GetRequiredKeyedService(serviceType, serviceKey);
-
-    public IServiceScope CreateScope()
-    {
-        var scope = Inner.GetRequiredService<IServiceScopeFactory>().CreateScope();
-        return new NinjectServiceProvider(_kernel, scope.ServiceProvider, scope);
-    }
-
-    public bool IsService(Type serviceType)
-    {
-        return _kernel.GetBindings(serviceType).Any() || (Inner.GetService<IServiceProviderIsService>()?.IsService(serviceType) ?? false);
-    }
-
-    public void Dispose() => _owned?.Dispose();
-
-    public ValueTask DisposeAsync()
-    {
-        if (_owned is IAsyncDisposable asyncDisposable)
-        {
-            return asyncDisposable.DisposeAsync();
-        }
-        Dispose();
-        return ValueTask.CompletedTask;
-    }
 }

@@ -125,6 +125,15 @@ namespace Ninject
             }
         }
 
+        /// <summary>The services that have explicit bindings.</summary>
+        public IEnumerable<Type> GetBoundServices()
+        {
+            lock (_bindingLock)
+            {
+                return _bindings.Keys.ToArray();
+            }
+        }
+
         public T Get<T>(params IParameter[] parameters)
         {
             return (T)Get(typeof(T), parameters);

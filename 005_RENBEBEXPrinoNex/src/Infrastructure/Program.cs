@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Interfaces.Services;
+using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Services.Infrastructure;
 using RENBEBEX.PrinoNex.Infrastructure.DependencyInjection;
 using Microsoft.AspNetCore;
@@ -15,6 +15,16 @@ namespace RENBEBEX.PrinoNex.Infrastructure;
 
 public static class Program
 {
+    public static void Main(string[] args)
+    {
+        IKernel kernel = CreateKernel();
+        CreateWebHostBuilder()
+            .UseNinject(kernel)
+            .UseStartup<Initialisation.Startup>()
+            .Build()
+            .Run();
+    }
+
     /// <summary>
     /// Builds the Ninject kernel and makes it the global service locator, which the URL helpers
     /// resolve services from.

@@ -20,9 +20,6 @@ using Microsoft.Extensions.DependencyInjection.Extensions;
 using WebOptimizer;
 using RENBEBEX.PrinoNex.Attributes.Authorization;
 using RENBEBEX.PrinoNex.Domain.Infrastructure.SystemConfiguration;
-using RENBEBEX.PrinoNex.Infrastructure.HttpRequestHandlers;
-using RENBEBEX.PrinoNex.Infrastructure.RewriteRules;
-using RENBEBEX.PrinoNex.Managers.Authentication;
 using RENBEBEX.PrinoNex.Services.Security;
 using RENBEBEX.PrinoNex.Infrastructure.FilterProviders;
 
@@ -102,7 +99,6 @@ public class Startup : AspNetCoreStartupBase
 
 		services.AddAutoMapper(cfg =>
 		{
-			cfg.LicenseKey = "YOUR_AUTOMAPPER_LICENSE_KEY";
 		}, AppDomain.CurrentDomain.GetAssemblies());
 	}
 

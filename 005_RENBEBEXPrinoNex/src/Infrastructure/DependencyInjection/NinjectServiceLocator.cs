@@ -4,7 +4,7 @@ using RENBEBEX.BOL.Interfaces;
 using Ninject;
 using Ninject.Parameters;
 
-namespace RENBEBEX.PrinoNex.App_Start
+namespace RENBEBEX.PrinoNex.Infrastructure.DependencyInjection
 {
     public class NinjectServiceLocator : ICreateServices
     {
