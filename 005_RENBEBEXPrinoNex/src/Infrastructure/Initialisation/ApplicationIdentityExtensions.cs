@@ -73,7 +73,7 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Initialisation
             {
                 switch (appSettings.AuthenticationMode)
                 {
-                    case AuthenticationMode.Emissions:
+                    case AuthenticationMode.WindowsAuthentication:
                         services.AddSingleton<IAuthorizationPolicyProvider, SuperUserPolicyProvider>();
                         services.AddAuthentication(NegotiateDefaults.AuthenticationScheme).AddNegotiate();
                         services.AddAuthorization(options =>
@@ -87,7 +87,7 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Initialisation
                         });
                         break;
 
-                    case AuthenticationMode.Standard:
+                    case AuthenticationMode.SqlAuthentication:
                     // An unknown mode falls through to cookie login.
                     default:
                         services.AddSingleton<IAuthorizationPolicyProvider, SuperUserPolicyProvider>();
@@ -118,7 +118,7 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Initialisation
                         });
                         break;
 
-                    case AuthenticationMode.Saml:
+                    case AuthenticationMode.Saml2Authentication:
 
                         services.AddSingleton<IAuthorizationHandler, SamlPolicyHandler>();
                         services.AddSingleton<IAuthorizationPolicyProvider, SamlPolicyProvider>();

@@ -41,7 +41,7 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Initialisation
 
             #region How we handle security validation on different AuthenticationModes
             //Do not do any security checks for open mode
-            if (appSettings.AuthenticationMode == AuthenticationMode.WINDOWS)
+            if (appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication)
             {
                 //This handles all when we are doing windows authentication
                 builder.UseWhen(context => context.GetEndpoint() != null && !HasAttribute<AllowAnonymousAttribute>(context.GetEndpoint()), app =>
@@ -50,7 +50,7 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Initialisation
                 });
             }
 
-            if (appSettings.AuthenticationMode == AuthenticationMode.SAML_GENERIC)
+            if (appSettings.AuthenticationMode == AuthenticationMode.Saml2Authentication)
             {
                 builder.UseMiddleware<UnknownSamlUserMiddlewareResultHandler>();
                 // There is no null-endpoint check here, unlike the Windows branch, so requests

@@ -129,7 +129,7 @@ public class Startup : AspNetCoreStartupBase
 		app.UseCookiePolicy(new CookiePolicyOptions
 		{
 			Secure = appSettings != null && appSettings.EnableSSL == true ? CookieSecurePolicy.Always : CookieSecurePolicy.None,
-			MinimumSameSitePolicy = (appSettings != null && appSettings.AuthenticationMode == RENBEBEX.BOL.Domain.Enums.Security.AuthenticationMode.Windows) ? SameSiteMode.Lax : SameSiteMode.Strict
+			MinimumSameSitePolicy = (appSettings != null && appSettings.AuthenticationMode == RENBEBEX.BOL.Domain.Enums.Security.AuthenticationMode.WindowsAuthentication) ? SameSiteMode.Lax : SameSiteMode.Strict
 		});
 
 		app.UseMiddleware<ResponseHeaderHandler>();
