@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Interfaces;
+using RENBEBEX.BOL.Interfaces.Services;
 using RENBEBEX.BOL.Services.Infrastructure;
 using RENBEBEX.PrinoNex.Infrastructure.DependencyInjection;
 using Microsoft.AspNetCore;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using RENBEBEX.BOL.Interfaces;
+using RENBEBEX.BOL.Interfaces.Services;
 using Ninject;
 using Ninject.Parameters;
 

@@ -28,7 +28,7 @@ public sealed class DashboardDataMigration
 		}
 		catch (Exception ex)
 		{
-			ex.RaiseError();
+			ElmahExtensions.RaiseError(ex);
 		}
 	}
 }

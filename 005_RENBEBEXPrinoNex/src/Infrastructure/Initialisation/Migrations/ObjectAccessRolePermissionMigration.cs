@@ -30,7 +30,7 @@ public sealed class ObjectAccessRolePermissionMigration
 		}
 		catch (Exception ex)
 		{
-			ex.RaiseError();
+			ElmahExtensions.RaiseError(ex);
 		}
 	}
 }

@@ -29,7 +29,7 @@ public sealed class ObligationConditionMigration
 		}
 		catch (Exception ex)
 		{
-			ex.RaiseError();
+			ElmahExtensions.RaiseError(ex);
 		}
 	}
 }

@@ -28,7 +28,7 @@ public sealed class UserPermissionMigration
 		}
 		catch (Exception ex)
 		{
-			ex.RaiseError();
+			ElmahExtensions.RaiseError(ex);
 		}
 	}
 }
