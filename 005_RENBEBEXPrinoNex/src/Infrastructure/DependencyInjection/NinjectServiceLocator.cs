@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using RENBEBEX.BOL.Interfaces;
+using RENBEBEX.BOL.Interfaces.Services;
 using Ninject;
 using Ninject.Parameters;
 
-namespace RENBEBEX.PrinoNex.App_Start
+namespace RENBEBEX.PrinoNex.Infrastructure.DependencyInjection
 {
     public class NinjectServiceLocator : ICreateServices
     {
