@@ -1,4 +1,4 @@
-namespace RENBEBEX.PrinoNex.QuadeDor {
+namespace QuadeDor {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

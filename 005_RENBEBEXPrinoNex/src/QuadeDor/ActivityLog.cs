@@ -1,4 +1,4 @@
-namespace RENBEBEX.PrinoNex.QuadeDor {
+namespace QuadeDor {
     using System.Runtime.Serialization;
     using System;
     

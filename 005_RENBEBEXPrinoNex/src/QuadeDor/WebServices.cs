@@ -1,4 +1,4 @@
-namespace RENBEBEX.PrinoNex.QuadeDor {
+namespace QuadeDor {
     using System.Diagnostics;
     using System.ComponentModel;
     using System.Xml.Serialization;
@@ -54,105 +54,6 @@ namespace RENBEBEX.PrinoNex.QuadeDor {
             this.lGBMemory = lGBMemory;
             this.sAPIKey = sAPIKey;
             this.aActivityLog = aActivityLog;
-        }
-    }
-    
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://regservice.example/")]
-    public class RecordActivityRequestBody {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
-        public string sCompanyCode;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
-        public string sMachineName;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
-        public string sAPIKey;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
-        public ActivityLog[] aActivityLog;
-        
-        public RecordActivityRequestBody() {
-        }
-
-        public RecordActivityRequestBody(string sCompanyCode, string sMachineName, string sAPIKey, ActivityLog[] aActivityLog) {
-            this.sCompanyCode = sCompanyCode;
-            this.sMachineName = sMachineName;
-            this.sAPIKey = sAPIKey;
-            this.aActivityLog = aActivityLog;
-        }
-    }
-
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://regservice.example/")]
-    public class UpdateWebUserRequestBody {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
-        public string sCompanyCode;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
-        public string sMachineName;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
-        public string sUserID;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
-        public string sUserName;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
-        public string sAPIKey;
-
-        public UpdateWebUserRequestBody() {
-        }
-        
-        public UpdateWebUserRequestBody(string sCompanyCode, string sMachineName, string sUserID, string sUserName, string sAPIKey) {
-            this.sCompanyCode = sCompanyCode;
-            this.sMachineName = sMachineName;
-            this.sUserID = sUserID;
-            this.sUserName = sUserName;
-            this.sAPIKey = sAPIKey;
-        }
-    }
-
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://regservice.example/")]
-    public class UpdateFeatureUsageRequestBody {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
-        public string sCompanyCode;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
-        public string sMachineName;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
-        public long lFeatureID;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
-        public long lUsed;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
-        public string sFeatureUsage;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
-        public string sAPIKey;
-
-        public UpdateFeatureUsageRequestBody() {
-        }
-        
-        public UpdateFeatureUsageRequestBody(string sCompanyCode, string sMachineName, long lFeatureID, long lUsed, string sFeatureUsage, string sAPIKey) {
-            this.sCompanyCode = sCompanyCode;
-            this.sMachineName = sMachineName;
-            this.lFeatureID = lFeatureID;
-            this.lUsed = lUsed;
-            this.sFeatureUsage = sFeatureUsage;
-            this.sAPIKey = sAPIKey;
         }
     }
 }
