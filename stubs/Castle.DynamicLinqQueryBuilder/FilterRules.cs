@@ -29,19 +29,6 @@ namespace Castle.DynamicLinqQueryBuilder
         IEnumerable<IFilterRule> IFilterRule.Rules => Rules;
     }
 
-    /// <summary>A rule tree built in code or read back from storage.</summary>
-    public class FilterRule : IFilterRule
-    {
-        public string Condition { get; set; }
-        public string Field { get; set; }
-        public string Id { get; set; }
-        public string Operator { get; set; }
-        public string Type { get; set; }
-        public object Value { get; set; }
-        public List<FilterRule> Rules { get; set; }
-        IEnumerable<IFilterRule> IFilterRule.Rules => Rules;
-    }
-
     /// <summary>How rule values are read: numbers and dates parse with CultureInfo.</summary>
     public class BuildExpressionOptions
     {

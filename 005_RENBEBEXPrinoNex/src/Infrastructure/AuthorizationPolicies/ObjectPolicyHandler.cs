@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Authorization;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.PrinoNex.Domain.Infrastructure.AuthorizationPolicies;
 
 namespace RENBEBEX.PrinoNex.Infrastructure.AuthorizationPolicies
@@ -22,17 +23,18 @@ namespace RENBEBEX.PrinoNex.Infrastructure.AuthorizationPolicies
 
             HttpContext httpContext = PolicyHandlerContext.GetHttpContext(context);
             UserPrincipalities userPrincipalities = PolicyHandlerContext.GetPrincipalities(httpContext);
+            IObjectAccessRepository objectAccessRepository = httpContext?.RequestServices.GetService<IObjectAccessRepository>();
             IObjectPermissionsAccessManager objectPermissionsAccessManager = httpContext?.RequestServices.GetService<IObjectPermissionsAccessManager>();
             int? objectId = PolicyHandlerContext.GetIntValue(httpContext, requirement.RouteParameterName);
 
             bool hasAccess = false;
-            if (userPrincipalities != null && objectPermissionsAccessManager != null && objectId.HasValue)
+            if (userPrincipalities != null && objectId.HasValue)
             {
-                if (requirement.ObjectType.HasValue)
+                if (requirement.ObjectType.HasValue && objectAccessRepository != null)
                 {
-                    hasAccess = await objectPermissionsAccessManager.CheckUserHasObjectPermissionAsync(requirement.ObjectType.Value, objectId.Value, userPrincipalities).ConfigureAwait(false);
+                    hasAccess = await objectAccessRepository.CheckPermissionAsync(userPrincipalities, requirement.ObjectType.Value, objectId.Value).ConfigureAwait(false);
                 }
-                else if (requirement.GatewayObjectType.HasValue)
+                else if (requirement.GatewayObjectType.HasValue && objectPermissionsAccessManager != null)
                 {
                     hasAccess = await objectPermissionsAccessManager.CheckUserHasObjectPermissionAsync(requirement.GatewayObjectType.Value, objectId.Value, userPrincipalities, requirement.Mode).ConfigureAwait(false);
                 }

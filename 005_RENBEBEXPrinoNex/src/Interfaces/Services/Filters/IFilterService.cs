@@ -44,7 +44,7 @@ public interface IFilterService
     /// </summary>
     /// <param name="typeId">The filter type ID</param>
     /// <returns>The filter input type</returns>
-    (FilterInputType type, FilterType id) GetFilterTypeData(int typeId);
+    (FilterInputType inputType, FilterType type) GetFilterTypeData(int typeId);
 
     /// <summary>
     /// Gets the current filter state for pages

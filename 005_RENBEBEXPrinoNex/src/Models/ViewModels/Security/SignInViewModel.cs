@@ -16,10 +16,10 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.Security
 
         public IEnumerable<Language> Languages { get; set; }
 
-        [Required(ErrorMessageResourceName = "UsernameIsRequired", ErrorMessageResourceType = typeof(String))]
+        [Required(ErrorMessageResourceName = "UsernameIsRequired", ErrorMessageResourceType = typeof(App_GlobalResources.String))]
         public string Username { get; set; }
 
-        [Required(ErrorMessageResourceName = "PasswordIsRequired", ErrorMessageResourceType = typeof(String))]
+        [Required(ErrorMessageResourceName = "PasswordIsRequired", ErrorMessageResourceType = typeof(App_GlobalResources.String))]
         public string Password { get; set; }
 
         public bool FieldActivated { get; set; }

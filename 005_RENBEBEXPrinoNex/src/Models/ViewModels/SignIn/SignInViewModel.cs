@@ -28,10 +28,10 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.SignIn
         /// Error messages come from the String resource class, so they are shown in the user's
         /// language.
         /// </summary>
-        [Required(ErrorMessageResourceName = nameof(String.UsernameIsRequired), ErrorMessageResourceType = typeof(String))]
+        [Required(ErrorMessageResourceName = nameof(App_GlobalResources.String.UsernameIsRequired), ErrorMessageResourceType = typeof(App_GlobalResources.String))]
         public string? Username { get; set; }
 
-        [Required(ErrorMessageResourceName = nameof(String.PasswordIsRequired), ErrorMessageResourceType = typeof(String))]
+        [Required(ErrorMessageResourceName = nameof(App_GlobalResources.String.PasswordIsRequired), ErrorMessageResourceType = typeof(App_GlobalResources.String))]
         public string? Password { get; set; }
 
         /// <summary>
