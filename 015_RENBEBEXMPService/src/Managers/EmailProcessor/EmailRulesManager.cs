@@ -371,7 +371,7 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
                 {
                     switch (comparisonType)
                     {
-                        case EmailRuleSubjectNameMatchType.Equals:
+                        case EmailRuleSubjectNameMatchType.Is:
                             matches = string.Equals(value.Trim(), test.Trim(), StringComparison.InvariantCultureIgnoreCase);
                             break;
 
@@ -623,7 +623,7 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
             };
 
             var contactRepository = _contactRepositoryFunc(database);
-            var contactId = await contactRepository.AddAsync(contact).ConfigureAwait(false);
+            var contactId = await contactRepository.AddAsync(contact, DAL.Gateway.Enums.UpdateUserId.None).ConfigureAwait(false);
 
             var recipient = new OutgoingEmailRecipient
             {
@@ -710,7 +710,7 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
                     Name = address,
                     Emails = address
                 };
-                var contactId = await contactRepository.AddAsync(contact).ConfigureAwait(false);
+                var contactId = await contactRepository.AddAsync(contact, DAL.Gateway.Enums.UpdateUserId.None).ConfigureAwait(false);
 
                 var recipient = new OutgoingEmailRecipient
                 {
@@ -753,7 +753,7 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
                             Name = address,
                             Emails = address
                         };
-                        var contactId = await contactRepository.AddAsync(contact).ConfigureAwait(false);
+                        var contactId = await contactRepository.AddAsync(contact, DAL.Gateway.Enums.UpdateUserId.None).ConfigureAwait(false);
 
                         var recipient = new OutgoingEmailRecipient
                         {

@@ -253,7 +253,7 @@ $importerId={1}
                     UpdateUserId = 0
                 };
 
-                var batchId = await batchRepository.AddAsync(batch, true).ConfigureAwait(false);
+                var batchId = await batchRepository.AddAsync(batch, true, null).ConfigureAwait(false);
 
                 var importMessage = new ImportMessage
                 {

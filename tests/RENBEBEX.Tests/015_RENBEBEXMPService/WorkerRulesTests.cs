@@ -1,0 +1,63 @@
+using RENBEBEX.MPService.Domain.Databases;
+using RENBEBEX.MPService.Domain.Enums.Processes;
+using RENBEBEX.MPService.Domain.Processes;
+using RENBEBEX.MPService.Managers.Processes;
+using RENBEBEX.MPService.Workers;
+using Xunit;
+
+namespace RENBEBEX.Tests.MPService;
+
+public class WorkerRulesTests
+{
+    private static async Task WaitForAsync(Func<bool> condition)
+    {
+        for (int i = 0; i < 100 && !condition(); i++)
+        {
+            await Task.Delay(50);
+        }
+    }
+
+    [Fact]
+    public async Task ProcessIntervalWorker_QueuesOnlyIdleProcessesThatAreDue()
+    {
+        var parts = new ServiceParts();
+        var queue = new ProcessQueueManager(parts.Hub);
+        var due = new ApplicationProcess { ProcessType = ProcessType.Calculator, NextRun = DateTime.UtcNow.AddMinutes(-1) };
+        var notDue = new ApplicationProcess { ProcessType = ProcessType.Validator, NextRun = DateTime.UtcNow.AddMinutes(10) };
+        var running = new ApplicationProcess { ProcessType = ProcessType.TaskScheduler, NextRun = DateTime.UtcNow.AddMinutes(-1), Status = ProcessState.Running };
+        await parts.AddDataDatabaseAsync("Intervals", due, notDue, running);
+        var worker = new ProcessIntervalWorker(parts.Log, parts.Databases, queue);
+
+        await worker.StartAsync(CancellationToken.None);
+        await WaitForAsync(() => due.Status == ProcessState.Queued);
+        await worker.StopAsync(CancellationToken.None);
+
+        Assert.Equal(ProcessState.Queued, due.Status);
+        Assert.Equal(ProcessState.Idle, notDue.Status);
+        ProcessorQueueItem queued = await queue.GetNextAsync([], Enum.GetValues<ProcessType>());
+        Assert.Equal(due.Id, queued.ProcessId);
+        Assert.Null(await queue.GetNextAsync([], Enum.GetValues<ProcessType>()));
+    }
+
+    [Fact]
+    public async Task ProcessQueueWorker_ProgramThatCannotStart_EndsErroredAndRunsAgainOneIntervalLater()
+    {
+        var parts = new ServiceParts();
+        var queue = new ProcessQueueManager(parts.Hub);
+        var status = new RecordingServiceStatusRepository();
+        var calculator = new ApplicationProcess { ProcessType = ProcessType.Calculator, IntervalInMinutes = 30, Status = ProcessState.Queued };
+        Database database = await parts.AddDataDatabaseAsync("Queue", calculator);
+        await queue.AddAsync(new ProcessorQueueItem { DatabaseId = database.Id, ProcessId = calculator.Id, ProcessType = ProcessType.Calculator, AddedOn = DateTimeOffset.UtcNow });
+        var worker = new ProcessQueueWorker(parts.Log, queue, parts.Databases, parts.Hub, parts.Settings, d => status);
+
+        await worker.StartAsync(CancellationToken.None);
+        await WaitForAsync(() => status.Calls.Count == 2);
+        await worker.StopAsync(CancellationToken.None);
+        worker.Dispose();
+
+        Assert.Equal(RunResult.Errored, calculator.LastRunResult);
+        Assert.Equal(ProcessState.Idle, calculator.Status);
+        Assert.InRange(calculator.NextRun, DateTime.UtcNow.AddMinutes(29), DateTime.UtcNow.AddMinutes(30));
+        Assert.Equal(["save Calculator True False False 0", "save Calculator False True False 0"], status.Calls);
+    }
+}
