@@ -1,4 +1,5 @@
 using RENBEBEX.MPService.Domain.Databases;
+using RENBEBEX.MPService.Domain.Enums.Databases;
 using RENBEBEX.MPService.Domain.Enums.Processes;
 using RENBEBEX.MPService.Domain.Processes;
 using RENBEBEX.MPService.Managers.Processes;
@@ -59,5 +60,29 @@ public class WorkerRulesTests
         Assert.Equal(ProcessState.Idle, calculator.Status);
         Assert.InRange(calculator.NextRun, DateTime.UtcNow.AddMinutes(29), DateTime.UtcNow.AddMinutes(30));
         Assert.Equal(["save Calculator True False False 0", "save Calculator False True False 0"], status.Calls);
+    }
+
+    [Fact]
+    public async Task EmailProcessorWorker_RunPastItsTimeOut_IsStoppedAndRescheduled()
+    {
+        var parts = new ServiceParts();
+        var emailProcessor = new ApplicationProcess { ProcessType = ProcessType.EmailProcessor, Status = ProcessState.Running, TimeOutInMinutes = 120, IntervalInMinutes = 5, StartOfRun = DateTime.UtcNow.AddMinutes(-121) };
+        var gateway = new Database(Guid.NewGuid(), DatabaseType.Gateway, "localhost", "Gateway", true, string.Empty, string.Empty);
+        emailProcessor.DatabaseId = gateway.Id;
+        gateway.Processes.TryAdd(emailProcessor);
+        await parts.Databases.AddOrUpdateAsync(gateway);
+        var run = new ProcessorQueueItem { DatabaseId = gateway.Id, ProcessId = emailProcessor.Id, ProcessType = ProcessType.EmailProcessor, StoppingToken = new CancellationTokenSource() };
+        var worker = new EmailProcessorWorker(parts.Log, parts.Databases, new ProcessQueueManager(parts.Hub), parts.Hub, null, null, null, null, null);
+        worker.ActiveProcesses.TryAdd(run.Id, run);
+
+        await worker.StartAsync(CancellationToken.None);
+        await WaitForAsync(() => worker.ActiveProcesses.IsEmpty);
+        await worker.StopAsync(CancellationToken.None);
+        worker.Dispose();
+
+        Assert.True(run.StoppingToken.IsCancellationRequested);
+        Assert.Equal(RunResult.TimedOut, emailProcessor.LastRunResult);
+        Assert.Equal(ProcessState.Idle, emailProcessor.Status);
+        Assert.InRange(emailProcessor.NextRun, DateTime.UtcNow.AddMinutes(4), DateTime.UtcNow.AddMinutes(5));
     }
 }
