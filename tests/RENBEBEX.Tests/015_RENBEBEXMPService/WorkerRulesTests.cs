@@ -1,6 +1,8 @@
 using RENBEBEX.MPService.Domain.Databases;
 using RENBEBEX.MPService.Domain.Enums.Databases;
 using RENBEBEX.MPService.Domain.Enums.Processes;
+using RENBEBEX.MPService.Domain.Importers;
+using RENBEBEX.MPService.Managers.Importers;
 using RENBEBEX.MPService.Domain.Processes;
 using RENBEBEX.MPService.Managers.Processes;
 using RENBEBEX.MPService.Workers;
@@ -84,5 +86,30 @@ public class WorkerRulesTests
         Assert.Equal(RunResult.TimedOut, emailProcessor.LastRunResult);
         Assert.Equal(ProcessState.Idle, emailProcessor.Status);
         Assert.InRange(emailProcessor.NextRun, DateTime.UtcNow.AddMinutes(4), DateTime.UtcNow.AddMinutes(5));
+    }
+
+    [Fact]
+    public async Task ImporterWorker_CountsWaitingFilesForTheDashboardWithoutPassingTheImportLimit()
+    {
+        var parts = new ServiceParts();
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mps-" + Guid.NewGuid().ToString("N"))).FullName;
+        File.WriteAllText(Path.Combine(folder, "a.csv"), "x");
+        File.WriteAllText(Path.Combine(folder, "b.csv"), "x");
+        var database = new Database(Guid.NewGuid(), DatabaseType.Data, "localhost", "Imports", true, string.Empty, string.Empty);
+        database.Processes.TryAdd(new ApplicationProcess { DatabaseId = database.Id, ProcessType = ProcessType.Logging });
+        database.Importers.TryAdd(1, new Importer { Id = 1, Name = "Folder", Location = folder, DatabaseId = database.Id });
+        await parts.Databases.AddOrUpdateAsync(database);
+        parts.Settings.MaximumConcurrentImports = 0;
+        var status = new RecordingServiceStatusRepository();
+        using var files = new ImporterFileManager(parts.Log, parts.Databases, parts.Hub);
+        var worker = new ImporterWorker(parts.Log, parts.Databases, parts.Settings, files, d => status);
+
+        await worker.StartAsync(CancellationToken.None);
+        await WaitForAsync(() => status.Calls.Count > 0);
+        worker.Dispose();
+
+        Assert.Equal("save FileImporter True False False 2", status.Calls[0]);
+        Assert.Equal(2, parts.Databases.GetById(database.Id).Importers[1].FileCount);
+        Assert.Equal(0, files.NumberOfImports);
     }
 }
