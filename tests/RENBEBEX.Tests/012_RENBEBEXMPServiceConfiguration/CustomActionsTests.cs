@@ -10,15 +10,16 @@ public class CustomActionsTests
     private static Session NewSession(string port, string installFolder) =>
         new Session(new CustomActionData($"PORTNUMBER={port};INSTALLFOLDER={installFolder}"), TextWriter.Null);
 
-    private static string DataFile([CallerFilePath] string here = "") =>
-        Path.Combine(Path.GetDirectoryName(here), "appsettings.json");
+    /// <summary>The service's own settings file, the one the installer configures.</summary>
+    private static string ServiceSettings([CallerFilePath] string here = "") =>
+        Path.Combine(Path.GetDirectoryName(here), "..", "..", "..", "015_RENBEBEXMPService", "appsettings.json");
 
     [Fact]
     public void ConfigureService_SetsPortInServiceSettings()
     {
         string folder = Directory.CreateTempSubdirectory().FullName;
         string settings = Path.Combine(folder, "appsettings.json");
-        File.Copy(DataFile(), settings);
+        File.Copy(ServiceSettings(), settings);
 
         ActionResult result = CustomActions.ConfigureService(NewSession("5123", folder));
 
