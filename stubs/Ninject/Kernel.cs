@@ -291,12 +291,24 @@ namespace Ninject
             }
 
             // Each instance is activated once, whichever binding hands it out.
-            if (instance != null && !_activated.TryGetValue(instance, out _))
+            if (instance != null && MarkActivated(instance))
             {
-                _activated.Add(instance, null);
                 InjectProperties(instance, context);
             }
             return instance;
+        }
+
+        private bool MarkActivated(object instance)
+        {
+            lock (_activated)
+            {
+                if (_activated.TryGetValue(instance, out _))
+                {
+                    return false;
+                }
+                _activated.Add(instance, null);
+                return true;
+            }
         }
 
         private object Construct(Type type, Context context)
