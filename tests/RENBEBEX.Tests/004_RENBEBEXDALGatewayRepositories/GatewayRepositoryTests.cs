@@ -21,7 +21,9 @@ namespace RENBEBEX.Tests.GatewayRepositories
         [Fact]
         public void Profiles_LoadedLikeThePrograms_HaveNoDuplicateOrUnconvertibleMaps()
         {
-            Assert.Empty(MappingValidation.FailuresOtherThanUnmappedMembers(Configuration));
+            var failures = MappingValidation.FailuresOtherThanUnmappedMembers(Configuration);
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
         }
 
         [Fact]
@@ -60,7 +62,7 @@ namespace RENBEBEX.Tests.GatewayRepositories
         /// no source member fills (the repositories fill those themselves), so duplicate maps and members that
         /// cannot be converted fail the test.
         /// </summary>
-        internal static IEnumerable<string> FailuresOtherThanUnmappedMembers(MapperConfiguration configuration)
+        internal static List<string> FailuresOtherThanUnmappedMembers(MapperConfiguration configuration)
         {
             var exception = Record.Exception(configuration.AssertConfigurationIsValid);
             return Flatten(exception)

@@ -21,7 +21,9 @@ namespace RENBEBEX.Tests.DataRepositories
         [Fact]
         public void Profiles_LoadedLikeThePrograms_HaveNoDuplicateOrUnconvertibleMaps()
         {
-            Assert.Empty(MappingValidation.FailuresOtherThanUnmappedMembers(Configuration));
+            var failures = MappingValidation.FailuresOtherThanUnmappedMembers(Configuration);
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
         }
 
         [Fact]

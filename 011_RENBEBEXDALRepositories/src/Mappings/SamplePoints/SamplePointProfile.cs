@@ -59,7 +59,7 @@ namespace RENBEBEX.DAL.Repositories.Mappings.SamplePoints
 					o.UseDestinationValue();
 					// Builds 15 entries numbered 1 to 15, one per sUDF column, so the position in
 					// the list matches the field number even when a value is null.
-					o.MapFrom((s, _) => new()
+					o.MapFrom((s, _) => new List<KeyValuePair<int, string>>()
 					{
 						new(1, s.sUDF1),
 						new(2, s.sUDF2),
@@ -111,7 +111,7 @@ namespace RENBEBEX.DAL.Repositories.Mappings.SamplePoints
 					// Keeps the destination's existing UserDefinedValues instance instead of
 					// assigning a new list, same as the entity map.
 					o.UseDestinationValue();
-					o.MapFrom((s, _) => new()
+					o.MapFrom((s, _) => new List<KeyValuePair<int, string>>()
 					{
 						new(1, s.sUDF1),
 						new(2, s.sUDF2),
