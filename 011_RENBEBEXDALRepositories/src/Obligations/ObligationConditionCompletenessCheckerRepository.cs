@@ -38,7 +38,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
         {
             return AsyncHelper.Async(() =>
             {
-                int desktopProHeaderId = userPrincipalities.GetUpdateDesktopUserId();
+                var desktopProHeaderId = userPrincipalities.GetUpdateDesktopUserId();
                 // The completeness checker id is passed to the monitoring schedule add call,
                 // exactly as ObligationConditionMonitoringScheduleRepository passes a schedule id,
                 // so both repositories write through the same call.

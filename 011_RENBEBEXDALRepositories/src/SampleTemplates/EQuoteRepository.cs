@@ -47,7 +47,7 @@ public class EQuoteRepository : BaseRepository, IEQuoteRepository
     {
         // An id of 0 asks SaveEQuote to create a new record, with import status fixed at 1 and no
         // data source given.
-        return AsyncHelper.Async(() => Context.SaveEQuote(0, userPrincipalities.GetUpdateDesktopUserId(), fileId, 1));
+        return AsyncHelper.Async(() => Context.SaveEQuote(0, userPrincipalities.GetUpdateDesktopUserId(), fileId, 1, null));
     }
 
     /// <summary>

@@ -51,7 +51,7 @@ namespace RENBEBEX.DAL.Repositories.Thresholds
         public Task<IEnumerable<Threshold>> GetAllAsync() =>
             AsyncHelper.Async(() =>
             {
-                var result = Context.GetThresholds();
+                var result = Context.GetThresholds(null);
                 return _mapper.Map<IEnumerable<Threshold>>(result);
             });
 
