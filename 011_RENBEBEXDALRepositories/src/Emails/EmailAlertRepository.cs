@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Emails;
 using Microsoft.EntityFrameworkCore;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -122,7 +123,7 @@ namespace RENBEBEX.DAL.Repositories.Emails
         {
             return AsyncHelper.Async(() =>
             {
-                Context.UpdateEmailAlertStatus(id, userPrincipalities.GetUpdateDesktopUserId(), (byte)EntityStatus.Deleted);
+                Context.UpdateEmailAlertStatus(id, userPrincipalities.GetUpdateDesktopUserId(), (byte)StatusState.Deleted);
                 // The two calls are not wrapped in a transaction, so a failure here leaves the
                 // status already changed.
                 Context.RemoveFromFavourites("ALERT", id);
@@ -137,7 +138,7 @@ namespace RENBEBEX.DAL.Repositories.Emails
         {
             return AsyncHelper.Async(() =>
             {
-                Context.UpdateEmailAlertStatus(id, userPrincipalities.GetUpdateDesktopUserId(), (byte)EntityStatus.Normal);
+                Context.UpdateEmailAlertStatus(id, userPrincipalities.GetUpdateDesktopUserId(), (byte)StatusState.Active);
             });
         }
     }

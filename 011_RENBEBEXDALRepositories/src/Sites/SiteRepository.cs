@@ -6,6 +6,7 @@ using RENBEBEX.BOL.Domain.SamplePoints;
 using RENBEBEX.BOL.Domain.Sites;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Sites;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -156,14 +157,14 @@ namespace RENBEBEX.DAL.Repositories.Sites
             {
                 // Archived and deleted sites are fetched by the same status byte that ArchiveAsync
                 // and DeleteAsync write.
-                var archiveSites = Context.GetSitesByStatus((byte)GenericStatus.Arhived);
+                var archiveSites = Context.GetSitesByStatus((byte)StatusState.Archived);
                 return _mapper.Map<IEnumerable<TreeNodeItem>>(archiveSites);
             });
 
         public Task<IEnumerable<TreeNodeItem>> GetDeletedAsync() =>
             AsyncHelper.Async(() =>
             {
-                var deletedSites = Context.GetSitesByStatus((byte)GenericStatus.Deleted);
+                var deletedSites = Context.GetSitesByStatus((byte)StatusState.Deleted);
                 return _mapper.Map<IEnumerable<TreeNodeItem>>(deletedSites);
             });
 
@@ -200,7 +201,7 @@ namespace RENBEBEX.DAL.Repositories.Sites
                     siteId,
                     userPrincipalities.GetUpdateDesktopUserId(),
                     false,
-                    (byte)GenericStatus.Arhived
+                    (byte)StatusState.Archived
                 );
 
                 Context.RemoveFromFavourites("SITES", siteId);
@@ -214,7 +215,7 @@ namespace RENBEBEX.DAL.Repositories.Sites
                     siteId,
                     userPrincipalities.GetUpdateDesktopUserId(),
                     false,
-                    (byte)GenericStatus.Deleted
+                    (byte)StatusState.Deleted
                 );
 
                 Context.RemoveFromFavourites("SITES", siteId);
