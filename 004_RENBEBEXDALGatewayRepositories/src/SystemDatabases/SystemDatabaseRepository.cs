@@ -6,7 +6,6 @@ using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Infrastructure;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.SystemDatabases;
 using RENBEBEX.BOL.Managers.Dashboards;
-using RENBEBEX.BOL.Security;
 using RENBEBEX.BOL.Services.Infrastructure;
 using RENBEBEX.BOL.Services.Security;
 using RENBEBEX.DAL.Gateway.Results.Databases;
@@ -32,7 +31,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.SystemDatabases
         /// Registers a database at the gateway, or re-saves it when the same server and database
         /// pair already exists, then clears caches and cleans up deleted dashboard data for it.
         /// </summary>
-        public (DatabaseStatus status, int databaseId) AddNewDatabaseToGateway(DatabaseDetails details)
+        public (DatabaseStatus, int) AddNewDatabaseToGateway(DatabaseDetails details)
         {
             // A null details object is reported as a save error with id 0 rather than thrown.
             if (details == null)
