@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Domain.Enums.SampleTypes;
 
 namespace RENBEBEX.BOL.Domain.MonitoringSchedules
 {

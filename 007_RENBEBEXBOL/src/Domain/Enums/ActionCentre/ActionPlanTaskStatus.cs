@@ -23,6 +23,11 @@ namespace RENBEBEX.BOL.Domain.Enums.ActionCentre
     /// <summary>
     ///   Closed.
     /// </summary>
-    Closed = 3
+    Closed = 3,
+
+    /// <summary>
+    ///   Open, with no task in progress yet (the name new tasks and the action plan mapping use).
+    /// </summary>
+    NotStarted = Open
   }
 }
