@@ -2,6 +2,7 @@ using RENBEBEX.BOL.Domain.Documents;
 
 namespace RENBEBEX.BOL.Domain.Files
 {
+    using EmbeddedFile = RENBEBEX.BOL.Domain.Documents.EmbeddedFile;
     /// <summary>
     /// An embedded file sent as an email attachment, with its MIME type.
     /// </summary>

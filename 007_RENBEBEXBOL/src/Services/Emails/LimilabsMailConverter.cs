@@ -47,7 +47,7 @@ namespace RENBEBEX.BOL.Services.Emails
             if (!isBounceBack)
             {
                 //Google bounce email doesn't come through as bounce back so need this additional logic
-                if (incomingEmail.AttachedFiles.Any(x => x.FileType == "message/delivery-status"))
+                if (incomingEmail.AttachedFiles.Any(x => x.MimeType == "message/delivery-status"))
                 {
                     incomingEmail.IsBounceBack = true;
                 }

@@ -1,0 +1,170 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using RENBEBEX.BOL.Domain.Emails;
+using RENBEBEX.BOL.Domain.Enums.Emails;
+using RENBEBEX.BOL.Services.Emails;
+using RENBEBEX.BOL.Services.Emails.Protocols;
+using Xunit;
+
+namespace RENBEBEX.Tests.BOL;
+
+/// <summary>
+/// Message building and parsing through SMTPService and LimilabsMailConverter, which stand on the
+/// Limilabs stand-in (MailKit/MimeKit).
+/// </summary>
+public class MailTests
+{
+    [Fact]
+    public async Task SmtpService_sends_a_plain_text_message_to_every_recipient()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var server = ReceiveOneMessageAsync(listener);
+        var settings = new AccountSettings
+        {
+            SMTPServer = "localhost",
+            OutgoingPort = ((IPEndPoint)listener.LocalEndpoint).Port,
+            OutgoingAuthentication = EmailAuthentication.None,
+        };
+        var email = new OutgoingEmail { SenderEmailAddress = "service@example.org", SenderName = "MonitorPro", Subject = "Import finished", Body = "3 files imported" };
+        email.Recipients.Add(new OutgoingEmailRecipient { Email = "a@example.org", Name = "A" });
+        email.Recipients.Add(new OutgoingEmailRecipient { Email = "b@example.org", Name = "B" });
+
+        SendReceipt receipt;
+        using (var smtp = new SMTPService())
+        {
+            smtp.Connect(settings);
+            receipt = smtp.Send(email);
+        }
+        var (recipients, eml) = await server;
+        listener.Stop();
+
+        Assert.True(receipt.Sent, receipt.Details);
+        Assert.Equal(new[] { "<a@example.org>", "<b@example.org>" }, recipients);
+        var received = new LimilabsMailConverter().Convert("1", Encoding.UTF8.GetBytes(eml));
+        Assert.Equal("Import finished", received.Subject);
+        Assert.Equal("service@example.org", received.Sender);
+        Assert.Equal("3 files imported", received.Body.Trim());
+        Assert.False(received.IsHtml);
+        Assert.False(received.IsBounceBack);
+    }
+
+    [Fact]
+    public void A_failed_delivery_status_report_is_a_bounce_back()
+    {
+        var eml = string.Join("\r\n",
+            "From: postmaster@example.org",
+            "To: service@example.org",
+            "Subject: Undeliverable",
+            "Date: Tue, 3 Mar 2026 10:00:00 +0000",
+            "MIME-Version: 1.0",
+            "Content-Type: multipart/report; report-type=delivery-status; boundary=\"b\"",
+            "",
+            "--b",
+            "Content-Type: text/plain",
+            "",
+            "Your message could not be delivered.",
+            "--b",
+            "Content-Type: message/delivery-status",
+            "",
+            "Reporting-MTA: dns; mx.example.org",
+            "",
+            "Final-Recipient: rfc822; nobody@example.org",
+            "Action: failed",
+            "Status: 5.1.1",
+            "",
+            "--b--",
+            "");
+
+        var email = new LimilabsMailConverter().Convert("7", Encoding.ASCII.GetBytes(eml));
+
+        Assert.True(email.IsBounceBack);
+        Assert.Equal("7", email.UniqueId);
+    }
+
+    [Fact]
+    public void Without_a_Date_header_the_latest_Received_date_is_used_and_attachments_are_kept()
+    {
+        var eml = string.Join("\r\n",
+            "Received: from a by b; Mon, 2 Mar 2026 08:00:00 +0000",
+            "Received: from c by d; Mon, 2 Mar 2026 09:30:00 +0000",
+            "From: Lab <lab@example.org>",
+            "Subject: Results",
+            "MIME-Version: 1.0",
+            "Content-Type: multipart/mixed; boundary=\"b\"",
+            "",
+            "--b",
+            "Content-Type: text/plain",
+            "",
+            "See attached.",
+            "--b",
+            "Content-Type: text/csv; name=\"results.csv\"",
+            "Content-Disposition: attachment; filename=\"results.csv\"",
+            "Content-Transfer-Encoding: base64",
+            "",
+            Convert.ToBase64String(Encoding.ASCII.GetBytes("Site,Value\r\nA,1\r\n")),
+            "--b--",
+            "");
+
+        var email = new LimilabsMailConverter().Convert("8", Encoding.ASCII.GetBytes(eml));
+
+        Assert.Equal(new DateTimeOffset(2026, 3, 2, 9, 30, 0, TimeSpan.Zero).LocalDateTime, email.Date);
+        var file = Assert.Single(email.AttachedFiles);
+        Assert.Equal("results.csv", file.FileName);
+        Assert.Equal("text/csv", file.MimeType);
+        Assert.Equal("Site,Value\r\nA,1\r\n", Encoding.ASCII.GetString(file.File));
+        Assert.False(email.IsBounceBack);
+    }
+
+    /// <summary>A minimal SMTP server on this machine that accepts one message.</summary>
+    private static async Task<(List<string> Recipients, string Eml)> ReceiveOneMessageAsync(TcpListener listener)
+    {
+        using var client = await listener.AcceptTcpClientAsync();
+        using var stream = client.GetStream();
+        var reader = new StreamReader(stream, Encoding.ASCII);
+        var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+        var recipients = new List<string>();
+        var data = new StringBuilder();
+        var inData = false;
+        await writer.WriteLineAsync("220 localhost ready");
+        string line;
+        while ((line = await reader.ReadLineAsync()) != null)
+        {
+            if (inData)
+            {
+                if (line == ".")
+                {
+                    inData = false;
+                    await writer.WriteLineAsync("250 queued");
+                }
+                else
+                {
+                    data.Append(line.StartsWith("..") ? line.Substring(1) : line).Append("\r\n");
+                }
+                continue;
+            }
+            var command = line.Split(' ')[0].ToUpperInvariant();
+            if (command == "EHLO" || command == "HELO")
+                await writer.WriteLineAsync("250 localhost");
+            else if (command == "RCPT")
+            {
+                recipients.Add(line.Substring(line.IndexOf(':') + 1).Trim());
+                await writer.WriteLineAsync("250 ok");
+            }
+            else if (command == "DATA")
+            {
+                inData = true;
+                await writer.WriteLineAsync("354 go ahead");
+            }
+            else if (command == "QUIT")
+            {
+                await writer.WriteLineAsync("221 bye");
+                break;
+            }
+            else
+                await writer.WriteLineAsync("250 ok");
+        }
+        return (recipients, data.ToString());
+    }
+}
