@@ -16,6 +16,8 @@ using BOL.Enums;
 using AutoMapper;
 using System.Linq.Expressions;
 using RENBEBEX.DAL.Gateway.Extensions.Emails;
+using EmailLog = RENBEBEX.BOL.Domain.Emails.EmailLog;
+using EmailRule = RENBEBEX.BOL.Domain.Emails.EmailRule;
 
 namespace RENBEBEX.BOL.EF_Repositories
 {

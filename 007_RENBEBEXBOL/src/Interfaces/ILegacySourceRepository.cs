@@ -19,13 +19,13 @@ namespace RENBEBEX.BOL.Interfaces
         /// Takes a domain source but returns an int, unlike the load and list methods which return
         /// the client data type.
         /// </summary>
-        int SaveSource(Domain.Sources.Source source);
+        int SaveSource(BOL.Domain.Sources.Source source);
 
         Source LoadSource(int? sourceId);
 
         IEnumerable<Source> ListSourceNotInGroup(int sourceGroupId);
 
-        int SaveSourceGroup(Domain.Sources.SourceGroup sourceGroup);
+        int SaveSourceGroup(BOL.Domain.Sources.SourceGroup sourceGroup);
 
         /// <summary>
         /// Clears a group's members so they can be re-added one at a time with

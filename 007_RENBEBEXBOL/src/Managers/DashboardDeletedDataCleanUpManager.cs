@@ -9,6 +9,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Upgrades;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using DashboardWidget = RENBEBEX.BOL.Domain.Dashboards.DashboardWidget;
 namespace RENBEBEX.BOL.Managers
 {
     /// <summary>

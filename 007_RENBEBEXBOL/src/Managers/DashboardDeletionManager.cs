@@ -5,6 +5,7 @@ using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards;
 using System;
+using DashboardWidget = RENBEBEX.BOL.Domain.Dashboards.DashboardWidget;
 namespace RENBEBEX.BOL.Managers
 {
     /// <summary>

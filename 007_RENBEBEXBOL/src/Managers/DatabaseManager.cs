@@ -12,6 +12,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.DAL.Gateway;
 using ISystemDatabaseRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.ISystemDatabaseRepository;
+using IDatabaseRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.IDatabaseRepository;
 
 namespace RENBEBEX.BOL.Managers
 {

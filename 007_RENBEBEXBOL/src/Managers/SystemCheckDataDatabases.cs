@@ -5,6 +5,7 @@ using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Managers.Databases;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using IDatabaseManager = RENBEBEX.BOL.Interfaces.Managers.Databases.IDatabaseManager;
 
 namespace RENBEBEX.BOL.Managers
 {

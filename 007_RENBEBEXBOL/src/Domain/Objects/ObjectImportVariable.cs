@@ -5,6 +5,7 @@ using System.Linq;
 using RENBEBEX.BOL.Domain.Enums.Variables;
 using RENBEBEX.BOL.Domain.Objects;
 using RENBEBEX.BOL.Domain.Variables;
+using VariableType = RENBEBEX.BOL.Domain.Enums.Variables.VariableType;
 
 
 namespace RENBEBEX.BOL.Domain.Objects

@@ -14,6 +14,8 @@ using RENBEBEX.BOL.Domain.Users;
 using System.Collections.Generic;
 using System;
 using RENBEBEX.BOL.Domain.Documents;
+using ICalculationRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Calculations.ICalculationRepository;
+using IUsersRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Users.IUsersRepository;
 
 namespace RENBEBEX.BOL.Managers.Calculations
 {

@@ -12,6 +12,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using ILegacySelectionRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Selections.ILegacySelectionRepository;
 
 namespace RENBEBEX.BOL.Managers.CustomForms;
 

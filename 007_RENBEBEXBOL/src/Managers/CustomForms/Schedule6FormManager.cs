@@ -20,6 +20,10 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using IActionCentreRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.ActionCentre.IActionCentreRepository;
+using IActionPlanTypeRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.ActionCentre.IActionPlanTypeRepository;
+using ICustomFormSchedule6Repository = RENBEBEX.BOL.Interfaces.Repositories.Data.CustomForms.ICustomFormSchedule6Repository;
+using IOptionsRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Options.IOptionsRepository;
 
 namespace RENBEBEX.BOL.Managers.CustomForms;
 

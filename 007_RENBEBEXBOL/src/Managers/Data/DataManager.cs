@@ -27,6 +27,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.TableBuilders;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
 using RENBEBEX.BOL.Interfaces.Services.Infrastructure;
 using RENBEBEX.BOL.Interfaces.Services.Selection;
+using VariableType = RENBEBEX.BOL.Domain.Enums.Variables.VariableType;
 
 namespace RENBEBEX.BOL.Managers.Data
 {

@@ -6,6 +6,9 @@ using RENBEBEX.BOL.Interfaces.Managers.Objects;
 using RENBEBEX.BOL.Interfaces.Managers.Selections;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Objects;
 using RENBEBEX.BOL.Interfaces.Services.Security;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
+using ISearchManager = RENBEBEX.BOL.Interfaces.Managers.Objects.ISearchManager;
+using ISearchRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Objects.ISearchRepository;
 
 namespace RENBEBEX.BOL.Managers.Objects;
 /// <summary>

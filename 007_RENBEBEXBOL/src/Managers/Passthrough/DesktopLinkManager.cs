@@ -7,6 +7,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Gateway.SystemDatabases;
 using RENBEBEX.DAL.Gateway;
 
 using System.Web;
+using IDatabaseRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.SystemDatabases.IDatabaseRepository;
 
 namespace RENBEBEX.BOL.Managers.Passthrough
 {

@@ -12,6 +12,8 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Users;
+using IDatabaseRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.IDatabaseRepository;
+using UserDetails = RENBEBEX.BOL.Domain.Users.UserDetails;
 
 namespace RENBEBEX.BOL.Managers.Users
 {

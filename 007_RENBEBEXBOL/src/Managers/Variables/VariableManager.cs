@@ -14,6 +14,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
 using RENBEBEX.BOL.Interfaces.Services.AssociatedObjects;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
+using VariableType = RENBEBEX.BOL.Domain.Enums.Variables.VariableType;
 
 namespace RENBEBEX.BOL.Managers.Variables;
 

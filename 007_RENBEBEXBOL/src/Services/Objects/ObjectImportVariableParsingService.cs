@@ -11,6 +11,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using VariableType = RENBEBEX.BOL.Domain.Enums.Variables.VariableType;
 
 namespace RENBEBEX.BOL.Services.Objects
 {

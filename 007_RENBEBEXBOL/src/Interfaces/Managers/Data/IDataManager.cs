@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading.Tasks;
+using VariableType = RENBEBEX.BOL.Domain.Enums.Variables.VariableType;
 
 namespace RENBEBEX.BOL.Interfaces.Managers.Data
 {

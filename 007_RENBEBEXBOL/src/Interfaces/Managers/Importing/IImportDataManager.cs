@@ -53,7 +53,7 @@ namespace RENBEBEX.BOL.Interfaces.Managers.Importing
         /// <param name="toDate"></param>
         /// <returns></returns>
         /// <exception cref="Exception">WebFile.ObjectData deserialisation error - if not caught by TryGetFileDetails as an extra precaution, since it will have been checked and asserted by the event handler when creating the web file</exception>
-        Task<IEnumerable<LogEntry>> GetLogAsync(DateTime fromDate, DateTime toDate, int? importerId, Domain.Enums.Importing.ImportStatusGroup statusGroup);
+        Task<IEnumerable<LogEntry>> GetLogAsync(DateTime fromDate, DateTime toDate, int? importerId, BOL.Domain.Enums.Importing.ImportStatusGroup statusGroup);
 
         /// <summary>
         /// Get an Import Datum by Id

@@ -85,6 +85,6 @@ namespace RENBEBEX.BOL.Interfaces.Managers.MonitoringSchedules
 		/// <summary>
 		/// Sends the given kind of alert again for a visit record.
 		/// </summary>
-		Task ResendAlertAsync(int visitRecordId, Domain.Enums.MonitoringSchedules.AlertType alertType);
+		Task ResendAlertAsync(int visitRecordId, BOL.Domain.Enums.MonitoringSchedules.AlertType alertType);
 	}
 }

@@ -8,7 +8,7 @@ namespace RENBEBEX.BOL.Interfaces.Managers.Users
         /// Returns the home pages this user can choose, keyed by the home page option with its
         /// display text.
         /// </summary>
-        Task<IEnumerable<KeyValuePair<Domain.Enums.Options.HomePage, string>>> GetHomePagesAsync(UserPrincipalities userPrincipalities);
+        Task<IEnumerable<KeyValuePair<BOL.Domain.Enums.Options.HomePage, string>>> GetHomePagesAsync(UserPrincipalities userPrincipalities);
         Task<UserProfile> GetProfileAsync(UserPrincipalities userPrincipalities);
 
         /// <summary>

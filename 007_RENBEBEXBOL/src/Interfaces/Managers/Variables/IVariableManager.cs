@@ -43,11 +43,11 @@ namespace RENBEBEX.BOL.Interfaces.Managers.Variables
         /// <summary>
         /// Despite the parameter name, this receives the id whose associated objects are listed.
         /// </summary>
-        Task<IEnumerable<Domain.Infrastructure.AssociatedObject>> GetAssociationsAsync(int dataSourceId);
+        Task<IEnumerable<BOL.Domain.Infrastructure.AssociatedObject>> GetAssociationsAsync(int dataSourceId);
 
         /// <summary>
         /// Lists variables visible to the user, filtered by status, as id and name pairs.
         /// </summary>
-        Task<IEnumerable<Domain.Objects.EntityNamePair>> GetForUserWithStatusFilterAsync(Domain.Objects.StatusFilter statusFilter, UserPrincipalities userPrincipalities);
+        Task<IEnumerable<BOL.Domain.Objects.EntityNamePair>> GetForUserWithStatusFilterAsync(BOL.Domain.Objects.StatusFilter statusFilter, UserPrincipalities userPrincipalities);
     }
 }

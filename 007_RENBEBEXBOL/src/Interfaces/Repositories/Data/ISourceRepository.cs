@@ -10,7 +10,7 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data
     /// </summary>
     public interface ISourceRepository
     {
-        Task<Domain.Sources.Source> GetAsync(int sourceId);
+        Task<BOL.Domain.Sources.Source> GetAsync(int sourceId);
 
         /// <summary>
         /// The selection overload returns id and name pairs; the overload without arguments returns

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.ClientData.Variables;
 using RENBEBEX.BOL.Domain.Variables;
+using Unit = RENBEBEX.BOL.Domain.Variables.Unit;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data
 {

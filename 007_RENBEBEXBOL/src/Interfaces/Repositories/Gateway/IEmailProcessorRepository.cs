@@ -4,6 +4,8 @@ using RENBEBEX.DAL.Gateway;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using EmailLog = RENBEBEX.BOL.Domain.Emails.EmailLog;
+using EmailRule = RENBEBEX.BOL.Domain.Emails.EmailRule;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway
 {

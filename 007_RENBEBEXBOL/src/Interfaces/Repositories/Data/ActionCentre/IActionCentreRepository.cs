@@ -2,6 +2,7 @@ using RENBEBEX.BOL.ClientData.ActionCenter;
 using RENBEBEX.BOL.ClientData.CustomForms;
 using RENBEBEX.BOL.Domain.Enums.ActionCentre;
 using RENBEBEX.DAL.Entities.ActionCentre;
+using ActionPlanTaskStatus = RENBEBEX.BOL.Domain.Enums.ActionCentre.ActionPlanTaskStatus;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.ActionCentre;
 

@@ -40,7 +40,7 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Variables
         /// </summary>
         Task SaveForSelectionAsync(int selectionId, IEnumerable<int> suiteIds, bool clearExisting, UserPrincipalities userPrincipalities);
         Task<VariableSuite?> GetByNameAsync(string name);
-        Task<IEnumerable<Domain.Infrastructure.AssociatedObject>> GetAssociationsAsync(int variableSuiteId);
+        Task<IEnumerable<BOL.Domain.Infrastructure.AssociatedObject>> GetAssociationsAsync(int variableSuiteId);
         /// <summary>
         /// The statusFilter decides whether deleted suites are included alongside live ones.
         /// </summary>

@@ -1,6 +1,8 @@
 using RENBEBEX.BOL.ClientData.Emails;
 using RENBEBEX.BOL.Domain.Emails;
 using RENBEBEX.DAL.Gateway.Entities.Emails;
+using EmailLog = RENBEBEX.BOL.Domain.Emails.EmailLog;
+using EmailRule = RENBEBEX.BOL.Domain.Emails.EmailRule;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails;
 

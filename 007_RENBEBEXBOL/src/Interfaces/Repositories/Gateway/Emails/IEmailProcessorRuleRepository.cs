@@ -2,6 +2,7 @@ using RENBEBEX.BOL.ClientData.Emails;
 using RENBEBEX.BOL.Domain.Emails;
 using System;
 using System.Threading.Tasks;
+using EmailRule = RENBEBEX.BOL.Domain.Emails.EmailRule;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails
 {
