@@ -1,6 +1,5 @@
 using RENBEBEX.BOL.Services.Infrastructure;
 using ElmahCore;
-using RENBEBEX.BOL.Managers.Base;
 using RENBEBEX.PrinoNex.Managers.Security;
 
 namespace RENBEBEX.PrinoNex.Infrastructure.Initialisation.Migrations;
