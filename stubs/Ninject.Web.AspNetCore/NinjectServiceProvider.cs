@@ -24,6 +24,21 @@ public class NinjectServiceProviderBuilder
     public IServiceProvider Build()
     {
         _services.TryAddSingleton(_kernel);
+        // Services registered by type whose class has [Inject] properties get them filled by the kernel.
+        for (int i = 0; i < _services.Count; i++)
+        {
+            ServiceDescriptor descriptor = _services[i];
+            Type type = descriptor.IsKeyedService ? null : descriptor.ImplementationType;
+            if (type != null && !type.ContainsGenericParameters && type.GetProperties().Any(x => x.IsDefined(typeof(InjectAttribute), true)))
+            {
+                _services[i] = ServiceDescriptor.Describe(descriptor.ServiceType, x =>
+                {
+                    object instance = ActivatorUtilities.CreateInstance(x, type);
+                    _kernel.Inject(instance);
+                    return instance;
+                }, descriptor.Lifetime);
+            }
+        }
         if (_kernel is KernelBase kernel)
         {
             // The kernel applies its own scopes, so the registration itself is transient; a kernel

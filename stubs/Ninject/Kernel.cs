@@ -48,6 +48,7 @@ namespace Ninject
         IEnumerable<IBinding> GetBindings(Type service);
         T Get<T>(params IParameter[] parameters);
         object Get(Type service, params IParameter[] parameters);
+        void Inject(object instance, params IParameter[] parameters);
         bool Release(object instance);
     }
 
@@ -149,6 +150,15 @@ namespace Ninject
             return Get(serviceType);
         }
 
+        /// <summary>Fills the [Inject] properties of an instance created elsewhere.</summary>
+        public void Inject(object instance, params IParameter[] parameters)
+        {
+            if (MarkActivated(instance))
+            {
+                InjectProperties(instance, new Context(this, null, instance.GetType(), parameters ?? new IParameter[0], null));
+            }
+        }
+
         public bool Release(object instance)
         {
             // Only instances held by a scope are tracked; transient ones are the caller's.
@@ -224,7 +234,7 @@ namespace Ninject
             var context = new Context(this, binding, service, parameters, parent);
             for (var ancestor = parent; ancestor != null; ancestor = ancestor.Parent)
             {
-                if (ancestor.Binding == binding)
+                if (ancestor.Binding != null && ancestor.Binding == binding)
                 {
                     throw new ActivationException("Error activating " + service.FullName + ": a cyclical dependency was detected." + DescribePath(context));
                 }
