@@ -24,6 +24,7 @@ public class NinjectServiceProviderBuilder
     public IServiceProvider Build()
     {
         _services.TryAddSingleton(_kernel);
+        var kernel = (KernelBase)_kernel;
         // Services registered by type whose class has [Inject] properties get them filled by the kernel.
         for (int i = 0; i < _services.Count; i++)
         {
@@ -34,19 +35,16 @@ public class NinjectServiceProviderBuilder
                 _services[i] = ServiceDescriptor.Describe(descriptor.ServiceType, x =>
                 {
                     object instance = ActivatorUtilities.CreateInstance(x, type);
-                    _kernel.Inject(instance);
+                    kernel.Inject(instance);
                     return instance;
                 }, descriptor.Lifetime);
             }
         }
-        if (_kernel is KernelBase kernel)
+        // The kernel applies its own scopes, so the registration itself is transient; a kernel
+        // binding takes precedence over a registration of the same service made earlier.
+        foreach (var service in kernel.GetBoundServices().Where(x => !x.ContainsGenericParameters))
         {
-            // The kernel applies its own scopes, so the registration itself is transient; a kernel
-            // binding takes precedence over a registration of the same service made earlier.
-            foreach (var service in kernel.GetBoundServices().Where(x => !x.ContainsGenericParameters))
-            {
-                _services.AddTransient(service, x => _kernel.Get(service));
-            }
+            _services.AddTransient(service, x => _kernel.Get(service));
         }
         // Controllers are created by the kernel, so their constructor and [Inject] properties are filled from it.
         _services.Replace(ServiceDescriptor.Singleton<IControllerActivator, NinjectControllerActivator>());

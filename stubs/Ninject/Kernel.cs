@@ -48,7 +48,6 @@ namespace Ninject
         IEnumerable<IBinding> GetBindings(Type service);
         T Get<T>(params IParameter[] parameters);
         object Get(Type service, params IParameter[] parameters);
-        void Inject(object instance, params IParameter[] parameters);
         bool Release(object instance);
     }
 
