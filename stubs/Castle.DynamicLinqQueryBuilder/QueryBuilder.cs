@@ -107,13 +107,20 @@ namespace Castle.DynamicLinqQueryBuilder
             return type;
         }
 
-        /// <summary>A rule value as text: one value, a JSON/array list, or a comma-separated list.</summary>
+        /// <summary>A rule value as text: one value, a JSON/array list (or its JSON text), or a comma-separated list.</summary>
         private static List<string> ReadValues(object value)
         {
             var values = new List<string>();
             switch (value)
             {
                 case null:
+                    break;
+                case string text when text.TrimStart().StartsWith('[') && text.TrimEnd().EndsWith(']'):
+                    // A list that was stored as its JSON text (rule values are saved as text).
+                    using (JsonDocument document = JsonDocument.Parse(text))
+                    {
+                        values.AddRange(ReadValues(document.RootElement.Clone()));
+                    }
                     break;
                 case string text:
                     values.AddRange(text.Contains(',') ? text.Split(',').Select(x => x.Trim()) : new[] { text });
