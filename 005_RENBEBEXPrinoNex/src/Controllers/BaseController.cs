@@ -32,6 +32,7 @@ using RENBEBEX.BOL.Interfaces.Domain.Infrastructure;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Hosting;
 using Ninject;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
 namespace RENBEBEX.PrinoNex.Controllers
 {

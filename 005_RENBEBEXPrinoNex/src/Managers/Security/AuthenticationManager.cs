@@ -15,6 +15,7 @@ using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Identity;
+using IImpersonateRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.Security.IImpersonateRepository;
 
 namespace RENBEBEX.PrinoNex.Managers.Security;
 

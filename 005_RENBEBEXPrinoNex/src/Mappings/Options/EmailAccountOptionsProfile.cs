@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Options;
-using RENBEBEX.BOL.EF_Repositories;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.PrinoNex.AppCode;
 using RENBEBEX.PrinoNex.Models.Api.Request.Options;
@@ -14,7 +13,7 @@ namespace RENBEBEX.PrinoNex.Mappings.Options
             // SettingsLocation is always "EmailAlerts"; the incoming server fields are not taken
             // from the request, so only outgoing settings map.
             CreateMap<EmailAccountOptionsRequest, EmailAccountOptions>()
-                .ForMember(d => d.SettingsLocation, o => o.UseValue("EmailAlerts"))
+                .ForMember(d => d.SettingsLocation, o => o.MapFrom(_ => "EmailAlerts"))
                 .ForMember(d => d.IncomingServer, o => o.Ignore())
                 .ForMember(d => d.IncomingProtocol, o => o.Ignore())
                 .ForMember(d => d.IncomingPort, o => o.Ignore())

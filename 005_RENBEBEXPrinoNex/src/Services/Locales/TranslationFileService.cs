@@ -18,6 +18,7 @@ using System.Threading.Tasks;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Domain.Databases;
 using System.Linq;
+using ITranslationService = RENBEBEX.BOL.Interfaces.Services.Translations.ITranslationService;
 
 namespace RENBEBEX.PrinoNex.Services.Locales;
 

@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Interfaces.Services.Security;
 using RENBEBEX.PrinoNex.Interfaces.Services.Selections;
 
 using RENBEBEX.BOL.Domain.Users;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
 namespace RENBEBEX.PrinoNex.Services.Selections;
 

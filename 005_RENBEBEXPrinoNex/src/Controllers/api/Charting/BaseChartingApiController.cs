@@ -22,6 +22,7 @@ using RENBEBEX.PrinoNex.Models.Responses.Datum;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
+using DashboardWidget = RENBEBEX.BOL.Domain.Dashboards.DashboardWidget;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Charting;
 
