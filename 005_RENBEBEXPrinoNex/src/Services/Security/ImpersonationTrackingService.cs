@@ -55,7 +55,7 @@ namespace RENBEBEX.PrinoNex.Services.Security
                 {
                     // A failure is logged and the loop continues. Entries left after a failure are
                     // retried on the next tick.
-                    ex.RaiseError();
+                    ElmahExtensions.RaiseError(ex);
                 }
             }
         }

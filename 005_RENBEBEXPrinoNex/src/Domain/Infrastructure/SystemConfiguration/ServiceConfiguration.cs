@@ -71,13 +71,13 @@ public class AppSettings : IAppSettings
                 // Turning on SSO overrides AllowWindowsAuthentication even when that is also true.
                 if (EnableSSO)
                 {
-                    return AuthenticationMode.Saml;
+                    return AuthenticationMode.Saml2Authentication;
                 }
                 if (AllowWindowsAuthentication)
                 {
-                    return AuthenticationMode.Windows;
+                    return AuthenticationMode.WindowsAuthentication;
                 }
-                return AuthenticationMode.Membership;
+                return AuthenticationMode.SqlAuthentication;
             }
 
         }
