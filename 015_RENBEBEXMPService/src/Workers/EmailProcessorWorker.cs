@@ -178,7 +178,7 @@ namespace RENBEBEX.MPService.Workers
                                         .ConfigureAwait(continueOnCapturedContext: false);
 
                             var serviceStatusRepository = _serviceStatusRepositoryFunc.Invoke(linkedDatabase);
-                            await serviceStatusRepository.SaveAsync(applicationProcess.ProcessType.ToString(), true, false, false, 0).ConfigureAwait(false);
+                            await serviceStatusRepository.SaveAsync(applicationProcess.ProcessType.ToString(), true).ConfigureAwait(false);
                         }
                     }
                     catch (Exception e)
@@ -319,7 +319,7 @@ namespace RENBEBEX.MPService.Workers
                             if (linkedDatabase.DatabaseType == DatabaseType.Data)
                             {
                                 var serviceStatusRepository = _serviceStatusRepositoryFunc.Invoke(linkedDatabase);
-                                await serviceStatusRepository.SaveAsync(applicationProcess.ProcessType.ToString(), false, true, false, 0).ConfigureAwait(false);
+                                await serviceStatusRepository.SaveAsync(applicationProcess.ProcessType.ToString(), false, true).ConfigureAwait(false);
                             }
                         }
                         catch (Exception e)
@@ -422,7 +422,7 @@ namespace RENBEBEX.MPService.Workers
                             if (linkedDatabase.DatabaseType == DatabaseType.Data)
                             {
                                 var serviceStatusRepository = _serviceStatusRepositoryFunc.Invoke(linkedDatabase);
-                                await serviceStatusRepository.SaveAsync(item.ProcessType.ToString(), false, false, true, 0).ConfigureAwait(false);
+                                await serviceStatusRepository.SaveAsync(item.ProcessType.ToString(), false, false, true).ConfigureAwait(false);
                             }
                         }
                         catch(Exception e)

@@ -211,7 +211,7 @@ namespace RENBEBEX.MPService.Workers
 						if (database.DatabaseType == DatabaseType.Data)
 						{
 							IServiceStatusRepository repository = this._serviceStatusRepositoryFunc.Invoke(database);
-							await repository.SaveAsync(applicationProcess.ProcessType.ToString(), true, false, false, 0).ConfigureAwait(false);
+							await repository.SaveAsync(applicationProcess.ProcessType.ToString(), true).ConfigureAwait(false);
 						}
 
 						using (Process? osProcess = Process.Start(processStart))
@@ -302,7 +302,7 @@ namespace RENBEBEX.MPService.Workers
 							try
 							{
 								IServiceStatusRepository repository = this._serviceStatusRepositoryFunc.Invoke(database);
-								await repository.SaveAsync(applicationProcess.ProcessType.ToString(), false, true, false, 0).ConfigureAwait(false);
+								await repository.SaveAsync(applicationProcess.ProcessType.ToString(), false, true).ConfigureAwait(false);
 							}
 							catch (Exception e)
 							{
@@ -369,7 +369,7 @@ namespace RENBEBEX.MPService.Workers
 						if (database.DatabaseType == DatabaseType.Data)
 						{
 							IServiceStatusRepository repository = this._serviceStatusRepositoryFunc.Invoke(database);
-							await repository.SaveAsync(item.ProcessType.ToString(), false, false, true, 0).ConfigureAwait(false);
+							await repository.SaveAsync(item.ProcessType.ToString(), false, false, true).ConfigureAwait(false);
 						}
 					}
 					catch (Exception e)

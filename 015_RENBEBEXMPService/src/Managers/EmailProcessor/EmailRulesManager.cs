@@ -623,7 +623,7 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
             };
 
             var contactRepository = _contactRepositoryFunc(database);
-            var contactId = await contactRepository.AddAsync(contact, DAL.Gateway.Enums.UpdateUserId.None).ConfigureAwait(false);
+            var contactId = await contactRepository.AddAsync(contact).ConfigureAwait(false);
 
             var recipient = new OutgoingEmailRecipient
             {
@@ -710,7 +710,7 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
                     Name = address,
                     Emails = address
                 };
-                var contactId = await contactRepository.AddAsync(contact, DAL.Gateway.Enums.UpdateUserId.None).ConfigureAwait(false);
+                var contactId = await contactRepository.AddAsync(contact).ConfigureAwait(false);
 
                 var recipient = new OutgoingEmailRecipient
                 {
@@ -753,7 +753,7 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
                             Name = address,
                             Emails = address
                         };
-                        var contactId = await contactRepository.AddAsync(contact, DAL.Gateway.Enums.UpdateUserId.None).ConfigureAwait(false);
+                        var contactId = await contactRepository.AddAsync(contact).ConfigureAwait(false);
 
                         var recipient = new OutgoingEmailRecipient
                         {
@@ -802,7 +802,6 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
                         break;
 
                     case LogMessage.UnknownError:
-                    case LogMessage.Error:
                         toAppend = "Unknown Error";
                         break;
                 }
