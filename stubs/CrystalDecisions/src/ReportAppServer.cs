@@ -20,11 +20,7 @@ namespace CrystalDecisions.ReportAppServer.DataDefModel
     {
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
-        public object this[string name]
-        {
-            get { return _values[name]; }
-            set { _values[name] = value; }
-        }
+        public object this[string name] => _values[name];
 
         public IEnumerable<string> PropertyIDs => _values.Keys;
 

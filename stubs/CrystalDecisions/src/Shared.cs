@@ -32,7 +32,6 @@ namespace CrystalDecisions.Shared
 
     public enum ParameterValueKind
     {
-        NumberParameter = 0,
         DateParameter = 3,
         StringParameter = 4,
         DateTimeParameter = 5,
