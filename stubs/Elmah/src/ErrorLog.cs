@@ -10,13 +10,11 @@ namespace Elmah
     {
         public Error(Exception e)
         {
-            Exception = e;
             Type = e.GetBaseException().GetType().FullName;
             Message = e.GetBaseException().Message;
             Time = DateTime.Now;
         }
 
-        public Exception Exception { get; }
         public string Type { get; }
         public string Message { get; }
         public DateTime Time { get; }
