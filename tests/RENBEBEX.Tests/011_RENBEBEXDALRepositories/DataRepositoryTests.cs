@@ -27,6 +27,16 @@ namespace RENBEBEX.Tests.DataRepositories
         }
 
         [Fact]
+        public void BothRepositoryAssemblies_LoadedTogetherLikeTheService_HaveNoDuplicateOrUnconvertibleMaps()
+        {
+            var both = new MapperConfiguration(cfg => cfg.AddMaps(typeof(RENBEBEX.DAL.Gateway.Repositories.BaseRepository).Assembly, typeof(BaseRepository).Assembly));
+
+            var failures = MappingValidation.FailuresOtherThanUnmappedMembers(both);
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+        }
+
+        [Fact]
         public void TableBuilderColumn_TypeByte_BecomesColumnType()
         {
             var column = Configuration.CreateMapper().Map<TableBuilderColumn>(new TableBuilderColumnResult { lTableBuilderColumnID = 7, yColumnTypeID = 4, sUserFacingName = "Result" });
