@@ -3,7 +3,7 @@ using System.Text.Json;
 using AutoMapper;
 using Castle.DynamicLinqQueryBuilder;
 using RENBEBEX.BOL.Domain.Filters;
-using RENBEBEX.BOL.Domain.Obligation;
+using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.PrinoNex.Mappings.Filtering;
 using RENBEBEX.PrinoNex.Models.Api.Request.Filter;
 using RENBEBEX.PrinoNex.Models.Api.Response.Filter;
