@@ -21,7 +21,7 @@ namespace RENBEBEX.DAL.Repositories
         {
             return AsyncHelper.Async(() =>
             {
-                return Context.sp_List_Aggregate().Select(x => new KeyValuePair<int, string>(x.lAggregateID, x.sAggName));
+                return Context.GetAggregates(false).Select(x => new KeyValuePair<int, string>(x.lAggregateID, x.sAggName));
             });
         }
     }

@@ -18,7 +18,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Emails
         {
             return Async(() =>
             {
-                var emails = Context.GetEmailLogsByDateRange(fromDate, toDate, search);
+                var emails = Context.GetEmailImporterLogByDateRange(fromDate, toDate, search);
                 var list = new List<EmailLog>();
 
                 // The linear search per row makes grouping quadratic in the number of returned
@@ -70,7 +70,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Emails
             {
                 // The message type is passed as its integer enum value, so renumbering the enum
                 // changes what is stored.
-                Context.AddEmailProcessorLog((int)message.MessageType, message.IncomingEmailId, message.RuleId, message.AttachmentId, message.ErrorNumber, message.Description);
+                Context.AddIncomingEmailLog((int)message.MessageType, message.IncomingEmailId, message.RuleId, message.AttachmentId, message.ErrorNumber, message.Description);
             });
         }
     }

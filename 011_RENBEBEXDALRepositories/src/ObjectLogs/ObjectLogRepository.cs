@@ -27,7 +27,7 @@ namespace RENBEBEX.DAL.Repositories.ObjectLogs
 
                 // Enums are stored as their integer values, so renumbering ObjectType or
                 // LogEntryType changes the meaning of existing log rows.
-                Context.AddObjectLog((int)objectType, objectId, (int)logEntryType, userPrincipalities.GetDesktopUserId());
+                Context.AddObjectLog((int)objectType, objectId, (int)logEntryType, userPrincipalities.GetUpdateDesktopUserId());
             });
         }
     }

@@ -497,7 +497,7 @@ namespace RENBEBEX.DAL.Repositories.Variables
             {
                 // Returns true only when the procedure yields no rows, meaning no resolution
                 // request exists for the name yet.
-                return !Context.ValidateVariableResolution(name).Any();
+                return !Context.ValidateVariableResolution(name, null, null, false).Any();
             });
         }
 
@@ -526,9 +526,8 @@ namespace RENBEBEX.DAL.Repositories.Variables
         {
             return AsyncHelper.Async(() =>
             {
-                // The named variableId argument keeps the id out of the positional slots that the
-                // sample overload fills differently.
-                Context.ResolveVariable(userPrincipalities.GetUpdateDesktopUserId(), name, batchId, variableId: variableId);
+                // A batch resolution passes no sample: empty references and sample point 0, as the other resolutions do.
+                Context.ResolveVariable(userPrincipalities.GetUpdateDesktopUserId(), name, batchId, variableId, string.Empty, 0, string.Empty);
             });
         }
 
@@ -544,9 +543,8 @@ namespace RENBEBEX.DAL.Repositories.Variables
         {
             return AsyncHelper.Async(() =>
                 {
-                    // Named arguments are used so batchId is left at the procedure method's
-                    // default, which separates a sample resolution from a batch one.
-                    Context.ResolveVariable(userPrincipalities.GetUpdateDesktopUserId(), name, variableId: variableId, sampleReference: sampleReference, samplePointId: samplePointId, labReference: labReference);
+                    // batchId 0 separates a sample resolution from a batch one, as the other resolutions do.
+                    Context.ResolveVariable(userPrincipalities.GetUpdateDesktopUserId(), name, 0, variableId, sampleReference, samplePointId, labReference);
                 }); 
         }
     }
