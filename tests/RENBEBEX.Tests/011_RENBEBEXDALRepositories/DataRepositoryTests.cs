@@ -43,6 +43,14 @@ namespace RENBEBEX.Tests.DataRepositories
 
             Assert.Equal((7, "Result", ColumnType.Pivot), (column.Id, column.Name, column.ColumnType));
         }
+
+        [Fact]
+        public void ThresholdRule_NumericFilterCode_BecomesFilterMode_AndNullComparisonType_BecomesDefault()
+        {
+            var rule = Configuration.CreateMapper().Map<RENBEBEX.BOL.Domain.Thresholds.ThresholdRule>(new RENBEBEX.DAL.Entities.Thresholds.tblThresholdRule { yNumericFilter = 2, yComparisonType = null });
+
+            Assert.Equal((RENBEBEX.BOL.Domain.Enums.Thresholds.FilterMode.Calculation, default(RENBEBEX.BOL.Domain.Enums.Thresholds.ComparisonType)), (rule.FilterMode, rule.ComparisonType));
+        }
     }
 
     public class DataRepositoryTests
