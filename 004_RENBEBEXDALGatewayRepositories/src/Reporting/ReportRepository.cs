@@ -37,13 +37,13 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Reporting
                     switch (reportResult.WhichFolderToUse)
                     {
                         case _webReportFolder:
-                            reportFolderMode = ReportFolderMode.Web;
+                            reportFolderMode = ReportFolderMode.WebFolder;
                             break;
                         case _dataReportFolder:
-                            reportFolderMode = ReportFolderMode.Data;
+                            reportFolderMode = ReportFolderMode.DataFolder;
                             break;
                         default:
-                            reportFolderMode = ReportFolderMode.NotSet;
+                            reportFolderMode = ReportFolderMode.None;
                             break;
                     }
 
@@ -69,10 +69,10 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Reporting
                 // NotSet.
                 switch (reportConfiguration.FolderMode)
                 {
-                    case ReportFolderMode.Data:
+                    case ReportFolderMode.DataFolder:
                         folderMode = _dataReportFolder;
                         break;
-                    case ReportFolderMode.Web:
+                    case ReportFolderMode.WebFolder:
                         folderMode = _webReportFolder;
                         break;
                     default:

@@ -67,7 +67,7 @@ namespace RENBEBEX.DAL.Repositories.Infrastructure
                     }
                     else
                     {
-                        state.Status = StatusColour.Amber;
+                        state.Status = StatusColour.Yellow;
                         state.Details = string.Format(CultureInfo.InvariantCulture, "Connected to database {0} but database is NOT a MonitorPro database", details.DisplayName);
                     }
                 }

@@ -402,8 +402,8 @@ namespace RENBEBEX.DAL.Repositories.SamplePoints
                     SamplePointGroupName = s.SamplePointGroupName,
                     IsDataCorrelated = !s.bRSquaredBelowThreshold,
                     DataTrend =
-                        s.bUpwardTrend ? DataTrend.Upward :
-                        s.bDownwardTrend ? DataTrend.Downward : DataTrend.NoChange
+                        s.bUpwardTrend ? DataTrend.Up :
+                        s.bDownwardTrend ? DataTrend.Down : DataTrend.Stable
                 });
                 return items;
             });
@@ -441,8 +441,8 @@ namespace RENBEBEX.DAL.Repositories.SamplePoints
                     SamplePointGroupName = s.SamplePointGroupName,
                     IsDataCorrelated = !s.bRSquaredBelowThreshold,
                     DataTrend =
-                        s.bUpwardTrend ? DataTrend.Upward :
-                        s.bDownwardTrend ? DataTrend.Downward : DataTrend.NoChange
+                        s.bUpwardTrend ? DataTrend.Up :
+                        s.bDownwardTrend ? DataTrend.Down : DataTrend.Stable
                 });
                 return items;
             });
