@@ -65,7 +65,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
         {
             var db = Context.tblWidgetTypes
                 .Include(x => x.AspNetRole)
-                .FirstOrDefault(w => w.lStatus == (int)BOL.Domain.Enums.Objects.Status.Enabled && w.lWidgetTypeId == id);
+                .FirstOrDefault(w => w.lStatus == (int)BOL.Domain.Enums.Objects.Status.Active && w.lWidgetTypeId == id);
 
             var widget = FromDb(db);
 
@@ -79,7 +79,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
         {
             var db = Context.tblWidgetTypes
                 .Include(x => x.AspNetRole)
-                .SingleOrDefault(w => w.lStatus == (int)BOL.Domain.Enums.Objects.Status.Enabled && w.sWidgetRenderer == id);
+                .SingleOrDefault(w => w.lStatus == (int)BOL.Domain.Enums.Objects.Status.Active && w.sWidgetRenderer == id);
             var widget = FromDb(db);
             return widget;
         }
