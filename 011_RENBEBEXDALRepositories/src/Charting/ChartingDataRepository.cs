@@ -4,7 +4,6 @@ using RENBEBEX.BOL.Domain.Graphing;
 
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Charting;
 using RENBEBEX.DAL.Results.Charting;
-using RENBEBEX.Extensions;
 
 using System.Data;
 
@@ -42,7 +41,7 @@ namespace RENBEBEX.DAL.Repositories.Charting
         /// </summary>
         public Task<IEnumerable<ICollection<object>>> GetDataAsync(LineChartSettings settings, Int32 selectionId, Int32 startRow, Int32 maxRows)
         {
-            return AsyncHelper.Async(() =>
+            return AsyncHelper.Async<IEnumerable<ICollection<object>>>(() =>
                 {
                     using (SqlConnection connection = new SqlConnection(_connectionString))
                     {
@@ -182,7 +181,7 @@ namespace RENBEBEX.DAL.Repositories.Charting
         /// </summary>
         public Task<IEnumerable<ICollection<object>>> GetDataAsync(PolarChartSettings settings, Int32 selectionId, Int32 startRow, Int32 maxRows)
         {
-            return AsyncHelper.Async(() =>
+            return AsyncHelper.Async<IEnumerable<ICollection<object>>>(() =>
             {
                 using (SqlConnection connection = new SqlConnection(_connectionString))
                 {
@@ -238,7 +237,7 @@ namespace RENBEBEX.DAL.Repositories.Charting
         /// </summary>
         public Task<IEnumerable<PointData>> GetLineDataAsync(LineChartSettings settings)
         {
-            return AsyncHelper.Async(() => Context.usp_Graphing_FilteredDataPoints_Json(
+            return AsyncHelper.Async<IEnumerable<PointData>>(() => Context.usp_Graphing_FilteredDataPoints_Json(
                                                         settings.SelectionId,
                                                         settings.StartDate,
                                                         settings.EndDate,
@@ -267,7 +266,7 @@ namespace RENBEBEX.DAL.Repositories.Charting
         /// </summary>
         public Task<IEnumerable<PointData>> GetSummarisedLineDataAsync(LineChartSettings settings)
         {
-            return AsyncHelper.Async(() => Context.GraphingFilteredDataPointsSummaryJson(
+            return AsyncHelper.Async<IEnumerable<PointData>>(() => Context.GraphingFilteredDataPointsSummaryJson(
                                                         settings.SelectionId,
                                                         settings.StartDate,
                                                         settings.EndDate,
@@ -457,7 +456,7 @@ namespace RENBEBEX.DAL.Repositories.Charting
         /// </summary>
         public Task<IEnumerable<ICollection<object>>> GetDataAsync(SeasonalChartSettings settings, Int32 selectionId, Int32 startRow, Int32 maxRows)
         {
-            return AsyncHelper.Async(() =>
+            return AsyncHelper.Async<IEnumerable<ICollection<object>>>(() =>
             {
                 using (SqlConnection connection = new SqlConnection(_connectionString))
                 {
@@ -527,7 +526,7 @@ namespace RENBEBEX.DAL.Repositories.Charting
         /// </summary>
         public Task<IEnumerable<ICollection<Object>>> GetDataAsync(CrossSectionChartSettings settings, Int32 selectionId, Int32 startRow, Int32 maxRows)
         {
-            return AsyncHelper.Async(() =>
+            return AsyncHelper.Async<IEnumerable<ICollection<object>>>(() =>
             {
                 using (SqlConnection connection = new SqlConnection(_connectionString))
                 {
@@ -573,7 +572,7 @@ namespace RENBEBEX.DAL.Repositories.Charting
         /// </summary>
         public Task<IEnumerable<ICollection<object>>> GetDataAsync(ScatterChartSettings settings, Int32 selectionId, Int32 startRow, Int32 maxRows)
         {
-            return AsyncHelper.Async(() =>
+            return AsyncHelper.Async<IEnumerable<ICollection<object>>>(() =>
             {
                 using (SqlConnection connection = new SqlConnection(_connectionString))
                 {

@@ -5,7 +5,6 @@ using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Attributes;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.AutoImporters;
 using RENBEBEX.DAL.Entities.Importers;
-using MP5.DAL;
 using System.Globalization;
 using Microsoft.EntityFrameworkCore;
 using RENBEBEX.BOL.Domain.Enums.Importing;
