@@ -1,6 +1,7 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Documents;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using RENBEBEX.DAL.Results.Documents;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

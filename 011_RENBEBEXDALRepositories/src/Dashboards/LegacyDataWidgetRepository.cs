@@ -12,7 +12,7 @@ namespace RENBEBEX.DAL.Repositories.Dashboards
 
         public tblDataWidget Get(int id)
         {
-            return MP5DB.tblDataWidgets.Where(w => w.lWidgetID == id && w.bDeleted == 0).FirstOrDefault();
+            return MP5DB.tblDataWidgets.Where(w => w.lWidgetID == id && !w.bDeleted).FirstOrDefault();
         }
 
         public int Add(tblDataWidget newItem)

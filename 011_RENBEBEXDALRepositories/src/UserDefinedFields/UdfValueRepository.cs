@@ -7,6 +7,7 @@ using RENBEBEX.BOL;
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
 using RENBEBEX.DAL.Entities;
+using RENBEBEX.DAL.Entities.UserDefinedFields;
 using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL.Repositories.UserDefinedFields
