@@ -4,7 +4,6 @@ using RENBEBEX.DAL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RENBEBEX.BOL.Utilities;
 
 namespace RENBEBEX.BOL
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.DAL;
-using RENBEBEX.BOL.ServiceCalls;
 using RENBEBEX.BOL.ClientData.WebsiteUsersAndLogins;
 using RENBEBEX.BOL.ClientData.Variables;
 using RENBEBEX.BOL.ClientData;

@@ -1,11 +1,9 @@
 using RENBEBEX.BOL.ClientData.Compliance;
-using RENBEBEX.BOL.ClientData.Sites;
 using RENBEBEX.BOL.ClientData.SitesSamplePoints;
 using RENBEBEX.BOL.ClientData.Variables;
 using RENBEBEX.BOL.Exceptions;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.DAL;
-using RENBEBEX.BOL.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,6 @@
 using System.Linq;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers;
-using RENBEBEX.BOL.Permissions;
 using RENBEBEX.DAL;
 
 namespace RENBEBEX.BOL.EF_Classes

@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBEBEX.BOL.Interfaces;
-using RENBEBEX.BOL.VMs;
 using RENBEBEX.DAL;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;

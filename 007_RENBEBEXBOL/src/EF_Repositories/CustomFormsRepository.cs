@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENBEBEX.BOL.ClientData.CustomForms;
-using RENBEBEX.BOL.ClientData.Forms;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.DAL;
 

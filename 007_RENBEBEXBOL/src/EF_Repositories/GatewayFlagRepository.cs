@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.EF_Repositories.Helpers;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.DAL.Gateway;
 using System.Linq;

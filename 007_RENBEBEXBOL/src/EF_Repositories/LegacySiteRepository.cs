@@ -1,6 +1,5 @@
 using BOL.ClientData;
 using RENBEBEX.BOL.ClientData.SitesSamplePoints;
-using RENBEBEX.BOL.ClientData.UserPermissions;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.DAL;
 using Mail.ClientMails;

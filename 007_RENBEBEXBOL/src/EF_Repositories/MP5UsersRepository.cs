@@ -1,6 +1,5 @@
 using AutoMapper;
 using BOL.ClientData;
-using RENBEBEX.BOL.ClientData.ApplyToRegMetric;
 using RENBEBEX.DAL;
 using RENBEBEX.DAL.Gateway;
 using System.Linq;

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.BOL;
 using System.Linq;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.DAL.Gateway;

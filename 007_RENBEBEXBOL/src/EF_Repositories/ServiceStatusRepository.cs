@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.EF_Repositories.Helpers;
 using RENBEBEX.DAL;
 using RENBEBEX.DAL.Gateway;
 using System;

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Controllers.TaskController;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.DAL;
 

@@ -4,7 +4,6 @@ using System.Data.Entity;
 using System.Linq;
 using RENBEBEX.BOL.ClientData.WebsiteUsersAndLogins;
 using RENBEBEX.BOL.Exceptions;
-using RENBEBEX.BOL.Helpers;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.DAL.Gateway;

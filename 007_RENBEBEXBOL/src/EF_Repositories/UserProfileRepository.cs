@@ -2,7 +2,6 @@ using System;
 using System.Data.Entity.Core;
 using System.Linq;
 using AutoMapper;
-using RENBEBEX.BOL.ClientData.ApplyToRegMetric;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.DAL.Gateway;
 

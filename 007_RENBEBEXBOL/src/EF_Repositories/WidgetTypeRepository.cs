@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.BOL;
 using System.Collections.Generic;
 using System.Linq;
 using RENBEBEX.BOL.ClientData.Dashboards;

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.ClientData.DatabasesAndCultures;
 using System;
 
 namespace RENBEBEX.BOL.Interfaces

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.ClientData.Base;
 using RENBEBEX.BusinessLayer;
 using RENBEBEX.BusinessLayer.Builder;
 using RENBEBEX.DAL;

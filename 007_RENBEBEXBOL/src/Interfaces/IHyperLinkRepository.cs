@@ -1,7 +1,4 @@
-using RENBEBEX.BOL.ClientData.Base;
-using RENBEBEX.BOL.ClientData.DatabasesAndCultures;
 using RENBEBEX.BOL.ClientData.FilesAndHyperlinks;
-using RENBEBEX.BOL.Filters;
 using RENBEBEX.BusinessLayer;
 using RENBEBEX.BusinessLayer.Builder;
 using RENBEBEX.DAL;

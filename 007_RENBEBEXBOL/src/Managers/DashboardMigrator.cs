@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using RENBEBEX.BOL.ClientData.Dashboard;
 using RENBEBEX.BOL.ClientData.Dashboard.GraphWidget;
-using RENBEBEX.BOL.Controllers.GraphingController;
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.Enums.Graphing;
 using RENBEBEX.BOL.EF_Repositories;

@@ -1,6 +1,5 @@
 using RENBEBEX.BOL.Domain.Dashboards;
 using RENBEBEX.BOL.Domain.Users;
-using RENBEBEX.BOL.Interfaces.AssociatedObjects;
 using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards;
 using RENBEBEX.BOL.Interfaces.Services.AssociatedObjects;

@@ -1,8 +1,5 @@
 using RENBEBEX.BOL.Enums;
-using RENBEBEX.BOL.Interfaces.AssociatedObjects;
-using RENBEBEX.BOL.Interfaces.Caching;
 using RENBEBEX.BOL.Interfaces.Services;
-using RENBEBEX.BOL.Interfaces.Settings;
 using System.Runtime.Caching;
 namespace RENBEBEX.BOL.Services
 {

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.ClientData.Incidents;
 using System;
 
 namespace RENBEBEX.BOL.Static_Classes

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.ClientData.Base;
 using RENBEBEX.DAL;
 using System;
 

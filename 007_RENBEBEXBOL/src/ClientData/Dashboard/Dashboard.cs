@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.ClientData.Base;
 using System;
 
 namespace RENBEBEX.BOL.ClientData.Dashboard

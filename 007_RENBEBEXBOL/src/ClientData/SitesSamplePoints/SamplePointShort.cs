@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Domain.Enums.SamplingData;
 using RENBEBEX.DAL.Results.SamplePoints;
 using System;
 using System.ComponentModel.DataAnnotations;

@@ -1,6 +1,5 @@
 using System;
 
-using RENBEBEX.BOL.Domain.Enums.Mail;
 
 namespace RENBEBEX.BOL.Domain.Options
 {

@@ -2,7 +2,6 @@ using System;
 
 using RENBEBEX.BOL.Domain.Enums.Selections;
 using RENBEBEX.BOL.Domain.Objects;
-using RENBEBEX.BOL.Domain.Operations;
 
 namespace RENBEBEX.BOL.Domain.Selections
 {

@@ -4,7 +4,6 @@ using RENBEBEX.BOL.ClientData.Compliance;
 using RENBEBEX.BOL.ClientData.DataSources;
 using RENBEBEX.BOL.ClientData.SitesSamplePoints;
 using RENBEBEX.BOL.ClientData.Variables;
-using RENBEBEX.BOL.Compliance;
 using RENBEBEX.BOL.Domain.Thresholds;
 using RENBEBEX.BOL.Domain.Users;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using RENBEBEX.BOL.Domain.Calculations;
 using RENBEBEX.BOL.Domain.Enums.Objects;
-using RENBEBEX.BOL.Domain.Objects.Items;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Calculations;
 using RENBEBEX.BOL.Interfaces.Managers.Documents;
@@ -8,7 +7,6 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Calculations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Objects;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Users;
 using RENBEBEX.BOL.Interfaces.Services.AssociatedObjects;
-using RENBEBEX.BOL.Interfaces.Services.Lists;
 using System.Text.RegularExpressions;
 
 namespace RENBEBEX.BOL.Managers.Calculations

@@ -1,5 +1,4 @@
 using RENBEBEX.BOL.ClientData.CustomForms;
-using RENBEBEX.BOL.Controllers;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.CustomForms;

@@ -1,8 +1,6 @@
 using RENBEBEX.BOL.ClientData.ActionCenter;
 using RENBEBEX.BOL.ClientData.CustomForms;
-using RENBEBEX.BOL.ClientData.ImportDataIntoPermits;
 using RENBEBEX.BOL.ClientData.SitesSamplePoints;
-using RENBEBEX.BOL.Controllers;
 using RENBEBEX.BOL.Domain.Contacts;
 using RENBEBEX.BOL.Domain.Emails;
 using RENBEBEX.BOL.Domain.Enums.Infrastructure;

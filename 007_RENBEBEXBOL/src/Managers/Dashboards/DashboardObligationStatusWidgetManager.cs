@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using RENBEBEX.BOL.Domain.Base;
 using RENBEBEX.BOL.Domain.Dashboards;
 using RENBEBEX.BOL.Domain.Dashboards.ObligationStatusWidget;
 using RENBEBEX.BOL.Domain.Enums.Objects;

@@ -7,7 +7,6 @@ using RENBEBEX.BOL.Domain.Audits;
 using RENBEBEX.BOL.Domain.Enums.Auditing;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Importing;
-using RENBEBEX.BOL.Domain.Enums.Imports;
 
 namespace RENBEBEX.BOL.Managers.Data
 {

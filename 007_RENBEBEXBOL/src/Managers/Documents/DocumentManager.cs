@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using RENBEBEX.BOL.Domain.Base;
 using RENBEBEX.BOL.Domain.Documents;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Users;

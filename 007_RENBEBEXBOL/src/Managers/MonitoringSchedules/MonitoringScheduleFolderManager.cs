@@ -1,5 +1,4 @@
 using RENBEBEX.BOL.Domain.Enums.Objects;
-using RENBEBEX.BOL.Domain.Extensions;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.MonitoringSchedules;

@@ -1,7 +1,6 @@
 using RENBEBEX.BOL.Domain.Enums.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Infrastructure;
-using RENBEBEX.BOL.Domain.Literals;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Extensions;

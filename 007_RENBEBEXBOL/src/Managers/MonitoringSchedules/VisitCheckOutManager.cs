@@ -6,7 +6,6 @@ using RENBEBEX.BOL.Domain.Enums.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.SampleTemplates;
 using RENBEBEX.BOL.Domain.Enums.Variables;
-using RENBEBEX.BOL.Domain.Languages;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.MonitoringSchedules.Visits;
 using RENBEBEX.BOL.Domain.Options;

@@ -5,7 +5,6 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Selections;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Selections;
-using RENBEBEX.BOL.Interfaces.Objects;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.DataQualifiers;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.DataSources;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Objects;

@@ -1,7 +1,6 @@
 using System.Linq;
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.Enums.Security;
-using RENBEBEX.BOL.Domain.Enums.UserGroups;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Domain.Infrastructure;
 using RENBEBEX.BOL.Interfaces.Managers.Security;

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Platform.Objects.HelpMessages;
 using System;
 
 namespace RENBEBEX.BOL.Domain.MonitoringSchedules.Visits

@@ -11,7 +11,6 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Data
 	using RENBEBEX.BOL.Domain.Thresholds;
 	using RENBEBEX.BOL.Domain.Users;
 	using RENBEBEX.BOL.Domain.Variables;
-	using RENBEBEX.BOL.Domain.Visits;
 	using RENBEBEX.DAL.Entities.Datums;
 
     /// <summary>

@@ -3,7 +3,6 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Data
 	using System.Collections.Generic;
 	using RENBEBEX.BOL.ClientData.SitesSamplePoints;
 	using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
-    using RENBEBEX.BOL.ClientData.External.Logger;
 
     /// <summary>
     /// Mutable state for one manual data entry; set the fields, then call CommitData.

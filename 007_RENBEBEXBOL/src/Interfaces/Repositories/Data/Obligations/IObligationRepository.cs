@@ -1,6 +1,5 @@
 using RENBEBEX.BOL.ClientData;
 using RENBEBEX.BOL.Domain.Audits;
-using RENBEBEX.BOL.Domain.Common;
 using RENBEBEX.BOL.Domain.Enums.Obligations;
 using RENBEBEX.BOL.Domain.Enums.Options;
 using RENBEBEX.BOL.Domain.Obligations;
