@@ -1,3 +1,11 @@
+using RENBEBEX.BOL.Domain.Databases;
+using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.Security;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
+
 namespace RENBEBEX.BOL.Managers.Security
 {
     /// <summary>

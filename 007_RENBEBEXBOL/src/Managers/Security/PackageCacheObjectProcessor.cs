@@ -1,3 +1,7 @@
+using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.Security;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+
 namespace RENBEBEX.BOL.Managers.Security
 {
     /// <summary>

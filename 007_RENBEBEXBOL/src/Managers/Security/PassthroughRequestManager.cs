@@ -1,3 +1,11 @@
+using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.BOL.Domain.Security;
+using RENBEBEX.BOL.Interfaces.Domain.Infrastructure;
+using RENBEBEX.BOL.Interfaces.Managers.Passthrough;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Managers.Users;
+
 namespace RENBEBEX.BOL.Managers.Security
 {
     /// <summary>

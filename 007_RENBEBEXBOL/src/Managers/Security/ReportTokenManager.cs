@@ -1,3 +1,9 @@
+using RENBEBEX.BOL.Domain.Reporting;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Reporting;
+using RENBEBEX.BOL.Interfaces.Services.Security;
+
 namespace RENBEBEX.BOL.Managers.Security
 {
     /// <summary>

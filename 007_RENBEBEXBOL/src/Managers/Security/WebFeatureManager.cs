@@ -1,3 +1,10 @@
+using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.Security;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Security;
+using RENBEBEX.BOL.Interfaces.Services.Security;
+
 namespace RENBEBEX.BOL.Managers.Security
 {
     /// <summary>
