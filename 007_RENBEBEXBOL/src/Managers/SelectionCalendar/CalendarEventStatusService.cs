@@ -6,6 +6,7 @@ using RENBEBEX.BOL.Domain.Enums.Calendar;
 using RENBEBEX.BOL.Domain.Enums.TaskRecords;
 using RENBEBEX.BOL.Domain.MonitoringSchedules.Visits;
 using RENBEBEX.BOL.Domain.ScheduledTasks;
+using CalendarStatus = RENBEBEX.BOL.Domain.Enums.Calendar.CalendarStatus;
 
 namespace RENBEBEX.BOL.Managers.SelectionCalendar
 {
