@@ -7,7 +7,7 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Calculations
     /// <summary>
     /// Factor values per location, on top of the shared association operations.
     /// </summary>
-    public interface IFactorLocationRepository : IAssociationRepository
+    public interface IFactorLocationRepository : IAssociationRepository<int>
     {
         Task AddValueAsync(int factorId, FactorValueRow newItem);
 

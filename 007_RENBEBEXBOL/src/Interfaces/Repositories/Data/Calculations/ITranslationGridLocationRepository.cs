@@ -5,7 +5,7 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Calculations
     /// <summary>
     /// Location associations of a translation grid.
     /// </summary>
-    public interface ITranslationGridLocationRepository : IAssociationRepository
+    public interface ITranslationGridLocationRepository : IAssociationRepository<int>
     {
         /// <summary>
         /// Removes every location of the grid.
