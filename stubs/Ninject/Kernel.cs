@@ -330,7 +330,11 @@ namespace Ninject
                     .FirstOrDefault();
             if (chosen == null)
             {
-                throw new ActivationException("Error activating " + type.FullName + ": no constructor whose parameters can all be resolved." + DescribePath(context));
+                var missing = constructors.OrderByDescending(x => x.GetParameters().Length)
+                    .SelectMany(x => x.GetParameters()).FirstOrDefault(x => !CanSatisfy(x, context));
+                throw new ActivationException("Error activating " + type.FullName + ": no constructor whose parameters can all be resolved"
+                    + (missing != null ? " (no binding for parameter " + missing.Name + " of type " + missing.ParameterType.FullName + ")" : string.Empty)
+                    + "." + DescribePath(context));
             }
 
             var arguments = chosen.GetParameters().Select(p =>
