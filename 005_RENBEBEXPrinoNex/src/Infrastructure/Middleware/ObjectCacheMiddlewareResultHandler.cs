@@ -4,7 +4,6 @@ using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Objects;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.UserGroups;
 using RENBEBEX.BOL.Interfaces.Services.Security;
-using RENBEBEX.BOL.Interfaces.Users;
 using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.Extensions.Primitives;
 using System.Globalization;
