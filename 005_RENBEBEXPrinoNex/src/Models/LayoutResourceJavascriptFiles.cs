@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using RENBEBEX.PrinoNex.AppCode.ResourceManagers;
 
 namespace RENBEBEX.PrinoNex.Models
 {

@@ -2,7 +2,6 @@ using System;
 using RENBEBEX.BOL.Domain.Enums.System;
 using RENBEBEX.BOL.Domain.System;
 using RENBEBEX.PrinoNex.Interfaces.Services;
-using RENBEBEX.PrinoNex.RENBEBEXMappingService;
 
 namespace RENBEBEX.PrinoNex.Services
 {

@@ -3,7 +3,6 @@ using System.Security.Authentication;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using RENBEBEX.PrinoNex.Infrastructure.Security;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
 using Microsoft.Extensions.Options;

@@ -1,4 +1,3 @@
-using RENBEBEX.PrinoNex.Infrastructure.Extensions;
 
 using Microsoft.AspNetCore.Authentication;
 

@@ -1,5 +1,4 @@
 using RENBEBEX.BOL.Interfaces.Services.Translations;
-using RENBEBEX.PrinoNex.Infrastructure.Extensions;
 
 using Microsoft.AspNetCore.Razor.TagHelpers;
 

@@ -1,5 +1,4 @@
 using RENBEBEX.BOL.Domain.Users;
-using RENBEBEX.BOL.Interfaces.Managers.Database;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 
 namespace RENBEBEX.PrinoNex.Interfaces.Services

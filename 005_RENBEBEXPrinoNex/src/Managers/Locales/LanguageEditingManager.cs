@@ -9,7 +9,6 @@ using System.IO;
 using System;
 using System.Globalization;
 using RENBEBEX.PrinoNex.Models.Responses.Locales;
-using RENBEBEX.BOL.Interfaces.Domain.Translations;
 using Microsoft.AspNetCore.Http;
 using RENBEBEX.BOL.ClientData.Translations;
 using NUglify.Helpers;

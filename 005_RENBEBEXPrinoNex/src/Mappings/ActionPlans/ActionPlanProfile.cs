@@ -1,6 +1,4 @@
 using AutoMapper;
-using RENBEBEX.PrinoNex.Common.Extensions;
-using RENBEBEX.PrinoNex.Enums;
 using RENBEBEX.PrinoNex.Models;
 using RENBEBEX.BOL.ClientData.ActionCenter;
 

@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Batches;
-using RENBEBEX.BOL.Services.Calendars;
 using RENBEBEX.PrinoNex.Models.Responses.Batch;
 using RENBEBEX.PrinoNex.Models.Responses.Importing;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;

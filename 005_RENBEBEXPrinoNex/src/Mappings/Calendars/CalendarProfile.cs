@@ -8,7 +8,6 @@ using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.PrinoNex.Models.Responses.Calendar;
 using RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.MonitoringSchedules.Visits;
-using RENBEBEX.BOL.Services.Calendars;
 using RENBEBEX.PrinoNex.Domain.Calendars;
 using RENBEBEX.BOL.Domain.Batches;
 using RENBEBEX.BOL.Domain.Data;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Reporting;
-using RENBEBEX.PrinoNex.Models.Responses.Pages;
 using RENBEBEX.PrinoNex.Models.Responses.Security;
-using RENBEBEX.PrinoNex.Models.Requests.Reporting;
 using RENBEBEX.PrinoNex.Models.Responses.Reporting;
 
 namespace RENBEBEX.PrinoNex.Mappings.Reporting

@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.ScheduledTasks;
-using RENBEBEX.PrinoNex.Infra.Responses;
 using RENBEBEX.PrinoNex.Models.Requests.ScheduledTasks;
 using RENBEBEX.PrinoNex.Models.Responses.Documents;
 using RENBEBEX.PrinoNex.Models.Responses.ScheduledTasks;

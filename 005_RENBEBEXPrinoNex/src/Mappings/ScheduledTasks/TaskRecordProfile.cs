@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBEBEX.BOL;
-using RENBEBEX.BOL.Services.Calendars;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.ScheduledTasks;
 

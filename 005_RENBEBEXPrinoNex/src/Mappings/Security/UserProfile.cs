@@ -1,5 +1,4 @@
 using AutoMapper;
-using RENBEBEX.DAL.Gateway.Entities.Identity;
 using RENBEBEX.BOL.Domain.Users;
 using System.Collections.Generic;
 using System;

@@ -3,7 +3,6 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Data;
 using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using RENBEBEX.BOL.Domain.Thresholds;
-using RENBEBEX.BOL.Services.Calendars;
 using RENBEBEX.PrinoNex.Models.Requests.Folders;
 using RENBEBEX.PrinoNex.Models.Requests.Thresholds;
 using RENBEBEX.PrinoNex.Models.Responses.Datum;

@@ -1,8 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Interfaces;
-using RENBEBEX.BOL.Domain.Mvc;
 using RENBEBEX.PrinoNex.AppCode;
-using RENBEBEX.PrinoNex.Extensions;
 using RENBEBEX.PrinoNex.Models.Profile;
 
 namespace RENBEBEX.PrinoNex.Mappings.Users

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 
-using RENBEBEX.PrinoNex.AppCode.ResourceManagers;
 
 namespace RENBEBEX.PrinoNex.Models.Gateway
 {

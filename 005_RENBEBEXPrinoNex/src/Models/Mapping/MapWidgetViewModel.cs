@@ -1,6 +1,4 @@
 using RENBEBEX.BOL.Domain.Mapping;
-using RENBEBEX.BOL.Domain.Sampling;
-using RENBEBEX.BOL.OnPremise.Sampling;
 using System;
 
 #nullable enable

@@ -1,4 +1,3 @@
-using RENBEBEX.PrinoNex.AppCode.ResourceManagers;
 
 namespace RENBEBEX.PrinoNex.Models.ViewModels
 {

@@ -1,6 +1,5 @@
 using BOL;
 using RENBEBEX.PrinoNex.AppCode;
-using RENBEBEX.PrinoNex.AppCode.ResourceManagers;
 
 namespace RENBEBEX.PrinoNex.Models.ViewModels
 {

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.BusinessObjects;
 
 namespace RENBEBEX.PrinoNex.Services.Interface {
     public interface IDataPointValidator {

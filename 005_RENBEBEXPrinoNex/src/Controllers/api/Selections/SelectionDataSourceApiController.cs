@@ -3,6 +3,7 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.DataSources;
 using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Mvc;
+using FC = RENBEBEX.BOL.Domain.Enums.Security.FeatureCode;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Selections;
 

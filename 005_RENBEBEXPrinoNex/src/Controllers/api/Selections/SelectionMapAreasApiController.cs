@@ -14,6 +14,7 @@ using RENBEBEX.BOL.Domain.Mapping;
 using RENBEBEX.PrinoNex.Interfaces.Managers.SamplePoints;
 using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
 using RENBEBEX.PrinoNex.Models.Responses.UserDefinedFields;
+using FC = RENBEBEX.BOL.Domain.Enums.Security.FeatureCode;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Selections;
 

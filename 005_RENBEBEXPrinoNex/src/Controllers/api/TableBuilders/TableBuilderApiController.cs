@@ -1,9 +1,7 @@
 using AutoMapper;
-using RENBEBEX.BOL.Domain.Constants;
 using RENBEBEX.BOL.Domain.Enums.Exports;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
-using RENBEBEX.BOL.Domain.Extensions;
 using RENBEBEX.BOL.Extensions;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Managers.TableBuilders;
@@ -14,7 +12,6 @@ using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using RENBEBEX.PrinoNex.Models.Requests.TableBuilders;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.TableBuilders;
-using RENBEBEX.PrinoNex.Models.Security;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System;
 
 using RENBEBEX.BOL.ClientData.Dashboards.GraphWidget;
-using RENBEBEX.BOL.Interfaces.Graphing.Models;
 
 namespace RENBEBEX.PrinoNex.Models.Api.DTOs
 {

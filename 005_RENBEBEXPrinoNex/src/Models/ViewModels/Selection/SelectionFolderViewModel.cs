@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using AutoMapper;
 
 using RENBEBEX.BOL;
-using RENBEBEX.BOL.ClientData.Reports;
 using RENBEBEX.BOL.Domain;
-using RENBEBEX.PrinoNex.AppCode.Automapper;
 
 namespace RENBEBEX.PrinoNex.Models.ViewModels.Selection
 {

@@ -1,4 +1,3 @@
-using RENBEBEX.PrinoNex.Extensions;
 using System;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.EmbeddedFiles

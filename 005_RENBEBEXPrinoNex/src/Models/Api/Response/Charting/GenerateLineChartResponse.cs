@@ -1,5 +1,4 @@
 using RENBEBEX.BOL.Domain.Charting;
-using RENBEBEX.BOL.Domain.Enums.Charting;
 using System.Collections.Generic;
 using System.Linq;
 

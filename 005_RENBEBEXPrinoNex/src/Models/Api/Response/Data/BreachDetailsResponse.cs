@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Domain.Enums.DataPoints;
 using System;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Data
