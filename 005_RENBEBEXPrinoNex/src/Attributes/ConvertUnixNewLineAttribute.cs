@@ -1,56 +1,35 @@
-using System.Collections;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Mvc.Filters;
 
 namespace RENBEBEX.PrinoNex.Attributes;
 
 /// <summary>
-/// Turns Unix new lines ("\n") into Windows new lines ("\r\n") in the bound action arguments: string
-/// arguments, and the settable string properties of argument objects and of the objects in argument
-/// lists. ConditionalFilterProvider applies it to POST, PATCH and PUT calls under /api.
+/// Turns Unix new lines ("\n" not preceded by "\r") into "\r\n" in the string arguments of an
+/// action and in the writable string properties of its argument objects, so text fields posted to
+/// the API are stored with Windows new lines.
 /// </summary>
-[AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, AllowMultiple = false, Inherited = true)]
 public sealed class ConvertUnixNewLineAttribute : ActionFilterAttribute
 {
-    private static readonly Regex UnixNewLine = new("(?<!\r)\n", RegexOptions.Compiled);
+    private static readonly Regex _unixNewLine = new Regex(@"(?<!\r)\n", RegexOptions.Compiled);
 
     public override void OnActionExecuting(ActionExecutingContext context)
     {
-        foreach (string key in context.ActionArguments.Keys.ToList())
+        foreach (string name in context.ActionArguments.Keys.ToList())
         {
-            object value = context.ActionArguments[key];
-            if (value is string text)
+            object argument = context.ActionArguments[name];
+            if (argument is string text)
             {
-                context.ActionArguments[key] = Convert(text);
+                context.ActionArguments[name] = _unixNewLine.Replace(text, "\r\n");
             }
-            else if (value is IEnumerable list)
+            else if (argument != null)
             {
-                foreach (object item in list)
+                foreach (var property in argument.GetType().GetProperties().Where(x => x.PropertyType == typeof(string) && x.CanRead && x.CanWrite && x.GetIndexParameters().Length == 0))
                 {
-                    ConvertProperties(item);
+                    if (property.GetValue(argument) is string value)
+                    {
+                        property.SetValue(argument, _unixNewLine.Replace(value, "\r\n"));
+                    }
                 }
-            }
-            else
-            {
-                ConvertProperties(value);
-            }
-        }
-    }
-
-    private static string Convert(string text) => text == null ? null : UnixNewLine.Replace(text, "\r\n");
-
-    private static void ConvertProperties(object value)
-    {
-        if (value == null || value.GetType().IsValueType || value is string)
-        {
-            return;
-        }
-        foreach (PropertyInfo property in value.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
-        {
-            if (property.PropertyType == typeof(string) && property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
-            {
-                property.SetValue(value, Convert((string)property.GetValue(value)));
             }
         }
     }
