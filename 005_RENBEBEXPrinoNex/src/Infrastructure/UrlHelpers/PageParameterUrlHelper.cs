@@ -8,6 +8,7 @@ using RENBEBEX.BOL.Interfaces.Services.Security;
 using RENBEBEX.BOL.Services.Infrastructure;
 using Microsoft.AspNetCore.Html;
 using Microsoft.AspNetCore.Mvc;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
 namespace RENBEBEX.PrinoNex.Infrastructure.UrlHelpers;
 

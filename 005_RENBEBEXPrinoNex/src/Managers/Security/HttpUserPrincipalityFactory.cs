@@ -8,6 +8,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.PrinoNex.Managers.Users;
 using Microsoft.AspNetCore.Http;
+using IUserGroupRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.UserGroups.IUserGroupRepository;
 
 namespace RENBEBEX.PrinoNex.Managers.Security
 {
