@@ -3,7 +3,6 @@ using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules;
-using RENBEBEX.DAL.Contexts;
 using RENBEBEX.DAL.Entities.MonitoringSchedules;
 using RENBEBEX.DAL.Results.Objects;
 using Ninject;

@@ -3,7 +3,6 @@ using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.BOL.Exceptions;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules;
 using RENBEBEX.DAL.Entities.MonitoringSchedules;
-using RENBEBEX.DAL.Entities.Repositories.MonitoringSchedules;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using RENBEBEX.BOL.Domain;
-using RENBEBEX.BOL.Domain.Common;
 using RENBEBEX.BOL.Domain.Data;
 using RENBEBEX.BOL.Domain.Enums.Selections;
 using RENBEBEX.BOL.Domain.Infrastructure;
-using RENBEBEX.BOL.Domain.Logger;
 using RENBEBEX.BOL.Domain.Objects;
 using RENBEBEX.BOL.Domain.Selections;
 using RENBEBEX.BOL.Domain.Users;
