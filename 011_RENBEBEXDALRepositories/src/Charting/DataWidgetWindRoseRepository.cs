@@ -2,7 +2,6 @@ namespace RENBEBEX.DAL.Repositories.Charting
 {
     using RENBEBEX.BOL.Domain.Charting;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Charting;
-    using RENBEBEX.BOL.Repositories.Data;
     using RENBEBEX.DAL.Entities;
     using Microsoft.EntityFrameworkCore;
     using System.Linq;

@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
-using RENBEBEX.BOL.DTO.Data.CompletenessCheckers;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.CompletenessCheckers;
 using RENBEBEX.DAL.Results.CompletenessCheckers;
 using Microsoft.EntityFrameworkCore;

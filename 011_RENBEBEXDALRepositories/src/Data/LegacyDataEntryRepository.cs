@@ -6,7 +6,6 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Sites;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
 using RENBEBEX.BOL.Services.Infrastructure;
-using RENBEBEX.DAL.Results.Data;
 using RENBEBEX.DAL.Repositories;
 using RENBEBEX.DAL.Results.Selections;
 using System;

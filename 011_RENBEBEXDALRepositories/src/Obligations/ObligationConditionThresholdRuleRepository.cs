@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Interfaces.Repositories.Data.DataPoint;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 
 
