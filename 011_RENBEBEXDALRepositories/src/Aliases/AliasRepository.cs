@@ -91,8 +91,8 @@ namespace RENBEBEX.DAL.Repositories.Aliases
         {
             return AsyncHelper.Async(() =>
             {
-                // Only the name, importer and user are sent; all filter arguments are left out.
-                return Context.SaveAlias(0, aliasName, (int)objectType, objectId, importerId, userPrincipalities.GetUpdateDesktopUserId());
+                // Only the name, importer and user are sent; every filter argument is null.
+                return Context.SaveAlias(0, aliasName, (int)objectType, objectId, importerId, userPrincipalities.GetUpdateDesktopUserId(), null, null, null, null, null, null, null, null, null, null, null);
             });
         }
     }

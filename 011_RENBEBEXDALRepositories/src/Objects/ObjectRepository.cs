@@ -14,7 +14,7 @@ namespace RENBEBEX.DAL.Repositories.Objects
         {
             // The current culture name is passed to the procedure, which receives it with the
             // object type.
-            return await AsyncHelper.Async(() => Context.GetObjectLastModified(CurrentCultureName, (int)objectType)).ConfigureAwait(false);
+            return await AsyncHelper.Async(() => Context.GetObjectLastModified(CurrentCultureName, (int)objectType, null)).ConfigureAwait(false);
         }
 
         public async Task<DateTime?> GetLastModifiedDateAsync(ObjectType objectType, int objectId)

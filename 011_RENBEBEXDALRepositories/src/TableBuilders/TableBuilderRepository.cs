@@ -106,7 +106,7 @@ namespace RENBEBEX.DAL.Repositories.TableBuilders
                 bool isCommon = tableBuilder.IsCommon;
                 byte? summType = (byte?)tableBuilder.SummaryType;
                 byte? timeseries = (byte?)tableBuilder.TimeSeries;
-                bool supEmpty = tableBuilder.SuppressEmptyColumns;
+                bool? supEmpty = tableBuilder.SuppressEmptyColumns;
                 int userId = userPrincipalities.GetDesktopUserId();
 
                 return context.SaveTableBuilder(tableId, name, highlight, isCommon, summType, timeseries, supEmpty, userId, cloneTableBuilderId, tableBuilder.DrillDownListTableId);
@@ -128,7 +128,7 @@ namespace RENBEBEX.DAL.Repositories.TableBuilders
                 bool isCommon = tableBuilder.IsCommon;
                 byte? summType = (byte?)tableBuilder.SummaryType;
                 byte? timeseries = (byte?)tableBuilder.TimeSeries;
-                bool supEmpty = tableBuilder.SuppressEmptyColumns;
+                bool? supEmpty = tableBuilder.SuppressEmptyColumns;
                 int userId = userPrincipalities.GetDesktopUserId();
 
                 // No clone source is passed on update; only AddAsync can copy from another table.
