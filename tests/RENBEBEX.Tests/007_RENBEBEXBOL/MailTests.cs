@@ -117,6 +117,18 @@ public class MailTests
         Assert.False(email.IsBounceBack);
     }
 
+    [Fact]
+    public void The_server_factories_pick_the_protocol_and_refuse_an_unknown_one()
+    {
+        var incoming = new IncomingEmailServerFactory();
+
+        Assert.IsType<Pop3Service>(incoming.GetServer(new AccountSettings { IncomingProtocol = 0 }));
+        Assert.IsType<ImapService>(incoming.GetServer(new AccountSettings { IncomingProtocol = 1 }));
+        Assert.IsType<ExchangeOnlineService>(incoming.GetServer(new AccountSettings { IncomingProtocol = 1, IncomingAuthentication = EmailAuthentication.ExchangeOnline }));
+        Assert.Throws<NotImplementedException>(() => incoming.GetServer(new AccountSettings { IncomingProtocol = 2 }));
+        Assert.IsType<SMTPService>(new OutgoingEmailServerFactory().GetServer(new AccountSettings { OutgoingAuthentication = EmailAuthentication.PlainText }));
+    }
+
     /// <summary>A minimal SMTP server on this machine that accepts one message.</summary>
     private static async Task<(List<string> Recipients, string Eml)> ReceiveOneMessageAsync(TcpListener listener)
     {
