@@ -33,6 +33,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using VariableType = RENBEBEX.BOL.Domain.Enums.Variables.VariableType;
 
 namespace RENBEBEX.BOL.Managers.MonitoringSchedules;
 
