@@ -3,6 +3,7 @@ using System.Data;
 
 namespace RENBEBEX.BOL.Domain.Reporting
 {
+    using DataTable = global::System.Data.DataTable;
     /// <summary>
     /// The outcome code of a report run, plus its table. Data can be null, for example when the run
     /// produced nothing.

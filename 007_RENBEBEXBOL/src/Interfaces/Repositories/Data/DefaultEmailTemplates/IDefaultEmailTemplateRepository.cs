@@ -1,3 +1,4 @@
+using RENBEBEX.DAL;
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.DefaultEmailTemplates
 {
 	using System.Collections.Generic;
