@@ -15,10 +15,6 @@ public class AspNetCoreKernel : KernelBase
     private IServiceProviderIsService _isService;
     private ILogger _logger;
 
-    public AspNetCoreKernel(params INinjectModule[] modules) : this(new NinjectSettings(), modules)
-    {
-    }
-
     public AspNetCoreKernel(INinjectSettings settings, params INinjectModule[] modules) : base(settings, modules)
     {
     }

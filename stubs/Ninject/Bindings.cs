@@ -39,7 +39,6 @@ namespace Ninject.Syntax
 {
     public interface IBindingToSyntax<T>
     {
-        IBindingWhenInNamedWithOrOnSyntax<T> ToSelf();
         IBindingWhenInNamedWithOrOnSyntax<TImplementation> To<TImplementation>() where TImplementation : T;
         IBindingWhenInNamedWithOrOnSyntax<T> To(Type implementation);
         IBindingWhenInNamedWithOrOnSyntax<T> ToMethod(Func<IContext, T> method);
@@ -72,8 +71,6 @@ namespace Ninject.Syntax
         }
 
         public IBinding Binding => _binding;
-
-        public IBindingWhenInNamedWithOrOnSyntax<T> ToSelf() => To(_binding.Service);
 
         public IBindingWhenInNamedWithOrOnSyntax<TImplementation> To<TImplementation>() where TImplementation : T
         {

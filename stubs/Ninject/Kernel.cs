@@ -17,7 +17,6 @@ namespace Ninject
 {
     public interface INinjectSettings
     {
-        bool LoadExtensions { get; }
     }
 
     public class NinjectSettings : INinjectSettings
@@ -40,12 +39,10 @@ namespace Ninject
 
     public interface IKernel : IServiceProvider, IDisposable
     {
-        INinjectSettings Settings { get; }
         void Load(params INinjectModule[] modules);
         void Load(params Assembly[] assemblies);
         void Load<TModule>() where TModule : INinjectModule, new();
         void AddBinding(IBinding binding);
-        IEnumerable<IBinding> GetBindings(Type service);
         T Get<T>(params IParameter[] parameters);
         object Get(Type service, params IParameter[] parameters);
         bool Release(object instance);
@@ -62,11 +59,8 @@ namespace Ninject
 
         protected KernelBase(INinjectSettings settings, params INinjectModule[] modules)
         {
-            Settings = settings ?? new NinjectSettings();
             Load(modules ?? new INinjectModule[0]);
         }
-
-        public INinjectSettings Settings { get; }
 
         public void Load(params INinjectModule[] modules)
         {
@@ -397,10 +391,6 @@ namespace Ninject
     public class StandardKernel : KernelBase
     {
         public StandardKernel(params INinjectModule[] modules) : base(new NinjectSettings(), modules)
-        {
-        }
-
-        public StandardKernel(INinjectSettings settings, params INinjectModule[] modules) : base(settings, modules)
         {
         }
     }

@@ -24,12 +24,6 @@ namespace Ninject.Parameters
             _valueCallback = x => value;
         }
 
-        public ConstructorArgument(string name, Func<IContext, object> valueCallback)
-        {
-            Name = name;
-            _valueCallback = valueCallback;
-        }
-
         public string Name { get; }
 
         public object GetValue(IContext context) => _valueCallback(context);
@@ -41,8 +35,6 @@ namespace Ninject.Activation
     public interface IContext
     {
         IKernel Kernel { get; }
-        IBinding Binding { get; }
-        ICollection<IParameter> Parameters { get; }
     }
 
     internal class Context : IContext
