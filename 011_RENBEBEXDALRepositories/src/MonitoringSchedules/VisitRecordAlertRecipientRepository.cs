@@ -27,7 +27,7 @@ public class VisitRecordAlertRecipientRepository : BaseRepository, IVisitRecordA
     
     public Task<IEnumerable<KeyValuePair<AlertType, int>>> GetForAsync(int visitId)
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<KeyValuePair<AlertType, int>>>(() =>
         {
             var recipients = Context.GetVisitRecordAlertRecipients(visitId);
             var list = new List<KeyValuePair<AlertType, int>>();
@@ -40,11 +40,11 @@ public class VisitRecordAlertRecipientRepository : BaseRepository, IVisitRecordA
                 // The flags are checked one by one, so a row with no flags set adds nothing.
                 if (recepient.bMissingResults)
                 {
-                    list.Add(new KeyValuePair<AlertType, int>(AlertType.MissingResult, recepient.lContactId));
+                    list.Add(new KeyValuePair<AlertType, int>(AlertType.MissingResults, recepient.lContactId));
                 }
                 if (recepient.bMissingSamples)
                 {
-                    list.Add(new KeyValuePair<AlertType, int>(AlertType.MissingSample, recepient.lContactId));
+                    list.Add(new KeyValuePair<AlertType, int>(AlertType.MissingSamples, recepient.lContactId));
                 }
                 
                 if (recepient.bReminder)

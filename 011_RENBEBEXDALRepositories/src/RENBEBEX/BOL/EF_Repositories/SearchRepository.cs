@@ -7,6 +7,7 @@ using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.DAL;
 using RENBEBEX.DAL.Repositories;
+using RENBEBEX.DAL.Results.Objects;
 
 namespace RENBEBEX.BOL.EF_Repositories;
 
