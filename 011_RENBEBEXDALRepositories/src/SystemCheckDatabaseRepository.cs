@@ -48,12 +48,12 @@ namespace RENBEBEX.DAL.Repositories
                         if (reader.HasRows)
                         {
                             reader.Read();
-                            result.Status = StatusColour.Good;
+                            result.Status = StatusColour.Green;
                             result.Details = string.Format(CultureInfo.InvariantCulture, "Connected to database {0} OK", details.DisplayName);
                         }
                         else
                         {
-                            result.Status = StatusColour.Warning;
+                            result.Status = StatusColour.Yellow;
                             result.Details = string.Format(CultureInfo.InvariantCulture, "Connected to database {0} but database is NOT a MonitorPro database", details.DisplayName);
                         }
                     }
@@ -61,7 +61,7 @@ namespace RENBEBEX.DAL.Repositories
                 catch (Exception)
                 {
                     result.Details = string.Format(CultureInfo.InvariantCulture, "Unable to connect to database {0}. Check the server and database name details are correct via the database setup page.", details.DisplayName);
-                    result.Status = StatusColour.Error;
+                    result.Status = StatusColour.Red;
                 }
                 finally
                 {

@@ -42,9 +42,9 @@ public class OptionsRepository : BaseRepository, IOptionsRepository
     public async Task<SenderResponseMode> GetSenderResponseModeAsync()
     {
         var value = await GetOptionsValueAsync(_responseToEmailSenderTypeOptionName).ConfigureAwait(false);
-        // A missing, empty or non-numeric value falls back to Disabled. A numeric value is cast
+        // A missing, empty or non-numeric value falls back to NoResponse. A numeric value is cast
         // without a range check, so an undefined number still comes back as a mode.
-        var mode = SenderResponseMode.Disabled;
+        var mode = SenderResponseMode.NoResponse;
         if (!string.IsNullOrEmpty(value) && int.TryParse(value, out var intMode))
         {
             mode = (SenderResponseMode)intMode;
