@@ -29,3 +29,20 @@ namespace RENBEBEX.Tests.Web
         }
     }
 }
+
+namespace RENBEBEX.Tests.Web
+{
+    /// <summary>The designer classes of both resource folders read their embedded .resx.</summary>
+    public class StringResourceTests
+    {
+        [Fact]
+        public void BothStringClasses_ReadTheirEmbeddedResources()
+        {
+            Assert.Equal("Dashboard Name required", RENBEBEX.PrinoNex.App_GlobalResources.String.DashboardNameRequired);
+
+            Type resources = typeof(RENBEBEX.PrinoNex.App_GlobalResources.String).Assembly.GetType("Resources.String", throwOnError: true);
+            object value = resources.GetProperty("AccessDenied", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Assert.Equal("You do not have permission to use EnviroMaster eSDS.", value);
+        }
+    }
+}
