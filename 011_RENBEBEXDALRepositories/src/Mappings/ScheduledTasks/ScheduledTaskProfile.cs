@@ -18,7 +18,7 @@ namespace RENBEBEX.DAL.Repositories.Mappings.ScheduledTasks
             // unmapped, and tasks built here hold defaults in those members.
             CreateMap<usp_ScheduledTask_List_Result, ScheduledTask>()
                 .ForMember(d => d.Id, o => o.MapFrom(s => s.lScheduledTaskID))
-                .ForMember(d => d.Status, o => o.MapFrom(s => (Status)s.yScheduledTaskStatusID))
+                .ForMember(d => d.Status, o => o.MapFrom(s => (Status)s.lStatusID))
                 .ForMember(d => d.StartDate, o => o.MapFrom(s => s.dtStart))
                 .ForMember(d => d.StopDate, o => o.MapFrom(s => s.dtStop))
                 .ForMember(d => d.HasPredefinedStartDate, o => o.Ignore())
@@ -113,7 +113,7 @@ namespace RENBEBEX.DAL.Repositories.Mappings.ScheduledTasks
                 .ForMember(d => d.SkipNoBreaches, o => o.MapFrom(s => s.bSkipIfNoThresholds))
                 .ForMember(d => d.SkipNoNewData, o => o.MapFrom(s => s.bSkipIfNoNewData))
                 .ForMember(d => d.HasPredefinedStartDate, o => o.MapFrom(s => s.bStartFromFixedDate))
-                .ForMember(d => d.Status, o => o.MapFrom(s => (Status)s.yScheduledTaskStatusID))
+                .ForMember(d => d.Status, o => o.MapFrom(s => (Status)s.lStatusID))
                 .ForMember(d => d.HasPredefinedEndDate, o => o.MapFrom(s => s.bStopAtFixedDate))
                 .ForMember(d => d.IsTaskTracking, o => o.MapFrom(s => s.bTaskTracking))
                 .ForMember(d => d.EscalationSubject, o => o.MapFrom(s => s.sTaskEscalationSubject))
@@ -153,6 +153,12 @@ namespace RENBEBEX.DAL.Repositories.Mappings.ScheduledTasks
                 .ForMember(d => d.Id, o => o.MapFrom(s => s.lScheduledTaskID))
                 .ForMember(d => d.Name, o => o.MapFrom(s => s.sTaskName))
                 .ForMember(d => d.IsLinked, o => o.MapFrom(s => s.IsLinked == 1));
+
+            // The tasks of a folder come through its link rows, so each of them is linked.
+            CreateMap<tblScheduledTask, ScheduledTaskFolderItem>()
+                .ForMember(d => d.Id, o => o.MapFrom(s => s.lScheduledTaskID))
+                .ForMember(d => d.Name, o => o.MapFrom(s => s.sTaskName))
+                .ForMember(d => d.IsLinked, o => o.MapFrom(_ => true));
         }
     }
 }
