@@ -6,6 +6,7 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Filters;
 using Microsoft.EntityFrameworkCore;
+using RENBEBEX.DAL.Entities.CustomFiltering;
 
 namespace RENBEBEX.DAL.Repositories.Filters
 {
@@ -50,7 +51,7 @@ namespace RENBEBEX.DAL.Repositories.Filters
 
         public async Task<Filter> SaveFilterForObligationsAsync(Filter filter, Dictionary<int, string> currentMapping)
         {
-            var tblFilter = _mapper.Map<tblFilter>(filter);
+            var tblFilter = _mapper.Map<RENBEBEX.DAL.Entities.CustomFiltering.tblFilter>(filter);
             // Always overwritten so the filter is listed by GetFiltersForObligationsAsync, which
             // selects on this object type.
             tblFilter.lObjectTypeId = 160;

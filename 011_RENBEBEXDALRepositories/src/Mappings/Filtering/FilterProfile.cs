@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.DAL.Repositories;
+using RENBEBEX.DAL.Entities.CustomFiltering;
 
 namespace RENBEBEX.DAL.Repositories.Mappings.Filtering
 {
