@@ -1,6 +1,7 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Mapping;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using RENBEBEX.DAL.Entities.Mapping;
 using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL.Repositories;
