@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
 using RENBEBEX.DAL.Entities;
+using RENBEBEX.DAL.Entities.UserDefinedFields;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
 
@@ -119,7 +120,7 @@ namespace RENBEBEX.DAL.Repositories.UserDefinedFields
             }
 
             // Remove group from any conditions.
-            foreach (var tblObligation_Condition in Context.tblObligation_Condition.Where(x => x.lUdfGroupId == groupEntity.lUdfGroupId))
+            foreach (var tblObligation_Condition in Context.tblObligationCondition.Where(x => x.lUdfGroupId == groupEntity.lUdfGroupId))
             {
                 tblObligation_Condition.lUdfGroupId = null;
             }

@@ -3,6 +3,7 @@ using RENBEBEX.BOL;
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
 using RENBEBEX.DAL.Entities;
+using RENBEBEX.DAL.Entities.UserDefinedFields;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Concurrent;
@@ -133,7 +134,7 @@ namespace RENBEBEX.DAL.Repositories.UserDefinedFields
 		{
 			return AsyncHelper.Async(() =>
 			{
-				var result = Context.GetUdfsForGroup(null, id);
+				var result = Context.GetUdfsForGroup(id);
 				// Sorting happens in memory on the procedure result before mapping.
 				var orderedResult = _mapper.Map<IEnumerable<UserDefinedField>>(result.OrderBy(y => y.lOrder));
 
@@ -151,7 +152,7 @@ namespace RENBEBEX.DAL.Repositories.UserDefinedFields
 		{
 			return AsyncHelper.Async(() =>
 			{
-				var result = Context.GetUdfsForGroup((int)objectType, groupId);
+				var result = Context.GetUdfsForGroup(groupId);
 				var orderedResult = _mapper.Map<IEnumerable<UserDefinedField>>(result.OrderBy(y => y.lOrder));
 
 				foreach (var field in orderedResult)
@@ -217,13 +218,13 @@ namespace RENBEBEX.DAL.Repositories.UserDefinedFields
 				// Remove groups not in the current list
 				foreach (var groupId in Context.tblUdfGroup_Udfs.Where(x => x.lUdfId == udfId).Select(x => x.lUdfGroupId).AsEnumerable().Where(x => !groupIds.Contains(x)))
 				{
-					Context.RemoveUserDefinedFieldFromUserDefinedFieldGroup(groupId, udfId);
+					Context.RemoveUdfFromGroup(groupId, udfId);
 				}
 
 				// Add groups
 				foreach (var groupId in groupIds)
 				{
-					Context.AddUserDefinedFieldToUserDefinedFieldGroup(groupId, udfId);
+					Context.AddUdfToGroup(groupId, udfId);
 				}
 			});
 		}
