@@ -24,6 +24,8 @@ namespace RENBEBEX.BOL.Enums
 
         Date,
 
-        Boolean
+        Boolean,
+        // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+        Integer
     }
 }

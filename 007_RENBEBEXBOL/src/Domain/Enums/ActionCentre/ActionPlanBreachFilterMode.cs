@@ -13,6 +13,8 @@ namespace RENBEBEX.BOL.Domain.Enums.ActionCentre
     /// <summary>
     ///   Ignored mode.
     /// </summary>
-    IgnoredMode
+    IgnoredMode,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    AllBreaches
   }
 }

@@ -28,6 +28,9 @@ namespace RENBEBEX.BOL.Domain.Enums.ActionCentre
     /// <summary>
     ///   Open, with no task in progress yet (the name new tasks and the action plan mapping use).
     /// </summary>
-    NotStarted = Open
+    NotStarted = Open,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Unassigned = 4,
+    Completed = 5
   }
 }

@@ -10,5 +10,8 @@ public enum CalculationType
     Aggregate,
     Specific,
     TranslationGrid,
-    Custom
+    Custom,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    DesktopDataExchange,
+    None
 }

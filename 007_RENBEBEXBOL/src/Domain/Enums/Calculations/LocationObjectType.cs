@@ -8,5 +8,11 @@ public enum LocationObjectType
     All,
     SamplePoint,
     Site,
-    SamplePointGroup
+    SamplePointGroup,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Database,
+    Group,
+    Location,
+    Sampt,
+    Unknown
 }

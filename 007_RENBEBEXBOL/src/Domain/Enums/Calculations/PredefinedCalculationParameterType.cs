@@ -10,5 +10,9 @@ public enum PredefinedCalculationParameterType
     Text,
     Numeric,
     Date,
-    Boolean
+    Boolean,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Integer,
+    String,
+    DateTime
 }

@@ -14,5 +14,10 @@ public enum DatabaseStatus
     // The names the current service (015) reports an add or update under.
     Failed = noconnection,
     Updated = okconnection,
-    Added = addednew
+    Added = addednew,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    DatabaseExists = restored + 1,
+    SaveError,
+    Saved,
+    PreviousDatabaseRecovered
 }

@@ -12,5 +12,7 @@ public enum SenderResponseMode
     // The names the current service (015) reads the option under.
     NoResponse = None,
     ReplyToSender = Always,
-    NotifyIfOnList = OnlySenders
+    NotifyIfOnList = OnlySenders,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Disabled = OnlySenders + 1
 }

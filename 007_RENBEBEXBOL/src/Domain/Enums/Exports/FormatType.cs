@@ -14,5 +14,9 @@ public enum FormatType
     GridExcel = 5,
     ListExcel = 6,
     VisitRecordPlan = 7,
-    VisitRecordCompletenessReport = 8
+    VisitRecordCompletenessReport = 8,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    APPLICATION = 9,
+    DEFAULT = 10,
+    MPREXCEL = 11
 }

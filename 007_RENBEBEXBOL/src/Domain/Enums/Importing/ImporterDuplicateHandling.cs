@@ -9,5 +9,10 @@ public enum ImporterDuplicateHandling
     OverwriteExisting = 1,
     DoNotOverwrite = 2,
     Discard = 3,
-    DoNotOverwritePartialDuplicates = 4
+    DoNotOverwritePartialDuplicates = 4,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    AllowDuplicate = 5,
+    Fail = 6,
+    ReplaceExisting = 7,
+    UpdateExisting = 8
 }

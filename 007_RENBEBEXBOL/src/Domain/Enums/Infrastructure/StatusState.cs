@@ -8,5 +8,7 @@ public enum StatusState
     Active,
     Deleted,
     Archived,
-    Unapproved
+    Unapproved,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    NA
 }

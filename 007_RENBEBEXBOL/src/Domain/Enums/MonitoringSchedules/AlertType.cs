@@ -12,5 +12,14 @@ public enum AlertType
     Reminder = 1,
     SamplingComplete = 5,
     StatusReport = 4,
-    FieldReport = 6
+    FieldReport = 6,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    DataStatusReport = 7,
+    FieldStatusReport = 8,
+    MissedQuantity = 9,
+    NoData = 10,
+    NonConformingResult = 11,
+    QCDataReport = 12,
+    MissingResult = 13,
+    MissingSample = 14
 }

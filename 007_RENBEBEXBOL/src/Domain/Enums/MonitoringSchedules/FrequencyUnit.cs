@@ -10,5 +10,7 @@ public enum FrequencyUnit
     Days,
     Weeks,
     Months,
-    Years
+    Years,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Hours
 }

@@ -9,6 +9,25 @@ public enum GridMode
     ManageByVariables = 1,
     ManageBySuites = 2,
     ManageBySuitesAndVariables = 3,
-    ManageBySampleTemplates = 4
+    ManageBySampleTemplates = 4,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Variables = ManageByVariables,
+    Suites = ManageBySuites,
+    SuitesAndVariables = ManageBySuitesAndVariables,
+    SampleTemplates = ManageBySampleTemplates,
+    Simple = 5,
+    FullImport = 6,
+    SchedulePerVisit = 7,
+    NotHierarchical = 8,
+    HierarchicalUsingTestCosts = 9,
+    HierarchicalUsingManualVariables = 10,
+    HierarchicalForCustomBulkOnly = 11,
+    Variable = 12,
+    VariableUser = 13,
+    InvariableUser = 14,
+    Sample = 15,
+    Gauging = 16,
+    ExcludeFromSuites = 17,
+    IncludeFromSuites = 18
 
 }

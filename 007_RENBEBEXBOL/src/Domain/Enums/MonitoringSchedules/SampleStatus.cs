@@ -8,5 +8,9 @@ public enum SampleStatus
     Pending,
     SampleTaken,
     SampleNotTaken,
-    NotRequired
+    NotRequired,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Required,
+    Incomplete,
+    NotScheduled
 }

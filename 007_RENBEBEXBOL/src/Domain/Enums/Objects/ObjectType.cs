@@ -94,5 +94,11 @@ public enum ObjectType
     /// <summary>
     /// The last value is 187; a new type needs a number not yet used, not the next line's place.
     /// </summary>
-    CalculationRun = 187
+    CalculationRun = 187,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Department = 188,
+    Location = 189,
+    MonitoringProject = 190,
+    SampleGauging = 191,
+    EnvironmentalDataType = 192
 }

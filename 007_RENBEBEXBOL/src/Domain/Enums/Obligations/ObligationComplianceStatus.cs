@@ -8,5 +8,9 @@ public enum ObligationComplianceStatus
     NotSet = -1,
     NonCompliant = 0,
     NonCompliantButNotSignificant = 1,
-    Compliant = 2
+    Compliant = 2,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    FullyCompliant = 3,
+    PartiallyCompliant = 4,
+    Unknown = 5
 }

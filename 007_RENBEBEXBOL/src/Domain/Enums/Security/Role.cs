@@ -10,5 +10,7 @@ public enum Role
     Manager = 2,
     StandardUser = 3,
     ReadOnlyUser = 4,
-    Supervisor = 5
+    Supervisor = 5,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    IXNEDEXGlobalAdministrator = 6
 }

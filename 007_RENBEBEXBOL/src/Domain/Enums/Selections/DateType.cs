@@ -6,5 +6,8 @@ namespace RENBEBEX.BOL.Domain.Enums.Selections;
 public enum DateType
 {
     Sampled = 0,
-    ImportedUpdated = 2
+    ImportedUpdated = 2,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Indexed = 1,
+    LastUpdate = 3
 }

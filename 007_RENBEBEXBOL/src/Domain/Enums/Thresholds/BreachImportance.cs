@@ -11,5 +11,9 @@ public enum BreachImportance
 
     Warning = 200, 
     InternalBreach = 100,  
-    None = 0
+    None = 0,
+    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    Concern = 500,
+    Do_Not_Use = 600,
+    UpperLimit = 700
 }

@@ -24,6 +24,14 @@ namespace RENBEBEX.BOL.Domain.Enums.Variables
         Time = 15,
         Containers = 16,
         Multiselect = 17,
-        SamplePointInstructions = 18
+        SamplePointInstructions = 18,
+        // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones. (On/off, true/false and yes/no are the Check* types; the _Event forms are the Change* types.)
+        OnOff = CheckOnOff,
+        OnOff_Event = ChangeOnOff,
+        TrueFalse = CheckTrueFalse,
+        TrueFalse_Event = ChangeTrueFalse,
+        YesNo = CheckYesNo,
+        YesNo_Event = ChangeYesNo,
+        LongText = 19
     }
 }

@@ -8,7 +8,7 @@ public interface IOptionsTypeConversionService
     /// <summary>
     /// isYesNo chooses the yes/no form of a boolean.
     /// </summary>
-    string FromBool(bool value, bool isYesNo);
+    string FromBool(bool value, bool isYesNo = false);
 
     string FromDouble(double value);
 
