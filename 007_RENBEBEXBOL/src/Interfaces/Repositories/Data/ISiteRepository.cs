@@ -11,9 +11,9 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data
     /// </summary>
     public interface ISiteRepository
     {
-        Task<BOL.Domain.Site> GetAsync(int siteId);
+        Task<BOL.Domain.Sites.Site> GetAsync(int siteId);
 
-        Task<IEnumerable<BOL.Domain.Site>> GetAllSitesAsync();
+        Task<IEnumerable<BOL.Domain.Sites.Site>> GetAllSitesAsync();
 
         /// <summary>
         /// Unlike GetAllSitesAsync, this returns id and name pairs limited to the selection.
@@ -37,6 +37,6 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data
         /// </summary>
         Task SaveForSelectionAsync(int selectionId, IEnumerable<int> siteIds, bool clearExisting);
 
-        Task<IEnumerable<BOL.Domain.Site>> GetForUserAsync(UserPrincipalities userPrincipalities);
+        Task<IEnumerable<BOL.Domain.Sites.Site>> GetForUserAsync(UserPrincipalities userPrincipalities);
     }
 }

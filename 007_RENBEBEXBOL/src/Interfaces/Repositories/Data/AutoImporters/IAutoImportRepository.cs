@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.Importers;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.AutoImporters
 {
