@@ -2,6 +2,7 @@ using RENBEBEX.BOL.ClientData.Search;
 using RENBEBEX.BOL.Domain.Users;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Interfaces
 {

@@ -1,5 +1,6 @@
 using RENBEBEX.BOL.ClientData.Search;
 using System.Collections.Generic;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Interfaces {
     public interface ISearchRepository {

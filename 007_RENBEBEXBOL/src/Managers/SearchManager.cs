@@ -3,6 +3,7 @@ using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Selections;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using ISearchRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.ISearchRepository;
 
 namespace RENBEBEX.BOL.Managers

@@ -1,5 +1,6 @@
 using System;
 using RENBEBEX.BOL.Enums;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Domain.Calculations;
 

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Interfaces.Managers
 {

@@ -1,5 +1,6 @@
 using RENBEBEX.BOL.Domain.Users;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Interfaces.Managers.Security
 {

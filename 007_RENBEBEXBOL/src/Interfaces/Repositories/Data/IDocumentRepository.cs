@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Domain.Documents;
 using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data
 {

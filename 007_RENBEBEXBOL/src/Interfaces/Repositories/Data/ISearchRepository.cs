@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.ClientData.Search;
 using RENBEBEX.BOL.Domain.Users;
 using System.Collections.Generic;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data
 {

@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.Domain.Enums.ObjectLogs;
 using RENBEBEX.BOL.Domain.Users;
 using System.Threading.Tasks;
+using ObjectType = RENBEBEX.BOL.Domain.Enums.Objects.ObjectType;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.ObjectLogs
 {

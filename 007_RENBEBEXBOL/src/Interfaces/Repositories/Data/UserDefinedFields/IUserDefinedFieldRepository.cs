@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields
 {
