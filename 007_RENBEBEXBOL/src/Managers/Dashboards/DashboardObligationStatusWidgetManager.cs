@@ -22,6 +22,7 @@ using RENBEBEX.DAL.Gateway;
 using Newtonsoft.Json;
 
 namespace RENBEBEX.BOL.Managers.Dashboards;
+using ObjectType = RENBEBEX.BOL.Domain.Enums.Objects.ObjectType;
 
 public class DashboardObligationStatusWidgetManager : IDashboardObligationStatusWidgetManager {
 	private readonly IDashboardWidgetRepository _dashboardWidgetRepository;

@@ -10,6 +10,7 @@ using RENBEBEX.BOL.Domain.Obligations;
 
 namespace RENBEBEX.BOL.Managers.Obligations
 {
+    using ObjectType = RENBEBEX.BOL.Domain.Enums.Objects.ObjectType;
     /// <summary>
     /// Manages obligation groups and the obligations linked to each group.
     /// </summary>
