@@ -7,6 +7,7 @@ using RENBEBEX.BOL.Domain.Audits;
 using RENBEBEX.BOL.Domain.Enums.Auditing;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Importing;
+using RENBEBEX.BOL.Domain.Enums.Importing;
 
 namespace RENBEBEX.BOL.Managers.Data
 {
@@ -152,7 +153,7 @@ namespace RENBEBEX.BOL.Managers.Data
                 { $"{ImportStatusKey}_{(int)ImportStatus.PartialFailureInvalidRecords}", _translationService.GetTranslation("PartialFailureInvalidRecords") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.PartialFailureUnresolved}", _translationService.GetTranslation("PartialFailureUnresolved") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.Uncommitted}", _translationService.GetTranslation("Uncommitted") },
-                { $"{ImportStatusKey}_{(int)ImportStatus.UncommittedDuplicates}", _translationService.GetTranslation("UncommittedDuplicates") },
+                { $"{ImportStatusKey}_{(int)ImportStatus.uncommittedDuplicates}", _translationService.GetTranslation("UncommittedDuplicates") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.UncommittedUnresolved}", _translationService.GetTranslation("UncommittedUnresolved") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.UncommittedInvalidRecords}", _translationService.GetTranslation("UncommittedInvalidRecords") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.Success}", _translationService.GetTranslation("Success") },
@@ -161,16 +162,16 @@ namespace RENBEBEX.BOL.Managers.Data
                 { $"{ImportStatusKey}_{(int)ImportStatus.Invalidated}", _translationService.GetTranslation("Invalidated") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.Removed}", _translationService.GetTranslation("Removed") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.Pending}", _translationService.GetTranslation("Pending") },
-                { $"{ImportStatusKey}_{(int)ImportStatus.PartiallyCommitted}", _translationService.GetTranslation("PartiallyCommitted") },
-                { $"{ImportStatusKey}_{(int)ImportStatus.ManualSuccess}", _translationService.GetTranslation("ManualSuccess") },
+                { $"{ImportStatusKey}_{(int)ImportStatus.PartialCommitted}", _translationService.GetTranslation("PartiallyCommitted") },
+                { $"{ImportStatusKey}_{(int)ImportStatus.SuccessManual}", _translationService.GetTranslation("ManualSuccess") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.RejectedDueToFilter}", _translationService.GetTranslation("RejectedDueToFilter") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.RawFileCaptured}", _translationService.GetTranslation("RawFileCaptured") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.PreProcessorSuccessful}", _translationService.GetTranslation("PreProcessorSuccessful") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.PreProcessorAborted}", _translationService.GetTranslation("PreProcessorAborted") },
-                { $"{ImportStatusKey}_{(int)ImportStatus.PreProcessorUnknownError}", _translationService.GetTranslation("PreProcessorUnknownError") },
+                { $"{ImportStatusKey}_{(int)ImportStatus.PreProcessUnknownError}", _translationService.GetTranslation("PreProcessorUnknownError") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.PreProcessorNotRequired}", _translationService.GetTranslation("PreProcessorNotRequired") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.FailedToMigrateFile}", _translationService.GetTranslation("FailedToMigrateFile") },
-                { $"{ImportStatusKey}_{(int)ImportStatus.FailedImporterTypeNotSupported}", _translationService.GetTranslation("FailedImporterTypeNotSupported") },
+                { $"{ImportStatusKey}_{(int)ImportStatus.FailedUnsupportedImporterType}", _translationService.GetTranslation("FailedImporterTypeNotSupported") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.FailedValueColumnMissing}", _translationService.GetTranslation("FailedValueColumnMissing") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.FailedToTransfer}", _translationService.GetTranslation("FailedToTransfer") },
                 { $"{ImportStatusKey}_{(int)ImportStatus.FailedToInitialiseTransfer}", _translationService.GetTranslation("FailedToInitialiseTransfer") },

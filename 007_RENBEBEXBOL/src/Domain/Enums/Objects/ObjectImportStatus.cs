@@ -9,5 +9,9 @@ public enum ObjectImportStatus
     Uploaded,
     Applied,
     PartiallyApplied,
-    Abandoned
+    Abandoned,
+    // The outcomes ObjectImportManager reports; stored values unknown, numbered after the existing ones.
+    DryRunCompleted,
+    CompleteWithErrors,
+    Complete
 }

@@ -7,5 +7,7 @@ public enum Status
 {
     Active,
     Deleted,
-    Archived
+    Archived,
+    // Unapproved as in Infrastructure.StatusState (3), whose first three values match these; ScheduledTaskAuditManager reads it.
+    Unapproved = 3
 }
