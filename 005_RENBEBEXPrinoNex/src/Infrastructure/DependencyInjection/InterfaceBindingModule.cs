@@ -47,6 +47,11 @@ using Ninject.Modules;
 using Ninject.Parameters;
 using Ninject.Syntax;
 using Ninject.Web.Common;
+// 007 also builds older copies of these in RENBEBEX.BOL.Interfaces; the repositories and managers bound here use these.
+using ICustomFormSchedule6Repository = RENBEBEX.BOL.Interfaces.Repositories.Data.CustomForms.ICustomFormSchedule6Repository;
+using IImpersonateRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.Security.IImpersonateRepository;
+using IPictureLayerRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Mapping.IPictureLayerRepository;
+using ITranslationService = RENBEBEX.BOL.Interfaces.Services.Translations.ITranslationService;
 
 namespace RENBEBEX.PrinoNex.Infrastructure.DependencyInjection
 {
