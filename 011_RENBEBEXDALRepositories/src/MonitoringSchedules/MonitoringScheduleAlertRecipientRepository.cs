@@ -40,7 +40,7 @@ public class MonitoringScheduleAlertRecipientRepository : BaseRepository, IMonit
 
     public Task<IEnumerable<RecipientInheritedItem>> GetForAsync(int monitoringScheduleId)
     {
-        return AsyncHelper.Async(() =>
+        return AsyncHelper.Async<IEnumerable<RecipientInheritedItem>>(() =>
         {
             var results = Context.GetMonitoringScheduleAlertRecipients(monitoringScheduleId);
 
