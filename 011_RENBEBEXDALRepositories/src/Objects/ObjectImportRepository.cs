@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Objects;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Objects;
+using RENBEBEX.BOL.Domain.Enums.Importing;
 
 namespace RENBEBEX.DAL.Repositories.Objects
 {

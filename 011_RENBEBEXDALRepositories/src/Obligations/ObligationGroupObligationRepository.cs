@@ -9,7 +9,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
     /// Manages the join between obligation groups and obligations. Every method takes the group id
     /// first and the obligation id second.
     /// </summary>
-    public class ObligationGroupObligationRepository : BaseRepository, IObligationGroupObligationRepository, IAssociationRepository, IAssociationRepository<int>
+    public class ObligationGroupObligationRepository : BaseRepository, IObligationGroupObligationRepository, IAssociationRepository<int>
     {
         public ObligationGroupObligationRepository(Lazy<DataDBContext> context) : base(context)
         {
