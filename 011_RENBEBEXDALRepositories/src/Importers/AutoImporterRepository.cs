@@ -62,7 +62,7 @@ public class AutoImporterRepository : BaseRepository, IAutoImporterRepository
         return AsyncHelper.Async(() =>
         {
             // An unknown id gives a null row, which is handed on to the mapper.
-            var result = Context.GetAutoImport(autoImportId).FirstOrDefault();
+            var result = Context.GetAutoImport(autoImportId, null).FirstOrDefault();
             return _mapper.Map<AutoImport>(result);
         });
     }
@@ -293,7 +293,7 @@ public class AutoImporterRepository : BaseRepository, IAutoImporterRepository
             
 
             // If the importer does not exist, the update does nothing and raises no error.
-            var importExists = Context.GetAutoImport(importer.Id).FirstOrDefault() is not null;
+            var importExists = Context.GetAutoImport(importer.Id, null).FirstOrDefault() is not null;
             if (importExists)
             {
                 // Unlike AddAsync, this passes null instead of an empty string after the
