@@ -203,7 +203,7 @@ public class DataSourceManager : IDataSourceManager
     public async Task<DuplicateEntity> ValidateNameAsync(string name, int dataSourceId)
     {
         return await _dataSourceRepository
-            .ValidateNameAsync(name, dataSourceId: dataSourceId)
+            .ValidateNameAsync(name, autoImportId: null, dataSourceId: dataSourceId)
             .ConfigureAwait(false);
     }
 }
