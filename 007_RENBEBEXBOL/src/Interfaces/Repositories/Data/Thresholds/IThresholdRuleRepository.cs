@@ -35,5 +35,5 @@ public interface IThresholdRuleRepository
 	/// Brings the rule's sample points in line with the given ids; a null rule id leaves the rule
 	/// to be chosen by the implementation from the threshold.
 	/// </summary>
-	Task SyncSamplePointsForListThresholdRuleAsync(IEnumerable<int> samplePointIds, int thresholdId, int? thresholdRuleId);
+	Task SyncSamplePointsForListThresholdRuleAsync(IEnumerable<int> samplePointIds, int thresholdId, int? thresholdRuleId = null);
 }
