@@ -262,9 +262,9 @@ public sealed class SelectionDeletionManager : ISelectionDeletionManager
                         break;
                     }
 
-                    // selectionId is passed as null, so the dashboard is looked up by its id
+                    // No user is passed (null), so the dashboard is looked up by its id
                     // alone.
-                    var dashboard = await _dashboardRepository.GetAsync(selectionId: null, widget.DashboardId).ConfigureAwait(false);
+                    var dashboard = await _dashboardRepository.GetAsync(userPrincipalities: null, widget.DashboardId).ConfigureAwait(false);
                     if (dashboard is null)
                     {
                         break;
