@@ -4,6 +4,7 @@ using RENBEBEX.DAL.Entities;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using RENBEBEX.DAL.Entities.Emails;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Emails
 {
