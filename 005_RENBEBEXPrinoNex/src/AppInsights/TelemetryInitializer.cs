@@ -1,7 +1,5 @@
 namespace RENBEBEX.PrinoNex.AppInsights
 {
-    using Microsoft.ApplicationInsights.Channel;
-    using Microsoft.ApplicationInsights.Extensibility;
 
     public class TelemetryInitializer : ITelemetryInitializer
     {

@@ -95,7 +95,7 @@ namespace RENBEBEX.PrinoNex.Controllers
                     Sidebar = CreateMainSidebarAsync(userPrincipalities, settings, FeatureCheckManager, RoleChecker, WebHostEnvironment).GetAwaiter().GetResult(),
                     UserArea = CreateUserArea(userPrincipalities, settings, HttpContext, FeatureCheckManager, languages, appSettings, sessionService),
                     ShowWrongGatewayVersionBanner = !(await DoesGatewayDbVersionMatchApplicationVersionAsync().ConfigureAwait(false)),
-                    ShowWrongDataDbVersionBanner = dataDbVersionStatus == DatabaseVersionStatus.Mismatch,
+                    ShowWrongDataDbVersionBanner = dataDbVersionStatus == DatabaseVersionStatus.VersionDoesNotMatch,
                     UserPrincipalities = userPrincipalities
                 };
             });
@@ -374,7 +374,7 @@ namespace RENBEBEX.PrinoNex.Controllers
 
             if (!User.Identity.IsAuthenticated)
             {
-                return DatabaseVersionStatus.Mismatch;
+                return DatabaseVersionStatus.VersionDoesNotMatch;
             }
 
             var databaseId = settings.CurrentDatabaseID;
@@ -401,13 +401,13 @@ namespace RENBEBEX.PrinoNex.Controllers
                 }
             }
 
-            var databaseVersionStatus = DatabaseVersionStatus.Unknown;
+            var databaseVersionStatus = DatabaseVersionStatus.NoDatabase;
 
             // Null comes from a SQL failure and empty from never reading; both leave the status
             // Unknown so no banner is shown.
             if (dataDbVersion != null && dataDbVersion != "")
             {
-                databaseVersionStatus = dataDbVersion.StartsWith(prinonexVersion) ? DatabaseVersionStatus.Matched : DatabaseVersionStatus.Mismatch;
+                databaseVersionStatus = dataDbVersion.StartsWith(prinonexVersion) ? DatabaseVersionStatus.VersionMatches : DatabaseVersionStatus.VersionDoesNotMatch;
             }
             return databaseVersionStatus;
         }

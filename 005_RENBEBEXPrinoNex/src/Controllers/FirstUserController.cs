@@ -19,6 +19,8 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Hosting;
 using System.Linq;
 using System.Threading.Tasks;
+using IAuthenticationManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IAuthenticationManager;
+using IRoleManager = RENBEBEX.BOL.Interfaces.Managers.Users.IRoleManager;
 
 namespace RENBEBEX.PrinoNex.Controllers
 {

@@ -31,6 +31,7 @@ using RENBEBEX.PrinoNex.Models.ViewModels.Graphing;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Newtonsoft.Json;
+using DashboardWidget = RENBEBEX.BOL.Domain.Dashboards.DashboardWidget;
 
 namespace RENBEBEX.PrinoNex.Controllers
 {

@@ -22,6 +22,7 @@ using Newtonsoft.Json;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using IThresholdRuleRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds.IThresholdRuleRepository;
 
 namespace RENBEBEX.PrinoNex.Controllers
 {

@@ -9,6 +9,7 @@ using RENBEBEX.PrinoNex.Interfaces.Managers.Users;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.PrinoNex.Services;
 using Microsoft.AspNetCore.Mvc;
+using IRoleManager = RENBEBEX.BOL.Interfaces.Managers.Users.IRoleManager;
 
 namespace RENBEBEX.PrinoNex.Controllers;
 

@@ -6,6 +6,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Mvc;
 using System.Threading.Tasks;
+using Role = RENBEBEX.BOL.Domain.Enums.Security.Role;
 
 namespace RENBEBEX.PrinoNex.Controllers
 {

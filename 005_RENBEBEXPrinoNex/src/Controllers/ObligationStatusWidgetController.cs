@@ -23,6 +23,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using IGatewayDashboardRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards.IGatewayDashboardRepository;
 
 namespace RENBEBEX.PrinoNex.Controllers
 {

@@ -14,6 +14,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 using System.Security.Authentication;
 using System.Security.Claims;
+using IAuthenticationManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IAuthenticationManager;
 
 namespace RENBEBEX.PrinoNex.Controllers;
 

@@ -1,6 +1,5 @@
 using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.SupportClasses;
 using Microsoft.AspNetCore.Mvc;
 
 namespace RENBEBEX.PrinoNex.Controllers.Mapping;

@@ -6,10 +6,9 @@ using RENBEBEX.BOL.Interfaces.Services.Security;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Managers.Locales;
 using RENBEBEX.PrinoNex.Models.ViewModels;
-using RENBEBEX.PrinoNex.Models.ViewModels.ObjectListing;
-using RENBEBEX.PrinoNex.SupportClasses;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
 namespace RENBEBEX.PrinoNex.Controllers.ObjectManagement;
 

@@ -6,9 +6,7 @@ using RENBEBEX.BOL.Domain.Dashboards;
 using RENBEBEX.BOL.Domain.Documents;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Obligations;
-using RENBEBEX.BOL.Domain.Base;
 using RENBEBEX.BOL.Domain.Enums.Security;
-using RENBEBEX.DAL.Extensions;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.ViewModels.Obligations;
@@ -24,6 +22,8 @@ using RENBEBEX.BOL.Interfaces;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using System;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
+using ITranslationService = RENBEBEX.BOL.Interfaces.Services.Translations.ITranslationService;
 
 namespace RENBEBEX.PrinoNex.Controllers.Obligations
 {

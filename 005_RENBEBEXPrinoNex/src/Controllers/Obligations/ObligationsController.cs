@@ -1,32 +1,25 @@
 using ElmahCore;
-using RENBEBEX.BOL.Domain.Companies;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
-using RENBEBEX.BOL.Domain.Facilities;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces;
-using RENBEBEX.BOL.Interfaces.Helpers;
 using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 using RENBEBEX.BOL.Interfaces.Services.Security;
-using RENBEBEX.DAL.Gateway.Helpers;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Controllers;
 using RENBEBEX.PrinoNex.Domain.Enums.Infrastructure;
 using RENBEBEX.PrinoNex.Domain.Obligations;
-using RENBEBEX.PrinoNex.Factories;
-using RENBEBEX.PrinoNex.Helpers;
-using RENBEBEX.PrinoNex.Interfaces.Services.Authentication;
 using RENBEBEX.PrinoNex.Interfaces.Services.Filters;
 using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
-using RENBEBEX.PrinoNex.Models.ViewComponentModels.Obligations;
 using RENBEBEX.PrinoNex.Models.ViewModels.Obligations;
 using RENBEBEX.PrinoNex.Services.Infrastructure;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using System;
 using System.Threading.Tasks;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
 namespace RENBEBEX.PrinoNex.Controllers.Obligations
 {

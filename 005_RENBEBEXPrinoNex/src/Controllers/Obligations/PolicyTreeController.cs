@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Interfaces.Services.Security;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.ViewModels.Obligations;
 using Microsoft.AspNetCore.Mvc;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
 namespace RENBEBEX.PrinoNex.Controllers.Obligations
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using RENBEBEX.BOL.Constants;
 using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
 using RENBEBEX.PrinoNex.Attributes;

@@ -1,9 +1,7 @@
 using System.Threading.Tasks;
-using RENBEBEX.BOL.Constants;
 using RENBEBEX.BOL.Extensions;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.Extensions;
 using RENBEBEX.PrinoNex.Managers;
 using Microsoft.AspNetCore.Mvc;
 

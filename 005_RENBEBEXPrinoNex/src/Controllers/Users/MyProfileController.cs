@@ -1,7 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Enums.Options;
 using RENBEBEX.BOL.Domain.Enums.Security;
-using RENBEBEX.BOL.Domain.Extensions;
 using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces;
@@ -19,6 +18,7 @@ using Microsoft.AspNetCore.Mvc.Rendering;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using ITranslationService = RENBEBEX.BOL.Interfaces.Services.Translations.ITranslationService;
 
 namespace RENBEBEX.PrinoNex.Controllers.Users
 {

@@ -13,6 +13,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.ScheduledTasks;
 using RENBEBEX.BOL.Interfaces.Services.Security;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using JetBrains.Annotations;
 

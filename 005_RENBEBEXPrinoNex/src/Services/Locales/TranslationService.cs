@@ -3,7 +3,6 @@ using RENBEBEX.BOL.Interfaces.Services.Translations;
 using RENBEBEX.DAL.Gateway;
 using RENBEBEX.DAL.Gateway.Enums;
 using RENBEBEX.DAL.Gateway.Results.Users;
-using RENBEBEX.PrinoNex.Helpers;
 using RENBEBEX.PrinoNex.Interfaces.Services.Locales;
 using RENBEBEX.PrinoNex.Managers.Locales;
 
@@ -13,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Runtime.Caching;
+using ITranslationService = RENBEBEX.BOL.Interfaces.Services.Translations.ITranslationService;
 
 namespace RENBEBEX.PrinoNex.Services.Locales;
 

@@ -4,7 +4,6 @@ using RENBEBEX.DAL;
 using RENBEBEX.DAL.Gateway;
 using RENBEBEX.PrinoNex.AppCode;
 using RENBEBEX.PrinoNex.Models.ViewModels.Graphing;
-using RENBEBEX.PrinoNex.Models.ViewModels.Shared;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;

@@ -1,5 +1,4 @@
 using RENBEBEX.BOL;
-using RENBEBEX.PrinoNex.AppCode.Extensions;
 using RENBEBEX.PrinoNex.Models.ViewModels.Graphing;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ViewComponents;

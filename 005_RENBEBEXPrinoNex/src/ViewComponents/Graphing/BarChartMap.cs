@@ -1,9 +1,7 @@
 using RENBEBEX.BOL;
 using RENBEBEX.DAL;
 using RENBEBEX.DAL.Gateway;
-using RENBEBEX.PrinoNex.AppCode.Extensions;
 using RENBEBEX.PrinoNex.Models.ViewModels.Graphing;
-using RENBEBEX.PrinoNex.Models.ViewModels.Shared;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ViewComponents;
 using System;

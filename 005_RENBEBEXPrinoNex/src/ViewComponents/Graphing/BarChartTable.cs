@@ -1,7 +1,5 @@
 using RENBEBEX.BOL;
-using RENBEBEX.PrinoNex.AppCode.Extensions;
 using RENBEBEX.PrinoNex.Models.ViewModels.Graphing;
-using RENBEBEX.PrinoNex.Models.ViewModels.Search;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ViewComponents;
 using System;

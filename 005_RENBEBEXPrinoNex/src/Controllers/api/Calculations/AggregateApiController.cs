@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Calculations;
-using RENBEBEX.BOL.Domain.ClientData;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Calculations;

@@ -23,9 +23,9 @@ using RENBEBEX.DAL.Entities.Dashboards;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Requests.Charting;
 using RENBEBEX.PrinoNex.Models.Responses.Charting;
-using RENBEBEX.PrinoNex.Security;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
+using DashboardWidget = RENBEBEX.BOL.Domain.Dashboards.DashboardWidget;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Charting
 {

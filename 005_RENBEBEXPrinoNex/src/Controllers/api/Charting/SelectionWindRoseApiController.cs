@@ -12,7 +12,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Charting;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.BOL.Interfaces.Services;
 using RENBEBEX.DAL;
-using RENBEBEX.PrinoNex.Controllers.Attributes;
+using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.Charting;
 using RENBEBEX.PrinoNex.Models.Api.Response.Charting;
 using Microsoft.AspNetCore.Mvc;

@@ -8,6 +8,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Contacts;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Users;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Contacts;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.Contacts;

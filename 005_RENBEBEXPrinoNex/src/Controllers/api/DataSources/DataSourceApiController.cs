@@ -12,6 +12,7 @@ using RENBEBEX.BOL.Interfaces.Managers.DataSources;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.DataSources;
 using RENBEBEX.PrinoNex.Models.Responses.Aliases;
 using RENBEBEX.PrinoNex.Models.Responses.DataSources;

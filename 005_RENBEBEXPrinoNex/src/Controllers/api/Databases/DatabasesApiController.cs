@@ -21,6 +21,7 @@ using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
 using RENBEBEX.PrinoNex.Models.Responses.Databases;
 using RENBEBEX.PrinoNex.Services.Infrastructure;
 using Microsoft.AspNetCore.Mvc;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Databases
 {

@@ -7,6 +7,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Documents;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Documents;
 using RENBEBEX.PrinoNex.Models.Responses.Documents;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;

@@ -9,6 +9,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Users;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Emails;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.Emails;

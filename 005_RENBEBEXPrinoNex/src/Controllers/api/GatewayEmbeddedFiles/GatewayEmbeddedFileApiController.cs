@@ -3,13 +3,11 @@ using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.Domain.Actions.Pipelines;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.StaticFiles;
 using User = RENBEBEX.BOL.Domain.Users.User;
 using RENBEBEX.BOL.Domain;
-using RENBEBEX.BOL.Domain.Gateway.Organisations;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Files;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.GatewayEmbeddedFiles;

@@ -1,5 +1,4 @@
 using AutoMapper;
-using RENBEBEX.BOL.Configurations;
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.Batches;
 using RENBEBEX.BOL.Domain.Enums.Objects;
@@ -10,7 +9,6 @@ using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Domain.Calendars;
 using RENBEBEX.PrinoNex.Models.Responses.Calendar;
 using RENBEBEX.PrinoNex.Models.Responses.Importing;
-using RENBEBEX.PrinoNex.Models.Responses.Tables;
 using Microsoft.AspNetCore.Mvc;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Importing;

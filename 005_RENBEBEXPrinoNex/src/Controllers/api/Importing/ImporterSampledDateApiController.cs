@@ -2,7 +2,6 @@ using AutoMapper;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Batches;
 using RENBEBEX.BOL.Interfaces.Services.Tables;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.BOL.Configurations;
 using RENBEBEX.BOL.Domain.Batches;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
@@ -11,7 +10,6 @@ using RENBEBEX.PrinoNex.Models.Requests.Importing;
 using RENBEBEX.PrinoNex.Models.Responses.Calendar;
 using RENBEBEX.PrinoNex.Models.Responses.Importing;
 using Microsoft.AspNetCore.Mvc;
-using RENBEBEX.PrinoNex.Models.Responses.Tables;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Importing;
 

@@ -7,7 +7,6 @@ using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.Helpers.Users;
 using RENBEBEX.PrinoNex.Models.Requests.MonitoringSchedules;
 using RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules;
 using Microsoft.AspNetCore.Mvc;

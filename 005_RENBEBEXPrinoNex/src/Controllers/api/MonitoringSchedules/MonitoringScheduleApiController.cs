@@ -12,6 +12,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Documents;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.MonitoringSchedules;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.Documents;

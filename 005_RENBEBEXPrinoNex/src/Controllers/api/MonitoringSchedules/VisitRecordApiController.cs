@@ -9,7 +9,6 @@ using RENBEBEX.BOL.Domain.Enums.Exports;
 using RENBEBEX.BOL.Domain.Enums.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.Enums.MonitoringSchedules.Visits;
 using RENBEBEX.BOL.Domain.Enums.Objects;
-using RENBEBEX.BOL.Domain.Enums.Reports;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Exports;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;

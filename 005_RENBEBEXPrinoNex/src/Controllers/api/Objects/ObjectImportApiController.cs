@@ -1,5 +1,4 @@
 using AutoMapper;
-using RENBEBEX.BOL.Description.Attributes;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Objects;

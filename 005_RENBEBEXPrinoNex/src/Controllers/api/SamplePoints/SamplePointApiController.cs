@@ -11,6 +11,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Reports;
 using RENBEBEX.PrinoNex.Models.Requests.SamplePoints;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;

@@ -8,6 +8,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using RENBEBEX.PrinoNex.Models.Requests.SamplePoints;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
@@ -15,8 +16,8 @@ using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
 
 using Microsoft.AspNetCore.Mvc;
 
-using static RENBEBEX.BOL.Domain.Enums.Objects;
-using static RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Security;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.SamplePoints;
 

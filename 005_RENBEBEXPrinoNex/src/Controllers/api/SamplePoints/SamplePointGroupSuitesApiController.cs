@@ -5,7 +5,7 @@ using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
 
-using static RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.Enums.Security;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.SamplePoints;
 

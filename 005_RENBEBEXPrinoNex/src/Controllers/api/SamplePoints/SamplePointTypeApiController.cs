@@ -13,8 +13,8 @@ using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
 
 using Microsoft.AspNetCore.Mvc;
 
-using static RENBEBEX.BOL.Domain.Enums.Objects;
-using static RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Security;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.SamplePoints;
 

@@ -5,6 +5,7 @@ using RENBEBEX.BOL.Interfaces.Managers.SampleTemplates;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using RENBEBEX.PrinoNex.Models.Requests.SampleTemplates;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;

@@ -11,6 +11,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Sites;
 
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using RENBEBEX.PrinoNex.Models.Requests.Samples;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;

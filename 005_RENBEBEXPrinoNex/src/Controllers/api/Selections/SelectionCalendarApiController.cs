@@ -18,7 +18,6 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Domain.Calendars;
-using RENBEBEX.PrinoNex.Http;
 using RENBEBEX.PrinoNex.Interfaces.Services.Calendars;
 using RENBEBEX.PrinoNex.Models.Requests.Calendars;
 using RENBEBEX.PrinoNex.Models.Responses;

@@ -3,7 +3,6 @@ using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Mapping;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.Domain.Mapping;
 using RENBEBEX.PrinoNex.Interfaces.Managers.UserDefinedFields;
 using RENBEBEX.PrinoNex.Models.Requests.Mapping;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;

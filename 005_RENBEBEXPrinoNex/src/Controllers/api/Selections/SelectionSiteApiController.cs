@@ -14,7 +14,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
     /// Provides endpoints for retrieving site entities related to a specific selection.
     /// </summary>
     [Route("api/{databaseId:int}/Selection/{selectionId:int}/Site")]
-    [ObjectAuthorize(ObjectType.Selection, nameof(selectionId))]
+    [ObjectAuthorize(ObjectType.Selection, "selectionId")]
     [ApiController]
     public class SelectionSiteApiController : ControllerBase
     {

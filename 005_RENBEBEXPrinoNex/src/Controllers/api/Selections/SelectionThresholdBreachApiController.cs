@@ -17,7 +17,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
     /// </summary>
     [Route("api/{databaseId:int}/selections/{selectionId:int}/thresholds/{thresholdId:int}/breaches")]
     [FeatureAuthorize(FeatureCode.Datum)]
-    [ObjectAuthorize(BOL.Domain.Enums.Objects.ObjectType.Selection, nameof(selectionId))]
+    [ObjectAuthorize(BOL.Domain.Enums.Objects.ObjectType.Selection, "selectionId")]
     [ApiController]
     public class SelectionThresholdBreachApiController : ControllerBase
     {

@@ -19,7 +19,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
     /// Provides endpoints for retrieving variable entities related to a specific selection.
     /// </summary>
     [Route("api/{databaseId:int}/Selection/{selectionId:int}/Variable")]
-    [ObjectAuthorize(ObjectType.Selection, nameof(selectionId))]
+    [ObjectAuthorize(ObjectType.Selection, "selectionId")]
     [ApiController]
     public class SelectionVariableApiController : ControllerBase
     {

@@ -11,7 +11,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
     /// </summary>
     [Route("api/{databaseId:int}/selections/{selectionId:int}/variablesuites")]
     [FeatureAuthorize([FeatureCode.DataView, FeatureCode.DataEntry], Condition = BooleanCondition.Any)]
-    [ObjectAuthorize(ObjectType.Selection, nameof(selectionId))]
+    [ObjectAuthorize(ObjectType.Selection, "selectionId")]
     [ApiController]
     [UnchangedCase]
     public class SelectionVariableSuiteApiController : ControllerBase

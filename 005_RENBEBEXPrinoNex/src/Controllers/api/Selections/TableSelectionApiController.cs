@@ -14,7 +14,6 @@ using RENBEBEX.BOL.Interfaces.Managers.Exports;
 using RENBEBEX.BOL.Interfaces.Managers.Selections;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
-using RENBEBEX.BOL.Interfaces.Services.Configurations;
 using RENBEBEX.BOL.Interfaces.Services.Tables;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Responses.Datum;
@@ -31,7 +30,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
     /// Provides endpoints for data entry and data viewing
     /// </summary>
     [Route("api/{databaseId}/selection/{selectionId}/table")]
-    [ObjectAuthorize(ObjectType.Selection, nameof(selectionId))]
+    [ObjectAuthorize(ObjectType.Selection, "selectionId")]
     [ApiController]
     public class TableSelectionApiController : ControllerBase
     {

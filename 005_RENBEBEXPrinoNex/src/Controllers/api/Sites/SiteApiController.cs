@@ -8,6 +8,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Sites;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Sites;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Sites;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;

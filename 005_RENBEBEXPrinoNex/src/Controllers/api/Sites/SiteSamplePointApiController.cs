@@ -5,7 +5,6 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Sites;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.Extensions.Domain.SamplePoints;
 using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
 using System.Threading.Tasks;
 

@@ -4,7 +4,6 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Interfaces.Managers.Sites;
 using RENBEBEX.BOL.Domain.Users;
-using RENBEBEX.PrinoNex.Extensions.Domain.SamplePoints;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
 using System.Threading.Tasks;

@@ -13,6 +13,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Thresholds;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using RENBEBEX.PrinoNex.Models.Requests.Thresholds;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;

@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Enums.Security;
-using RENBEBEX.BOL.Domain.Responses;
 using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Domain.UserGroups;
 using RENBEBEX.BOL.Domain.Users;
@@ -14,6 +13,7 @@ using RENBEBEX.PrinoNex.Models.Requests.Users;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.Users;
 using Microsoft.AspNetCore.Mvc;
+using Role = RENBEBEX.BOL.Domain.Enums.Security.Role;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Users
 {

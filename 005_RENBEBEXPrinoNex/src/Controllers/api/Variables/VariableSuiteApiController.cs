@@ -14,6 +14,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Variables;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
+using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using RENBEBEX.PrinoNex.Models.Requests.Variables;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
