@@ -8,7 +8,7 @@ namespace RENBEBEX.DAL
 	/// Helpers that bridge sync and async calls. Work is run on the thread pool and the caller is
 	/// blocked on the result.
 	/// </summary>
-	internal static class AsyncHelper
+	public static class AsyncHelper
     {
         /// <summary>
         /// Asyncs the specified async body.
