@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RENBEBEX.DAL.Results.System;
 
 namespace RENBEBEX.BOL.ClientData.Dashboards
 {

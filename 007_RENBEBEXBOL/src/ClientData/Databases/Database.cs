@@ -1,4 +1,3 @@
-using RENBEBEX.DAL.Results.System;
 
 namespace RENBEBEX.BOL.ClientData.Databases
 {
