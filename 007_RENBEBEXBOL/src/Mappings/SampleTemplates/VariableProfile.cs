@@ -13,7 +13,7 @@ namespace RENBEBEX.BOL.Mappings.SampleTemplates
         {
 
             CreateMap<Domain.Variables.Variable, VisitVariable>()
-                .ForMember(dest => dest.Name, opts => opts.ResolveUsing((src, dest, destMember, resContext) =>
+                .ForMember(dest => dest.Name, opts => opts.MapFrom((src, dest, destMember, resContext) =>
                 {
                     // The mapping context must carry a bool under "LongNameVariables"; a missing
                     // key throws at map time.
