@@ -7,5 +7,7 @@ public enum AuthenticationMode
 {
     SqlAuthentication = 0,
     WindowsAuthentication = 1,
-    Saml2Authentication = 2
+    Saml2Authentication = 2,
+    // The name the web app (005) reads Windows sign-in under.
+    Windows = WindowsAuthentication
 }

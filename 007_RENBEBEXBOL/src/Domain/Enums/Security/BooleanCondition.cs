@@ -12,5 +12,10 @@ public enum BooleanCondition
     /// <summary>
     /// Adjacent values might be added together, but only one value is required to be true
     /// </summary>
-    Or
+    Or,
+    // The names the web app (005) writes the same two conditions under; Any means one value is enough (Or).
+    AND = And,
+    OR = Or,
+    Any = Or,
+    ANY = Or
 }
