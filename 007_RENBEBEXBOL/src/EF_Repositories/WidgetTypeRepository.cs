@@ -26,7 +26,7 @@ namespace RENBEBEX.BOL.EF_Repositories
                 DefaultHeight = db.lHeight,
                 DefaultWidth = db.lWidth,
                 Name = db.sWidgetName,
-                Status = (Status)db.lStatus,
+                Status = (Domain.Enums.Objects.Status)db.lStatus,
                 DefaultUpdateFrequencyInMinutes = db.lDefaultUpdateFrequencyMinutes,
                 IsConfigurable = db.bConfigurable,
             };
