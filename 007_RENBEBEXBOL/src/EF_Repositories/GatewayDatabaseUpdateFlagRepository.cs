@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.DAL.Gateway;
 using System.Linq;
+using RENBEBEX.DAL.Gateway.Entities.Upgrades;
 
 namespace RENBEBEX.BOL.EF_Repositories
 {
@@ -22,7 +23,7 @@ namespace RENBEBEX.BOL.EF_Repositories
         /// </summary>
         public void Add(int databaseId, GatewayFlag flag)
         {
-            var newFlag = Gateway.tblDatabaseUpdateFlags.Create();
+            var newFlag = new tblDatabaseUpdateFlag();
             newFlag.FlagID = (byte)flag;
             newFlag.lDatabaseID = databaseId;
             Gateway.tblDatabaseUpdateFlags.Add(newFlag);

@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.DAL.Gateway;
 using System.Linq;
+using RENBEBEX.DAL.Gateway.Entities.Upgrades;
 
 namespace RENBEBEX.BOL.EF_Repositories
 {
@@ -28,10 +29,10 @@ namespace RENBEBEX.BOL.EF_Repositories
 
         public void Add(GatewayFlag flag, byte value)
         {
-            var newFlag = Gateway.tblGatewayFlags.Create();
+            var newFlag = new tblGatewayFlag();
             newFlag.FlagID = (byte)flag;
             newFlag.ValueID = value;
-            newFlag = Gateway.tblGatewayFlags.Add(newFlag);
+            Gateway.tblGatewayFlags.Add(newFlag);
             Gateway.SaveChanges();
         }
 
