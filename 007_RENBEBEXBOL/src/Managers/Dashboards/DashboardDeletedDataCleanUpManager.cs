@@ -36,7 +36,7 @@ namespace RENBEBEX.BOL.Managers.Dashboards
             if (!exists)
             {
                 await CleanUpAsync().ConfigureAwait(false);
-                _gatewayFlagRepository.Add(GatewayFlag.DashboardDataCleanUpComplete);
+                _gatewayFlagRepository.Add(GatewayFlag.DashboardDataCleanUpComplete, 0);
             }
         }
 
