@@ -10,6 +10,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Upgrades;
 using RENBEBEX.DAL.Gateway;
 using Microsoft.Extensions.Configuration;
+using RENBEBEX.BOL.Managers.Databases;
 
 namespace RENBEBEX.PrinoNex.Managers
 {

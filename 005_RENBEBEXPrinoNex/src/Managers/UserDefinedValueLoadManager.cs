@@ -8,6 +8,8 @@ using RENBEBEX.BOL;
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using RENBEBEX.PrinoNex.Models.Api.Response.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
+using RENBEBEX.PrinoNex.Interfaces.Managers.UserDefinedFields;
+using RENBEBEX.PrinoNex.Models.Responses.UserDefinedFields;
 
 namespace RENBEBEX.PrinoNex.Managers
 {

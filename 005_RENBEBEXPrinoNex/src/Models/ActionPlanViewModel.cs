@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using RENBEBEX.DAL;
 using Microsoft.AspNetCore.Mvc.Rendering;
+using RENBEBEX.DAL.Entities.ActionCentre;
 
 namespace RENBEBEX.PrinoNex.Models
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using RENBEBEX.BOL.ClientData.ActionCenter;
 using RENBEBEX.DAL;
 using Microsoft.AspNetCore.Mvc.Rendering;
+using RENBEBEX.DAL.Entities.ActionCentre;
 
 namespace RENBEBEX.PrinoNex.Models
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using RENBEBEX.BOL.ClientData.Emails;
 using Microsoft.AspNetCore.Mvc.Rendering;
+using RENBEBEX.BOL.Domain.Emails;
 
 namespace RENBEBEX.PrinoNex.Models
 {

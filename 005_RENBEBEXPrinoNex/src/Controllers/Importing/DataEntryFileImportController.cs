@@ -14,6 +14,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using System.Linq;
 using ElmahCore;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.AutoImporters;
 using ITranslationService = RENBEBEX.BOL.Interfaces.Services.Translations.ITranslationService;
 
 namespace RENBEBEX.PrinoNex.Controllers.Importing;

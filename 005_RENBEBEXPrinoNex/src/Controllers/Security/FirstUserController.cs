@@ -15,6 +15,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Hosting;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
 
 namespace RENBEBEX.PrinoNex.Controllers.Security;
 

@@ -12,6 +12,7 @@ using AutoMapper;
 using RENBEBEX.PrinoNex.Models.Api.Response.Data;
 using System.Collections.Generic;
 using RENBEBEX.BOL.Interfaces.Services;
+using RENBEBEX.DAL.Entities.Dashboards;
 
 namespace RENBEBEX.PrinoNex.Managers.Charting
 {

@@ -12,7 +12,7 @@ namespace RENBEBEX.PrinoNex.Managers.Infrastructure
     using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
     using RENBEBEX.PrinoNex.Managers.Users;
     using Microsoft.AspNetCore.Http;
-using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
+    using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
     /// <summary>
     /// Factory to create the UserPrincipalities from an HTTP context.

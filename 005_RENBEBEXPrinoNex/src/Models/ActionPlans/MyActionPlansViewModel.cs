@@ -2,6 +2,7 @@ using RENBEBEX.BOL.ClientData.ActionCenter;
 using RENBEBEX.DAL;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using System.Collections.Generic;
+using RENBEBEX.DAL.Entities.ActionCentre;
 
 namespace RENBEBEX.PrinoNex.Models.ActionPlans
 {

@@ -28,6 +28,7 @@ using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.AutoImporters;
 
 #endregion
 

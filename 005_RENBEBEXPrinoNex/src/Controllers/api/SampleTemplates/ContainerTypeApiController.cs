@@ -11,6 +11,7 @@ using RENBEBEX.PrinoNex.Models.Responses.SampleTemplates;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using ContainerTypeRequest = RENBEBEX.PrinoNex.Models.Api.Request.SampleTemplates.ContainerTypeRequest;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.SampleTemplates
 {

@@ -12,6 +12,7 @@ using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.SampleTemplates;
 using Microsoft.AspNetCore.Mvc;
 using System.Threading.Tasks;
+using SampleTemplateSaveRequest = RENBEBEX.PrinoNex.Models.Api.Request.SampleTemplates.SampleTemplateSaveRequest;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.SampleTemplates
 {

@@ -38,6 +38,7 @@ using RENBEBEX.BOL.Domain.Exports;
 using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Interfaces.Managers.Exports;
 using RENBEBEX.PrinoNex.Models.Responses.Documents;
+using RENBEBEX.PrinoNex.Models.Api.Request.ScheduledTasks;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
 {

@@ -16,6 +16,7 @@ using RENBEBEX.PrinoNex.Models.Responses.Sites;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using System.Text.Json;
+using SiteRequest = RENBEBEX.PrinoNex.Models.Api.Request.Site.SiteRequest;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Sites
 {

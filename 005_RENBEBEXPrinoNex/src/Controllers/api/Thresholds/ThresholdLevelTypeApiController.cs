@@ -19,6 +19,8 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Thresholds
 
     using Microsoft.AspNetCore.Http;
     using Microsoft.AspNetCore.Mvc;
+    using ThresholdLevelTypeRequest = RENBEBEX.PrinoNex.Models.Api.Request.Threshold.ThresholdLevelTypeRequest;
+    using IObjectAccessManager = RENBEBEX.PrinoNex.Interfaces.Managers.Security.IObjectAccessManager;
 
     [Route("api/{databaseId:int}/thresholdleveltypes")]
     [ApiController]

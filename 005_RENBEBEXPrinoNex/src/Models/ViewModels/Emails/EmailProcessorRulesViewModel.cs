@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using RENBEBEX.BOL.ClientData.Emails;
+using RENBEBEX.BOL.Domain.Emails;
 
 namespace RENBEBEX.PrinoNex.Models.ViewModels.Emails
 {
