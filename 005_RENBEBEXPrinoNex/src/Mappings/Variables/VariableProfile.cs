@@ -40,11 +40,11 @@ namespace RENBEBEX.PrinoNex.Mappings.Variables
                     UserId = s.UpdateUserId,
                     UserName = s.UpdateUsername
                 }))
-                .ForMember(d => d.Aliases, o => o.MapFrom(s => s.Aliases).UseDestinationValue())
-                .ForMember(d => d.UserDefinedValues, o => o.MapFrom(s => s.UserDefinedValues).UseDestinationValue())
-                .ForMember(d => d.SuiteIds, o => o.MapFrom(s => s.SuiteIds).UseDestinationValue())
-                .ForMember(d => d.Documents, o => o.MapFrom(s => s.Documents).UseDestinationValue())
-                .ForMember(d => d.Options, o => o.MapFrom(s => s.Options).UseDestinationValue());
+                .ForMember(d => d.Aliases, o => { o.MapFrom(s => s.Aliases); o.UseDestinationValue(); })
+                .ForMember(d => d.UserDefinedValues, o => { o.MapFrom(s => s.UserDefinedValues); o.UseDestinationValue(); })
+                .ForMember(d => d.SuiteIds, o => { o.MapFrom(s => s.SuiteIds); o.UseDestinationValue(); })
+                .ForMember(d => d.Documents, o => { o.MapFrom(s => s.Documents); o.UseDestinationValue(); })
+                .ForMember(d => d.Options, o => { o.MapFrom(s => s.Options); o.UseDestinationValue(); });
 
             // The audit fields, permissions, order, preset and display unit text are ignored
             // because a save request must not set them. They come from stored data instead.
@@ -59,11 +59,11 @@ namespace RENBEBEX.PrinoNex.Mappings.Variables
                 .ForMember(d => d.Unit, o => o.Ignore())
                 .ForMember(d => d.LongNameUnit, o => o.Ignore())
                 .ForMember(d => d.NumberDataPoints, o => o.Ignore())
-                .ForMember(d => d.Aliases, o => o.MapFrom(s => s.Aliases).UseDestinationValue())
-                .ForMember(d => d.SuiteIds, o => o.MapFrom(s => s.SuiteIds).UseDestinationValue())
-                .ForMember(d => d.UserDefinedValues, o => o.MapFrom(s => s.UserDefinedValues).UseDestinationValue())
-                .ForMember(d => d.Documents, o => o.MapFrom(s => s.DocumentIds).UseDestinationValue())
-                .ForMember(d => d.Options, o => o.MapFrom(s => s.Options).UseDestinationValue());
+                .ForMember(d => d.Aliases, o => { o.MapFrom(s => s.Aliases); o.UseDestinationValue(); })
+                .ForMember(d => d.SuiteIds, o => { o.MapFrom(s => s.SuiteIds); o.UseDestinationValue(); })
+                .ForMember(d => d.UserDefinedValues, o => { o.MapFrom(s => s.UserDefinedValues); o.UseDestinationValue(); })
+                .ForMember(d => d.Documents, o => { o.MapFrom(s => s.DocumentIds); o.UseDestinationValue(); })
+                .ForMember(d => d.Options, o => { o.MapFrom(s => s.Options); o.UseDestinationValue(); });
 
             CreateMap<Variable, KeyValuePair<int, string>>()
                 .ConstructUsing((v, context) =>

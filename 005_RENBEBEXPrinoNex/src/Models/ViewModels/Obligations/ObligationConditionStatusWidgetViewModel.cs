@@ -43,8 +43,8 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.Obligations
             {
                 // Null means no breakdown reported a value; this is not the same as a reported
                 // zero.
-                var dataPoints = default(int?);
-                var breaches = default(int?);
+                var dataPoints = default(long?);
+                var breaches = default(long?);
                 foreach (var breakdown in Breakdowns)
                 {
                     if (breakdown.ComplianceBreaches != null)
@@ -79,8 +79,8 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.Obligations
         {
             get
             {
-                var expectedSchedules = default(int?);
-                var actualSchedules = default(int?);
+                var expectedSchedules = default(long?);
+                var actualSchedules = default(long?);
 
                 foreach (var breakdown in Breakdowns)
                 {
@@ -113,8 +113,8 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.Obligations
         {
             get
             {
-                var runTasks = default(int?);
-                var completedTasks = default(int?);
+                var runTasks = default(long?);
+                var completedTasks = default(long?);
                 foreach (var breakdown in Breakdowns)
                 {
                     if (breakdown.TasksRun != null)
