@@ -175,8 +175,8 @@ namespace RENBEBEX.PrinoNex.Controllers
                 DatabaseSelect = CreateDatabaseSelect(userPrincipalities, settings, context),
                 Languages = new SelectList(languages, nameof(BOL.Domain.Translations.Language.Code), nameof(BOL.Domain.Translations.Language.Name), Thread.CurrentThread.CurrentCulture.Name),
                 // For now we hide the password change and signout link for windows authentication.  
-                LnkSignOutLinkVisible = (appSettings.AuthenticationMode != AuthenticationMode.Windows),
-                MpFieldAvailable = featureCheckManager.HasAccessAsync(userPrincipalities, FeatureCode.MPField).GetAwaiter().GetResult(),
+                LnkSignOutLinkVisible = (appSettings.AuthenticationMode != AuthenticationMode.WindowsAuthentication),
+                MpFieldAvailable = featureCheckManager.HasAccessAsync(userPrincipalities, new[] { FeatureCode.MPField }).GetAwaiter().GetResult(),
                 SearchAvailable = featureAccess.HasFeatures(userPrincipalities.FromPassthrough()),
                 CanImpersonate = (context.User.Identity.Name.ToUpperInvariant() == "_SUPERUSER") || (sessionService.SuperUserImpersonationId > 0),
                 HasProfile = context.User.Identity.Name.ToUpperInvariant() != "_SUPERUSER"
@@ -241,7 +241,7 @@ namespace RENBEBEX.PrinoNex.Controllers
                 LinkUrl = "/DataEntry",
                 IconName = "far fa-edit",
                 IsEnabled = !roleChecker.IsReadOnly(userPrincipalities, settings.CurrentDatabaseID),
-                IsVisible = featureCheckManager.HasAccessAsync(userPrincipalities, BooleanCondition.One, FeatureCodeHelper.DataEntryAreaFeatures)
+                IsVisible = featureCheckManager.HasAccessAsync(userPrincipalities, BooleanCondition.Or, FeatureCodeHelper.DataEntryAreaFeatures)
                 .GetAwaiter().GetResult()
             };
 
