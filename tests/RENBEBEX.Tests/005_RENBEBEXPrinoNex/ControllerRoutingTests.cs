@@ -1,0 +1,72 @@
+using System.Net;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.TestHost;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using RENBEBEX.PrinoNex.Controllers;
+using RENBEBEX.PrinoNex.Infrastructure.Initialisation;
+using Xunit;
+
+namespace RENBEBEX.Tests.Web
+{
+    /// <summary>
+    /// The web part's controllers in an in-process host, with the sign-in and authorization set-up of the
+    /// web start (ApplicationIdentityExtensions.AddIdentity, cookie sign-in): an anonymous call to each
+    /// controller area reaches its route and is refused by the area's authorization attribute (API calls with 401,
+    /// pages with a redirect to the sign-in page).
+    /// </summary>
+    public class ControllerRoutingTests
+    {
+        private static async Task<HttpResponseMessage> GetAnonymousAsync(string path)
+        {
+            WebApplicationBuilder builder = WebApplication.CreateBuilder();
+            builder.WebHost.UseTestServer();
+            builder.Configuration.AddInMemoryCollection(new Dictionary<string, string>
+            {
+                ["Settings:AuthenticationMode"] = "SqlAuthentication",
+                ["Settings:SessionTimeoutInMinutes"] = "20"
+            });
+            ApplicationIdentityExtensions.AddIdentity(builder.Services, builder.Configuration);
+            builder.Services.AddControllersWithViews().AddApplicationPart(typeof(BaseController).Assembly);
+
+            await using WebApplication app = builder.Build();
+            app.UseRouting();
+            app.UseAuthentication();
+            app.UseAuthorization();
+            app.MapControllers();
+            await app.StartAsync();
+            return await app.GetTestClient().GetAsync(path);
+        }
+
+        [Theory]
+        [InlineData("/api/5/actionplantypes")]                          // action centre (FeatureAuthorize)
+        [InlineData("/api/5/importerevents")]                           // importing
+        [InlineData("/api/5/visitreports")]                             // monitoring schedules
+        [InlineData("/api/5/Selection/7/Site")]                         // selections (ObjectAuthorize)
+        [InlineData("/api/5/thresholds/3/breaches/2024/1/2")]           // thresholds
+        [InlineData("/api/desktoplink/generatedesktopbrowserlink")]     // passthrough
+        [InlineData("/api/impersonation")]                              // security (SuperUserAuthorize)
+        public async Task AnonymousApiCall_IsRefused(string path)
+        {
+            Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
+        }
+
+        [Theory]
+        [InlineData("/impersonation/start")]                            // security page on BaseController
+        [InlineData("/Pages/dashboard")]                                // pages on BaseLayoutController
+        public async Task AnonymousPageCall_IsSentToSignIn(string path)
+        {
+            HttpResponseMessage response = await GetAnonymousAsync(path);
+
+            Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+            Assert.Equal("/SignIn", response.Headers.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public async Task UnknownPath_IsNotFound_NotChallenged()
+        {
+            Assert.Equal(HttpStatusCode.NotFound, (await GetAnonymousAsync("/api/5/nosuchthing")).StatusCode);
+        }
+    }
+}
