@@ -6,12 +6,14 @@ using System.Threading.Tasks;
 using RENBEBEX.BOL.Domain.Mapping;
 using RENBEBEX.BOL.Domain.SamplePoints;
 using RENBEBEX.PrinoNex.AppCode;
+using RENBEBEX.PrinoNex.Managers.Locales;
 using RENBEBEX.PrinoNex.Interfaces.Managers;
 using RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
 using RENBEBEX.PrinoNex.Models.Mapping;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using ISamplePointRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints.ISamplePointRepository;
 
 namespace RENBEBEX.PrinoNex.Managers
 {

@@ -13,6 +13,7 @@ namespace RENBEBEX.PrinoNex.Managers.Infrastructure
     using RENBEBEX.PrinoNex.Managers.Users;
     using Microsoft.AspNetCore.Http;
     using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
+    using IUserGroupRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.UserGroups.IUserGroupRepository;
 
     /// <summary>
     /// Factory to create the UserPrincipalities from an HTTP context.

@@ -6,9 +6,9 @@ using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.StaticFiles;
-using User = RENBEBEX.BOL.Domain.Users.User;
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Files;
+using IEmbeddedFileRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.Files.IEmbeddedFileRepository;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.GatewayEmbeddedFiles;
 
