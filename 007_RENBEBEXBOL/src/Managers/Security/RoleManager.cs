@@ -19,22 +19,22 @@ namespace RENBEBEX.BOL.Managers.Security
         /// </summary>
         public bool HasAdmin(UserPrincipalities userPrincipalities)
         {
-            return _roleChecker.Check(userPrincipalities, Role.Admin.ToString());
+            return _roleChecker.HasAdmin(userPrincipalities);
         }
 
         public bool HasManager(UserPrincipalities userPrincipalities, int dbId)
         {
-            return _roleChecker.Check(userPrincipalities, Role.Manager.ToString(), dbId);
+            return _roleChecker.HasManager(userPrincipalities, dbId);
         }
 
         public bool HasSupervisor(UserPrincipalities userPrincipalities, int dbId)
         {
-            return _roleChecker.Check(userPrincipalities, Role.Supervisor.ToString(), dbId);
+            return _roleChecker.HasSupervisor(userPrincipalities, dbId);
         }
 
         public bool HasStandardUser(UserPrincipalities userPrincipalities, int dbId)
         {
-            return _roleChecker.Check(userPrincipalities, Role.StandardUser.ToString(), dbId);
+            return _roleChecker.HasStandardUser(userPrincipalities, dbId);
         }
 
         /// <summary>
