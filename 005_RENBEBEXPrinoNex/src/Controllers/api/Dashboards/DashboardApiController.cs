@@ -1,3 +1,19 @@
+using RENBEBEX.BOL.Domain.Dashboards;
+using RENBEBEX.BOL.Domain.Enums.Dashboards;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Security;
+using ISettings = RENBEBEX.BOL.Interfaces.ISettings;
+using RENBEBEX.BOL.Interfaces.Managers.Dashboards;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Managers.Users;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards;
+using RENBEBEX.PrinoNex.Attributes;
+using RENBEBEX.PrinoNex.Models.Requests.Dashboards;
+using RENBEBEX.PrinoNex.Models.Requests.Objects;
+using RENBEBEX.PrinoNex.Models.Responses.Dashboards;
+using RENBEBEX.PrinoNex.Models.Responses.Objects;
+
 namespace RENBEBEX.PrinoNex.Controllers.api.Dashboards;
 
 [ApiController]

@@ -1,3 +1,12 @@
+using RENBEBEX.BOL.Domain.Enums.Dashboards;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Interfaces.Managers.Dashboards;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.PrinoNex.Attributes;
+using RENBEBEX.PrinoNex.Models.Requests.Dashboards;
+using RENBEBEX.PrinoNex.Models.Responses.Dashboards;
+
 namespace RENBEBEX.PrinoNex.Controllers.api.Dashboards;
 
 [ApiController]

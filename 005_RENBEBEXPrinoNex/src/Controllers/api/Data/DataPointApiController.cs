@@ -1,6 +1,28 @@
+using RENBEBEX.BOL.Domain.Enums.Security;
+using ISettings = RENBEBEX.BOL.Interfaces.ISettings;
+using RENBEBEX.BOL.Interfaces.Managers.Data;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Managers.Thresholds;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Data;
+using RENBEBEX.BOL.Interfaces.Services.Security;
+using RENBEBEX.PrinoNex.Attributes;
+using RENBEBEX.PrinoNex.Models.Requests.Datum;
+using RENBEBEX.PrinoNex.Models.Requests.Selections;
+using RENBEBEX.PrinoNex.Models.Requests.Thresholds;
+
 namespace RENBEBEX.PrinoNex.Controllers.api.Data;
 
 using System.Globalization;
+using RENBEBEX.BOL.Domain.Audits;
+using RENBEBEX.BOL.Domain.Data;
+using RENBEBEX.BOL.Domain.Documents;
+using RENBEBEX.BOL.Domain.Thresholds;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.BOL.Domain.Variables;
+using RENBEBEX.PrinoNex.Models.Responses.Datum;
+using RENBEBEX.BOL.Services.Calendars;
+using RENBEBEX.PrinoNex.Models.Responses.Objects;
+using PendingDataBreachResponse = RENBEBEX.PrinoNex.Models.Responses.Thresholds.PendingDataBreachResponse;
 
 /// <summary>
 /// Provides API endpoints for managing data points.

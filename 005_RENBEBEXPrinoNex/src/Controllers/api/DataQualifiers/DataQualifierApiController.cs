@@ -1,3 +1,10 @@
+using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Interfaces.Managers.DataQualifiers;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.PrinoNex.Attributes;
+using RENBEBEX.PrinoNex.Models.Requests.DataQualifiers;
+using RENBEBEX.PrinoNex.Models.Requests.Objects;
+
 namespace RENBEBEX.PrinoNex.Controllers.api.DataQualifiers;
 
 /// <summary>
