@@ -1,4 +1,5 @@
 using System.Net;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.TestHost;
@@ -12,9 +13,9 @@ namespace RENBEBEX.Tests.Web
 {
     /// <summary>
     /// The web part's controllers in an in-process host, with the sign-in and authorization set-up of the
-    /// web start (ApplicationIdentityExtensions.AddIdentity, cookie sign-in): an anonymous call to each
-    /// controller area reaches its route and is refused by the area's authorization attribute (API calls with 401,
-    /// pages with a redirect to the sign-in page).
+    /// web start (ApplicationIdentityExtensions.AddIdentity, cookie sign-in; controllers mapped with the
+    /// start's global AuthorizeAttribute): an anonymous call to each controller area reaches its route and is
+    /// refused (API calls with 401, pages with a redirect to the sign-in page).
     /// </summary>
     public class ControllerRoutingTests
     {
@@ -34,7 +35,7 @@ namespace RENBEBEX.Tests.Web
             app.UseRouting();
             app.UseAuthentication();
             app.UseAuthorization();
-            app.MapControllers();
+            app.MapControllers().RequireAuthorization(new AuthorizeAttribute());   // as Initialisation/Startup.cs maps them
             await app.StartAsync();
             return await app.GetTestClient().GetAsync(path);
         }
@@ -47,6 +48,8 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/5/thresholds/3/breaches/2024/1/2")]           // thresholds
         [InlineData("/api/desktoplink/generatedesktopbrowserlink")]     // passthrough
         [InlineData("/api/impersonation")]                              // security (SuperUserAuthorize)
+        [InlineData("/api/dashboards/default")]                         // dashboards
+        [InlineData("/api/5/datapoint/42")]                             // data points
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
