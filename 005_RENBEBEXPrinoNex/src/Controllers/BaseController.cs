@@ -175,7 +175,7 @@ namespace RENBEBEX.PrinoNex.Controllers
                 DatabaseSelect = CreateDatabaseSelect(userPrincipalities, settings, context),
                 Languages = new SelectList(languages, nameof(BOL.Domain.Translations.Language.Code), nameof(BOL.Domain.Translations.Language.Name), Thread.CurrentThread.CurrentCulture.Name),
                 // For now we hide the password change and signout link for windows authentication.  
-                LnkSignOutLinkVisible = (appSettings.AuthenticationMode != AuthenticationMode.WindowsAuthentication),
+                LnkSignOutLinkVisible = (appSettings.AuthenticationMode != AuthenticationMode.Windows),
                 MpFieldAvailable = featureCheckManager.HasAccessAsync(userPrincipalities, new[] { FeatureCode.MPField }).GetAwaiter().GetResult(),
                 SearchAvailable = featureAccess.HasFeatures(userPrincipalities.FromPassthrough()),
                 CanImpersonate = (context.User.Identity.Name.ToUpperInvariant() == "_SUPERUSER") || (sessionService.SuperUserImpersonationId > 0),

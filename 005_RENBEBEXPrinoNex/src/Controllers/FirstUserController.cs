@@ -190,7 +190,7 @@ namespace RENBEBEX.PrinoNex.Controllers
             model.SelectedLanguage = _languageService.CurrentCultureCode(availableLanguages);
 
             model.VersionNumber = _versionService.GetProductVersion();
-            model.IsWindowsAuthentication = _appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication;
+            model.IsWindowsAuthentication = _appSettings.AuthenticationMode == AuthenticationMode.Windows;
             model.IsSSO = _appSettings.EnableSSO;
 
             if (model.IsWindowsAuthentication)
@@ -227,7 +227,7 @@ namespace RENBEBEX.PrinoNex.Controllers
             var userRole = await _roleManager.GetAsync("Admin").ConfigureAwait(false);
             user.Role = userRole.Id;
 
-            if (_appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication)
+            if (_appSettings.AuthenticationMode == AuthenticationMode.Windows)
             {
                 // With Windows authentication the typed username is replaced by the Windows
                 // identity name.
@@ -236,7 +236,7 @@ namespace RENBEBEX.PrinoNex.Controllers
 
             // If integrated security, need to create a random password as it is not being provided
             // SSO also needs the password creating since it can't be provided by the user
-            if (_appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication || _appSettings.EnableSSO)
+            if (_appSettings.AuthenticationMode == AuthenticationMode.Windows || _appSettings.EnableSSO)
             {
                 user.Password = _userManager.GeneratePassword();
                 user.PasswordConfirmation = user.Password;

@@ -216,7 +216,7 @@ namespace RENBEBEX.PrinoNex.Managers
             {
                 UserName = user.UserName,
                 LoggedIn = true,
-                WinAuth = _appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication,
+                WinAuth = _appSettings.AuthenticationMode == AuthenticationMode.Windows,
                 UserId = user.Id.ToString()
             };
         }
@@ -263,7 +263,7 @@ namespace RENBEBEX.PrinoNex.Managers
             {
                 UserName = username,
                 LoggedIn = true,
-                WinAuth = _appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication
+                WinAuth = _appSettings.AuthenticationMode == AuthenticationMode.Windows
             };
         }
     }

@@ -48,7 +48,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
         public async Task<ActionResult> DesktopSigninAsync()
         {
             // windows auth mode cannot use this page - return error
-            if (_appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication)
+            if (_appSettings.AuthenticationMode == AuthenticationMode.Windows)
             {
                 return RedirectToAction("NotAvailableInWinAuth", "Message");
             }
@@ -78,7 +78,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
             }
 
             // windows auth - check user exists
-            if (_appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication)
+            if (_appSettings.AuthenticationMode == AuthenticationMode.Windows)
             {
                 if (await _userManager.GetUserAsync(viewModel.UserName).ConfigureAwait(false) == null)
                 {

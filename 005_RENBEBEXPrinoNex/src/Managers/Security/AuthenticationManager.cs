@@ -186,7 +186,7 @@ public class AuthenticationManager : IAuthenticationManager
         {
             UserName = user.UserName,
             LoggedIn = true,
-            WinAuth = _appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication,
+            WinAuth = _appSettings.AuthenticationMode == AuthenticationMode.Windows,
             UserId = user.Id.ToString()
         };
     }
@@ -233,7 +233,7 @@ public class AuthenticationManager : IAuthenticationManager
         {
             UserName = username,
             LoggedIn = true,
-            WinAuth = _appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication
+            WinAuth = _appSettings.AuthenticationMode == AuthenticationMode.Windows
         };
     }
 }

@@ -125,7 +125,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Users {
             var allUserGroups = (await _userGroupManager.GetAllAsync().ConfigureAwait(false)).Select(x => new KeyValuePair<int, string>(x.Id, x.Name));
             user.UserGroups.AddRange(allUserGroups.Where(x => userRequest.UserGroupIds.Contains(x.Key)).ToList());
             
-            if (_appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication || _appSettings.EnableSSO) {
+            if (_appSettings.AuthenticationMode == AuthenticationMode.Windows || _appSettings.EnableSSO) {
                 user.Password = _userManager.GeneratePassword();
             }
 
@@ -397,7 +397,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Users {
         public async Task<IActionResult> GetConfigurationAsync() {
             var config = new UserConfigurationResponse {
                 IsSSO = _appSettings.EnableSSO,
-                IsWinAuth = _appSettings.AuthenticationMode == AuthenticationMode.WindowsAuthentication
+                IsWinAuth = _appSettings.AuthenticationMode == AuthenticationMode.Windows
             };
 
             await _userViewModelManager.AddRolesAndPackagesAsync(config).ConfigureAwait(false);
