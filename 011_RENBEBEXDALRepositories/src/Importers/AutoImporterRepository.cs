@@ -146,28 +146,28 @@ public class AutoImporterRepository : BaseRepository, IAutoImporterRepository
             var allowDuplicates = false;
             var markDuplicates = false;
 
-            // Turns the duplicate-handling choice into three stored flags. Error, AllowDuplicates
+            // Turns the duplicate-handling choice into three stored flags. Fail, UpdateExisting
             // and any unknown value all give the same flags, unlike UpdateAsync.
             switch (importer.DuplicateHandling)
             {
-                case ImporterDuplicateHandling.Duplicate:
+                case ImporterDuplicateHandling.AllowDuplicate:
                     applyColumnNameToAll = true;
                     allowDuplicates = true;
                     markDuplicates = false;
                     break;
-                // AllowAll is the only choice that sets allowDuplicates to false.
-                case ImporterDuplicateHandling.AllowAll:
+                // DoNotOverwrite is the only choice that sets allowDuplicates to false.
+                case ImporterDuplicateHandling.DoNotOverwrite:
                     applyColumnNameToAll = true;
                     allowDuplicates = false;
                     markDuplicates = false;
                     break;
-                case ImporterDuplicateHandling.Ignore:
+                case ImporterDuplicateHandling.ReplaceExisting:
                     applyColumnNameToAll = true;
                     allowDuplicates = true;
                     markDuplicates = true;
                     break;
-                case ImporterDuplicateHandling.Error:
-                case ImporterDuplicateHandling.AllowDuplicates:
+                case ImporterDuplicateHandling.Fail:
+                case ImporterDuplicateHandling.UpdateExisting:
                 default:
                     applyColumnNameToAll = false;
                     allowDuplicates = true;
@@ -263,26 +263,26 @@ public class AutoImporterRepository : BaseRepository, IAutoImporterRepository
 
             switch (importer.DuplicateHandling)
             {
-                // Error leaves all three flags false. In AddAsync the same choice sets
+                // Fail leaves all three flags false. In AddAsync the same choice sets
                 // allowDuplicates to true.
-                case ImporterDuplicateHandling.Error:
+                case ImporterDuplicateHandling.Fail:
                     break;
-                case ImporterDuplicateHandling.AllowDuplicates:
+                case ImporterDuplicateHandling.UpdateExisting:
                     applyColumnNameToAll = false;
                     allowDuplicates = true;
                     markDuplicates = false;
                     break;
-                case ImporterDuplicateHandling.Duplicate:
+                case ImporterDuplicateHandling.AllowDuplicate:
                     applyColumnNameToAll = true;
                     allowDuplicates = true;
                     markDuplicates = false;
                     break;
-                case ImporterDuplicateHandling.AllowAll:
+                case ImporterDuplicateHandling.DoNotOverwrite:
                     applyColumnNameToAll = true;
                     allowDuplicates = false;
                     markDuplicates = false;
                     break;
-                case ImporterDuplicateHandling.Ignore:
+                case ImporterDuplicateHandling.ReplaceExisting:
                     applyColumnNameToAll = true;
                     allowDuplicates = true;
                     markDuplicates = true;
