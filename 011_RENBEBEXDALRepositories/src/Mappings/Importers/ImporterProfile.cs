@@ -3,10 +3,10 @@ using RENBEBEX.BOL.Domain.Enums.Importing;
 using RENBEBEX.DAL.Entities.Aliases;
 using RENBEBEX.DAL.Entities.Importers;
 using RENBEBEX.DAL.Results.Importers;
-using Objects = RENBEBEX.BOL.Domain.Importers;
 
 namespace RENBEBEX.DAL.Repositories.Mappings.Importers
 {
+    using Objects = RENBEBEX.BOL.Domain.Importers;
     /// <summary>
     /// Each map converts between prefixed database names and business-object names. Enum members
     /// are cast from stored integers without range checks, so a stored number with no matching enum
