@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
+using ActionPlanTaskStatus = RENBEBEX.BOL.Domain.Enums.ActionCentre.ActionPlanTaskStatus;
 
 namespace RENBEBEX.DAL.Repositories.ActionCentre
 {
@@ -55,7 +56,7 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
             }
             MP5DB.SaveChanges();
 
-            if (statusID != ActionPlanTaskStatus.Complete)
+            if (statusID != ActionPlanTaskStatus.Closed)
             {
                 var schedule6 = MP5DB.tblCustomForms.FirstOrDefault(x => x.GUID == _schedule6Guid);
                 if (schedule6 != null && task != null && task.lCustomFormID != null && task.lCustomFormID == schedule6.lCustomFormID && task.lCustomFormEntryID != null)
@@ -162,7 +163,7 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
 
             if (chkRaiseType == 2 && partATask != null)
             {
-                UpdateActionPlanTaskStatus(Convert.ToInt32(partATask.lActionPlanTaskID), ActionPlanTaskStatus.Complete);
+                UpdateActionPlanTaskStatus(Convert.ToInt32(partATask.lActionPlanTaskID), ActionPlanTaskStatus.Closed);
             }
 
             if (chkRaiseType == 3)
@@ -170,29 +171,29 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
                 var partBTask = MP5DB.tblActionPlanTasks.Where(t => t.lActionPlanID == lActionPlanID).Where(t => t.sNameTask == "Part B").First();
                 if (partATask != null)
                 {
-                    UpdateActionPlanTaskStatus(Convert.ToInt32(partATask.lActionPlanTaskID), ActionPlanTaskStatus.Complete);
+                    UpdateActionPlanTaskStatus(Convert.ToInt32(partATask.lActionPlanTaskID), ActionPlanTaskStatus.Closed);
                 }
                 if (partBTask != null)
                 {
-                    UpdateActionPlanTaskStatus(Convert.ToInt32(partBTask.lActionPlanTaskID), ActionPlanTaskStatus.Complete);
+                    UpdateActionPlanTaskStatus(Convert.ToInt32(partBTask.lActionPlanTaskID), ActionPlanTaskStatus.Closed);
                 }
             }
         }
 
         /// <summary>
-        /// Part B complete outranks Part A complete; otherwise the status stays NEW. Throws when
+        /// Part B complete outranks Part A complete; otherwise the status stays Unsaved. Throws when
         /// either part is missing.
         /// </summary>
         public Schedule6Status GetSchedule6Status(int actionPlanID)
         {
 
-            Schedule6Status result = Schedule6Status.NEW;
+            Schedule6Status result = Schedule6Status.Unsaved;
             var partA = MP5DB.tblActionPlanTasks.Where(t => t.lActionPlanID == actionPlanID).Where(t => t.sNameTask == "Part A").First();
             var partB = MP5DB.tblActionPlanTasks.Where(t => t.lActionPlanID == actionPlanID).Where(t => t.sNameTask == "Part B").First();
             var partAStatus = partA.lActionPlanTaskStatusID;
             var partBStatus = (ActionPlanTaskStatus)partB.lActionPlanTaskStatusID;
-            if (partAStatus == (int)ActionPlanTaskStatus.Complete) { result = Schedule6Status.PART_A_COMPLETE; }
-            if (partBStatus == ActionPlanTaskStatus.Complete) { result = Schedule6Status.PART_B_COMPLETE; }
+            if (partAStatus == (int)ActionPlanTaskStatus.Closed) { result = Schedule6Status.SubmittedPartA; }
+            if (partBStatus == ActionPlanTaskStatus.Closed) { result = Schedule6Status.SubmittedPartB; }
             return result;
         }
     }
