@@ -44,7 +44,7 @@ public class FeatureCheckManager : IFeatureCheckManager
     /// no codes, the check passes if the user holds any feature at all. Passthrough status of the
     /// principal is passed to every check.
     /// </summary>
-    public async Task<bool> HasAccessAsync(UserPrincipalities userPrincipalities, BooleanCondition condition, IEnumerable<FeatureCode> featureCodes)
+    public async Task<bool> HasAccessAsync(UserPrincipalities userPrincipalities, BooleanCondition condition, params IEnumerable<FeatureCode> featureCodes)
     {
         var userFeatures = await _userFeatureAccessManager.GetUserFeatureAccessAsync(userPrincipalities.GetUserId()).ConfigureAwait(false);
         var hasAccess = false;

@@ -16,10 +16,10 @@ public interface IFeatureCheckManager
     /// <summary>
     /// Checks the user against the given feature codes.
     /// </summary>
-    Task<bool> HasAccessAsync(UserPrincipalities userPrincipalities, FeatureCode[] featureCodes);
+    Task<bool> HasAccessAsync(UserPrincipalities userPrincipalities, params FeatureCode[] featureCodes);
 
     /// <summary>
     /// condition sets how the individual feature results combine into one answer.
     /// </summary>
-    Task<bool> HasAccessAsync(UserPrincipalities userPrincipalities, BooleanCondition condition, IEnumerable<FeatureCode> featureCodes);
+    Task<bool> HasAccessAsync(UserPrincipalities userPrincipalities, BooleanCondition condition, params IEnumerable<FeatureCode> featureCodes);
 }
