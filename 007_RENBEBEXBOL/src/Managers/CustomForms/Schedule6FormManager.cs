@@ -225,7 +225,7 @@ public class Schedule6FormManager(
                 Subject = CreateSubject(databaseId, formData, siteId),
                 CreatedOn = DateTime.Now,
             };
-            var emailIdw = _funcEmailRepository(databaseId).CreateAsync(email, ObjectType.ActionPlan, formData.actionPlanID.GetValueOrDefault(), true, null).GetAwaiter().GetResult();
+            var emailIdw = _funcEmailRepository(databaseId).CreateAsync(email, Domain.Enums.Objects.ObjectType.ActionPlan, formData.actionPlanID.GetValueOrDefault(), true, null).GetAwaiter().GetResult();
 
             foreach (var iRecipientContactID in lEmailIDs)
             {

@@ -1,0 +1,14 @@
+namespace RENBEBEX.BOL.Domain.Emails
+{
+    /// <summary>
+    /// Byte values of OutgoingEmailRecipient.Status (the recipient yStatus column). The e-mail sender
+    /// (014) stores 0 pending, 1 sent, 2 failed and sends again only while the value stays 0, so a
+    /// new recipient and one reset for a retry both start at 0.
+    /// </summary>
+    public static class OutgoingEmailStatus
+    {
+        public const byte New = 0;
+
+        public const byte NotSent = 0;
+    }
+}
