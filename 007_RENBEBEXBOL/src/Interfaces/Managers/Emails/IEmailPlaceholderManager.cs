@@ -12,6 +12,6 @@ namespace RENBEBEX.BOL.Interfaces.Managers.Emails
     /// </summary>
     public interface IEmailPlaceholderManager
     {
-        Task<IEnumerable<EmailPlaceholder>> GetPlaceholdersAsync(ObjectType objectType, DefaultEmailTemplate? defaultText);
+        Task<IEnumerable<EmailPlaceholder>> GetPlaceholdersAsync(ObjectType objectType, DefaultEmailTemplate? defaultText = null);
     }
 }
