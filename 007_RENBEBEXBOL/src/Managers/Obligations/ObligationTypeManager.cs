@@ -11,9 +11,9 @@ namespace RENBEBEX.BOL.Managers.Obligations
     /// </summary>
     public class ObligationTypeManager : IObligationTypeManager
     {
-        private readonly IObligationTypeRepository _obligationTypeRepository;
+        private readonly Interfaces.Repositories.Data.Obligations.IObligationTypeRepository _obligationTypeRepository;
 
-        public ObligationTypeManager(IObligationTypeRepository obligationTypeRepository)
+        public ObligationTypeManager(Interfaces.Repositories.Data.Obligations.IObligationTypeRepository obligationTypeRepository)
         {
             _obligationTypeRepository = obligationTypeRepository;
         }
