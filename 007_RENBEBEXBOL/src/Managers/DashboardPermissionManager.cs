@@ -32,7 +32,7 @@ namespace RENBEBEX.BOL.Managers
 
         public Task<bool> CanEditAsync(UserPrincipalities userPrincipalities, int dashboardId)
         {
-            return _dashboardUserGroupOwnerRepository.CanEditAsync(userPrincipalities, dashboardId);
+            return _dashboardRepository.CanEditAsync(userPrincipalities, dashboardId);
         }
 
         /// <summary>
