@@ -36,7 +36,7 @@ namespace RENBEBEX.BOL.Managers
         {
             // Creates the user record on first use, so a new user gets an empty list rather than
             // an error.
-            var user = await _usersRepository.GetOrCreateUser(username).ConfigureAwait(false);
+            var user = await _usersRepository.GetOrCreateUserAsync(username).ConfigureAwait(false);
             var culture = Thread.CurrentThread.CurrentUICulture.Name;
             var visitsList = await _visitRepository.GetCurrentVisitsAsync(culture, user.Id).ConfigureAwait(false);
             return visitsList;
@@ -72,12 +72,12 @@ namespace RENBEBEX.BOL.Managers
         {
             // Cancelling goes through check-in with the cancel flag rather than through a separate
             // delete.
-            return await _visitRepository.CheckInVisitAsync(checkoutId, isCanceled:true).ConfigureAwait(false);
+            return await _visitRepository.CheckInVisitAsync(checkoutId, isCancelled:true).ConfigureAwait(false);
         }
 
         public async Task<IEnumerable<KeyValuePair<int, string>>> GetPendingMonitoringSchedulesAsync(string username)
         {
-            var user = await _usersRepository.GetOrCreateUser(username).ConfigureAwait(false);
+            var user = await _usersRepository.GetOrCreateUserAsync(username).ConfigureAwait(false);
             var culture = Thread.CurrentThread.CurrentUICulture.Name;
             var monitoringSchedules = await _visitRepository.GetPendingMonitoringSchedulesAsync(culture, user.Id).ConfigureAwait(false);
             return monitoringSchedules.ToList();
