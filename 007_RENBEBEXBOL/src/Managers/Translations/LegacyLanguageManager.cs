@@ -2,10 +2,11 @@ using RENBEBEX.BOL.ClientData;
 using RENBEBEX.BOL.ClientData.Translations;
 using RENBEBEX.BOL.Interfaces.Domain.Infrastructure;
 using RENBEBEX.BOL.Interfaces.Managers.Translations;
-using RENBEBEX.DAL.DAO;
+using RENBEBEX.DAL;
 using RENBEBEX.DAL.Entities.Options;
 using RENBEBEX.DAL.Gateway;
 using RENBEBEX.DAL.Gateway.Entities.Locales;
+using tblGlobalLanguage = RENBEBEX.DAL.Gateway.tblGlobalLanguage;
 
 namespace RENBEBEX.BOL.Managers.Translations
 {

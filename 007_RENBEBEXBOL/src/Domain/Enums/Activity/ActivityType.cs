@@ -11,6 +11,11 @@ namespace RENBEBEX.BOL.Domain.Enums.Activity
 
     LoggedInPassthrough = 2,
 
-    LoggedInReporting = 3
+    LoggedInReporting = 3,
+
+    // The names the current web middleware logs sign-ins under; the pass-through one is LoggedInPassthrough.
+    PassThroughLogin = LoggedInPassthrough,
+
+    RoboticLogin = 4
   }
 }

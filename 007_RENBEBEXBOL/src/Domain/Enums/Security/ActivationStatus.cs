@@ -22,5 +22,11 @@ public enum ActivationStatus
     /// Values are implicit from zero, so append new statuses after InvalidFeatureCode to keep
     /// stored values.
     /// </summary>
-    InvalidFeatureCode //One or more package codes are not valid for this user
+    InvalidFeatureCode, //One or more package codes are not valid for this user
+    // The names the web application's CompanyCodeActivationManager uses for the same statuses.
+    Activated = Success,
+    InvalidCompanyCode = InvalidCode,
+    ActivationLimitExceeded = NoFreeActivations,
+    NoInternet = ConnectionFailed,
+    MissingCompanyCode = CompanyCodeMissing
 }

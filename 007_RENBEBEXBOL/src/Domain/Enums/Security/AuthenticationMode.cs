@@ -9,5 +9,8 @@ public enum AuthenticationMode
     WindowsAuthentication = 1,
     Saml2Authentication = 2,
     // The name the web app (005) reads Windows sign-in under.
-    Windows = WindowsAuthentication
+    Windows = WindowsAuthentication,
+    // The single-login modes the web middleware checks; numbered after the ones above.
+    MacPenMode = 3,
+    SsoMode = 4
 }

@@ -12,5 +12,8 @@ public enum GatewayFlag
     PasswordUpgrade = 5,
     ObligationConditionUdfMigration = 6,
     RolePermissionMigrationComplete = 7,
-    UserPermissionCleanupComplete = 8
+    UserPermissionCleanupComplete = 8,
+    // The names the web application's migration managers use for the same flags.
+    ResetConditionUdfNamesCustomLanguages = ObligationConditionUdfMigration,
+    ObjectAccessUserMigration1 = RolePermissionMigrationComplete
 }

@@ -1,6 +1,8 @@
 using RENBEBEX.BOL.ClientData;
 using RENBEBEX.BOL.ClientData.Translations;
 using RENBEBEX.DAL.Gateway.Entities.Locales;
+// the row type GatewayContext.tblGlobalLanguages holds
+using tblGlobalLanguage = RENBEBEX.DAL.Gateway.tblGlobalLanguage;
 
 namespace RENBEBEX.BOL.Interfaces.Managers.Translations
 {
