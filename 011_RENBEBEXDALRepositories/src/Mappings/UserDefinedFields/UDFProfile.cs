@@ -16,7 +16,7 @@ public class UDFProfile : BaseAlriViobaseProfile
         // ids, and any unknown id stays as an undefined enum value.
         CreateMap<tblUdf, CustomUserDefinedField>()
             .ForMember(d => d.Id, o => o.MapFrom(s => s.lUdfId))
-            .ForMember(d => d.Type, o => o.MapFrom(s => (CustomUserDefinedFieldType)s.lUdfTypeId))
+            .ForMember(d => d.Type, o => o.MapFrom(s => (BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType)s.lUdfTypeId))
             .ForMember(d => d.ObjectType, o => o.MapFrom(s => (ObjectType)s.lObjectTypeId))
             .ForMember(d => d.Name, o => o.MapFrom(s => s.sUdfName))
             .ForMember(d => d.Choices, o => o.Ignore())
@@ -31,7 +31,7 @@ public class UDFProfile : BaseAlriViobaseProfile
             .ForMember(d => d.sName, o => o.MapFrom(s => s.Value))
             .ForMember(d => d.tblUdf, o => o.Ignore());
 
-        CreateMap<tblUdfType, CustomUserDefinedFieldType>()
+        CreateMap<tblUdfType, BOL.Domain.UserDefinedFields.CustomUserDefinedFieldType>()
             .ForMember(d => d.Id, o => o.MapFrom(s => s.lUdfTypeId))
             ;
 
