@@ -144,7 +144,7 @@ public class VariableProfile : BaseAlriViobaseProfile
                 // would yield whatever enum member has value 0.
                 if (s.iVariableTypeID.HasValue)
                 {
-                    return (VariableType?)s.iVariableTypeID.Value;
+                    return (BOL.Domain.Enums.Variables.VariableType?)s.iVariableTypeID.Value;
                 }
                 return null;
             }))
