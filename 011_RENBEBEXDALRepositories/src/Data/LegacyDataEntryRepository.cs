@@ -19,6 +19,7 @@ using RENBEBEX.BOL.Domain.Enums.Importing;
 using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Domain.Users;
 using Microsoft.Extensions.Logging;
+using VariableType = RENBEBEX.BOL.Domain.Enums.Variables.VariableType;
 
 namespace RENBEBEX.DAL.Repositories.Data
 {
