@@ -95,7 +95,7 @@ namespace RENBEBEX.DAL.Repositories.Exports
                 case ExportParameterType.Multiple:
                     // Table grouping calls a table builder procedure, using the configuration id
                     // as the builder id; other groupings take only a selection id.
-                    if (configuration.Grouping == ExportGrouping.Table)
+                    if (configuration.Grouping == ExportGrouping.TableBuilder)
                     {
                         cmd.Parameters.AddWithValue("@plObjectID", procedureArguments[0]);
                         cmd.Parameters.AddWithValue("@plTableBuilderID", configuration.Id);
@@ -159,7 +159,7 @@ namespace RENBEBEX.DAL.Repositories.Exports
                 case ExportParameterType.Summary:
                     cmd.Parameters.AddWithValue("@plObjectID", procedureArguments[0]);
 
-                    if (configuration.Grouping == ExportGrouping.Table)
+                    if (configuration.Grouping == ExportGrouping.TableBuilder)
                     {
                         cmd.Parameters.AddWithValue("@plTableBuilderID", configuration.Id);
                         cmd.Parameters.AddWithValue("@sCultureCode", configuration.CultureInfo.Name);
