@@ -29,7 +29,7 @@ namespace RENBEBEX.DAL.Repositories
         /// </summary>
         public Task DeleteUserAsync(string userName, Guid userId, string transferTo, Guid transferId)
         {
-            return AsyncHelper.Async(() => Context.TransferAndDeleteUserAssociations(userName, userId, transferTo, transferId));
+            return AsyncHelper.Async(() => Context.TransferAndDeleteUserAssociations(userName, userId, transferTo, transferId, true));
         }
 
         public Task<DatabaseUser> GetOrCreateUserAsync(string username)
@@ -47,14 +47,14 @@ namespace RENBEBEX.DAL.Repositories
         {
             // Only rows with bDeleted equal to 0 count as active; a soft-deleted user is treated
             // as not found.
-            var user = await Context.tblUsers.Where(x => x.lUserID == id && x.bDeleted == 0).FirstOrDefaultAsync().ConfigureAwait(false);
+            var user = await Context.tblUsers.Where(x => x.lUserID == id && !x.bDeleted).FirstOrDefaultAsync().ConfigureAwait(false);
             return _mapper.Map<DatabaseUser>(user);
         }
 
         public async Task<IEnumerable<DatabaseUser>> GetAllUsersAsync()
         {
             // Leaves out soft-deleted users and the two named internal accounts, sorted by name.
-            var user = await Context.tblUsers.Where(x => (x.bDeleted == 0) && x.sName != "_superuser" && x.sName != "renbebex_supprt").OrderBy(x => x.sName).ToListAsync().ConfigureAwait(false);
+            var user = await Context.tblUsers.Where(x => (!x.bDeleted) && x.sName != "_superuser" && x.sName != "renbebex_supprt").OrderBy(x => x.sName).ToListAsync().ConfigureAwait(false);
             return _mapper.Map<IEnumerable<DatabaseUser>>(user);
         }
 
@@ -69,12 +69,12 @@ namespace RENBEBEX.DAL.Repositories
         {
             // Returns 0 when no active user has this name, since FirstOrDefault on an int
             // projection yields the default.
-            return await Context.tblUsers.Where(x => x.sName == userName && x.bDeleted == 0).Select(x => x.lUserID).FirstOrDefaultAsync().ConfigureAwait(false);
+            return await Context.tblUsers.Where(x => x.sName == userName && !x.bDeleted).Select(x => x.lUserID).FirstOrDefaultAsync().ConfigureAwait(false);
         }
 
         public async Task<DatabaseUser> GetUserByNameAsync(string username)
         {
-            var user = await Context.tblUsers.Where(x => x.sName == username && x.bDeleted == 0).FirstOrDefaultAsync().ConfigureAwait(false);
+            var user = await Context.tblUsers.Where(x => x.sName == username && !x.bDeleted).FirstOrDefaultAsync().ConfigureAwait(false);
             return _mapper.Map<DatabaseUser>(user);
         }
 
