@@ -5,7 +5,7 @@ namespace RENBEBEX.DAL.Repositories.Emails
     using RENBEBEX.BOL.Domain.Emails;
     using RENBEBEX.BOL.Enums;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Emails;
-    using RENBEBEX.BOL.Repositories.Data;
+    using RENBEBEX.DAL.Entities.Emails;
     using RENBEBEX.DAL.Entities;
     using RENBEBEX.DAL.SprocResults;
     using Microsoft.EntityFrameworkCore;
