@@ -2,6 +2,7 @@ namespace RENBEBEX.DAL.Repositories.Mappings.ActionPlans
 {
     using AutoMapper;
     using RENBEBEX.BOL.Domain.Actions;
+    using RENBEBEX.DAL.Entities.ActionCentre;
 
     /// <summary>Maps between the action plan entities and POCO objects</summary>
     public class ActionPlanProfile : BaseAlriViobaseProfile
