@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System;
 using System.Linq;
 using RENBEBEX.BOL;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.DAL.Repositories
 {

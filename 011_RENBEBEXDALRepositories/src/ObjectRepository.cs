@@ -1,4 +1,5 @@
 using RENBEBEX.BOL;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using System.Threading.Tasks;
 

@@ -3,6 +3,7 @@ namespace RENBEBEX.DAL.Repositories.Emails
     using AutoMapper;
     using RENBEBEX.BOL;
     using RENBEBEX.BOL.Domain.Emails;
+    using RENBEBEX.BOL.Domain.Enums.Objects;
     using RENBEBEX.BOL.Enums;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Emails;
     using RENBEBEX.DAL.Entities.Emails;

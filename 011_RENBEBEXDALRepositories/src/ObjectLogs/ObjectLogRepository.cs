@@ -18,7 +18,7 @@ namespace RENBEBEX.DAL.Repositories.ObjectLogs
         /// Writes one log row per action; LogEntryType.None is skipped so nothing is recorded for
         /// it.
         /// </summary>
-        public Task AddAsync(ObjectType objectType, long objectId, LogEntryType logEntryType, UserPrincipalities userPrincipalities)
+        public Task AddAsync(RENBEBEX.BOL.Domain.Enums.Objects.ObjectType objectType, long objectId, LogEntryType logEntryType, UserPrincipalities userPrincipalities)
         {
             return AsyncHelper.Async(() =>
             {

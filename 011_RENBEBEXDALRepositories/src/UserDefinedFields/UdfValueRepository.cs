@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
 using RENBEBEX.BOL;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
 using RENBEBEX.DAL.Entities;

@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Security;

@@ -9,6 +9,6 @@ namespace RENBEBEX.PrinoNex.Domain.Calendar
         /// </summary>
         public T Batch { get; set; }
 
-        public RENBEBEX.BOL.ObjectType ObjectType { get; set; }
+        public RENBEBEX.BOL.Domain.Enums.Objects.ObjectType ObjectType { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL;
 using RENBEBEX.PrinoNex.Models.Api.Response.Calendar;
 using System.Collections.Generic;

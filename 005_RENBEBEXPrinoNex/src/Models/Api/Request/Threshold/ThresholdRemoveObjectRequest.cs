@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using RENBEBEX.BOL;

@@ -11,7 +11,7 @@ namespace RENBEBEX.PrinoNex.Models.Api.Response.Calculations
         public string Name { get; set; }
         public int CustomCalculationTypeParameterId { get; set; }
         public CustomCalculationParameterType Type { get; set; }
-        public BOL.ObjectType? ObjectType { get; set; }
+        public BOL.Domain.Enums.Objects.ObjectType? ObjectType { get; set; }
         public bool IsRequired { get; set; }
         public int Order { get; set; }
         /// <summary>

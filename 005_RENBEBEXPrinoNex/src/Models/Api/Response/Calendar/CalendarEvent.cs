@@ -9,7 +9,7 @@ namespace RENBEBEX.PrinoNex.Models.Api.Response.Calendar
         public string ResourceId { get; set; }
         public string Start { get; set; }
         public string Title { get; set; }
-        public BOL.ObjectType Type { get; set; }
+        public BOL.Domain.Enums.Objects.ObjectType Type { get; set; }
         public string ClassNames { get; set; }
         public int? LinkedId { get; set; }
         /// <summary>

@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Security

@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using System.Collections.Generic;
 
 using RENBEBEX.BOL;

@@ -1,4 +1,6 @@
 using RENBEBEX.BOL.Domain.Emails;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.DAL.Entities;
 using System;

@@ -1,0 +1,40 @@
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.TestHost;
+using Ninject;
+using Ninject.Web.AspNetCore.Hosting;
+using RENBEBEX.PrinoNex.Infrastructure;
+using Xunit;
+
+namespace RENBEBEX.Tests.Web
+{
+    /// <summary>
+    /// The web application started in-process the way Program.Main starts it: its kernel, its web host
+    /// builder (appsettings.json) and the fuller Initialisation/Startup.
+    /// </summary>
+    public class StartTests
+    {
+        [Fact]
+        public async Task GetRoot_GoesThroughTheStartupChecksResolvedFromTheKernel()
+        {
+            IKernel kernel = Program.CreateKernel();
+            // The web application's own appsettings.json (the test output holds the service's one), in a
+            // content root of its own, where the error log is written.
+            string contentRoot = Directory.CreateTempSubdirectory("prinonex").FullName;
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "005_RENBEBEXPrinoNex", "appsettings.json"),
+                Path.Combine(contentRoot, "appsettings.json"));
+            using var server = new TestServer(Program.CreateWebHostBuilder()
+                .UseContentRoot(contentRoot)
+                .UseNinject(kernel)
+                .UseStartup<RENBEBEX.PrinoNex.Infrastructure.Initialisation.Startup>());
+            using HttpClient client = server.CreateClient();
+
+            // The first request runs the start-up checks (company code activation, migrations) before
+            // any page; they resolve their managers through the kernel.
+            Exception error = await Record.ExceptionAsync(() => client.GetAsync("/"));
+
+            Assert.NotNull(error);
+            Assert.Contains("ApplicationStartupMiddlewareResultHandler.Invoke", error.ToString());
+            Assert.Contains("NinjectServiceLocator.Create", error.ToString());
+        }
+    }
+}
