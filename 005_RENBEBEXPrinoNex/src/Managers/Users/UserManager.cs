@@ -16,6 +16,7 @@ using RENBEBEX.DAL.Gateway.Entities.Users;
 using RENBEBEX.PrinoNex.Services.Security;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
+using AspNetUserStatus = RENBEBEX.BOL.Domain.Enums.Objects.Status;
 
 namespace RENBEBEX.PrinoNex.Managers.Users
 {
@@ -62,7 +63,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
                 Comment = user.Comment,
                 UpdateDate = DateTimeOffset.Now,
                 UpdateUserId = userPrincipalities.GetUpdateParameters().UserId,
-                Status = AspNetUserStatus.Active
+                Status = (int)AspNetUserStatus.Active
             };
 
             var identityResult = await _identityUserManager.CreateAsync(aspNetUser, password).ConfigureAwait(false);
@@ -96,7 +97,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
 
         public async Task<IEnumerable<GatewayUser>> GetDeletedUsersAsync()
         {
-            var users = await _gatewayUserRepository.GetAllAsync(deleted: true).ConfigureAwait(false);
+            var users = await _gatewayUserRepository.GetAllAsync(null, deleted: true).ConfigureAwait(false);
 
             return _mapper.Map<IEnumerable<GatewayUser>>(users);
         }
@@ -260,7 +261,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
             // removed, because DeleteUserFromUserTablesAsync lists the databases through the
             // user's current access. If that access were removed first, the list would be empty.
             await DeleteUserFromUserTablesAsync(userPrincipalities, transferingTo).ConfigureAwait(false);
-            await _objectAccessManager.DeleteAsync(RENBEBEX.BOL.Domain.Enums.Security.Principality.Database, userPrincipalities.GetUserId().ToString(), actingUser).ConfigureAwait(false);
+            await _objectAccessManager.DeleteAsync(RENBEBEX.BOL.Domain.Enums.Security.Principality.User, userPrincipalities.GetUserId().ToString(), actingUser).ConfigureAwait(false);
             await _gatewayUserRepository.TransferAndDeleteAsync(userPrincipalities.GetUserId(), transferingTo, actingUser).ConfigureAwait(false);
 
             // The Identity account is marked Deleted rather than removed, so RestoreUserAsync can
@@ -269,7 +270,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
 
             if (user != null)
             {
-                user.Status = AspNetUserStatus.Deleted;
+                user.Status = (int)AspNetUserStatus.Deleted;
                 user.UpdateDate = DateTimeOffset.Now;
                 user.UpdateUserId = actingUser.GetUpdateParameters().UserId;
 
@@ -287,7 +288,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
 
             if (user != null)
             {
-                user.Status = AspNetUserStatus.Active;
+                user.Status = (int)AspNetUserStatus.Active;
                 user.UpdateDate = DateTimeOffset.Now;
                 user.UpdateUserId = userPrincipalities.GetUpdateParameters().UserId;
 
