@@ -1,4 +1,5 @@
 using RENBEBEX.BOL.Domain.Databases;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Domain.Users;
@@ -55,7 +56,7 @@ namespace RENBEBEX.BOL.Managers.Security
         {
             // Deletes from every database the repository reports as active, not only those named
             // in an ObjectAccess.
-            foreach (Database database in _databaseRepository.GetActive())
+            foreach (var database in _databaseRepository.GetActive())
             {
                 await DeleteFromDatabaseAsync(database.Id, principality, principalityObjectId, userPrincipalities).ConfigureAwait(false);
             }           
