@@ -14,7 +14,7 @@ namespace RENBEBEX.Tests.Web
     public class StartTests
     {
         [Fact]
-        public async Task GetRoot_GoesThroughTheStartupChecksResolvedFromTheKernel()
+        public async Task GetRoot_RunsTheCompanyCodeCheckAgainstTheGatewayDatabase()
         {
             IKernel kernel = Program.CreateKernel();
             // The web application's own appsettings.json (the test output holds the service's one), in a
@@ -29,12 +29,12 @@ namespace RENBEBEX.Tests.Web
             using HttpClient client = server.CreateClient();
 
             // The first request runs the start-up checks (company code activation, migrations) before
-            // any page; they resolve their managers through the kernel.
+            // any page; their managers come from the kernel, and the company code check reads the
+            // gateway database, which is not there (no SQL Server on these machines).
             Exception error = await Record.ExceptionAsync(() => client.GetAsync("/"));
 
-            Assert.NotNull(error);
-            Assert.Contains("ApplicationStartupMiddlewareResultHandler.Invoke", error.ToString());
-            Assert.Contains("NinjectServiceLocator.Create", error.ToString());
+            Assert.IsType<Microsoft.Data.SqlClient.SqlException>(error);
+            Assert.Contains("CompanyCodeActivationManager.ResolveCompanyCodeAsync", error.ToString());
         }
     }
 }

@@ -5,7 +5,7 @@ using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
-using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.SystemDatabases;
 
 namespace RENBEBEX.BOL.Managers.Security
 {
@@ -56,7 +56,7 @@ namespace RENBEBEX.BOL.Managers.Security
         {
             // Deletes from every database the repository reports as active, not only those named
             // in an ObjectAccess.
-            foreach (var database in _databaseRepository.GetActive())
+            foreach (Database database in _databaseRepository.GetActive())
             {
                 await DeleteFromDatabaseAsync(database.Id, principality, principalityObjectId, userPrincipalities).ConfigureAwait(false);
             }           
