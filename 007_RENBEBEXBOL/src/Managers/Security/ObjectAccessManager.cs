@@ -1,10 +1,11 @@
 using RENBEBEX.BOL.Domain.Databases;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
-using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.SystemDatabases;
 
 namespace RENBEBEX.BOL.Managers.Security
 {
