@@ -54,7 +54,7 @@ namespace RENBEBEX.BOL.Domain.Selections
 
         public bool IncludeAllSamplePoints { get; set; }
 
-        public IEnumerable<OrderedItem>? SamplePoints { get; set; }
+        public IEnumerable<Objects.OrderedItem>? SamplePoints { get; set; }
 
         public IEnumerable<int>? SamplePointGroupIds { get; set; }
 
@@ -62,19 +62,19 @@ namespace RENBEBEX.BOL.Domain.Selections
 
         public bool IncludeAllVariables { get; set; }
 
-        public IEnumerable<OrderedItem>? Variables { get; set; }
+        public IEnumerable<Objects.OrderedItem>? Variables { get; set; }
 
         public IEnumerable<int>? VariableSuiteIds { get; set; }
 
         public bool IncludeAllDataSources { get; set; }
 
-        public IEnumerable<OrderedItem>? DataSources { get; set; }
+        public IEnumerable<Objects.OrderedItem>? DataSources { get; set; }
 
         public IEnumerable<int>? DataSourceFamilyIds { get; set; }
 
         public bool IncludeAllSampleTypes { get; set; }
 
-        public IEnumerable<OrderedItem>? SampleTypes { get; set; }
+        public IEnumerable<Objects.OrderedItem>? SampleTypes { get; set; }
 
         public bool IncludeAllDataQualifiers { get; set; }
 

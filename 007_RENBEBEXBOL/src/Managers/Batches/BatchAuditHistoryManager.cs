@@ -36,7 +36,7 @@ namespace RENBEBEX.BOL.Managers.Batches
         /// compares them as plain strings; renaming the Batch properties changes both the keys and
         /// the match.
         /// </summary>
-        public const string StatusKey = nameof(Domain.Batches.Batch.Status);
+        public const string StatusKey = "Status";
         public const string ImportStatusKey = nameof(Domain.Batches.Batch.ImportStatus);
 
         /// <summary>

@@ -80,10 +80,10 @@ public class FactorAuditHistoryManager : IFactorAuditHistoryManager
             { StatusKey + "_" + nameof(Domain.Enums.Objects.Status.Archived),   _translationService.GetTranslation("Archived") },
             { StatusKey + "_" + nameof(Domain.Enums.Objects.Status.Unapproved), _translationService.GetTranslation("Unapproved") },
 
-            { LocationTypeKey + "_" + nameof(Domain.Enums.Objects.ObjectType.DBASE), _translationService.GetTranslation("AllLocations") },
-            { LocationTypeKey + "_" + nameof(Domain.Enums.Objects.ObjectType.SITES), _translationService.GetTranslation("ValuesPerSite") },
-            { LocationTypeKey + "_" + nameof(Domain.Enums.Objects.ObjectType.SAMPT), _translationService.GetTranslation("ValuesPerSamplePoint") },
-            { LocationTypeKey + "_" + nameof(Domain.Enums.Objects.ObjectType.GROUP), _translationService.GetTranslation("ValuesPerSamplePointGroup") }
+            { LocationTypeKey + "_" + "DBASE", _translationService.GetTranslation("AllLocations") },
+            { LocationTypeKey + "_" + "SITES", _translationService.GetTranslation("ValuesPerSite") },
+            { LocationTypeKey + "_" + "SAMPT", _translationService.GetTranslation("ValuesPerSamplePoint") },
+            { LocationTypeKey + "_" + "GROUP", _translationService.GetTranslation("ValuesPerSamplePointGroup") }
         };
     }
 }

@@ -162,7 +162,7 @@ public class FactorManager : IFactorManager
 
             // A DBASE factor with no stored values still shows one row, object id 0, labelled with
             // the translated "AllSites", so the grid is never empty for it.
-            if (!rows.Any() && (factor.ObjectType == ObjectType.DBASE))
+            if (!rows.Any() && (factor.ObjectType == LocationObjectType.Database))
             {
                 result.Rows.Add(new FactorGridRow
                 {

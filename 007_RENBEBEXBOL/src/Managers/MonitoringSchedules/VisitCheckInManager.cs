@@ -132,7 +132,7 @@ public class VisitCheckInManager(
                     // Only samples marked as taken that also carry a sample date update the
                     // visit's taken date. Since each update is made per sample point, the last
                     // qualifying sample in the loop wins.
-                    if (sample.SampleTaken == (int)SampleTakenStatus.Taken)
+                    if (sample.SampleTaken == (int)SampleStatus.SampleTaken)
                     {
                         if (sample.SampleDate.HasValue)
                         {
@@ -511,7 +511,7 @@ public class VisitCheckInManager(
                         SampleTypeId = visitSample.SampleTypeId,
                         SampleRef = visitSample.SampleReference,
                         SourceId = visit.SourceId,
-                        StatusId = (byte)DataStatus.Normal
+                        StatusId = (byte)Domain.Enums.Objects.Status.Active
                     };
 
                     //Set the source to the template default.
@@ -569,7 +569,7 @@ public class VisitCheckInManager(
                     SampleTypeId = visitSample.SampleTypeId,
                     SampleRef = visitSample.SampleReference,
                     SourceId = sourceId,
-                    StatusId = (byte)DataStatus.Normal
+                    StatusId = (byte)Domain.Enums.Objects.Status.Active
                 };
 
                 await _dataManager.CommitDataAsync(datum, batch.AutoImportId.GetValueOrDefault(), new CultureInfo(visit.Culture), VariableType.General, userPrincipalities).ConfigureAwait(false);
@@ -605,7 +605,7 @@ public class VisitCheckInManager(
                     SampleTypeId = visitSample.SampleTypeId,
                     SampleRef = visitSample.SampleReference,
                     SourceId = sourceId,
-                    StatusId = (byte)DataStatus.Normal
+                    StatusId = (byte)Domain.Enums.Objects.Status.Active
                 };
 
                 await _dataManager.CommitDataAsync(datum, batch.AutoImportId.GetValueOrDefault(), new CultureInfo(visit.Culture), VariableType.General, userPrincipalities).ConfigureAwait(false);
@@ -674,13 +674,13 @@ public class VisitCheckInManager(
     {
         switch (sampleStatusId)
         {
-            case (int)SampleTakenStatus.Pending:
+            case (int)SampleStatus.Pending:
                 return "Pending";
-            case (int)SampleTakenStatus.Taken:
+            case (int)SampleStatus.SampleTaken:
                 return "Sample Taken";
-            case (int)SampleTakenStatus.NotTaken:
+            case (int)SampleStatus.SampleNotTaken:
                 return "Sample Not Taken";
-            case (int)SampleTakenStatus.NotRequired:
+            case (int)SampleStatus.NotRequired:
                 return "Not Required";
         }
 

@@ -34,7 +34,7 @@ namespace RENBEBEX.BOL.Managers.Reporting
             {
                 // Only databases whose state is green are read, so an unreachable or unhealthy
                 // database is skipped rather than failing the whole listing.
-                DatabaseState databaseState = await _databaseManager.CheckDatabaseAsync(database.Id).ConfigureAwait(false);
+                var databaseState = await _databaseManager.CheckDatabaseAsync(database.Id).ConfigureAwait(false);
                 if (databaseState.State.Status == StatusColour.Green)
                 {
                     IEnumerable<ReportAccessLog> items = await _reportingRepositoryFactory(database.Id).GetAccessLogAsync().ConfigureAwait(false);

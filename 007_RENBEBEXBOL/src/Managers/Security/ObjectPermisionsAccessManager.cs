@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;

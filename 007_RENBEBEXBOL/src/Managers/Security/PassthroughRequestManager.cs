@@ -5,6 +5,7 @@ using RENBEBEX.BOL.Interfaces.Domain.Infrastructure;
 using RENBEBEX.BOL.Interfaces.Managers.Passthrough;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
+using Role = RENBEBEX.BOL.Domain.Enums.Security.Role;
 
 namespace RENBEBEX.BOL.Managers.Security
 {
@@ -72,7 +73,7 @@ namespace RENBEBEX.BOL.Managers.Security
                 // a generated password.
                 if (userPrincipalities == null)
                 {
-                    Role adminRole = await _roleManager.GetAsync(Role.Admin.ToString()).ConfigureAwait(false);
+                    var adminRole = await _roleManager.GetAsync(Role.Admin.ToString()).ConfigureAwait(false);
                     var password = _userManager.GeneratePassword();
 
                     var userDetails = new UserDetails
@@ -93,7 +94,7 @@ namespace RENBEBEX.BOL.Managers.Security
                     // The new profile is created under the "MonitorPro" principalities rather than
                     // on the session user's behalf.
                     UserPrincipalities monitorPro = _userPrincipalityFactory.GetPrincipalities("MonitorPro");
-                    ValidationResult result = await _userEditingManager.CreateProfileAndRolesAsync(userDetails, monitorPro).ConfigureAwait(false);
+                    var result = await _userEditingManager.CreateProfileAndRolesAsync(userDetails, monitorPro).ConfigureAwait(false);
                     // If creation fails, no package is granted and the session is still returned
                     // as valid.
                     if(result.Success)

@@ -154,17 +154,17 @@ namespace RENBEBEX.BOL.Managers.Selections
             List<int> variableIds2 = (from x in selection.Variables
                                       orderby x.Ordering, x.Id
                                       select x.Id).ToList();
-            await _variableRepository.SaveForSelectionAsync(selection.Id, variableIds2, appendWhereEmpty: true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
+            await _variableRepository.SaveForSelectionAsync(selection.Id, variableIds2, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             await _variableSuiteRepository.SaveForSelectionAsync(selection.Id, selection.VariableSuiteIds, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             List<int> dataSourceIds2 = (from x in selection.DataSources
                                         orderby x.Ordering, x.Id
                                         select x.Id).ToList();
-            await _dataSourceRepository.SaveForSelectionAsync(selection.Id, dataSourceIds2, appendWhereEmpty: true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
+            await _dataSourceRepository.SaveForSelectionAsync(selection.Id, dataSourceIds2, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             await _dataSourceFamilyRepository.SaveForSelectionAsync(selection.Id, selection.DataSourceFamilyIds, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             List<int> sampleTypeIds2 = (from x in selection.SampleTypes
                                         orderby x.Ordering, x.Id
                                         select x.Id).ToList();
-            await _sampleTypeRepository.SaveForSelectionAsync(selection.Id, sampleTypeIds2, appendWhereEmpty: true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
+            await _sampleTypeRepository.SaveForSelectionAsync(selection.Id, sampleTypeIds2, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             await _dataQualifierRepository.SaveForSelectionAsync(selection.Id, selection.DataQualifierIds, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             await _selectionReportManager.UpdateReportsAsync(selection.Id, selection.Reports).ConfigureAwait(continueOnCapturedContext: false);
             await UpdateFoldersAsync(selection.Id, selection.Folders.Select((KeyValuePair<int, string> x) => x.Key), userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
@@ -231,7 +231,7 @@ namespace RENBEBEX.BOL.Managers.Selections
 
             await _objectAccessRepository.SaveAsync(Principality.User, userId, ObjectType.Selection, selectionIds, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
 
-            SOAOptions accessOptions = await _objectAccessOptionsRepository.GetAsync().ConfigureAwait(continueOnCapturedContext: false);
+            var accessOptions = await _objectAccessOptionsRepository.GetAsync().ConfigureAwait(continueOnCapturedContext: false);
 
             // When selections are managed by folder, access is not activated per user. Otherwise
             // the Selection object type is activated for the user, but only if the check reports

@@ -504,9 +504,9 @@ public class ThresholdRuleManager : IThresholdRuleManager
 
     private static void PopulateFilterSamplePoint(ThresholdRule rule, List<ThresholdRuleSamplePoint> newItems)
     {
-        // Filter targets are only set when the filter mode is not All; otherwise rows keep no
+        // Filter targets are only set when the filter mode is not None (all data); otherwise rows keep no
         // filter sample point.
-        if (rule.FilterMode != FilterMode.All)
+        if (rule.FilterMode != FilterMode.None)
         {
             switch (rule.FilterLocationMapping)
             {
@@ -543,9 +543,9 @@ public class ThresholdRuleManager : IThresholdRuleManager
 
     private static void PopulateComparisonSamplePoint(ThresholdRule rule, List<ThresholdRuleSamplePoint> newItems)
     {
-        // Self, DetectableValue, CustomCalculation and FixedList comparisons get no comparison
+        // FixedGrid (the rule compares with itself), DetectableValue, CustomCalculation and FixedList comparisons get no comparison
         // sample point on their rows.
-        if (rule.ComparisonType != ComparisonType.Self && rule.ComparisonType != ComparisonType.DetectableValue && rule.ComparisonType != ComparisonType.CustomCalculation && rule.ComparisonType != ComparisonType.FixedList)
+        if (rule.ComparisonType != ComparisonType.FixedGrid && rule.ComparisonType != ComparisonType.DetectableValue && rule.ComparisonType != ComparisonType.CustomCalculation && rule.ComparisonType != ComparisonType.FixedList)
         {
             switch (rule.ComparisonLocationMapping)
             {

@@ -1,14 +1,11 @@
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds
 {
     /// <summary>
     /// Implemented by ThresholdRuleFilterListItemRepository (RENBEBEX.DAL.Repositories).
     /// </summary>
-    public interface IThresholdRuleFilterListItemRepository
+    public interface IThresholdRuleFilterListItemRepository : IAssociationItemRepository
     {
-        Task AddAsync(int thresholdRuleId, KeyValuePair<int, string> item);
-        Task<IEnumerable<KeyValuePair<int, string>>> GetForAsync(int thresholdRuleId);
-        Task UpdateAsync(int thresholdRuleId, KeyValuePair<int, string> item);
-        Task RemoveAsync(int thresholdRuleId, KeyValuePair<int, string> item);
     }
 }
