@@ -91,7 +91,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Obligations
 
         [Route("conditiontypes/{conditionTypeId}/conditions/{conditionId:int}/associations")]
         [HttpGet]
-        [ObjectAuthorize(BOL.Domain.Enums.Objects.ObjectType.PolicyCondition, "conditionId", RedirectToHome = false, RedirectPath = "/Policies")]
+        [ObjectAuthorize(BOL.Domain.Enums.Objects.ObjectType.ObligationCondition, "conditionId", RedirectToHome = false, RedirectPath = "/Policies")]
         public async Task<ActionResult> AssociationsAsync(int conditionTypeId, int conditionId)
         {
             var userPrincipalities = UserPrincipalityFactory.GetPrincipalities();

@@ -33,7 +33,7 @@ public class SelectionController(
 
 
     [HttpGet("{selectionId:int}/exports/{exportId:int}")]
-    [RENBEBEX.PrinoNex.Attributes.ObjectAuthorize(ObjectType.Dataset, "selectionId", RedirectToHome = false, RedirectPath = "/NoAccess")]
+    [RENBEBEX.PrinoNex.Attributes.ObjectAuthorize(ObjectType.Selection, "selectionId", RedirectToHome = false, RedirectPath = "/NoAccess")]
     public async Task<ActionResult> ExportDataAsync(int exportId, int selectionId, string? token = null, [FromQuery] FormatType? format = null)
     {
         var configuration = await _exportManager.GetExportAsync(exportId, format).ConfigureAwait(false);

@@ -51,7 +51,7 @@ namespace RENBEBEX.PrinoNex.Mappings.Calendars
                 .ForMember(d => d.OriginalDate, o => o.MapFrom(s => s.OriginalPlannedDate.GetValueOrDefault().ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)))
                 .ForMember(d => d.Title, o => o.MapFrom(s => s.Name + " " + Math.Round(s.PercentageComplete != null ? s.PercentageComplete!.Value : 0, 2) + "%"))
                 .ForMember(d => d.ResourceId, o => o.MapFrom(s => s.IsCompletenessCheckerVisit ? "CC" + s.MonitoringScheduleId : "MS" + s.MonitoringScheduleId))
-                .ForMember(d => d.Type, o => o.MapFrom(s => s.IsCompletenessCheckerVisit ? ObjectType.CompletenessChecker : ObjectType.Visit))
+                .ForMember(d => d.Type, o => o.MapFrom(s => s.IsCompletenessCheckerVisit ? ObjectType.CompletenessChecker : ObjectType.VisitRecord))
                 .ForMember(d => d.ClassNames, o => o.MapFrom(s => "event-" + CalendarEventStatusService.GetStatusCode(s)))
                 .ForMember(d => d.LinkedId, o => o.MapFrom(s => s.MonitoringScheduleId))
                 .ForMember(d => d.Count, o => o.Ignore());
@@ -68,7 +68,7 @@ namespace RENBEBEX.PrinoNex.Mappings.Calendars
             .ForMember(d => d.Start, o => o.MapFrom(s => s.PlannedDate.GetValueOrDefault().ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)))
             .ForMember(d => d.Title, o => o.MapFrom(s => s.Name + " " + Math.Round(s.PercentageComplete != null ? s.PercentageComplete!.Value : 0, 2) + "%"))
             .ForMember(d => d.ResourceId, o => o.MapFrom(s => s.IsCompletenessCheckerVisit ? "CC" + s.MonitoringScheduleId : "MS" + s.MonitoringScheduleId))
-            .ForMember(d => d.Type, o => o.MapFrom(s => s.IsCompletenessCheckerVisit ? ObjectType.CompletenessChecker : ObjectType.Visit))
+            .ForMember(d => d.Type, o => o.MapFrom(s => s.IsCompletenessCheckerVisit ? ObjectType.CompletenessChecker : ObjectType.VisitRecord))
             .ForMember(d => d.LinkedId, o => o.Ignore())
             .ForMember(d => d.Count, o => o.Ignore());
 

@@ -134,7 +134,7 @@ public class BaseChartingApiController : ControllerBase
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             var permitted = await _objectAccessRepository.CheckPermissionAsync(userPrincipalities,
-                ObjectType.SELECTION, settings.SelectionId).ConfigureAwait(false);
+                ObjectType.Selection, settings.SelectionId).ConfigureAwait(false);
             if (permitted)
             {
                 var data = await pagedData().ConfigureAwait(false);

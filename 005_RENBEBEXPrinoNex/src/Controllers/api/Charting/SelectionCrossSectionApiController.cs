@@ -35,7 +35,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting;
 /// "selectionId" route value, so every action here is checked against the selection in the URL.
 /// </summary>
 [FeatureAuthorize(FeatureCode.MPC_SELECTION_LIST)]
-[ObjectAuthorize(ObjectType.SELECTION, "selectionId")]
+[ObjectAuthorize(ObjectType.Selection, "selectionId")]
 [Route("api/{databaseId:int}/selections/{selectionId:int}/chart/crosssection")]
 [ApiController]
 public class SelectionCrossSectionApiController : BaseChartingApiController

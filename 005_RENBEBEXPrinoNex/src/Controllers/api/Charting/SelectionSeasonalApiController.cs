@@ -35,7 +35,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting;
 /// "selectionId" route value.
 /// </summary>
 [FeatureAuthorize(FeatureCode.MPC_SELECTION_LIST)]
-[ObjectAuthorize(ObjectType.SELECTION, "selectionId")]
+[ObjectAuthorize(ObjectType.Selection, "selectionId")]
 [Route("api/{databaseId:int}/selections/{selectionId:int}/chart/seasonal")]
 [ApiController]
 public class SelectionSeasonalApiController : BaseChartingApiController

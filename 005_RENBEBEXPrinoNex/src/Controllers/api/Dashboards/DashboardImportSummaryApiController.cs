@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 namespace RENBEBEX.PrinoNex.Controllers.api.Dashboards;
 
 [Route("api/dashboards/{dashboardId:int}/importsummary/{widgetId:int}")]
-[ObjectAuthorize(GatewayObjectType.Dashboard, "dashboardId", RedirectPath = "/NoAccess", Mode = PermissionType.ReadOnly)]
+[ObjectAuthorize(GatewayObjectType.Dashboard, "dashboardId", RedirectPath = "/NoAccess", Mode = PermissionType.View)]
 [FeatureAuthorize(FeatureCode.ActionPlanDashboard)]
 [ApiController]
 public class DashboardImportSummaryApiController : ControllerBase

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 namespace RENBEBEX.PrinoNex.Controllers.api.Dashboards;
 
 [Route("api/dashboards/{dashboardId:int}/lists/{widgetId:int}")]
-[ObjectAuthorize(GatewayObjectType.Dashboard, "dashboardId", RedirectPath = "/NoAccess", Mode = PermissionType.ReadOnly)]
+[ObjectAuthorize(GatewayObjectType.Dashboard, "dashboardId", RedirectPath = "/NoAccess", Mode = PermissionType.View)]
 [FeatureAuthorize(FeatureCode.ActionPlanDashboard)]
 [ApiController]
 public class DashboardListApiController : ControllerBase

@@ -68,7 +68,7 @@ public class MonitoringScheduleApiController : ControllerBase
 
         foreach (var documentId in request.DocumentIds)
         {
-            await _documentRepository.AssociateAsync(documentId, monitoringScheduleId, ObjectType.WorkPlanVisit)
+            await _documentRepository.AssociateAsync(documentId, monitoringScheduleId, ObjectType.MonitoringSchedule)
                 .ConfigureAwait(false);
         }
 
@@ -79,7 +79,7 @@ public class MonitoringScheduleApiController : ControllerBase
     }
 
     [HttpGet("{monitoringScheduleId:int}")]
-    [ObjectAuthorize(ObjectType.WorkPlanVisit, "monitoringScheduleId")]
+    [ObjectAuthorize(ObjectType.MonitoringSchedule, "monitoringScheduleId")]
     [RoleAuthorize(Role.Manager)]
     [FeatureAuthorize(FeatureCode.ReservationAndSafetyProcedures)]
     public async Task<IActionResult> GetAsync(int monitoringScheduleId)
@@ -94,7 +94,7 @@ public class MonitoringScheduleApiController : ControllerBase
 
         response.HasExistingVisitRecords = await _monitoringScheduleManager.HasExistingVisitRecordsAsync(monitoringSchedule.Id).ConfigureAwait(false);
 
-        var documents = await _documentRepository.GetByIdAndTypeAsync(monitoringScheduleId, ObjectType.WorkPlanVisit)
+        var documents = await _documentRepository.GetByIdAndTypeAsync(monitoringScheduleId, ObjectType.MonitoringSchedule)
             .ConfigureAwait(false);
 
         response.Documents = _mapper.Map<IEnumerable<DocumentResponse>>(documents);
@@ -110,7 +110,7 @@ public class MonitoringScheduleApiController : ControllerBase
 
     [HttpDelete("{monitoringScheduleId:int}")]
     [RoleAuthorize(Role.Author)]
-    [ObjectAuthorize(ObjectType.WorkPlanVisit, "monitoringScheduleId")]
+    [ObjectAuthorize(ObjectType.MonitoringSchedule, "monitoringScheduleId")]
     [FeatureAuthorize(FeatureCode.ReservationAndSafetyProcedures)]
     public async Task<IActionResult> DeleteAsync(int monitoringScheduleId)
     {
@@ -123,7 +123,7 @@ public class MonitoringScheduleApiController : ControllerBase
 
     [HttpPut("{monitoringScheduleId:int}/restore")]
     [RoleAuthorize(Role.Author)]
-    [ObjectAuthorize(ObjectType.WorkPlanVisit, "monitoringScheduleId")]
+    [ObjectAuthorize(ObjectType.MonitoringSchedule, "monitoringScheduleId")]
     [FeatureAuthorize(FeatureCode.ReservationAndSafetyProcedures)]
     public async Task<IActionResult> RestoreAsync(int monitoringScheduleId)
     {
@@ -135,7 +135,7 @@ public class MonitoringScheduleApiController : ControllerBase
     }
 
     [HttpGet("{monitoringScheduleId:int}/hierarchy")]
-    [ObjectAuthorize(ObjectType.WorkPlanVisit, "monitoringScheduleId")]
+    [ObjectAuthorize(ObjectType.MonitoringSchedule, "monitoringScheduleId")]
     [RoleAuthorize(Role.Manager)]
     [FeatureAuthorize(FeatureCode.ReservationAndSafetyProcedures)]
     public async Task<IActionResult> GetHierarchyAsync(int monitoringScheduleId)
@@ -172,7 +172,7 @@ public class MonitoringScheduleApiController : ControllerBase
     }
 
     [HttpGet("{monitoringScheduleId:int}/associations")]
-    [ObjectAuthorize(ObjectType.WorkPlanVisit, "monitoringScheduleId")]
+    [ObjectAuthorize(ObjectType.MonitoringSchedule, "monitoringScheduleId")]
     [RoleAuthorize(Role.Manager)]
     [FeatureAuthorize(FeatureCode.ReservationAndSafetyProcedures)]
     public async Task<IActionResult> GetAssociationsAsync(int monitoringScheduleId, int databaseId)
@@ -229,7 +229,7 @@ public class MonitoringScheduleApiController : ControllerBase
 
     [HttpPost("{monitoringScheduleId:int}")]
     [RoleAuthorize(Role.Author)]
-    [ObjectAuthorize(ObjectType.WorkPlanVisit, "monitoringScheduleId")]
+    [ObjectAuthorize(ObjectType.MonitoringSchedule, "monitoringScheduleId")]
     [FeatureAuthorize(FeatureCode.ReservationAndSafetyProcedures)]
     public async Task<IActionResult> UpdateAsync([FromBody] MonitoringScheduleRequest request)
     {
@@ -243,10 +243,10 @@ public class MonitoringScheduleApiController : ControllerBase
             return BadRequest();
         }
 
-        await _documentRepository.RemoveAllAsync(monitoringSchedule.Id, ObjectType.WorkPlanVisit).ConfigureAwait(false);
+        await _documentRepository.RemoveAllAsync(monitoringSchedule.Id, ObjectType.MonitoringSchedule).ConfigureAwait(false);
         foreach (var documentId in monitoringSchedule.DocumentIds)
         {
-            await _documentRepository.AssociateAsync(documentId, monitoringSchedule.Id, ObjectType.WorkPlanVisit).ConfigureAwait(false);
+            await _documentRepository.AssociateAsync(documentId, monitoringSchedule.Id, ObjectType.MonitoringSchedule).ConfigureAwait(false);
         }
 
         await _monitoringScheduleFolderManager.UpdateAssociationsAsync(monitoringSchedule.Id, request.FolderIds)

@@ -17,7 +17,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
     [Route("api/{databaseId:int}/monitoringschedules/{monitoringScheduleId:int}/visitrecords")]
     [FeatureAuthorize(FeatureCode.MonitoringScheduleFolders)]
     [RoleAuthorize(Role.AreaUser)]
-    [ObjectAuthorize(ObjectType.MonitoringScheduleObject, "monitoringScheduleId")]
+    [ObjectAuthorize(ObjectType.MonitoringSchedule, "monitoringScheduleId")]
     [ApiController]
     public class MonitoringScheduleVisitRecordApiController : ControllerBase
     {

@@ -103,7 +103,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpDelete("{visitRecordId:int}")]
         [FeatureAuthorize(FeatureCode.VisitView)]
         [RoleAuthorize(Role.Update)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> DeleteAsync(int visitRecordId)
         {
             UserPrincipalities principalities = _userPrincipalityFactory.GetPrincipalities();
@@ -120,7 +120,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         /// <response code="200">When the visit was successfully restored.</response>
         [HttpPut("{visitRecordId:int}/restore")]
         [RoleAuthorize(Role.Update)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> RestoreAsync(int visitRecordId)
         {
             UserPrincipalities principalities = _userPrincipalityFactory.GetPrincipalities();
@@ -131,7 +131,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
 
         [HttpGet("{visitRecordId:int}/tablebuilders/{tableId:int}/{startRow:long}/{maxRows:long}")]
         [FeatureAuthorize(FeatureCode.VisitView)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> GetTableDataAsync(int visitRecordId, int tableId, long startRow, long maxRows)
         {
             var response = new GetDataResponse();
@@ -155,7 +155,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpGet("checkout/{visitId:int}/source/{sourceId:int}")]
         [FeatureAuthorize(FeatureCode.FieldDataCapture)]
         [UnchangedCase]
-        [ObjectAuthorize(ObjectType.Visit, "visitId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitId")]
         public async Task<IActionResult> CheckoutVisitAsync(int databaseId, int visitId, int sourceId, string lang, string device)
         {
             if (device == "unknown")
@@ -230,7 +230,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpGet("{visitRecordId:int}/labexport")]
         [FeatureAuthorize(FeatureCode.VisitView)]
         [RoleAuthorize(Role.Export)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> LabExportAsync(int visitRecordId)
         {
             UserPrincipalities principalities = _userPrincipalityFactory.GetPrincipalities();
@@ -252,7 +252,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpGet("{visitRecordId:int}/export/{exportId:int}")]
         [FeatureAuthorize(FeatureCode.VisitView)]
         [RoleAuthorize(Role.Export)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> ExportAsync(int visitRecordId, int exportId)
         {
             var exportConfiguration = await _exportManager.GetExportAsync(exportId).ConfigureAwait(false);
@@ -313,13 +313,13 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         /// <response code="200">When the visit record is found.</response>
         [HttpGet("{visitRecordId:int}")]
         [FeatureAuthorize(FeatureCode.VisitView, FeatureCode.DataView, FeatureCode.LabDataImport, Condition = BooleanCondition.Or)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> GetAsync(int visitRecordId)
         {
             var visit = await _visitManager.GetAsync(visitRecordId).ConfigureAwait(false);
             var response = _mapper.Map<VisitRecordResponse>(visit);
 
-            var documents = await _documentRepository.GetByIdAndTypeAsync(visitRecordId, ObjectType.Visit).ConfigureAwait(false);
+            var documents = await _documentRepository.GetByIdAndTypeAsync(visitRecordId, ObjectType.VisitRecord).ConfigureAwait(false);
             response.Documents.AddRange(_mapper.Map<IEnumerable<DocumentResponse>>(documents));
 
             return Ok(response);
@@ -384,7 +384,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpPatch("{visitRecordId:int}")]
         [FeatureAuthorize(FeatureCode.VisitView)]
         [RoleAuthorize(Role.Update)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> PartialUpdateAsync(PartialVisitRecordRequest request)
         {
             UserPrincipalities userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
@@ -404,7 +404,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpGet("{visitRecordId:int}/recheck")]
         [FeatureAuthorize(FeatureCode.VisitView)]
         [RoleAuthorize(Role.Update)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> RecheckAsync(int visitRecordId)
         {
             UserPrincipalities userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
@@ -415,7 +415,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
             var visit = await _visitManager.GetAsync(visitRecordId).ConfigureAwait(false);
             var response = _mapper.Map<VisitRecordResponse>(visit);
 
-            var documents = await _documentRepository.GetByIdAndTypeAsync(visitRecordId, ObjectType.Visit).ConfigureAwait(false);
+            var documents = await _documentRepository.GetByIdAndTypeAsync(visitRecordId, ObjectType.VisitRecord).ConfigureAwait(false);
             response.Documents.AddRange(_mapper.Map<IEnumerable<DocumentResponse>>(documents));
             return Ok(response);
         }
@@ -448,7 +448,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpGet("checkouts/{visitId:int}")]
         [FeatureAuthorize(FeatureCode.FieldDataCapture)]
         [UnchangedCase]
-        [ObjectAuthorize(ObjectType.Visit, "visitId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitId")]
         public async Task<IActionResult> GetCheckedOutVisitsAsync(int visitId)
         {
             IEnumerable<CheckedOutVisitInfo> checkedOutVisits = await _visitManager.GetCheckedOutVisitInfoAsync(visitId).ConfigureAwait(false);
@@ -489,7 +489,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpGet("linkedobjects/{visitId:int}")]
         [FeatureAuthorize(FeatureCode.FieldDataCapture)]
         [UnchangedCase]
-        [ObjectAuthorize(ObjectType.Visit, "visitId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitId")]
         public async Task<IActionResult> GetLinkedObjectsAsync(int visitId)
         {
             var cultureName = System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
@@ -532,16 +532,16 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpPut("{visitRecordId:int}")]
         [FeatureAuthorize(FeatureCode.VisitView)]
         [RoleAuthorize(Role.Update)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> UpdateAsync(VisitRecordSaveRequest request)
         {
             UserPrincipalities userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             VisitRecord visit = _mapper.Map<VisitRecord>(request);
             //Need to delete all documents first as the request only contains documents to associate
-            await _documentRepository.RemoveAllAsync(visit.Id, ObjectType.Visit).ConfigureAwait(false);
+            await _documentRepository.RemoveAllAsync(visit.Id, ObjectType.VisitRecord).ConfigureAwait(false);
             foreach (int documentId in request.DocumentIds)
             {
-                await _documentRepository.AssociateAsync(documentId, visit.Id, ObjectType.Visit).ConfigureAwait(false);
+                await _documentRepository.AssociateAsync(documentId, visit.Id, ObjectType.VisitRecord).ConfigureAwait(false);
             }
 
             int visitRecordId = await _visitManager.UpdateAsync(visit, userPrincipalities).ConfigureAwait(false);
@@ -619,7 +619,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [HttpPost("{visitRecordId:int}/resendalert/{alertType:int}")]
         [FeatureAuthorize(FeatureCode.VisitView)]
         [RoleAuthorize(Role.Update)]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> ResendAlertAsync(int visitRecordId, AlertType alertType)
         {
             await _visitManager.ResendAlertAsync(visitRecordId, alertType).ConfigureAwait(false);
@@ -631,7 +631,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [FeatureAuthorize(FeatureCode.VisitView)]
         [RoleAuthorize(Role.Export)]
         [UnchangedCase]
-        [ObjectAuthorize(ObjectType.Visit, "visitRecordId")]
+        [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> GenerateExportUrlAsync(int databaseId, int visitRecordId, ExportReportRequest request)
         {
             var serverReports = await _serverReportManager.GetVisitRecordServerReportsAsync().ConfigureAwait(false);

@@ -81,7 +81,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpGet]
         [Route("groups/{groupId:int}")]
         [RoleAuthorize(Role.ComplianceAdvisor)]
-        [ObjectAuthorize(ObjectType.SectionGroup, "groupId")]
+        [ObjectAuthorize(ObjectType.ObligationGroup, "groupId")]
         public async Task<IActionResult> GetObligationsForGroupAsync(int groupId)
         {
             var result = await _obligationManager.GetObligationsByGroupIdAsync(groupId).ConfigureAwait(false);

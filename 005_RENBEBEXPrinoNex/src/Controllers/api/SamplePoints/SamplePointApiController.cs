@@ -75,7 +75,7 @@ public class SamplePointApiController : ControllerBase
     /// The cached list is keyed by the SamplePoints object type; changes to sample points must
     /// invalidate that cache or this endpoint returns stale data.
     /// </summary>
-    [ObjectCache(ObjectType = Domain.Enums.Objects.ObjectType.SamplePoints)]
+    [ObjectCache(ObjectType = Domain.Enums.Objects.ObjectType.SamplePoint)]
     [HttpGet("detailed")]
     public async Task<IActionResult> GetDetailedAsync()
     {
@@ -249,7 +249,7 @@ public class SamplePointApiController : ControllerBase
 
     }
 
-    [ObjectCache(ObjectType = Domain.Enums.Objects.ObjectType.SamplePoints)]
+    [ObjectCache(ObjectType = Domain.Enums.Objects.ObjectType.SamplePoint)]
     [HttpGet("archived")]
     public async Task<IActionResult> GetArchivedAsync()
     {
@@ -259,7 +259,7 @@ public class SamplePointApiController : ControllerBase
         return Ok(_mapper.Map<IEnumerable<TreeNodeItemResponse>>(samplePoints));
     }
 
-    [ObjectCache(ObjectType = Domain.Enums.Objects.ObjectType.SamplePoints)]
+    [ObjectCache(ObjectType = Domain.Enums.Objects.ObjectType.SamplePoint)]
     [HttpGet("deleted")]
     public async Task<IActionResult> GetDeletedAsync()
     {

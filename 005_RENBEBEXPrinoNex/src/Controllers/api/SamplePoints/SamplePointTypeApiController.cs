@@ -52,7 +52,7 @@ public class SamplePointTypeApiController : ControllerBase
     /// Lists all types straight from the repository with no status or user filter.
     /// </summary>
     [HttpGet("")]
-    [ObjectCache(ObjectType = ObjectType.SamplePointType)]
+    [ObjectCache(ObjectType = ObjectType.SamplePointCategory)]
     public async Task<IActionResult> GetTypesAsync()
     {
         var types = await _samplePointTypeRepository.GetAllAsync().ConfigureAwait(false);

@@ -72,7 +72,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.SampleTypes
         /// changes until the cache is refreshed.
         /// </summary>
         [HttpGet("currentuser")]
-        [ObjectCache(ObjectType = ObjectType.CurrentUserSampleType)]
+        [ObjectCache(ObjectType = ObjectType.SampleType)]
         public async Task<IActionResult> GetForUserAsync()
         {
             BOL.Domain.Users.UserPrincipalities userPrincipalities = _userPrincipalityFactory.GetPrincipalities();

@@ -94,12 +94,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         [HttpPut]
         [Route("{scheduleTaskId:int}/archive")]
         [RoleAuthorize(Role.SchedulerSettings)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduleTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduleTaskId))]
         public async Task<IActionResult> ArchiveAsync(int scheduleTaskId)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             await _scheduledTaskRepository.ArchiveAsync(scheduleTaskId, userPrincipalities).ConfigureAwait(false);
-            await _objectLogRepository.AddAsync(ObjectType.ScheduleTask, scheduleTaskId, LogEntryType.Archive, userPrincipalities).ConfigureAwait(false);
+            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.Archive, userPrincipalities).ConfigureAwait(false);
             return Ok();
         }
 
@@ -119,7 +119,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
 
             foreach (var id in request.DocumentIds)
             {
-                await _documentRepository.AssociateAsync(id, scheduledTaskId, ObjectType.ScheduleTask).ConfigureAwait(false);
+                await _documentRepository.AssociateAsync(id, scheduledTaskId, ObjectType.ScheduledTask).ConfigureAwait(false);
             }
 
             return Ok(scheduledTaskId);
@@ -128,12 +128,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         [HttpDelete]
         [Route("{scheduleTaskId:int}/delete")]
         [RoleAuthorize(Role.SchedulerSettings)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduleTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduleTaskId))]
         public async Task<IActionResult> DeleteAsync(int scheduleTaskId)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             await _scheduledTaskRepository.DeleteAsync(scheduleTaskId, userPrincipalities).ConfigureAwait(false);
-            await _objectLogRepository.AddAsync(ObjectType.ScheduleTask, scheduleTaskId, LogEntryType.Delete, userPrincipalities).ConfigureAwait(false);
+            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.Delete, userPrincipalities).ConfigureAwait(false);
             return Ok();
         }
 
@@ -150,7 +150,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         [HttpGet]
         [Route("{scheduleTaskId:int}/associations")]
         [RoleAuthorize(Role.SchedulerView)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduleTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduleTaskId))]
         public async Task<IActionResult> GetAssociationsAsync(int scheduleTaskId, int databaseId)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
@@ -163,7 +163,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         [HttpGet]
         [Route("{scheduleTaskId:int}/history")]
         [RoleAuthorize(Role.SchedulerView)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduleTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduleTaskId))]
         public async Task<IActionResult> GetAuditHistoryAsync(int scheduleTaskId)
         {
             var auditHistory = await _scheduledTaskAuditManager.GetHistoryAsync(scheduleTaskId).ConfigureAwait(false);
@@ -208,13 +208,13 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         [HttpGet]
         [Route("{scheduleTaskId:int}")]
         [RoleAuthorize(Role.SchedulerView)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduleTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduleTaskId))]
         public async Task<IActionResult> GetScheduledTaskDetailAsync(int scheduleTaskId)
         {
             var scheduleTask = await _scheduledTaskManager.GetScheduleTaskDetailAsync(scheduleTaskId).ConfigureAwait(false);
             var response = _mapper.Map<ScheduledTaskResponse>(scheduleTask);
 
-            var updatedDocuments = await _documentRepository.GetByIdAndTypeAsync(scheduleTaskId, ObjectType.ScheduleTask).ConfigureAwait(false);
+            var updatedDocuments = await _documentRepository.GetByIdAndTypeAsync(scheduleTaskId, ObjectType.ScheduledTask).ConfigureAwait(false);
             response.Documents.AddRange(_mapper.Map<IEnumerable<DocumentResponse>>(updatedDocuments));
 
             if (scheduleTask.SelectionID > 0)
@@ -263,7 +263,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         [HttpPost]
         [Route("{scheduleTaskId:int}/tasks")]
         [RoleAuthorize(Role.SchedulerView)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduleTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduleTaskId))]
         public async Task<IActionResult> GetTasksAsync(int scheduleTaskId, [FromBody] TaskTrackingRequest request)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
@@ -274,41 +274,41 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         [HttpPut]
         [Route("{scheduleTaskId:int}/pause")]
         [RoleAuthorize(Role.SchedulerSettings)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduleTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduleTaskId))]
         public async Task<IActionResult> PauseTaskAsync(int scheduleTaskId)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             await _scheduledTaskRepository.PauseAsync(scheduleTaskId).ConfigureAwait(false);
-            await _objectLogRepository.AddAsync(ObjectType.ScheduleTask, scheduleTaskId, LogEntryType.ActionClick, userPrincipalities).ConfigureAwait(false);
+            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.ActionClick, userPrincipalities).ConfigureAwait(false);
             return Ok();
         }
 
         [HttpPut]
         [Route("{scheduleTaskId:int}/restore")]
         [RoleAuthorize(Role.SchedulerSettings)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduleTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduleTaskId))]
         public async Task<IActionResult> RestoreAsync(int scheduleTaskId)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             await _scheduledTaskRepository.RestoreAsync(scheduleTaskId, userPrincipalities).ConfigureAwait(false);
-            await _objectLogRepository.AddAsync(ObjectType.ScheduleTask, scheduleTaskId, LogEntryType.Restore, userPrincipalities).ConfigureAwait(false);
+            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.Restore, userPrincipalities).ConfigureAwait(false);
             return Ok();
         }
 
         [HttpPut("{scheduleTaskId:int}/resume")]
         [RoleAuthorize(Role.SchedulerSettings)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduleTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduleTaskId))]
         public async Task<IActionResult> ResumeTaskAsync(int scheduleTaskId)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             await _scheduledTaskRepository.ResumeAsync(scheduleTaskId).ConfigureAwait(false);
-            await _objectLogRepository.AddAsync(ObjectType.ScheduleTask, scheduleTaskId, LogEntryType.ActionClick, userPrincipalities).ConfigureAwait(false);
+            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.ActionClick, userPrincipalities).ConfigureAwait(false);
             return Ok();
         }
 
         [HttpPut("{scheduledTaskId:int}")]
         [RoleAuthorize(Role.SchedulerSettings)]
-        [ObjectAuthorize(ObjectType.ScheduleTask, nameof(scheduledTaskId))]
+        [ObjectAuthorize(ObjectType.ScheduledTask, nameof(scheduledTaskId))]
         public async Task<IActionResult> UpdateAsync(int scheduledTaskId, ScheduledTaskSaveRequest request)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
@@ -321,12 +321,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
 
             scheduledTaskId = await _scheduledTaskManager.UpdateAsync(scheduleTask, userPrincipalities).ConfigureAwait(false);
 
-            await _documentRepository.RemoveAllAsync(scheduledTaskId, ObjectType.ScheduleTask).ConfigureAwait(false);
+            await _documentRepository.RemoveAllAsync(scheduledTaskId, ObjectType.ScheduledTask).ConfigureAwait(false);
             await _scheduledTaskFolderManager.UpdateAssociationsAsync(scheduledTaskId, request.FolderIds).ConfigureAwait(false);
 
             foreach (var id in request.DocumentIds)
             {
-                await _documentRepository.AssociateAsync(id, scheduledTaskId, ObjectType.ScheduleTask).ConfigureAwait(false);
+                await _documentRepository.AssociateAsync(id, scheduledTaskId, ObjectType.ScheduledTask).ConfigureAwait(false);
             }
 
             return Ok(scheduledTaskId);

@@ -52,7 +52,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         [HttpDelete("{folderId:int}")]
         [RoleAuthorize(Role.BasicAccess)]
         [FeatureAuthorize(FeatureCode.EnviroDat)]
-        [ObjectAuthorize(ObjectType.LabdatScheduledTasksFolder, identityKey: "folderId")]
+        [ObjectAuthorize(ObjectType.ScheduledTaskFolder, identityKey: "folderId")]
         public async Task<IActionResult> DeleteScheduledTaskFolderAsync(int folderId)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
@@ -89,7 +89,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         [HttpPut("{folderId:int}")]
         [RoleAuthorize(Role.BasicAccess)]
         [FeatureAuthorize(FeatureCode.EnviroDat)]
-        [ObjectAuthorize(ObjectType.LabdatScheduledTasksFolder, identityKey: "folderId")]
+        [ObjectAuthorize(ObjectType.ScheduledTaskFolder, identityKey: "folderId")]
         public async Task<IActionResult> UpdateScheduledTaskFolderAsync(ScheduledTasksFolderRequest request)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();

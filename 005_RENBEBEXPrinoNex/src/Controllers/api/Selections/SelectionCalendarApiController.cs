@@ -34,7 +34,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections;
 /// </summary>
 [Route("api/{databaseId}/selections/{selectionId}/calendar")]
 [FeatureAuthorize(FeatureCode.ApiGateway)]
-[ObjectAuthorize(ObjectType.selections, "selectionId")]
+[ObjectAuthorize(ObjectType.Selection, "selectionId")]
 [ApiController]
 public class SelectionCalendarApiController : ControllerBase
 {

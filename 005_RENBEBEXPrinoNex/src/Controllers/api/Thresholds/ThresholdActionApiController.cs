@@ -16,7 +16,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Thresholds;
 /// the role check applies to every action here, reads included.
 /// </summary>
 [Route("api/{databaseId:int}/thresholdactions/{thresholdRuleId:int}")]
-[ObjectAuthorize(ObjectType.TreeNode, "thresholdRuleId")]
+[ObjectAuthorize(ObjectType.ThresholdRule, "thresholdRuleId")]
 [RoleAuthorize(BOL.Domain.Enums.Security.Role.Editor)]
 [ApiController]
 public class ThresholdActionApiController : ControllerBase
