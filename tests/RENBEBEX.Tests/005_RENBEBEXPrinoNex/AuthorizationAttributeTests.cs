@@ -81,6 +81,8 @@ namespace RENBEBEX.Tests.Web
 
             Assert.True((await AuthorizeAsync(new RoleAuthorizeAttribute(Role.ReadOnlyUser))).Succeeded);
             Assert.False((await AuthorizeAsync(new RoleAuthorizeAttribute(Role.Admin))).Succeeded);
+            // A role outside the five ranked ones is checked by its name: no stored role of that name, no access.
+            Assert.False((await AuthorizeAsync(new RoleAuthorizeAttribute(Role.Administrator))).Succeeded);
         }
 
         [Fact]
