@@ -3,12 +3,15 @@ using System.Reflection;
 namespace RENBEBEX.Tests.BOL;
 
 /// <summary>
-/// A stand-in for any interface: records the names of the members called and answers with a
-/// completed task or the default value.
+/// A stand-in for any interface: records the names of the members called and answers with the
+/// value set in Answers for the member's name (wrapped in a task where the member returns one),
+/// else with a completed task or the default value.
 /// </summary>
 public class Fake<T> : DispatchProxy where T : class
 {
     public List<string> Calls { get; } = new List<string>();
+
+    public Dictionary<string, Func<object[], object>> Answers { get; } = new Dictionary<string, Func<object[], object>>();
 
     public static (T Instance, Fake<T> Fake) Create()
     {
@@ -20,6 +23,13 @@ public class Fake<T> : DispatchProxy where T : class
     {
         Calls.Add(targetMethod.Name);
         var type = targetMethod.ReturnType;
+        if (Answers.TryGetValue(targetMethod.Name, out var answer))
+        {
+            var value = answer(args);
+            return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>)
+                ? typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(type.GetGenericArguments()[0]).Invoke(null, new[] { value })
+                : value;
+        }
         if (type == typeof(Task))
             return Task.CompletedTask;
         if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>))

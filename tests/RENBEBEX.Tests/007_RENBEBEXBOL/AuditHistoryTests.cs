@@ -1,0 +1,77 @@
+using RENBEBEX.BOL.Domain.Audits;
+using RENBEBEX.BOL.Domain.Contacts;
+using RENBEBEX.BOL.Domain.Enums.Auditing;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Importing;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.AuditHistories;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Importing;
+using RENBEBEX.BOL.Interfaces.Services.Translations;
+using RENBEBEX.BOL.Managers.Audits;
+using RENBEBEX.BOL.Managers.Batches;
+using RENBEBEX.BOL.Managers.Calculations;
+using RENBEBEX.BOL.Managers.Contacts;
+using Xunit;
+
+namespace RENBEBEX.Tests.BOL;
+
+/// <summary>Audit histories: stored codes read back as translated labels.</summary>
+public class AuditHistoryTests
+{
+    private static ITranslationService Translations()
+    {
+        var translations = Fake<ITranslationService>.Create();
+        translations.Fake.Answers["GetTranslation"] = args => "T:" + args[0];
+        return translations.Instance;
+    }
+
+    private static IAuditHistoryRepository History(string member, params AuditHistory[] rows)
+    {
+        var history = Fake<IAuditHistoryRepository>.Create();
+        history.Fake.Answers[member] = _ => rows.AsEnumerable();
+        return history.Instance;
+    }
+
+    [Fact]
+    public async Task A_factor_location_type_reads_as_the_label_of_its_stored_code()
+    {
+        var manager = new FactorAuditHistoryManager(
+            History("GetFactorHistoryAsync", new AuditHistory { Field = "LocationType", PreviousValue = "DBASE", NewValue = "SAMPT" }),
+            Translations());
+
+        var row = (await manager.GetHistoryAsync(7)).Single();
+
+        Assert.Equal("T:AllLocations", row.PreviousValue);
+        Assert.Equal("T:ValuesPerSamplePoint", row.NewValue);
+    }
+
+    [Fact]
+    public async Task A_batch_import_status_reads_as_the_label_of_its_stored_number_and_a_message_names_its_object()
+    {
+        var arguments = Fake<IImportMessageArgumentRepository>.Create();
+        arguments.Fake.Answers["GetForBatchAsync"] = _ =>
+            new[] { new ImportMessageArgument { ObjectType = ObjectType.Site, ObjectId = 42, Name = "North" } }.AsEnumerable();
+        var manager = new BatchAuditHistoryManager(
+            History("GetBatchHistoryAsync",
+                new AuditHistory { AuditType = AuditType.FieldEdit, Field = "ImportStatus", PreviousValue = "0", NewValue = "3" },
+                new AuditHistory { AuditType = AuditType.FieldEdit, Field = "Status", NewValue = "Deleted" },
+                new AuditHistory { AuditType = AuditType.MessageLog, ResourceKey = "{0}", ObjectType = ObjectType.Site, ObjectId = 42 }),
+            Translations(), arguments.Instance);
+
+        var rows = (await manager.GetHistoryAsync(5)).ToList();
+
+        Assert.Equal(string.Empty, rows[0].PreviousValue);
+        Assert.Equal("T:FailedDuplicates", rows[0].NewValue);
+        Assert.Equal("T:Deleted", rows[1].NewValue);
+        Assert.Equal("T:North", rows[2].NewValue);
+    }
+
+    [Fact]
+    public void The_audit_factory_hands_out_the_contact_history_for_contacts_only()
+    {
+        var contacts = new ContactAuditHistoryManager(History("GetContactHistoryAsync"), Translations());
+        var factory = new AuditHistoryManagerFactory(contacts);
+
+        Assert.Same(contacts, factory.CreateManager(typeof(Contact)));
+        Assert.Throws<NotImplementedException>(() => factory.CreateManager(typeof(string)));
+    }
+}
