@@ -1,5 +1,10 @@
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Security;
+using RENBEBEX.BOL.Interfaces.Domain.Infrastructure;
+using RENBEBEX.BOL.Interfaces.Managers.Passthrough;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Managers.Users;
+using RENBEBEX.BOL.Managers.Security;
 using Xunit;
 
 namespace RENBEBEX.Tests.BOL;
@@ -28,5 +33,24 @@ public class FeatureAccessTests
             .Concat(Enum.GetValues<PackageCode>().Select(x => (int)x)).ToList();
 
         Assert.Equal(numbers.Count, numbers.Distinct().Count());
+    }
+
+    [Fact]
+    public async Task An_invalid_pass_through_session_creates_no_user_and_grants_no_package_or_role()
+    {
+        var sessions = Fake<IPassThroughSessionManager>.Create();
+        sessions.Fake.Answers["LoadAsync"] = _ => new PassthroughSessionDetails { IsValid = false, UserName = "desk" };
+        var principalities = Fake<IUserPrincipalityFactory>.Create();
+        var editing = Fake<IUserEditingManager>.Create();
+        var access = Fake<IUserFeatureAccessManager>.Create();
+        var roles = Fake<IRoleManager>.Create();
+        var manager = new PassthroughRequestManager(sessions.Instance, principalities.Instance, editing.Instance,
+            Fake<IFeatureCheckManager>.Create().Instance, access.Instance, Fake<IAppSettings>.Create().Instance,
+            roles.Instance, Fake<IUserManager>.Create().Instance);
+
+        var session = await manager.AuthorizeAsync(new PassthroughDetails(), true, "desk");
+
+        Assert.False(session.IsValid);
+        Assert.Empty(principalities.Fake.Calls.Concat(editing.Fake.Calls).Concat(access.Fake.Calls).Concat(roles.Fake.Calls));
     }
 }
