@@ -1,8 +1,12 @@
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Text;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
 using RENBEBEX.BOL.Domain.Exports;
 using RENBEBEX.BOL.Interfaces.Services.Exports;
+using RENBEBEX.BOL.Interfaces.Services.Translations;
+using RENBEBEX.BOL.Services;
 using RENBEBEX.BOL.Services.Exports;
 using Xunit;
 
@@ -30,5 +34,34 @@ public class ExportTests
         var lines = Encoding.UTF8.GetString(output.ToArray()).Split(Environment.NewLine);
         Assert.Equal("Site,Value", lines[0]);
         Assert.Equal("\"North, bore 2\",12", lines[1]);
+    }
+
+    [Fact]
+    public void The_excel_export_writes_a_sheet_per_sheet_name_with_numbers_as_numbers_and_the_comments_of_its_cells()
+    {
+        var directory = Fake<IWebExcelDirectoryService>.Create();
+        directory.Fake.Answers["get_FilePath"] = _ => Path.GetTempPath();
+        var formatter = new ExcelFormatter(directory.Instance, new ExcelService(new ExcelReferenceService()), Fake<ITranslationService>.Create().Instance);
+        var columns = new Collection<ExportColumn>
+        {
+            new ExportColumn { Name = "SheetName", Order = 0 },
+            new ExportColumn { Name = "Variable", Order = 1 },
+            new ExportColumn { Name = "Value", Order = 2, DataType = "float" },
+        };
+        using var output = new MemoryStream();
+
+        formatter.ExportStart(new ExportConfiguration { CultureInfo = CultureInfo.InvariantCulture, IncludeHeader = true }, null);
+        formatter.ExportHeader(output, columns, true);
+        formatter.ExportRow(output, new ExportData(columns, new object[] { "North", "pH", 7.25 }));
+        formatter.AppendComment("B2", "checked");
+        formatter.ExportComplete(output);
+
+        using var document = SpreadsheetDocument.Open(new MemoryStream(output.ToArray()), false);
+        var sheet = document.WorkbookPart.Workbook.Descendants<Sheet>().Single();
+        var worksheetPart = (WorksheetPart)document.WorkbookPart.GetPartById(sheet.Id);
+        var value = worksheetPart.Worksheet.Descendants<Cell>().Single(x => x.CellReference == "B2");
+        Assert.Equal("North", sheet.Name);
+        Assert.Equal(("7.25", CellValues.Number), (value.CellValue.Text, value.DataType.Value));
+        Assert.Equal("checked", worksheetPart.WorksheetCommentsPart.Comments.Descendants<Comment>().Single(x => x.Reference == "B2").InnerText);
     }
 }
