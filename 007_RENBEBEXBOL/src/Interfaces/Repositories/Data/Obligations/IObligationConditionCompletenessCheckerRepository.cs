@@ -8,10 +8,7 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations
     /// <summary>
     /// Implemented by ObligationConditionCompletenessCheckerRepository (RENBEBEX.DAL.Repositories).
     /// </summary>
-    public interface IObligationConditionCompletenessCheckerRepository
+    public interface IObligationConditionCompletenessCheckerRepository : IObligationConditionAssociationRepository
     {
-        Task<IEnumerable<int>> GetForAsync(int obligationConditionId);
-        Task AddAsync(int obligationConditionId, int completenessCheckerId, UserPrincipalities userPrincipalities);
-        Task RemoveAsync(int obligationConditionId, int completenessCheckerId);
     }
 }

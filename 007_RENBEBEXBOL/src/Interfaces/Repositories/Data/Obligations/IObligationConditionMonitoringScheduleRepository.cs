@@ -1,16 +1,9 @@
-using RENBEBEX.BOL.ClientData.Obligations;
-
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 
 /// <summary>
-/// Save takes the condition link plus mp5UserId and returns whether the schedule saved.
+/// The monitoring schedules linked to an obligation condition (read, link, unlink), as ObligationConditionManager
+/// reads them and the 011 repository implements them.
 /// </summary>
-public interface IObligationConditionMonitoringScheduleRepository
+public interface IObligationConditionMonitoringScheduleRepository : IObligationConditionAssociationRepository
 {
-    /// <summary>
-    ///     Saves the Obligation Condition Monitoring Schedule for this condition.
-    /// </summary>
-    /// <param name="obligationConditionLink">The Obligation Condition Link with subject identifiers.</param>
-    /// <returns>True/False: If saved</returns>
-    bool Save(ObligationConditionLink obligationConditionLink, int mp5UserId);
 }
