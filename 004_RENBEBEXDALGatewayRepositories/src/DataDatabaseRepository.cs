@@ -29,7 +29,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories
                                 && x.ServerName.Equals(server, StringComparison.InvariantCultureIgnoreCase))
                     .Select(x => new Database
                         {
-                            Id = x.ID,
+                            Id = x.lDatabaseId,
                             Name = x.Description
                         })
                 );
@@ -37,12 +37,13 @@ namespace RENBEBEX.DAL.Gateway.Repositories
 
         public System.Threading.Tasks.Task<IEnumerable<Database>> ListDatabasesForUserAsync(string username)
         {
-            // Name carries Description here too, and DatabaseName and Server stay unset.
-            return AsyncHelper.Async(() => Context.sproc_GetDatabasesUserAndRoleSQL(username)
+            // Name carries the display name here too, and DatabaseName and Server stay unset. The
+            // current context lists a user's databases by user id, so the name is looked up first.
+            return AsyncHelper.Async(() => Context.GetAllDatabasesForUser(Context.Users.Where(x => x.UserName == username).Select(x => x.Id).FirstOrDefault())
                     .Select(x => new Database
                         {
-                            Id = x.ID,
-                            Name = x.Description
+                            Id = x.Id,
+                            Name = x.Name
                         })
                 );
         }
@@ -55,7 +56,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories
                 Context.tblDatabases.Where(x => x.bDeleted != null && x.bDeleted.Value == false)
                     .Select(x => new Database
                     {
-                        Id = x.ID,
+                        Id = x.lDatabaseId,
                         Name = x.Description,
                         DatabaseName = x.DatabaseName,
                         Server = x.ServerName,

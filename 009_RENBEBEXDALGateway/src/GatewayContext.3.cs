@@ -169,6 +169,15 @@ namespace RENBEBEX.DAL.Gateway
         }
 
         /// <summary>
+        /// The procedure's single column holds the id of each user who may use the database.
+        /// </summary>
+        public IEnumerable<Guid> GetAllUsersWithAccessToDatabase(int databaseId)
+        {
+            return Database.SqlQueryRaw<Guid>("dbo.sproc_GetAllUsersWithAccessToDatabase @p0", databaseId)
+                .ToList();
+        }
+
+        /// <summary>
         /// An empty argument array is passed because the procedure takes no parameters.
         /// </summary>
         public IEnumerable<usp_Database_Load_Result> usp_Database_Load()

@@ -147,9 +147,9 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
         {
             return AsyncHelper.Async(() =>
             {
-                // The last argument is true only for the global administrator role, matched by
-                // comparing role names as strings.
-                var resultSet = Context.GetDashboardsForUser(userPrincipalities.GetUserId(), ownedOnly, userPrincipalities.GetRole().RoleName == BOL.Domain.Enums.Security.Role.IXNEDEXGlobalAdministrator.ToString());
+                // The last argument is true only for the global administrator role (the role held
+                // under the global database key), matched by comparing role names as strings.
+                var resultSet = Context.GetDashboardsForUser(userPrincipalities.GetUserId(), ownedOnly, userPrincipalities.GetRole(UserPrincipalities.GlobalDatabaseId)?.RoleName == BOL.Domain.Enums.Security.Role.IXNEDEXGlobalAdministrator.ToString());
                 return _mapper.Map<IEnumerable<Dashboard>>(resultSet);
             });
         }
