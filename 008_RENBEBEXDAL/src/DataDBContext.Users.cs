@@ -120,6 +120,18 @@ public partial class DataDBContext
             deleteAssociations);
     }
 
+    /// <summary>
+    /// The user row the web sign-in uses for this name (its caller, GetOrCreateUserAsync, counts on the procedure adding a missing user).
+    /// </summary>
+    public IEnumerable<tblUser> sproc_Permissions_GetUserForWebLogin(string psUserName)
+    {
+        var userNameParam = CreateSqlParameter("@psUserName", psUserName, SqlDbType.NVarChar);
+        return tblUsers.FromSqlRaw(
+                "dbo.sproc_Permissions_GetUserForWebLogin @psUserName",
+                userNameParam)
+            .ToList();
+    }
+
     private void BuildUsersModel(ModelBuilder modelBuilder)
     {
         // The session result has no key, so EF treats it as a keyless query type used only for

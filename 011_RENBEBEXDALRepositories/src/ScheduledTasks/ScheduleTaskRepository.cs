@@ -56,7 +56,7 @@ namespace RENBEBEX.DAL.Repositories.ScheduledTasks
             {
                 // Only links of the ScheduleTasks type are kept. Links of other types on the same
                 // condition are ignored.
-                var links = Context.sproc_Obligation_Condition_ListLinks(conditionId).Where(x => x.lTypeID == (int)ObligationLinks.LinkType.ScheduleTasks).ToList();
+                var links = Context.sproc_Obligation_Condition_ListLinks(conditionId).Where(x => x.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.ScheduledTask).ToList();
                 var allTasks = Context.usp_ScheduledTask_List(0, CurrentCultureName).ToList();
                 // The result keeps the order of the links and has one entry per link, looked up by
                 // ObjectID among all tasks.
@@ -69,7 +69,7 @@ namespace RENBEBEX.DAL.Repositories.ScheduledTasks
         {
             return AsyncHelper.Async(() =>
             {
-                var links = Context.sproc_Obligation_Condition_ListLinks(conditionId).Where(x => x.lTypeID == (int)ObligationLinks.LinkType.ScheduleTasks).Select(x => x.ObjectID).ToList();
+                var links = Context.sproc_Obligation_Condition_ListLinks(conditionId).Where(x => x.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.ScheduledTask).Select(x => x.ObjectID).ToList();
                 var allTasks = Context.usp_ScheduledTask_List(0, CurrentCultureName).ToList();
                 var allTaskIds = allTasks.Select(x => x.lScheduledTaskID).ToList();
                 // Except yields distinct ids, so each unlinked task appears once. The Where below
@@ -143,9 +143,9 @@ namespace RENBEBEX.DAL.Repositories.ScheduledTasks
                 // and desktop user. The result is returned as is, with no mapping.
                 var result = Context.GetObligationConditionsAssociatedToScheduledTask(scheduledTaskId,
                                                                                       userId: userPrincipalities.GetUserId(),
-                                                                                      role: userPrincipalities.GetRole(Context.DatabaseId)
+                                                                                      roleName: userPrincipalities.GetRole(Context.DatabaseId)
                                                                                                               .RoleName,
-                                                                                      groupIds: userPrincipalities.GetUserGroupIds(),
+                                                                                      userGroups: userPrincipalities.GetUserGroupIds(),
                                                                                       desktopUserId:
                                                                                       userPrincipalities.GetDesktopUserId());
                 return result;
@@ -162,11 +162,11 @@ namespace RENBEBEX.DAL.Repositories.ScheduledTasks
             {
                 // Archived and deleted lists share one procedure, chosen by the status byte and
                 // filtered by the caller's principal data.
-                var result = Context.GetScheduledTasksByStatus((byte)DAL.Enums.ItemStatus.Archived,
+                var result = Context.GetScheduledTasksByStatus((byte)BOL.Domain.Enums.Objects.Status.Archived,
                                                                userId: userPrincipalities.GetUserId(),
-                                                               role: userPrincipalities.GetRole(Context.DatabaseId)
+                                                               roleName: userPrincipalities.GetRole(Context.DatabaseId)
                                                                                        .RoleName,
-                                                               groupIds: userPrincipalities.GetUserGroupIds(),
+                                                               userGroups: userPrincipalities.GetUserGroupIds(),
                                                                desktopUserId: userPrincipalities.GetDesktopUserId());
                 return _mapper.Map<IEnumerable<KeyValuePair<int, string>>>(result);
             });
@@ -181,11 +181,11 @@ namespace RENBEBEX.DAL.Repositories.ScheduledTasks
         {
             return AsyncHelper.Async(() =>
             {
-                var result = Context.GetScheduledTasksByStatus(((byte)DAL.Enums.ItemStatus.Deleted),
+                var result = Context.GetScheduledTasksByStatus(((byte)BOL.Domain.Enums.Objects.Status.Deleted),
                                                                userId: userPrincipalities.GetUserId(),
-                                                               role: userPrincipalities.GetRole(Context.DatabaseId)
+                                                               roleName: userPrincipalities.GetRole(Context.DatabaseId)
                                                                                        .RoleName,
-                                                               groupIds: userPrincipalities.GetUserGroupIds(),
+                                                               userGroups: userPrincipalities.GetUserGroupIds(),
                                                                desktopUserId: userPrincipalities.GetDesktopUserId());
                 return _mapper.Map<IEnumerable<KeyValuePair<int, string>>>(result);
             });
@@ -198,7 +198,7 @@ namespace RENBEBEX.DAL.Repositories.ScheduledTasks
             scheduledTask.lUpdateUserID = (int)userPrincipalities.GetUpdateDesktopUserId();
             // Delete is a status change, so the row stays and can be listed by GetAllDeletedAsync
             // and restored.
-            scheduledTask.lStatusID = (byte)DAL.Enums.ItemStatus.Deleted;
+            scheduledTask.lStatusID = (byte)BOL.Domain.Enums.Objects.Status.Deleted;
             await Context.SaveChangesAsync().ConfigureAwait(false);
             // Favourites are removed only after the status change is saved, so a failed save
             // leaves them in place.
@@ -222,7 +222,7 @@ namespace RENBEBEX.DAL.Repositories.ScheduledTasks
             task.lUpdateUserID = (int)userPrincipalities.GetUpdateDesktopUserId();
             // Archive is a status change, so the row stays and can be listed by
             // GetAllArchivedAsync and restored.
-            task.lStatusID = (byte)DAL.Enums.ItemStatus.Archived;
+            task.lStatusID = (byte)BOL.Domain.Enums.Objects.Status.Archived;
             await Context.SaveChangesAsync().ConfigureAwait(false);
             // Favourites are removed only after the archive is saved.
             Context.RemoveFromFavourites("STASK", id);
@@ -237,7 +237,7 @@ namespace RENBEBEX.DAL.Repositories.ScheduledTasks
             var task = await Context.TblScheduledTask.Where(x => x.lScheduledTaskID == id)
                                                      .FirstOrDefaultAsync().ConfigureAwait(false);
             task.lUpdateUserID = (int)userPrincipalities.GetUpdateDesktopUserId();
-            task.lStatusID = (byte)DAL.Enums.ItemStatus.Active;
+            task.lStatusID = (byte)BOL.Domain.Enums.Objects.Status.Active;
             await Context.SaveChangesAsync().ConfigureAwait(false);
         }
 
