@@ -38,7 +38,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
                 .Where(x => x.lConditionID == id)
                 .FirstOrDefaultAsync()
                 .ConfigureAwait(false);
-            objCondition.lStatusID = (byte)ObligationLifeCycleStatusIds.Archived;
+            objCondition.lStatusID = (byte)BOL.Domain.Enums.Objects.Status.Archived;
             objCondition.lUpdateUserID = (int)userPrincipalities.GetUpdateDesktopUserId();
             var status = await Context.SaveChangesAsync().ConfigureAwait(false) > 0;
             if (status)
@@ -64,8 +64,8 @@ namespace RENBEBEX.DAL.Repositories.Obligations
         {
             var dalItems = await Context.tblObligationCondition
                 .Where(x => x.bDeleted == false 
-                && x.lStatusID != (int)ObligationLifeCycleStatusIds.Archived 
-                && x.lStatusID != (int)ObligationLifeCycleStatusIds.Deleted 
+                && x.lStatusID != (int)BOL.Domain.Enums.Objects.Status.Archived 
+                && x.lStatusID != (int)BOL.Domain.Enums.Objects.Status.Deleted 
                 && x.lObligationID== obligationId)
                 .OrderBy(x => x.lOrder)
                 .ThenBy(x => x.sConditionName)
@@ -171,10 +171,11 @@ namespace RENBEBEX.DAL.Repositories.Obligations
             return AsyncHelper.Async(() =>
             {
                 // These link types decide whether a condition has an association. Other link types
-                // do not count.
-                var masterAssociations = new List<int>() { (int)ObligationConditionAssociations.CompilanceDataPoint,
-                                                           (int)ObligationConditionAssociations.ScheduledTask,
-                                                           (int)ObligationConditionAssociations.MonitoringLocation};
+                // do not count. The link type numbers are those of ObligationConditionType: compliance
+                // data points come from thresholds, monitoring locations from monitoring schedules.
+                var masterAssociations = new List<int>() { (int)BOL.ClientData.Obligations.ObligationConditionType.Threshold,
+                                                           (int)BOL.ClientData.Obligations.ObligationConditionType.ScheduledTask,
+                                                           (int)BOL.ClientData.Obligations.ObligationConditionType.MonitoringSchedule};
 
                 var dalItems = Context.usp_Report_ObligationConditionBreakdown(obligationId, startDate, endDate).ToList();
                 var breakdown = new List<ObligationConditionBreakdown>();
@@ -228,7 +229,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
                         }
                     }
                 }
-                return breakdown;
+                return breakdown.AsEnumerable();
             });
         }
     }
