@@ -15,10 +15,11 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Security
         {
             return Async(() =>
             {
-                var rolePermission = Context.GetRolePermissionByRole(roleId);
+                // The current gateway model holds the permission level on the role row itself.
+                var rolePermission = Context.Roles.FirstOrDefault(x => x.Id == roleId);
 
                 // A role with no permission row gets level 0.
-                return rolePermission?.PermissionLevel ?? 0;
+                return (int?)rolePermission?.yPermissionLevel ?? 0;
             });
         }
     }

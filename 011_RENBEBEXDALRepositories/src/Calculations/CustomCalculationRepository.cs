@@ -18,9 +18,10 @@ namespace RENBEBEX.DAL.Repositories.Calculations
 
             return AsyncHelper.Async(() =>
             {
-                // Lists only calculations of type 4, as id and name pairs. The Select is deferred,
-                // so the pairs are built when the caller enumerates them.
-                return Context.GetCalculationsByType(4).Select(x => new KeyValuePair<int, string>(x.lCalcID, x.sCalcName));
+                // Lists only calculations of type 4, as id and name pairs (the context lists all
+                // calculations with their type). The Select is deferred, so the pairs are built
+                // when the caller enumerates them.
+                return Context.GetCalculations(false).Where(x => x.yCalcType == 4).Select(x => new KeyValuePair<int, string>(x.lCalcID, x.sCalcName));
             });
         }
 
