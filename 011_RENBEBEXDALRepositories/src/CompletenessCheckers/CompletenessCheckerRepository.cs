@@ -35,11 +35,13 @@ namespace RENBEBEX.DAL.Repositories.CompletenessCheckers
         {
             return AsyncHelper.Async(() =>
             {
-                // ToList runs the procedure before the Select. Then each link does its own
+                // Completeness checker links carry link type 4 (ObligationConditionType.CompletenessChecker,
+                // the value the older copy src\CompletenessCheckerRepository.cs filters on; plain
+                // monitoring schedule links are type 2). ToList runs the procedure before the Select. Then each link does its own
                 // MonitoringSchedules lookup, so N links mean N further queries. A link whose
                 // schedule is missing adds a null to the list.
                 var monitoringSchedules = Context.sproc_Obligation_Condition_ListLinks(conditionId)
-                                                 .Where(x => x.lTypeID == (int)Enums.LinkTypes.MonitoringSchedule)
+                                                 .Where(x => x.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.CompletenessChecker)
                                                  .ToList()
                                                  .Select(x => Context.MonitoringSchedules.FirstOrDefault(y => y.Id == x.ObjectID)).ToList();
 
@@ -54,7 +56,7 @@ namespace RENBEBEX.DAL.Repositories.CompletenessCheckers
                 // Ids of monitoring schedules already linked to this condition, taken from the
                 // same procedure and link-type filter as GetByConditionAsync.
                 var existingIds = Context.sproc_Obligation_Condition_ListLinks(conditionId)
-                                           .Where(y => y.lTypeID == (int)Enums.LinkTypes.MonitoringSchedule)
+                                           .Where(y => y.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.CompletenessChecker)
                                            .Select(x => x.ObjectID).ToList();
 
                 // Only schedules with StatusId 0 that are not deleted and are flagged as

@@ -20,15 +20,15 @@ public class CompletenessCheckerProfile : BaseAlriViobaseProfile
         // consulted. Otherwise ManageSuites true picks between manual variables and custom bulk
         // only, and every other combination yields NotHierarchical. A null flag counts as false
         // through GetValueOrDefault, so a row with all three flags null maps to NotHierarchical.
-        // IsActive compares against true so that a null column becomes false rather than failing
+        // IsActive is the opposite of the Inactive column, so a null column counts as active rather than failing
         // the mapping. The casts to StatusState, HighFrequencyUnit and FrequencyOffset convert the
         // stored numbers directly, so a stored value with no matching enum member still passes
         // through as an unnamed enum value. UpdateUsername, HasChildren and DocumentIds are
         // ignored because the row does not supply them, and whoever performs the mapping has to
         // fill them in afterwards if they are needed.
-        CreateMap<MonitoringSchedule, CompletenessChecker>()
+        CreateMap<RENBEBEX.DAL.Entities.MonitoringSchedules.MonitoringSchedule, CompletenessChecker>()
             .ForMember(d => d.Id, o => o.MapFrom(s => s.Id))
-            .ForMember(d => d.IsActive, o => o.MapFrom(s => s.IsActive == true))
+            .ForMember(d => d.IsActive, o => o.MapFrom(s => s.Inactive != true))
             .ForMember(d => d.ParentId, o => o.MapFrom(s => s.ParentMonitoringScheduleId))
             .ForMember(d => d.Status, 
                 o => o.MapFrom(s => (StatusState)s.StatusId))
@@ -53,11 +53,11 @@ public class CompletenessCheckerProfile : BaseAlriViobaseProfile
         // CompletenessChecker must be added to this ignore list or mapped here, or configuration
         // validation will report it as unmapped. Status and VariableManagementMode stay at their
         // defaults for objects built from this result, so callers must not rely on them. IsActive
-        // is mapped from bActive without the comparison to true used by the other two maps.
+        // is the opposite of the result's bInactive flag.
         CreateMap<usp_CompletenessChecker_ListBySelection_Result, CompletenessChecker>()
             .ForMember(d => d.Id, o => o.MapFrom(s => s.lMonitoringScheduleID))
             .ForMember(d => d.IsAdHoc, o => o.MapFrom(s => s.bAdHoc))
-            .ForMember(d => d.IsActive, o => o.MapFrom(s => s.bActive))
+            .ForMember(d => d.IsActive, o => o.MapFrom(s => s.bInactive != true))
             .ForMember(d => d.AutoReactivationContactId, o => o.Ignore())
             .ForMember(d => d.AutoReactivation, o => o.Ignore())
             .ForMember(d => d.Comment, o => o.Ignore())
@@ -119,13 +119,13 @@ public class CompletenessCheckerProfile : BaseAlriViobaseProfile
         // Maps the full list result. The VariableManagementMode rule must stay identical to the
         // one in the MonitoringSchedule map so that both sources give the same GridMode for the
         // same flags. For example, bManageTestCosts false, bManageSuites true and bManualVariables
-        // null yields HierarchicalForCustomBulkOnly. Status is cast directly from iStatus, and
-        // bActive is compared against true so that null becomes inactive.
+        // null yields HierarchicalForCustomBulkOnly. Status is cast directly from lStatusID, and
+        // IsActive is the opposite of bInactive, so a null flag counts as active.
         CreateMap<usp_CompletenessChecker_List_Result, CompletenessChecker>()
             .ForMember(d => d.Id, o => o.MapFrom(s => s.lMonitoringScheduleID))
-            .ForMember(d => d.IsActive, o => o.MapFrom(s => s.bActive == true))
+            .ForMember(d => d.IsActive, o => o.MapFrom(s => s.bInactive != true))
             .ForMember(d => d.IsAdHoc, o => o.MapFrom(s => s.bAdHoc))
-            .ForMember(d => d.Status, o => o.MapFrom(s => (StatusState)s.iStatus))
+            .ForMember(d => d.Status, o => o.MapFrom(s => (StatusState)s.lStatusID.GetValueOrDefault()))
             .ForMember(d => d.VariableManagementMode, o => o.MapFrom((s, _) => 
                 s.bManageTestCosts.GetValueOrDefault() ? 
                     GridMode.HierarchicalUsingTestCosts :
