@@ -16,7 +16,7 @@ namespace RENBEBEX.Tests.DataRepositories
     public class DataMappingProfileTests
     {
         // The service and the web app register every profile of this assembly (AddAutoMapper(..., typeof(BaseRepository).Assembly)).
-        private static readonly MapperConfiguration Configuration = new(cfg => cfg.AddMaps(typeof(BaseRepository).Assembly));
+        internal static readonly MapperConfiguration Configuration = new(cfg => cfg.AddMaps(typeof(BaseRepository).Assembly));
 
         [Fact]
         public void Profiles_LoadedLikeThePrograms_HaveNoDuplicateOrUnconvertibleMaps()

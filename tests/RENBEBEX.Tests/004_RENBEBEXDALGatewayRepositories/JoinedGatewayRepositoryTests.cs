@@ -1,0 +1,59 @@
+using RENBEBEX.BOL.Domain.Security;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.DAL.Gateway;
+using RENBEBEX.DAL.Gateway.Repositories;
+using RENBEBEX.DAL.Gateway.Repositories.Dashboards;
+using RENBEBEX.Tests.DataRepositories;
+using Xunit;
+using SecurityRole = RENBEBEX.BOL.Domain.Enums.Security.Role;
+
+namespace RENBEBEX.Tests.GatewayRepositories
+{
+    /// <summary>
+    /// The gateway repositories that joined the build this session, run through the real gateway context
+    /// against a scripted server (no SQL Server).
+    /// </summary>
+    public class JoinedGatewayRepositoryTests
+    {
+        private static Lazy<GatewayContext> Context(ScriptedServer server) => new(() => new GatewayContext(server.Options<GatewayContext>()));
+
+        private static UserPrincipalities Principalities(Dictionary<int, UserRole> roles) =>
+            new(new GatewayUser { Id = Guid.NewGuid(), Username = "anna" }, [], roles, 12, false);
+
+        [Fact]
+        public async Task DashboardsForUser_AdminFlag_ComesFromTheGlobalRole_AndIsOffWithoutOne()
+        {
+            var server = new ScriptedServer();
+            using var context = new GatewayContext(server.Options<GatewayContext>());
+            server.Answer("usp_Dashboard_GetForUser", ScriptedServer.RowsOf<RENBEBEX.DAL.Gateway.Results.Dashboards.DashboardResult>(context));
+            var repository = new DashboardRepository(new Lazy<GatewayContext>(context), GatewayMappingProfileTests.Configuration.CreateMapper());
+
+            await repository.GetForUserAsync(Principalities(new() { [UserPrincipalities.GlobalDatabaseId] = new UserRole { RoleName = SecurityRole.IXNEDEXGlobalAdministrator.ToString() }, [3] = new UserRole { RoleName = "Admin" } }), false);
+            await repository.GetForUserAsync(Principalities(new() { [3] = new UserRole { RoleName = SecurityRole.IXNEDEXGlobalAdministrator.ToString() } }), false);
+
+            Assert.Equal(new object[] { true, false }, server.Commands.Select(c => c.Values[2]));
+        }
+
+        [Fact]
+        public async Task UsersWithAccessToDatabase_CallsTheProcedureWithTheDatabaseId_AndReadsItsColumn()
+        {
+            var user = Guid.NewGuid();
+            var server = new ScriptedServer().Answer("sproc_GetAllUsersWithAccessToDatabase", ScriptedServer.Rows(["UserId"], [user]));
+
+            var users = await new DataDatabaseRepository(Context(server)).GetUsersWithAccessToDatabaseAsync(7);
+
+            Assert.Equal(("dbo.sproc_GetAllUsersWithAccessToDatabase @p0", 7, user), (server.Commands.Single().Text, server.Commands.Single().Values.Single(), users.Single()));
+        }
+
+        [Fact]
+        public void RootDatabaseRepository_DatabasesForUser_ListsByTheUsersId_NamesFromTheListRows()
+        {
+            var server = new ScriptedServer().Answer("usp_Database_ListForUser", ScriptedServer.Rows(["Id", "Name"], [4, "North site"]));
+            var principalities = Principalities([]);
+
+            var databases = new DatabaseRepository(Context(server)).ListDatabasesForUser(principalities).ToList();
+
+            Assert.Equal((principalities.GetUserId(), 4, "North site"), ((Guid)server.Commands.Single().Values.Single(), databases.Single().Id, databases.Single().Name));
+        }
+    }
+}

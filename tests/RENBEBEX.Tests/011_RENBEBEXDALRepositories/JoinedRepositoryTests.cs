@@ -1,0 +1,107 @@
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.MonitoringSchedules;
+using RENBEBEX.BOL.Domain.Security;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.DAL;
+using RENBEBEX.DAL.Entities.Users;
+using RENBEBEX.DAL.Repositories;
+using RENBEBEX.DAL.Repositories.Calculations;
+using RENBEBEX.DAL.Repositories.MonitoringSchedules;
+using RENBEBEX.DAL.Repositories.Obligations;
+using RENBEBEX.DAL.Repositories.ScheduledTasks;
+using RENBEBEX.DAL.Results.Calculations;
+using RENBEBEX.DAL.Results.CompletenessCheckers;
+using RENBEBEX.DAL.Results.Obligations;
+using Xunit;
+
+namespace RENBEBEX.Tests.DataRepositories
+{
+    /// <summary>
+    /// The repositories that joined the build this session, run through their real context against a
+    /// scripted server (no SQL Server): what they send and what they make of the rows.
+    /// </summary>
+    public class JoinedRepositoryTests
+    {
+        private static readonly AutoMapper.IMapper Mapper = DataMappingProfileTests.Configuration.CreateMapper();
+
+        private static Lazy<DataDBContext> Context(ScriptedServer server) => new(() => new DataDBContext(server.Options<DataDBContext>(), 3));
+
+        private static UserPrincipalities Principalities(string roleName) =>
+            new(new GatewayUser { Id = Guid.NewGuid(), Username = "anna" }, [], new Dictionary<int, UserRole> { [3] = new UserRole { RoleName = roleName } }, 12, false);
+
+        [Fact]
+        public async Task RootUsersRepository_GetOrCreateUser_CallsTheWebLoginProcedureWithTheName_AndMapsItsRow()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("sproc_Permissions_GetUserForWebLogin", ScriptedServer.RowsOf<tblUser>(context, new Dictionary<string, object> { ["lUserID"] = 12, ["sName"] = "anna" }));
+
+            var user = await new UsersRepository(new Lazy<DataDBContext>(context), Mapper).GetOrCreateUserAsync("anna");
+
+            Assert.Equal(("dbo.sproc_Permissions_GetUserForWebLogin @psUserName", "anna", 12), (server.Commands.Single().Text, server.Commands.Single().Values.Single(), user.Id));
+        }
+
+        [Fact]
+        public async Task ScheduledTasks_Archived_AsksForStatusTwo_WithTheRoleAtThisDatabase()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("usp_ScheduledTask_ListDeletedForUser", ScriptedServer.RowsOf<RENBEBEX.DAL.Results.ScheduledTasks.GetLinkableScheduledTasksResult>(context));
+
+            await new ScheduleTaskRepository(new Lazy<DataDBContext>(context), Mapper).GetAllArchivedAsync(Principalities("Manager"));
+
+            var values = server.Commands.Single().Values;
+            Assert.Equal(((byte)Status.Archived, "Manager", 12), ((byte)values[0], (string)values[2], (int)values[4]));
+        }
+
+        [Fact]
+        public async Task ObligationStatusReport_HidingUnassociated_KeepsConditionsLinkedToATask_DropsThoseWithOnlyAnActionPlan()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("usp_Report_ObligationConditionBreakdown", ScriptedServer.RowsOf<usp_Report_ObligationConditionBreakdown_Result>(context,
+                    new() { ["sType"] = "Master", ["lConditionID"] = 1, ["sConditionName"] = "Flow ", ["sObligationName"] = "O", ["sObligationTypeName"] = "T", ["sIssuingAuthorityName"] = "A" },
+                    new() { ["sType"] = "Master", ["lConditionID"] = 2, ["sConditionName"] = "pH", ["sObligationName"] = "O", ["sObligationTypeName"] = "T", ["sIssuingAuthorityName"] = "A" },
+                    new() { ["sType"] = "Scheduled Task", ["lConditionID"] = 1, ["lTasksRunTotal"] = 4L, ["lTasksCompleteTotal"] = 3L }))
+                .Answer("sproc_Obligation_Condition_ListLinks", values => ScriptedServer.RowsOf<RENBEBEX.DAL.Results.Obligations.sproc_Obligation_Condition_ListLinks_Result>(context,
+                    new Dictionary<string, object> { ["lTypeID"] = (int)values[0] == 1 ? 3 : 5, ["ObjectID"] = 8 }));
+
+            var report = (await new ObligationConditionRepository(new Lazy<DataDBContext>(context), Mapper).StatusReportAsync(5, DateTime.Today.AddDays(-7), DateTime.Today, true)).ToList();
+
+            Assert.Equal((1, "Flow", 4L, 3L), (report.Single().Id, report.Single().Name, report.Single().TasksRun, report.Single().TasksCompleted));
+        }
+
+        [Fact]
+        public async Task CustomCalculations_AreTheTypeFourCalculationsOfTheCalculationList()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("usp_Calc_List", ScriptedServer.RowsOf<CalcListResult>(context,
+                new() { ["lCalcID"] = 1, ["sCalcName"] = "Mean", ["yCalcType"] = (byte)1 },
+                new() { ["lCalcID"] = 2, ["sCalcName"] = "Load", ["yCalcType"] = (byte)4 }));
+
+            var calculations = await new CustomCalculationRepository(new Lazy<DataDBContext>(context)).GetAllAsync();
+
+            Assert.Equal(new KeyValuePair<int, string>(2, "Load"), calculations.Single());
+        }
+
+        [Fact]
+        public async Task VisitRecordSampleTemplateExclusion_OfASampleGauging_GoesIntoTheGaugingSlot()
+        {
+            var server = new ScriptedServer();
+
+            await new VisitRecordSampleTemplateExclusionRepository(Context(server), Mapper).AddAsync(40, new ExcludedObject { ExcludedObjectType = ObjectType.SampleGauging, ExcludedObjectId = 9, ObjectId = 77 });
+
+            Assert.Equal(new object[] { 40, 0, 77, 9, false }, server.Commands.Single().Values);
+        }
+
+        [Fact]
+        public void CompletenessCheckerListRow_NullInactiveFlag_IsActive_AndStatusComesFromStatusId()
+        {
+            var checker = Mapper.Map<CompletenessChecker>(new usp_CompletenessChecker_List_Result { lMonitoringScheduleID = 6, bInactive = null, lStatusID = 2 });
+
+            Assert.Equal((6, true, StatusState.Archived), (checker.Id, checker.IsActive, checker.Status));
+        }
+    }
+}
