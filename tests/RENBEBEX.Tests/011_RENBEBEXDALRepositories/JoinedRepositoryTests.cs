@@ -97,6 +97,35 @@ namespace RENBEBEX.Tests.DataRepositories
         }
 
         [Fact]
+        public async Task FilterNameCheck_TrimsAndIgnoresCase_AndLeavesOutTheFilterBeingEdited()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("tblFilter", ScriptedServer.RowsOf<RENBEBEX.DAL.Entities.CustomFiltering.tblFilter>(context,
+                new() { ["lFilterId"] = 1, ["sName"] = " North " },
+                new() { ["lFilterId"] = 2, ["sName"] = "north" }));
+
+            var count = await new RENBEBEX.DAL.Repositories.Objects.CheckNameRepository(new Lazy<DataDBContext>(context)).CheckForFilterNameAsync("NORTH", 2);
+
+            Assert.Equal(1, count);
+        }
+
+        [Fact]
+        public async Task AliasAdd_SendsTheObjectType_AndUserDefinedFiltersByKeyOneToFiveOnly()
+        {
+            var server = new ScriptedServer();
+            var alias = new RENBEBEX.BOL.Domain.Aliases.Alias { Name = " Flow " };
+            alias.FilterUserDefinedValues.Add(new(2, "b"));
+            alias.FilterUserDefinedValues.Add(new(6, "f"));
+
+            await new RENBEBEX.DAL.Repositories.Aliases.AliasRepository(Context(server), Mapper).AddAsync(ObjectType.Variable, 33, alias, Principalities("Admin"));
+
+            var values = server.Commands.Single().Values;
+            Assert.Equal(((int)ObjectType.Variable, 33, "Flow"), (values[2], values[3], values[1]));
+            Assert.Equal(new object[] { DBNull.Value, "b", DBNull.Value, DBNull.Value, DBNull.Value }, values[12..]);
+        }
+
+        [Fact]
         public void CompletenessCheckerListRow_NullInactiveFlag_IsActive_AndStatusComesFromStatusId()
         {
             var checker = Mapper.Map<CompletenessChecker>(new usp_CompletenessChecker_List_Result { lMonitoringScheduleID = 6, bInactive = null, lStatusID = 2 });
