@@ -3,6 +3,7 @@ using RENBEBEX.BOL.Domain.Batches;
 using RENBEBEX.PrinoNex.Models.Responses.Batch;
 using RENBEBEX.PrinoNex.Models.Responses.Importing;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
+using RENBEBEX.BOL.Services.Calendars;
 
 namespace RENBEBEX.PrinoNex.Mappings.Batches
 {
@@ -16,7 +17,7 @@ namespace RENBEBEX.PrinoNex.Mappings.Batches
 			this.CreateMap<BatchSampledDate, SampledDateResponse>()
 				.ForMember(d => d.Count, o => o.MapFrom(s => s.RecordCount))
 				.ForMember(d => d.ImportDate, o => o.MapFrom(s => s.ImportedOn))
-				.ForMember(d => d.StatusId, o => o.MapFrom(s => CalendarEventStatusService.GetStatusCode(s.ImportSummaryStatusId)));
+				.ForMember(d => d.StatusId, o => o.MapFrom(s => CalendarEventStatusService.GetStatusCode((BOL.Domain.Enums.Importing.ImportStatus)s.ImportSummaryStatusId)));
 
 			// Calendar entries map into ImportDateResponse, renaming Name to FileName and
 			// converting ImportStatus to a display code.

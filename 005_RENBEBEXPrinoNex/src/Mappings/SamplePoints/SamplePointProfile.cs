@@ -10,6 +10,7 @@ using RENBEBEX.PrinoNex.Models.Responses.Documents;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
 using SamplePointRequest = RENBEBEX.PrinoNex.Models.Requests.SamplePoints.SamplePointRequest;
+using TreeNodeItemResponse = RENBEBEX.PrinoNex.Models.Api.Response.SamplePoints.TreeNodeItemResponse;
 
 namespace RENBEBEX.PrinoNex.Mappings.SamplePoints
 {

@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Domain.SampleTemplates;
 using RENBEBEX.PrinoNex.Models.Requests.SampleTemplates;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.SampleTemplates;
+using ContainerTypeRequest = RENBEBEX.PrinoNex.Models.Api.Request.SampleTemplates.ContainerTypeRequest;
 
 namespace RENBEBEX.PrinoNex.Mappings.SampleTemplates
 {

@@ -6,6 +6,8 @@ using RENBEBEX.PrinoNex.Models.Requests.SampleTemplates;
 using RENBEBEX.PrinoNex.Models.Responses.Documents;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.SampleTemplates;
+using SampleTemplateSaveRequest = RENBEBEX.PrinoNex.Models.Api.Request.SampleTemplates.SampleTemplateSaveRequest;
+using SampleTemplateCostHistorySaveRequest = RENBEBEX.PrinoNex.Models.Api.Request.SampleTemplates.SampleTemplateCostHistorySaveRequest;
 
 namespace RENBEBEX.PrinoNex.Mappings.SampleTemplates;
 

@@ -2,6 +2,7 @@ using AutoMapper;
 using RENBEBEX.BOL;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.ScheduledTasks;
+using RENBEBEX.BOL.Services.Calendars;
 
 namespace RENBEBEX.PrinoNex.Mappings.ScheduledTasks
 {

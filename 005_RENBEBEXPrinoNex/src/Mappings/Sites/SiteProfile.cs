@@ -2,6 +2,7 @@ using RENBEBEX.BOL.Domain.Sites;
 using RENBEBEX.PrinoNex.Models.Requests.Sites;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.Sites;
+using SiteRequest = RENBEBEX.PrinoNex.Models.Api.Request.Site.SiteRequest;
 
 namespace RENBEBEX.PrinoNex.Mappings.Sites;
 

@@ -2,6 +2,7 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Thresholds;
 using RENBEBEX.PrinoNex.Models.Requests.Thresholds;
 using RENBEBEX.PrinoNex.Models.Responses.Thresholds;
+using ThresholdLevelTypeRequest = RENBEBEX.PrinoNex.Models.Api.Request.Threshold.ThresholdLevelTypeRequest;
 
 namespace RENBEBEX.PrinoNex.Mappings.Thresholds
 {

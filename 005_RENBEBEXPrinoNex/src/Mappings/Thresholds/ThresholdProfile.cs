@@ -9,6 +9,7 @@ using RENBEBEX.PrinoNex.Models.Responses.Datum;
 using RENBEBEX.PrinoNex.Models.Responses.Documents;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.Thresholds;
+using RENBEBEX.BOL.Services.Calendars;
 
 namespace RENBEBEX.PrinoNex.Mappings.Thresholds;
 

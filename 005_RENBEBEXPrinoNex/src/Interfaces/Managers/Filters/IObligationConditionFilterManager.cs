@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.Users;
-using RENBEBEX.PrinoNex.Models.Api.Response.Obligation;
+using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

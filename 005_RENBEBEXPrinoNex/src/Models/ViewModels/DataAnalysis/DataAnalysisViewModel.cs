@@ -2,6 +2,7 @@ using RENBEBEX.BOL;
 using RENBEBEX.BOL.ClientData.CustomForms;
 using System;
 using System.Collections.Generic;
+using RENBEBEX.BOL.Domain.Selections;
 
 namespace RENBEBEX.PrinoNex.Models.ViewModels.DataAnalysis
 {

@@ -1,0 +1,52 @@
+using AutoMapper;
+using RENBEBEX.BOL.Domain.Batches;
+using RENBEBEX.BOL.Domain.MonitoringSchedules;
+using RENBEBEX.BOL.Domain.Thresholds;
+using RENBEBEX.PrinoNex.Models.Responses.Importing;
+using RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules;
+using RENBEBEX.PrinoNex.Models.Responses.Thresholds;
+using Xunit;
+
+namespace RENBEBEX.Tests.Web
+{
+    /// <summary>
+    /// The web's AutoMapper profiles, loaded from the 005 assembly as its Startup loads them (AddAutoMapper over the assemblies).
+    /// </summary>
+    public class WebMappingTests
+    {
+        private static readonly IMapper Mapper =
+            new MapperConfiguration(c => c.AddMaps(typeof(RENBEBEX.PrinoNex.Mappings.Thresholds.ThresholdProfile).Assembly)).CreateMapper();
+
+        [Fact]
+        public void ThresholdFolders_TheAllFolderTakesTheCallersName()
+        {
+            var folders = new[] { new ThresholdFolder { Id = 0, Name = "stored" }, new ThresholdFolder { Id = 5, Name = "Rivers" } };
+            folders[1].Thresholds.Add(new KeyValuePair<int, string>(9, "pH"));
+
+            var responses = Mapper.Map<List<ThresholdFolderResponse>>(folders, o => o.Items["AllFolderName"] = "All thresholds");
+
+            Assert.Equal(new[] { "All thresholds", "Rivers" }, responses.Select(r => r.Name));
+            Assert.Equal(9, Assert.Single(responses[1].Thresholds).Key);
+        }
+
+        [Fact]
+        public void MonitoringScheduleFolder_UpdateInfoGathersTheLastChange()
+        {
+            var folder = new MonitoringScheduleFolder { Id = 3, Name = "Weekly", UpdateUserId = 7, UpdateUsername = "ann", UpdateDate = new DateTime(2024, 2, 1) };
+
+            var response = Mapper.Map<MonitoringScheduleFolderResponse>(folder, o => o.Items["AllFolderName"] = "All");
+
+            Assert.Equal((7, "ann", new DateTime(2024, 2, 1)), (response.UpdateInfo.UserId, response.UpdateInfo.UserName, response.UpdateInfo.Date));
+        }
+
+        [Fact]
+        public void SampledDate_StatusIdIsTheCalendarCodeOfTheImportStatus()
+        {
+            var failed = Mapper.Map<SampledDateResponse>(new BatchSampledDate { ImportSummaryStatusId = 2, RecordCount = 4 });
+            var unknown = Mapper.Map<SampledDateResponse>(new BatchSampledDate { ImportSummaryStatusId = 999 });
+
+            Assert.Equal((6, 4L), (failed.StatusId, failed.Count));
+            Assert.Equal(0, unknown.StatusId);
+        }
+    }
+}
