@@ -86,7 +86,7 @@ namespace RENBEBEX.PrinoNex.Managers.Calculations
                                 Detail = row.Name
                             });
                         }
-                        else if (row.Cells.Any(c => c.Value.Error == CellValueError.ValueMustBeNumeric))
+                        else if (row.Cells.Any(c => c.Value.Error == CellValueError.MustBeNumeric))
                         {
                             result.Success = false;
                             result.Errors.Add(new FactorGridImportErrorResponse()
@@ -193,14 +193,14 @@ namespace RENBEBEX.PrinoNex.Managers.Calculations
                 {
                     // The ID and location columns, and all header cells, are locked. Only the
                     // value cells are editable in the protected sheet.
-                    CellType = CellValueType.String,
+                    CellType = CellValueType.Text,
                     Value = "ID",
                     AllowEditing = false,
                     Fill = CellFillType.HeaderText
                 },
                 new ExcelCell()
                 {
-                    CellType = CellValueType.String,
+                    CellType = CellValueType.Text,
                     Value = GetLocationHeader(locationObjectType),
                     AllowEditing = false,
                     Fill = CellFillType.HeaderText
@@ -232,14 +232,14 @@ namespace RENBEBEX.PrinoNex.Managers.Calculations
                 {
                     // The location id is written as a number so the upload can read it back
                     // through GetCellValueInt.
-                    CellType = CellValueType.Number,
+                    CellType = CellValueType.Numeric,
                     Value = objectId,
                     AllowEditing = false,
                     Fill = CellFillType.HeaderText
                 },
                 new ExcelCell()
                 {
-                    CellType = CellValueType.String,
+                    CellType = CellValueType.Text,
                     Value = name,
                     AllowEditing = false,
                     Fill = CellFillType.HeaderText
@@ -250,7 +250,7 @@ namespace RENBEBEX.PrinoNex.Managers.Calculations
             {
                 headerRow.Add(new ExcelCell()
                 {
-                    CellType = CellValueType.Number,
+                    CellType = CellValueType.Numeric,
                     Value = cell.Value.CellValue,
                     AllowEditing = true
                 });
@@ -380,7 +380,7 @@ namespace RENBEBEX.PrinoNex.Managers.Calculations
                     return new FactorGridCell()
                     {
                         CellValue = null,
-                        Error = CellValueError.ValueMustBeNumeric
+                        Error = CellValueError.MustBeNumeric
                     };
                 }
             }
@@ -408,11 +408,11 @@ namespace RENBEBEX.PrinoNex.Managers.Calculations
         {
             _excelDocumentService?.AddWorksheet(name);
             // Column 1 holds the location id. Column 2 holds the location name.
-            _excelDocumentService?.AddWorksheetColumn(1, CellValueType.Number, true);
-            _excelDocumentService?.AddWorksheetColumn(2, CellValueType.String, false);
+            _excelDocumentService?.AddWorksheetColumn(1, CellValueType.Numeric, true);
+            _excelDocumentService?.AddWorksheetColumn(2, CellValueType.Text, false);
             for (int i = 3; i < numberOfValueColumns; i++)
             {
-                _excelDocumentService?.AddWorksheetColumn(i, CellValueType.Number, false);
+                _excelDocumentService?.AddWorksheetColumn(i, CellValueType.Numeric, false);
             }
         }
 

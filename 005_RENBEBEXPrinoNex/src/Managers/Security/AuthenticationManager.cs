@@ -176,7 +176,7 @@ public class AuthenticationManager : IAuthenticationManager
             _settings.MP5UserID = dbUser.Id;
         }
 
-        await _loginActivityManager.RecordAsync(username, ActivityType.SignIn).ConfigureAwait(false);
+        await _loginActivityManager.RecordAsync(username, ActivityType.LoggedInWeb).ConfigureAwait(false);
         await _userManager.AddSignInAsync(user.Id).ConfigureAwait(false);
         // Uses local server time with its offset.
         user.LastLoginDate = DateTimeOffset.Now;

@@ -34,7 +34,7 @@ namespace RENBEBEX.PrinoNex.Mappings.Calculations
 
             // Incoming cells always start with Error set to Ok, since a request holds only the
             // value; a null value stays null.
-            CreateMap<double?, FactorGridCell>().ConvertUsing(s => new FactorGridCell() { CellValue = s, Error = CellValueError.Ok });
+            CreateMap<double?, FactorGridCell>().ConvertUsing(s => new FactorGridCell() { CellValue = s, Error = CellValueError.None });
             CreateMap<FactorGridRowRequest, FactorGridRow>();
         }
     }

@@ -13,6 +13,7 @@ using RENBEBEX.BOL.Domain.Batches;
 using RENBEBEX.BOL.Domain.Data;
 using RENBEBEX.BOL.Domain.ScheduledTasks;
 using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Services.Calendars;
 
 namespace RENBEBEX.PrinoNex.Mappings.Calendars
 {

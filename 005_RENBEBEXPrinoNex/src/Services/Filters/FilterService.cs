@@ -103,7 +103,7 @@ namespace RENBEBEX.PrinoNex.Services.Filters
                 // empty name.
                 switch (udf.Type)
                 {
-                    case FilterType.Number:
+                    case FilterType.integer:
                         // Counts the names already assigned for this type by their marker
                         // substring. This works only while no prefix contains another type's
                         // marker.
@@ -112,19 +112,19 @@ namespace RENBEBEX.PrinoNex.Services.Filters
                         propertyName = GetPropertyName(mappingForType, "UDF_Int_");
                         break;
 
-                    case FilterType.Double:
+                    case FilterType.@double:
                         mappingForType = mapping
                                 .Where(kvp => kvp.Value.Contains("Double"));
                         propertyName = GetPropertyName(mappingForType, "UDF_Double_");
                         break;
 
-                    case FilterType.String:
+                    case FilterType.@string:
                         mappingForType = mapping
                                 .Where(kvp => kvp.Value.Contains("String"));
                         propertyName = GetPropertyName(mappingForType, "UDF_String_");
                         break;
 
-                    case FilterType.Date:
+                    case FilterType.date:
                         mappingForType = mapping
                                 .Where(kvp => kvp.Value.Contains("DateTime"));
                         propertyName = GetPropertyName(mappingForType, "UDF_DateTime_");
@@ -183,47 +183,47 @@ namespace RENBEBEX.PrinoNex.Services.Filters
         /// </summary>
         public (FilterInputType inputType, FilterType type) GetFilterTypeData(int typeId)
         {
-            FilterInputType inputType = FilterInputType.Text;
+            FilterInputType inputType = FilterInputType.text;
 
-            FilterType filterType = FilterType.String;
+            FilterType filterType = FilterType.@string;
 
             // type integer that is in a drop down
             switch (typeId)
             {
                 case 1:
-                    inputType = FilterInputType.Select;
-                    filterType = FilterType.Number;
+                    inputType = FilterInputType.select;
+                    filterType = FilterType.integer;
                     break;
 
                 // any other type of integer
                 case 2:
-                    inputType = FilterInputType.Radio;
-                    filterType = FilterType.Number;
+                    inputType = FilterInputType.radio;
+                    filterType = FilterType.integer;
                     break;
 
                 // doubles
                 case 6:
-                    filterType = FilterType.Double;
-                    inputType = FilterInputType.Number;
+                    filterType = FilterType.@double;
+                    inputType = FilterInputType.number;
                     break;
 
                 // strings
                 case 3:
                 case 4:
-                    inputType = FilterInputType.Number;
-                    filterType = FilterType.String;
+                    inputType = FilterInputType.number;
+                    filterType = FilterType.@string;
                     break;
 
                 // dates
                 case 5:
-                    inputType = FilterInputType.Date;
-                    filterType = FilterType.Date;
+                    inputType = FilterInputType.date;
+                    filterType = FilterType.date;
                     break;
 
                 // if we don't recognize the type, default to number
                 default:
-                    inputType = FilterInputType.Number;
-                    filterType = FilterType.Number;
+                    inputType = FilterInputType.number;
+                    filterType = FilterType.integer;
                     break;
             }
 

@@ -11,7 +11,7 @@ namespace RENBEBEX.PrinoNex.Models.Responses.Emails
         /// <summary>
         /// Defaults to answering anyone until a mode is set.
         /// </summary>
-        public SenderResponseMode SenderResponseMode { get; set; } = SenderResponseMode.IsAnyone;
+        public SenderResponseMode SenderResponseMode { get; set; } = SenderResponseMode.Always;
 
         public ICollection<KeyValuePair<int, string>> OnlyRespondTo { get; } = new List<KeyValuePair<int, string>>();
 

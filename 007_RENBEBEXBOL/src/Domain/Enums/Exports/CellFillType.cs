@@ -8,5 +8,9 @@ public enum CellFillType
     None,
     Grey,
     Yellow,
-    Disabled
+    Disabled,
+    // The fills the web app's spreadsheet managers (005) name: header cells, editable and locked cells; numbered after the existing ones.
+    HeaderText,
+    Colour,
+    Password
 }

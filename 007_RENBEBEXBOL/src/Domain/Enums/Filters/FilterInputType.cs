@@ -10,5 +10,7 @@ namespace RENBEBEX.BOL.Domain.Enums.Filters
         text = 2,
         date = 3,
         radio = 4,
+        // The number input the web app's FilterService gives doubles, strings and unknown field types; numbered after the stored ones.
+        number = 5,
     }
 }

@@ -15,5 +15,6 @@ public enum GatewayFlag
     UserPermissionCleanupComplete = 8,
     // The names the web application's migration managers use for the same flags.
     ResetConditionUdfNamesCustomLanguages = ObligationConditionUdfMigration,
-    ObjectAccessUserMigration1 = RolePermissionMigrationComplete
+    ObjectAccessUserMigration1 = RolePermissionMigrationComplete,
+    ObjectAccessPermissionsCleanup1 = UserPermissionCleanupComplete
 }
