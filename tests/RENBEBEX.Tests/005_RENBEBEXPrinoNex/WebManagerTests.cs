@@ -1,5 +1,10 @@
+using Microsoft.AspNetCore.Http;
+using RENBEBEX.BOL.Domain.Enums.Filters;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.PrinoNex.Managers.Security;
+using RENBEBEX.PrinoNex.Services.Filters;
+using RENBEBEX.PrinoNex.Services.Objects;
 using Xunit;
 
 namespace RENBEBEX.Tests.Web
@@ -18,6 +23,37 @@ namespace RENBEBEX.Tests.Web
             var result = await new ActivationManager(null, null).ActivateAsync(null, false, null, companyCode);
 
             Assert.Equal(ActivationStatus.InvalidCompanyCode, result.State);
+        }
+
+        [Fact]
+        public async Task ObjectAccess_RoleGateRefusesBeforeAnyFeatureOrDatabaseLookup()
+        {
+            // No manager or repository is given: a lookup would throw, so a refusal shows the gate came first.
+            var manager = new ObjectAccessManager(null, null, null, null, null, null, null);
+
+            Assert.False(await manager.GetUsersAccessStateAsync(ObjectType.Meter, 1, null, hasSupervisor: false));
+            Assert.False(await manager.GetUsersAccessStateAsync(ObjectType.Site, 1, null, hasSupervisor: true));
+        }
+
+        [Fact]
+        public void FilterFieldTypes_MapToTheQueryBuilderInputAndType()
+        {
+            var service = new FilterService(null, null);
+
+            Assert.Equal((FilterInputType.select, FilterType.integer), service.GetFilterTypeData(1));
+            Assert.Equal((FilterInputType.number, FilterType.@double), service.GetFilterTypeData(6));
+            Assert.Equal((FilterInputType.date, FilterType.date), service.GetFilterTypeData(5));
+            Assert.Equal((FilterInputType.number, FilterType.integer), service.GetFilterTypeData(99));
+        }
+
+        [Fact]
+        public async Task ObjectRedirect_KnownTypeNameGivesItsEditPage_UnknownGivesNone()
+        {
+            var factory = new ObjectRedirectFactory();
+            var context = new DefaultHttpContext();
+
+            Assert.Equal("~/DataEntry/importers/edit/5", await factory.GetBuilder("AutoImport", context).GetRedirectAsync(5));
+            Assert.Null(factory.GetBuilder("NoSuchType", context));
         }
     }
 }
