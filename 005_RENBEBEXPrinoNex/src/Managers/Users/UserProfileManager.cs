@@ -59,7 +59,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
 
             // Under SAML the password is not reset, and an empty password always leaves it
             // unchanged.
-            if (_appSettings.AuthenticationMode != AuthenticationMode.Saml && !string.IsNullOrEmpty(password))
+            if (_appSettings.AuthenticationMode != AuthenticationMode.Saml2Authentication && !string.IsNullOrEmpty(password))
             {
                 await _userManager.ResetPasswordAsync(user.Id, password).ConfigureAwait(false);
             }

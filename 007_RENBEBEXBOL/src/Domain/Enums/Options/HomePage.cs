@@ -10,5 +10,11 @@ public enum HomePage
     Datasets = 2,
     CurrentDataSet = 3,
     Favourites = 4,
-    DataEntry = 5
+    DataEntry = 5,
+    // The home pages the web app's UserProfileManager (005) offers; stored values unknown, numbered after the existing ones.
+    Main = 6,
+    Tasks = 7,
+    QuickView = 8,
+    Reports = 9,
+    LegacyDataEntry = 10
 }
