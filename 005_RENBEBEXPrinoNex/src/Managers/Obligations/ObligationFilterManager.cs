@@ -273,7 +273,7 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
             return await _filterRepository.SaveFilterForObligationsAsync(filter, mappings).ConfigureAwait(false);
         }
 
-        public async Task<(string, bool)> CheckUdfMappingAsync(int filterId, IEnumerable<string> udfPropertyName,
+        public async Task<(string, bool)> CheckUdfMapping(int filterId, IEnumerable<string> udfPropertyName,
             UserPrincipalities userPrincipalities)
         {
             var currentMapping = _filterService.GetCachedUdfMapping(userPrincipalities);
