@@ -344,21 +344,21 @@ namespace RENBEBEX.PrinoNex.Controllers.Infrastructure
             var principalities = UserPrincipalityFactory.GetPrincipalities();
             var model = new MessageViewModel();
 
-            // These strings go through TranslateAndFill with loadPage set, rather than the
+            // These strings go through TranslateAndFill with includeCoreOverrides set, rather than the
             // injected translation service that the other actions use.
-            model.Title = Managers.Locales.Translation.TranslateAndFill("NoDatabases", loadPage: true);
+            model.Title = Managers.Locales.Translation.TranslateAndFill("NoDatabases", includeCoreOverrides: true);
             model.PageTitle = "NoDatabases";
             model.MessageType = "warning";
             // Only administrators are pointed to the page where database connections are managed.
             // Other users are told to sign in as an administrator.
             if (_roleChecker.HasAdmin(principalities))
             {
-                model.Messages.Add(new MessageDetails() { Message = Managers.Locales.Translation.TranslateAndFill("NoConnectionsAdminMessage", loadPage: true) });
-                model.Messages.Add(new MessageDetails() { Message = $"<a href='/AppAdministration/ManageDatabases'>{Managers.Locales.Translation.TranslateAndFill("NoConnectionsAdminLink", loadPage: true)}</a>", OutputType = MessageOuputType.Raw });
+                model.Messages.Add(new MessageDetails() { Message = Managers.Locales.Translation.TranslateAndFill("NoConnectionsAdminMessage", includeCoreOverrides: true) });
+                model.Messages.Add(new MessageDetails() { Message = $"<a href='/AppAdministration/ManageDatabases'>{Managers.Locales.Translation.TranslateAndFill("NoConnectionsAdminLink", includeCoreOverrides: true)}</a>", OutputType = MessageOuputType.Raw });
             }
             else
             {
-                model.Messages.Add(new MessageDetails() { Message = Managers.Locales.Translation.TranslateAndFill("NoConnectionsLoginAsAdmin", loadPage: true) });
+                model.Messages.Add(new MessageDetails() { Message = Managers.Locales.Translation.TranslateAndFill("NoConnectionsLoginAsAdmin", includeCoreOverrides: true) });
             }
 
             return View("Message", model);

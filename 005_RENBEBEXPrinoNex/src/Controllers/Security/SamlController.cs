@@ -14,6 +14,7 @@ using RENBEBEX.BOL.Interfaces.Domain.Infrastructure;
 using ITfoxtec.Identity.Saml2;
 using ITfoxtec.Identity.Saml2.MvcCore;
 using ITfoxtec.Identity.Saml2.Schemas;
+using RENBEBEX.PrinoNex.Infrastructure.Security;
 
 namespace RENBEBEX.PrinoNex.Controllers.Security
 {

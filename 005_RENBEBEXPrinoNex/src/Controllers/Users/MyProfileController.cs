@@ -60,7 +60,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
         public async Task<ActionResult> IndexAsync()
         {
             var userPrincipalities = UserPrincipalityFactory.GetPrincipalities();
-            var settings = await _userPersonalSettingsRepository.GetAsync(userPrincipalities.GetUserId()).ConfigureAwait(false);
+            var settings = await _userPersonalSettingsRepository.GetAsync(userPrincipalities.GetUpdateParameters()).ConfigureAwait(false);
             // Account details are shown only when the application uses internal authentication.
             var vm = new ProfileViewModel()
             {
@@ -95,7 +95,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
             user.Surname = detailsViewModel.Surname;
             user.Email = detailsViewModel.Email;
 
-            await _userManager.UpdateProfileAsync(user).ConfigureAwait(false);
+            await _userManager.UpdateProfileAsync(user, userPrincipalities).ConfigureAwait(false);
 
             return RedirectToAction("Index");
         }
@@ -187,7 +187,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
                 {
                     settings.HomePage = HomePage.Dashboard;
                     homePage = settings.HomePage;
-                    await _userPersonalSettingsRepository.UpdateAsync(settings).ConfigureAwait(false);
+                    await _userPersonalSettingsRepository.UpdateAsync(settings, userPrincipalities.GetUpdateParameters()).ConfigureAwait(false);
                 }
             }
             else
@@ -222,7 +222,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
             {
                 listItems.Where(i => i.Value == HomePage.Datasets.ToString()).Single().Selected = true;
                 settings.HomePage = HomePage.Datasets;
-                await _userPersonalSettingsRepository.UpdateAsync(settings).ConfigureAwait(false);
+                await _userPersonalSettingsRepository.UpdateAsync(settings, userPrincipalities.GetUpdateParameters()).ConfigureAwait(false);
             }
 
             return listItems;

@@ -43,7 +43,7 @@ namespace RENBEBEX.PrinoNex.Managers.Locales
         /// Fills in the culture (current culture when null) and the current database id, then
         /// delegates to Translate. A null name returns null.
         /// </summary>
-        public static string TranslateAndFill(string name, bool includeCoreOverrides = true, CultureInfo cultureInfo = null)
+        public static string TranslateAndFill(this string name, bool includeCoreOverrides = true, CultureInfo cultureInfo = null)
         {
             if (name == null)
                 return null;

@@ -63,14 +63,14 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Documents
 			// Sorted newest first so the dynamic types below can pick by position.
 			var sortedDocs = docs.OrderByDescending(d => d.Date);
 
-			// Index from newest: FirstId is the most recent, SecondId and ThirdId the next two,
-			// LastId the oldest. Any other value gives null and so 204.
+			// Index from newest: MostRecent, then SecondMostRecent and ThirdMostRecent,
+			// Oldest the last. Any other value gives null and so 204.
 			var doc = settings.DynamicType switch
 			{
-				PhotoDynamicType.FirstId => sortedDocs.FirstOrDefault(),
-				PhotoDynamicType.SecondId => sortedDocs.Skip(1).Take(1).FirstOrDefault(),
-				PhotoDynamicType.ThirdId => sortedDocs.Skip(2).Take(1).FirstOrDefault(),
-				PhotoDynamicType.LastId => sortedDocs.LastOrDefault(),
+				PhotoDynamicType.MostRecent => sortedDocs.FirstOrDefault(),
+				PhotoDynamicType.SecondMostRecent => sortedDocs.Skip(1).Take(1).FirstOrDefault(),
+				PhotoDynamicType.ThirdMostRecent => sortedDocs.Skip(2).Take(1).FirstOrDefault(),
+				PhotoDynamicType.Oldest => sortedDocs.LastOrDefault(),
 				_ => null
 			};
 

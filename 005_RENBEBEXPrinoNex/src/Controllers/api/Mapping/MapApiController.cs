@@ -56,9 +56,11 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Mapping
         {
             var mappingOptions = await _mappingOptionsRepository.GetAsync().ConfigureAwait(false);
 
-            var mapCoordinateData = new Models.Responses.Mapping.MapCoordinateDataResponse();
-            mapCoordinateData.SamplePointData = await _mapPinManager.GetSamplePointDataAsync(selectionId, databaseId).ConfigureAwait(false);
-            mapCoordinateData.DataPointData = _mapPinManager.GetDataPointData(selectionId, databaseId);
+            var mapCoordinateData = new Models.Responses.Mapping.MapCoordinateDataResponse
+            {
+                SamplePointData = await _mapPinManager.GetSamplePointDataAsync(selectionId, databaseId).ConfigureAwait(false),
+                DataPointData = _mapPinManager.GetDataPointData(selectionId, databaseId)
+            };
             mapCoordinateData.ShowTrend = mappingOptions.ShowMapTableTrendIndicator;
             return Ok(mapCoordinateData);
         }

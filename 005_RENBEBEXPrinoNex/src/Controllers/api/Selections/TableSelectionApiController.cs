@@ -215,7 +215,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             {
                 // The cookie lets the client detect that the download finished. It has to be added
                 // before the body is written, because headers cannot change once streaming starts.
-                _cookieService.SetCookie(Response.Cookies, "export-complete-token", token, secure: false);
+                _cookieService.SetCookie(Response.Cookies, "export-complete-token", token, httpOnly: false);
             }
 
             // The whole export is buffered in memory. The stream is then rewound, because
@@ -281,7 +281,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             // add a download completion indication cookie 
             if (!string.IsNullOrEmpty(token))
             {
-                _cookieService.SetCookie(Response.Cookies, "export-complete-token", token, secure: false);
+                _cookieService.SetCookie(Response.Cookies, "export-complete-token", token, httpOnly: false);
             }
             
             MemoryStream outputStream = new MemoryStream();
@@ -358,7 +358,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             // add a download completion indication cookie 
             if (!string.IsNullOrEmpty(token))
             {
-                _cookieService.SetCookie(Response.Cookies, "export-complete-token", token, secure: false);
+                _cookieService.SetCookie(Response.Cookies, "export-complete-token", token, httpOnly: false);
             }
 
             MemoryStream outputStream = new MemoryStream();
@@ -422,7 +422,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             // add a download completion indication cookie 
             if (!string.IsNullOrEmpty(token))
             {
-                _cookieService.SetCookie(Response.Cookies, "export-complete-token", token, secure: false);
+                _cookieService.SetCookie(Response.Cookies, "export-complete-token", token, httpOnly: false);
             }
             
             MemoryStream outputStream = new MemoryStream();

@@ -415,7 +415,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Users {
             var user = await _userManager.GetUserAsync(request.Name).ConfigureAwait(false);
             return Ok(new ObjectExistsResponse {
                 Exists = user != null && user.Id != request.UserId,
-                IsDeleted = user != null && user.Status == (int)RENBEBEX.BOL.Domain.Enums.Status.Deleted,
+                IsDeleted = user != null && user.Status == (int)RENBEBEX.BOL.Domain.Enums.Objects.Status.Deleted,
                 IsAlias = false,
                 ExistingGuidId = user is null ? null : user.Id
             });
