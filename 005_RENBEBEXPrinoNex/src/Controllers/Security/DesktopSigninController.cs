@@ -12,6 +12,7 @@ using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
 using RENBEBEX.PrinoNex.Models.ViewModels.Security;
 using RENBEBEX.PrinoNex.Services.Infrastructure;
+using RENBEBEX.PrinoNex.Controllers.Infrastructure;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 
@@ -103,13 +104,13 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
                 var returnUrl = "";
                 switch (viewModel.Destination)
                 {
-                    case DesktopSigninDestination.ThresholdsById:
+                    case DesktopSigninDestination.Thresholds:
                         returnUrl = "/ControlPanel/Thresholds/";
                         break;
-                    case DesktopSigninDestination.ObligationsById:
+                    case DesktopSigninDestination.Obligations:
                         returnUrl = "/Obligations";
                         break;
-                    case DesktopSigninDestination.ObligationItemsById:
+                    case DesktopSigninDestination.ObligationItemsAdmin:
                         returnUrl = "/ObligationItemsAdmin";
                         break;
                     case DesktopSigninDestination.PolicyDashboard:
@@ -118,16 +119,16 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
                     case DesktopSigninDestination.PolicyById:
                         returnUrl = "/ControlPanel/ObjectManagement/policymanagement/policies";
                         break;
-                    case DesktopSigninDestination.ActionPlansPending:
+                    case DesktopSigninDestination.ActionPlans:
                         returnUrl = "/ActionPlans";
                         break;
-                    case DesktopSigninDestination.ActionPlanBreachById:
+                    case DesktopSigninDestination.Breaches:
                         returnUrl = $"/ActionPlans/MPBreaches/{viewModel.SelectionId}";
                         break;
-                    case DesktopSigninDestination.ActionPlanSiteById:
+                    case DesktopSigninDestination.SiteActionPlans:
                         returnUrl = $"/ActionPlans/MPSiteActionPlans/{viewModel.SelectionId}";
                         break;
-                    case DesktopSigninDestination.EmailSenderScreen:
+                    case DesktopSigninDestination.EmailProcessor:
                         returnUrl = "/EmailProcessor/MPEmails";
                         break;
                     default:

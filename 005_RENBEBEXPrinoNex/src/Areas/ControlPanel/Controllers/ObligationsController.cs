@@ -31,7 +31,7 @@ namespace RENBEBEX.PrinoNex.Areas.ControlPanel.Controllers
         [ResponseCacheAttribute(Location=Microsoft.AspNetCore.Mvc.ResponseCacheLocation.None, Duration=-1, NoStore=true)]
         public ActionResult Index()
         {
-            RENBEBEX.BOL.Domain.Users.UserPrincipalities principalities = RENBEBEX.PrinoNex.UserPrincipalityFactory.GetPrincipalities();
+            RENBEBEX.BOL.Domain.Users.UserPrincipalities principalities = UserPrincipalityFactory.GetPrincipalities();
             dynamic dynamicResult = ViewBag;
             // The view reads DatabaseId, UserId and FromPassthrough from ViewBag, so renaming any
             // of them means changing the view too.

@@ -30,7 +30,7 @@ namespace RENBEBEX.PrinoNex.Areas.ControlPanel.Controllers
         [ResponseCacheAttribute(Location=Microsoft.AspNetCore.Mvc.ResponseCacheLocation.None, Duration=-1, NoStore=true)]
         public ActionResult Index()
         {
-            RENBEBEX.BOL.Domain.Users.UserPrincipalities principalities = RENBEBEX.PrinoNex.UserPrincipalityFactory.GetPrincipalities();
+            RENBEBEX.BOL.Domain.Users.UserPrincipalities principalities = UserPrincipalityFactory.GetPrincipalities();
             dynamic dynamicResult = ViewBag;
             // Unlike the object management and obligations pages, no FromPassthrough flag is set
             // here, so the view must not read it.

@@ -19,6 +19,7 @@ using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using System.Globalization;
 using RENBEBEX.BOL;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.DAL.Entities.Dashboards;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Charting

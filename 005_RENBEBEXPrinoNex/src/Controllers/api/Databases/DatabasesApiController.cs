@@ -20,6 +20,7 @@ using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
 using RENBEBEX.PrinoNex.Models.Responses.Databases;
 using RENBEBEX.PrinoNex.Services.Infrastructure;
+using RENBEBEX.PrinoNex.Controllers.Infrastructure;
 using Microsoft.AspNetCore.Mvc;
 using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 

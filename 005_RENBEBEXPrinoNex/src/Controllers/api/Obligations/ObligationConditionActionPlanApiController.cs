@@ -4,6 +4,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using System.Linq;
     using System.Threading.Tasks;
     using BOL;
+    using RENBEBEX.BOL.Domain.Enums.Objects;
     using BOL.ClientData.Obligations;
     using BOL.Domain.Actions;
     using BOL.Interfaces.Managers.Obligations;
@@ -22,8 +23,8 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     [Route("api/{databaseId:int}/obligations/{obligationId:int}/conditions/{conditionId:int}/actionplans")]
     [RoleAuthorize(Role.MONITORING)]
     [FeatureAuthorize(FeatureCode.OBLIGATIONS, FeatureCode.OBLIGATIONCLONING, Condition = BooleanCondition.ANY)]
-    [ObjectAuthorize(ObjectType.OBLIGATION, "obligationId")]
-    [ObjectAuthorize(ObjectType.CONDITION, "conditionId")]
+    [ObjectAuthorize(ObjectType.Obligation, "obligationId")]
+    [ObjectAuthorize(ObjectType.ObligationCondition, "conditionId")]
     [ApiController]
     [UnchangedCase]
     public class ObligationConditionActionPlanApiController : ControllerBase

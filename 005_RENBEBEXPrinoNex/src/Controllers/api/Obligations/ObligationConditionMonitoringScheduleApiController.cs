@@ -5,6 +5,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using System.Linq;
     using System.Threading.Tasks;
     using BOL;
+    using RENBEBEX.BOL.Domain.Enums.Objects;
     using BOL.ClientData.Obligations;
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
@@ -22,8 +23,8 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     [Route("api/{databaseId:int}/obligations/{obligationId:int}/conditions/{conditionId:int}/monitoringschedules")]
     [RoleAuthorize(Role.MONITORING)]
     [FeatureAuthorize(FeatureCode.OBLIGATIONS, FeatureCode.OBLIGATIONCLONING, Condition = BooleanCondition.ANY)]
-    [ObjectAuthorize(ObjectType.OBLIGATION, "obligationId")]
-    [ObjectAuthorize(ObjectType.CONDITION, "conditionId")]
+    [ObjectAuthorize(ObjectType.Obligation, "obligationId")]
+    [ObjectAuthorize(ObjectType.ObligationCondition, "conditionId")]
     [ApiController]
     [UnchangedCase]
     public class ObligationConditionMonitoringScheduleApiController : ControllerBase
@@ -69,7 +70,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
                 {
                     Key = item.Id,
                     Value = item.Name,
-                    IsAccessible = await _funcObjectAccessRepository(databaseId).CheckPermissionAsync(userPrincipality, ObjectType.MONITORING_SCHEDULE, item.Id)
+                    IsAccessible = await _funcObjectAccessRepository(databaseId).CheckPermissionAsync(userPrincipality, ObjectType.MonitoringSchedule, item.Id)
                                                                                .ConfigureAwait(false)
                 });
             }

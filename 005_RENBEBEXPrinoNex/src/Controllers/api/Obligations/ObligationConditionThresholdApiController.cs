@@ -1,6 +1,7 @@
 namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
 {
     using BOL;
+    using RENBEBEX.BOL.Domain.Enums.Objects;
     using BOL.ClientData.Obligations;
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
@@ -15,8 +16,8 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     [Route("api/{databaseId:int}/obligations/{obligationId:int}/conditions/{conditionId:int}/thresholds")]
     [RoleAuthorize(Role.MONITORING)]
     [FeatureAuthorize(FeatureCode.OBLIGATIONS, FeatureCode.OBLIGATIONCLONING, Condition = BooleanCondition.ANY)]
-    [ObjectAuthorize(ObjectType.OBLIGATION, "obligationId")]
-    [ObjectAuthorize(ObjectType.CONDITION, "conditionId")]
+    [ObjectAuthorize(ObjectType.Obligation, "obligationId")]
+    [ObjectAuthorize(ObjectType.ObligationCondition, "conditionId")]
     [ApiController]
     [UnchangedCase]
     public class ObligationConditionThresholdApiController : ControllerBase

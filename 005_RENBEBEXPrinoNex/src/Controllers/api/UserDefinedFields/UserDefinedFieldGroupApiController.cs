@@ -1,5 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;

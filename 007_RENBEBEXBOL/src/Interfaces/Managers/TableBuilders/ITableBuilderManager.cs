@@ -29,7 +29,7 @@ namespace RENBEBEX.BOL.Interfaces.Managers.TableBuilders
         /// <param name="summaryTableId">The ID of the summary table to include values from.</param>
         /// <param name="interimTableId">The ID of the interim table to include values from.</param>
         /// <returns>A collection of rows. Each row is a collection of columns.</returns>
-        Task<IEnumerable<ICollection<object>>> GetDataAsync(long objectId, int tableBuilderId, long startRow, long maxRows, int? summaryTableId, int? interimTableId);
+        Task<IEnumerable<ICollection<object>>> GetDataAsync(long objectId, int tableBuilderId, long startRow, long maxRows, int? summaryTableId = null, int? interimTableId = null);
         
         Task<IEnumerable<TableBuilderSelectedColumn>> GetColumnsAsync(int tableBuilderId, int objectId);
 
