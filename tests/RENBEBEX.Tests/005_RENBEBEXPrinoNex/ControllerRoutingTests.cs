@@ -50,6 +50,10 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/impersonation")]                              // security (SuperUserAuthorize)
         [InlineData("/api/dashboards/default")]                         // dashboards
         [InlineData("/api/5/datapoint/42")]                             // data points
+        [InlineData("/api/5/constants")]                                // calculations
+        [InlineData("/api/5/sampletemplates/archived")]                 // sample templates
+        [InlineData("/api/5/variables")]                                // variables
+        [InlineData("/api/reporttoken")]                                // report tokens
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
@@ -58,6 +62,7 @@ namespace RENBEBEX.Tests.Web
         [Theory]
         [InlineData("/impersonation/start")]                            // security page on BaseController
         [InlineData("/Pages/dashboard")]                                // pages on BaseLayoutController
+        [InlineData("/ControlPanel/Thresholds/5")]                      // ControlPanel area page (catch-all route)
         public async Task AnonymousPageCall_IsSentToSignIn(string path)
         {
             HttpResponseMessage response = await GetAnonymousAsync(path);
