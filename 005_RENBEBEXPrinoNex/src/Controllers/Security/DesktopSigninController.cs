@@ -151,7 +151,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
         {
             var requiredDestinations = new[]
             {
-                DesktopSigninDestination.ActionPlanBreachById, DesktopSigninDestination.ActionPlanSiteById
+                DesktopSigninDestination.Breaches, DesktopSigninDestination.SiteActionPlans
             };
 
 

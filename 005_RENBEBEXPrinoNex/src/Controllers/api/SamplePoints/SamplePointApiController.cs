@@ -24,6 +24,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.SamplePoints;
 
 // Inside the namespace, so that Domain names this alias rather than RENBEBEX.PrinoNex.Domain.
 using Domain = RENBEBEX.BOL.Domain;
+using TreeNodeItemResponse = RENBEBEX.PrinoNex.Models.Api.Response.SamplePoints.TreeNodeItemResponse;
 
 /// <summary>
 /// Every route carries databaseId even when an action does not bind it; only GetAssociationsAsync

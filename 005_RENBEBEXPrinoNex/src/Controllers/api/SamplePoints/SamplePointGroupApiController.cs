@@ -18,6 +18,7 @@ using Microsoft.AspNetCore.Mvc;
 
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
+using TreeNodeItemResponse = RENBEBEX.PrinoNex.Models.Api.Response.SamplePoints.TreeNodeItemResponse;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.SamplePoints;
 

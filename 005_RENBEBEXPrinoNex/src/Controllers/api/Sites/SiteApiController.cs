@@ -17,6 +17,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using System.Text.Json;
 using SiteRequest = RENBEBEX.PrinoNex.Models.Api.Request.Site.SiteRequest;
+using TreeNodeItemResponse = RENBEBEX.PrinoNex.Models.Api.Response.SamplePoints.TreeNodeItemResponse;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Sites
 {

@@ -7,6 +7,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Sites;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
 using System.Threading.Tasks;
+using TreeNodeItemResponse = RENBEBEX.PrinoNex.Models.Api.Response.SamplePoints.TreeNodeItemResponse;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Sites
 {

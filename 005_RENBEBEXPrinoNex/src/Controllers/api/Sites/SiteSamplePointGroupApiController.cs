@@ -8,6 +8,7 @@ using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.Interfaces.Managers.SamplePoints;
+using TreeNodeItemResponse = RENBEBEX.PrinoNex.Models.Api.Response.SamplePoints.TreeNodeItemResponse;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Sites
 {
