@@ -2,6 +2,7 @@ using System.Net;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Routing;
 using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -21,6 +22,12 @@ namespace RENBEBEX.Tests.Web
     {
         private static async Task<HttpResponseMessage> GetAnonymousAsync(string path)
         {
+            await using WebApplication app = await StartAsync();
+            return await app.GetTestClient().GetAsync(path);
+        }
+
+        private static async Task<WebApplication> StartAsync()
+        {
             WebApplicationBuilder builder = WebApplication.CreateBuilder();
             builder.WebHost.UseTestServer();
             builder.Configuration.AddInMemoryCollection(new Dictionary<string, string>
@@ -31,13 +38,13 @@ namespace RENBEBEX.Tests.Web
             ApplicationIdentityExtensions.AddIdentity(builder.Services, builder.Configuration);
             builder.Services.AddControllersWithViews().AddApplicationPart(typeof(BaseController).Assembly);
 
-            await using WebApplication app = builder.Build();
+            WebApplication app = builder.Build();
             app.UseRouting();
             app.UseAuthentication();
             app.UseAuthorization();
             app.MapControllers().RequireAuthorization(new AuthorizeAttribute());   // as Initialisation/Startup.cs maps them
             await app.StartAsync();
-            return await app.GetTestClient().GetAsync(path);
+            return app;
         }
 
         [Theory]
@@ -69,6 +76,17 @@ namespace RENBEBEX.Tests.Web
 
             Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
             Assert.Equal("/SignIn", response.Headers.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public async Task EveryRouteAndMethod_IsServedByOneAction()
+        {
+            await using WebApplication app = await StartAsync();
+            IEnumerable<string> twice = app.Services.GetRequiredService<EndpointDataSource>().Endpoints.OfType<RouteEndpoint>()
+                .GroupBy(e => e.RoutePattern.RawText.ToLowerInvariant() + " " + string.Join(",", e.Metadata.GetMetadata<HttpMethodMetadata>()?.HttpMethods ?? []))
+                .Where(g => g.Count() > 1).Select(g => g.Key);
+
+            Assert.Empty(twice);   // a route two controllers define answers every call with an ambiguous-match error
         }
 
         [Fact]
