@@ -6,7 +6,6 @@ namespace RENBEBEX.DAL.Repositories.Batches
     using RENBEBEX.BOL.Domain;
     using RENBEBEX.BOL.Domain.Batches;
     using RENBEBEX.BOL.Domain.Enums.Importing;
-    using RENBEBEX.BOL.Domain.Interfaces;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Batches;
     using System;
     using System.Collections.Generic;

@@ -45,7 +45,7 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Batches
         /// <summary>
         /// Importers that have batches in the range for the selection.
         /// </summary>
-        Task<IEnumerable<BatchImporter>> GetBatchImportersBySelectionAsync(int selectionId, DateTime fromDate, DateTime toDate);
+        Task<IEnumerable<RENBEBEX.BOL.Domain.Batches.BatchImporter>> GetBatchImportersBySelectionAsync(int selectionId, DateTime fromDate, DateTime toDate);
 
         /// <summary>
         /// Same as the selection-filtered sample-date query but across every selection.
@@ -58,7 +58,7 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Batches
 
         Task<IEnumerable<BatchAggregated>> GetBatchesAggregatedBySampleDateAsync(DateTime fromDate, DateTime toDate);
 
-        Task<IEnumerable<BatchImporter>> GetBatchImportersAsync(DateTime fromDate, DateTime toDate);
+        Task<IEnumerable<RENBEBEX.BOL.Domain.Batches.BatchImporter>> GetBatchImportersAsync(DateTime fromDate, DateTime toDate);
 
         Task<IEnumerable<BatchCalendar>> GetBatchesByImportDateAsync(DateTime fromDate, DateTime toDate);
 
