@@ -4,6 +4,11 @@ using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Requests.DataQualifiers;
 using RENBEBEX.PrinoNex.Models.Requests.Objects;
+using RENBEBEX.BOL.Domain.Audits;
+using RENBEBEX.BOL.Domain.DataQualifiers;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.PrinoNex.Models.Responses.DataQualifiers;
+using RENBEBEX.PrinoNex.Models.Responses.Objects;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.DataQualifiers;
 
