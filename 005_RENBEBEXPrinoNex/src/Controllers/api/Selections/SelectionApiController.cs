@@ -34,6 +34,7 @@ using System.Threading.Tasks;
 using System.Web;
 using RENBEBEX.PrinoNex.Models.Responses.TableBuilders;
 using Microsoft.Extensions.Primitives;
+using Selection = RENBEBEX.BOL.Domain.Selections.Selection;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Selections;
 
@@ -132,7 +133,7 @@ public class SelectionApiController : ControllerBase
         }
 
         var selection = _mapper.Map<Selection>(request);
-        await _selectionCreationManager.UpdateAsync(selection, byUser: true, principalities).ConfigureAwait(false);
+        await _selectionCreationManager.UpdateAsync(selection, isPermanentSelection: true, principalities).ConfigureAwait(false);
 
         return Ok(selection.Id);
     }
@@ -441,12 +442,12 @@ public class SelectionApiController : ControllerBase
         if (request.IncludeAllDates) 
         {
             selectionDateRange = await _selectionRepository
-                .GetDateRangeAsync(startDateOption: DateOption.AllDatesInDatabase, 
+                .GetDateRangeAsync(startDateOption: DateOption.AllDates, 
                                    startDateMultiple: 1, 
                                    startDateUnit: DateMultipleUnit.Days,
                                    startDateFixed: null,
 
-                                   endDateOption: DateOption.AllDatesInDatabase,
+                                   endDateOption: DateOption.AllDates,
                                    endDateMultiple: 1,
                                    endDateUnit: DateMultipleUnit.Days,
                                    endDateFixed: null)
