@@ -269,7 +269,7 @@ public class MonitoringScheduleApiController : ControllerBase
         {
             objectExists.Exists = true;
             objectExists.ExistingObjectId = obj.Id;
-            if (obj.Status == StatusState.Delete)
+            if (obj.Status == StatusState.Deleted)
             {
                 objectExists.IsDeleted = true;
             }

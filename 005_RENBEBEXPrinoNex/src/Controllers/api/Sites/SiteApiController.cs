@@ -179,7 +179,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Sites
             var associations = await _siteManager.GetAssociationsAsync(siteId).ConfigureAwait(false);
             var model = _mapper.Map<IEnumerable<AssociatedObjectResponse>>(associations);
 
-            model = await _objectAccessManager.CheckObjectAccessAsync<AssociatedObjectResponse>(model, userPrincipalities, databaseId).ConfigureAwait(false);
+            model = await _objectAccessManager.CheckObjectAccessAsync(model, userPrincipalities, databaseId).ConfigureAwait(false);
 
             return Ok(model);
         }
