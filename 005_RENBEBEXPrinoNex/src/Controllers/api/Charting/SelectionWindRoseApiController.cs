@@ -38,12 +38,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
         private readonly IUserPrincipalityFactory _userPrincipalityFactory;
 
         public SelectionWindRoseApiController(IChartGenerator chartGenerator,
-                                              ISaveEntity<DashboardWidget> saveWidget,
-                                              IGetEntity<string, WidgetType> getWidgetType,
-                                              IGatewayDashboardRepository dashboardRepository,
-                                              ISaveEntity<tblDataWidget> dataWidgetRepository,
+                                              BOL.Interfaces.Repositories.Data.ISaveEntity<BOL.Domain.Dashboards.DashboardWidget> saveWidget,
+                                              BOL.Interfaces.Repositories.Data.IGetEntity<string, WidgetType> getWidgetType,
+                                              BOL.Interfaces.Repositories.Gateway.Dashboards.IGatewayDashboardRepository dashboardRepository,
+                                              BOL.Interfaces.Repositories.Data.Dashboards.IDataWidgetRepository dataWidgetRepository,
                                               IMapper mapper,
-                                              IPaginationService paginationService,
+                                              BOL.Interfaces.Services.Tables.IPaginationService paginationService,
                                               IDataWidgetWindRoseRepository dataWidgetWindRoseRepository,
                                               IWindRoseListManager windRoseListManager,
                                               IObjectAccessRepository objectAccessRepository,
@@ -96,10 +96,11 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
             return AddToDashboardAsync(request.DashboardId,
                                        request.DatabaseId,
                                        System.Web.HttpUtility.HtmlDecode(request.Title),
+                                       request.ChartSettings.GraphType,
                                        () =>
                                            new tblDataWidget
                                            {
-                                               bDeleted = 0,
+                                               bDeleted = false,
                                                dtEnd = request.ChartSettings.End,
                                                dtStart = request.ChartSettings.Start,
                                                dtUpdate = DateTime.Now,

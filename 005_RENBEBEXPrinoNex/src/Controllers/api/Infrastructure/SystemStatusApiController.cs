@@ -39,23 +39,23 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Infrastructure
 
             switch((StatusCheck)checkType)
             {
-                case StatusCheck.ExcelDirectory:
+                case StatusCheck.TestExcelDirectory:
                     state = _systemCheckExcelDirectory.CheckStatus();
                     break;
 
-                case StatusCheck.GatewayDatabase:
+                case StatusCheck.TestGatewayDatabase:
                     state = _systemCheckGatewayDatabase.CheckStatus();
                     break;
 
-                case StatusCheck.DataDatabases:
+                case StatusCheck.TestDataDatabase:
                     state = _systemCheckDataDatabases.CheckStatus();
                     break;
 
-                case StatusCheck.UserAccounts:
+                case StatusCheck.TestUserAccounts:
                     state = await _systemCheckUserAccounts.CheckStatusAsync().ConfigureAwait(false);
                     break;
 
-                case StatusCheck.RegisterAccess:
+                case StatusCheck.TestRegisterAccess:
                     state = await _systemCheckRegisterAccess.CheckStatusAsync(new Uri(_serviceConfiguration.ActivationEndPoint)).ConfigureAwait(false);
                     break;
 
