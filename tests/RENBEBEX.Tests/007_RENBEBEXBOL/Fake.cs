@@ -41,3 +41,14 @@ public class Fake<T> : DispatchProxy where T : class
         return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
     }
 }
+
+/// <summary>Builds a class through its constructor with the given objects and a Fake for every other parameter.</summary>
+public static class Faked
+{
+    public static TClass Build<TClass>(params object[] given)
+    {
+        var constructor = typeof(TClass).GetConstructors().Single();
+        return (TClass)constructor.Invoke(constructor.GetParameters().Select(p => given.FirstOrDefault(p.ParameterType.IsInstanceOfType)
+            ?? ((System.Runtime.CompilerServices.ITuple)typeof(Fake<>).MakeGenericType(p.ParameterType).GetMethod("Create").Invoke(null, null))[0]).ToArray());
+    }
+}

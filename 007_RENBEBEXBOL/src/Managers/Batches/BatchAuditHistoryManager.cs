@@ -185,7 +185,9 @@ namespace RENBEBEX.BOL.Managers.Batches
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToMapColumnTypes}", _translationService.GetTranslation("FailedToMapColumnTypes") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialFailureErrorUnknownDate}", _translationService.GetTranslation("PartialFailureErrorUnknownDate") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToCommit}", _translationService.GetTranslation("FailedToCommit") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.DuplicateOfPreviousFile}", _translationService.GetTranslation("DuplicateOfPreviousFile") }
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.DuplicateOfPreviousFile}", _translationService.GetTranslation("DuplicateOfPreviousFile") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Imported}", _translationService.GetTranslation("Imported") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.CompletedWithErrorsWaitingToBeImported}", _translationService.GetTranslation("CompletedWithErrorsWaitingToBeImported") }
             };
         }
 

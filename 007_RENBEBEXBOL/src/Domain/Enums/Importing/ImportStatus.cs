@@ -64,5 +64,9 @@ public enum ImportStatus
 
     // The names the current service (015) marks a failed scheduled pre-processor run with.
     TIMEOUT = PreProcessorAborted,
-    ERRORED = PreProcessUnknownError
+    ERRORED = PreProcessUnknownError,
+
+    // The outcomes the visit check-in (VisitCheckInManager) sets on its data entry batch; stored values unknown, numbered after the existing ones.
+    Imported = 49,
+    CompletedWithErrorsWaitingToBeImported = 50
 }
