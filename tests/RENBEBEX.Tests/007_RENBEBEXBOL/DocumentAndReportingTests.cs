@@ -6,6 +6,7 @@ using RENBEBEX.BOL.Domain.Reporting;
 using RENBEBEX.BOL.Interfaces.Managers.Databases;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Documents;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Reporting;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Options;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.SystemDatabases;
 using RENBEBEX.BOL.Managers.Documents;
 using RENBEBEX.BOL.Managers.Reporting;
@@ -65,5 +66,16 @@ public class DocumentAndReportingTests
 
         Assert.Equal(new[] { 1, 2 }, read);
         Assert.Equal(new[] { "Two", "One" }, result.Select(x => x.DatabaseName));
+    }
+
+    [Fact]
+    public async Task A_document_upload_is_allowed_only_with_an_extension_of_the_allow_list()
+    {
+        var options = Fake<IOptionsRepository>.Create();
+        options.Fake.Answers["DocumentUploadExtensionsAllowListAsync"] = _ => new[] { ".PDF" };
+        var manager = Faked.Build<DocumentManager>(options.Instance);
+
+        Assert.True(await manager.IsUploadFileExtensionAllowedAsync("plan.pdf"));
+        Assert.False(await manager.IsUploadFileExtensionAllowedAsync("run.exe"));
     }
 }
