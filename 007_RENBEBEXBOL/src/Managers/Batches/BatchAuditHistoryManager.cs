@@ -36,7 +36,7 @@ namespace RENBEBEX.BOL.Managers.Batches
         /// compares them as plain strings; renaming the Batch properties changes both the keys and
         /// the match.
         /// </summary>
-        public const string StatusKey = nameof(Domain.Batches.Batch.Status);
+        public const string StatusKey = "Status";
         public const string ImportStatusKey = nameof(Domain.Batches.Batch.ImportStatus);
 
         /// <summary>
@@ -135,26 +135,26 @@ namespace RENBEBEX.BOL.Managers.Batches
         {
             return new Dictionary<string, string>
             {
-                { $"{nameof(Domain.Batches.Batch.Status)}_{Domain.Enums.Batches.BatchStatus.Deleted}", _translationService.GetTranslation("Deleted") },
-                { $"{nameof(Domain.Batches.Batch.Status)}_{Domain.Enums.Batches.BatchStatus.Active}", _translationService.GetTranslation("Active") },
+                { $"{StatusKey}_{Domain.Enums.Objects.Status.Deleted}", _translationService.GetTranslation("Deleted") },
+                { $"{StatusKey}_{Domain.Enums.Objects.Status.Active}", _translationService.GetTranslation("Active") },
 
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Unspecified}", string.Empty },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Initial}", string.Empty },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Unknown}", _translationService.GetTranslation("Unknown") },
 
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Failed}", _translationService.GetTranslation("Failed") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedDuplicate}", _translationService.GetTranslation("FailedDuplicates") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedDuplicates}", _translationService.GetTranslation("FailedDuplicates") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedIncorrectStructure}", _translationService.GetTranslation("FailedIncorrectStructure") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedUnresolved}", _translationService.GetTranslation("FailedUnresolved") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedRecordIssue}", _translationService.GetTranslation("FailedInvalidRecords") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedInvalidRecords}", _translationService.GetTranslation("FailedInvalidRecords") },
 
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialFailureByDuplicates}", _translationService.GetTranslation("PartialFailureDuplicates") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialFailureByRecordIssue}", _translationService.GetTranslation("PartialFailureInvalidRecords") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialFailureByUnresolved}", _translationService.GetTranslation("PartialFailureUnresolved") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialFailureDuplicates}", _translationService.GetTranslation("PartialFailureDuplicates") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialFailureInvalidRecords}", _translationService.GetTranslation("PartialFailureInvalidRecords") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialFailureUnresolved}", _translationService.GetTranslation("PartialFailureUnresolved") },
 
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Uncommitted}", _translationService.GetTranslation("Uncommitted") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.UncommittedDuplicates}", _translationService.GetTranslation("UncommittedDuplicates") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.uncommittedDuplicates}", _translationService.GetTranslation("UncommittedDuplicates") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.UncommittedUnresolved}", _translationService.GetTranslation("UncommittedUnresolved") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.UncommittedInvalidRecord}", _translationService.GetTranslation("UncommittedInvalidRecords") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.UncommittedInvalidRecords}", _translationService.GetTranslation("UncommittedInvalidRecords") },
 
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Success}", _translationService.GetTranslation("Success") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.SuccessAwaitingValidation}", _translationService.GetTranslation("SuccessAwaitingValidation") },
@@ -162,29 +162,29 @@ namespace RENBEBEX.BOL.Managers.Batches
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Invalidated}", _translationService.GetTranslation("Invalidated") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Removed}", _translationService.GetTranslation("Removed") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.Pending}", _translationService.GetTranslation("Pending") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartiallyCommited}", _translationService.GetTranslation("PartiallyCommitted") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.ManualSuccess}", _translationService.GetTranslation("ManualSuccess") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialCommitted}", _translationService.GetTranslation("PartiallyCommitted") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.SuccessManual}", _translationService.GetTranslation("ManualSuccess") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.RejectedDueToFilter}", _translationService.GetTranslation("RejectedDueToFilter") },
 
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.RawFileCaptured}", _translationService.GetTranslation("RawFileCaptured") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PreProcessorSuccess}", _translationService.GetTranslation("PreProcessorSuccessful") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PreProcessorSuccessful}", _translationService.GetTranslation("PreProcessorSuccessful") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PreProcessorAborted}", _translationService.GetTranslation("PreProcessorAborted") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PreProcessorUnknownError}", _translationService.GetTranslation("PreProcessorUnknownError") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PreProcessUnknownError}", _translationService.GetTranslation("PreProcessorUnknownError") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PreProcessorNotRequired}", _translationService.GetTranslation("PreProcessorNotRequired") },
 
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToMigrateFile}", _translationService.GetTranslation("FailedToMigrateFile") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedImporterTypeNotSupported}", _translationService.GetTranslation("FailedImporterTypeNotSupported") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedUnsupportedImporterType}", _translationService.GetTranslation("FailedImporterTypeNotSupported") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedValueColumnMissing}", _translationService.GetTranslation("FailedValueColumnMissing") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedTranferToDefaultImport}", _translationService.GetTranslation("FailedToTransfer") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToInitaliseTransferToDefaultImport}", _translationService.GetTranslation("FailedToInitialiseTransfer") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToConvertToCustomTable}", _translationService.GetTranslation("FailedToConvertToTable") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToTransfer}", _translationService.GetTranslation("FailedToTransfer") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToInitialiseTransfer}", _translationService.GetTranslation("FailedToInitialiseTransfer") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToConvertToTable}", _translationService.GetTranslation("FailedToConvertToTable") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedErrorUnknownAtHeaderSearch}", _translationService.GetTranslation("FailedErrorUnknownAtHeaderSearch") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedHeaderRowNotFound}", _translationService.GetTranslation("FailedToFindHeaderRow") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToFindHeaderRow}", _translationService.GetTranslation("FailedToFindHeaderRow") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToCombineHeaderRows}", _translationService.GetTranslation("FailedToCombineHeaderRows") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedHeaderAliasError}", _translationService.GetTranslation("FailedToApplyHeaderAliases") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedColumnTypesNotMapped}", _translationService.GetTranslation("FailedToMapColumnTypes") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialFailurUnknownDate}", _translationService.GetTranslation("PartialFailureErrorUnknownDate") },
-                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.ErrorUnableToCommit}", _translationService.GetTranslation("FailedToCommit") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToApplyHeaderAliases}", _translationService.GetTranslation("FailedToApplyHeaderAliases") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToMapColumnTypes}", _translationService.GetTranslation("FailedToMapColumnTypes") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.PartialFailureErrorUnknownDate}", _translationService.GetTranslation("PartialFailureErrorUnknownDate") },
+                { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.FailedToCommit}", _translationService.GetTranslation("FailedToCommit") },
                 { $"{nameof(Domain.Batches.Batch.ImportStatus)}_{(int)Domain.Enums.Importing.ImportStatus.DuplicateOfPreviousFile}", _translationService.GetTranslation("DuplicateOfPreviousFile") }
             };
         }
