@@ -198,20 +198,20 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
         {
             switch (filterObject)
             {
-                case FilterObjectType.Type:
+                case FilterObjectType.TypeId:
                     return _mapper.Map<IEnumerable<FilterValue>>(
                         await _obligationRepository.GetObligationTypesAsync().ConfigureAwait(false));
-                case FilterObjectType.IssuingAuthority:
+                case FilterObjectType.IssuingBodyId:
                     return _mapper.Map<IEnumerable<FilterValue>>(
                         await _obligationRepository.GetIssuingAuthoritiesAsync().ConfigureAwait(false));
-                case FilterObjectType.ConditionType:
+                case FilterObjectType.ConditionTypeId:
                     return _mapper.Map<IEnumerable<FilterValue>>(
                         await _obligationConditionTypeRepository.GetAsync().ConfigureAwait(false));
-                case FilterObjectType.SelectionGroup:
+                case FilterObjectType.ConditionSelectionId:
                     return _mapper.Map<IEnumerable<FilterValue>>(
                         await _selectionManager.GetForUserAsync(userPrincipalities)
                             .ConfigureAwait(false));
-                case FilterObjectType.Responsible:
+                case FilterObjectType.ConditionResponsibleContact:
                     return _mapper.Map<IEnumerable<FilterValue>>(
                         await _contactRepository.GetAllContactsAsync().ConfigureAwait(false));
                 case FilterObjectType.RevieweeRequired:
@@ -280,7 +280,7 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
             var filter = await GetFilterAsync(filterId).ConfigureAwait(false);
 
             var isDeleted = false;
-            var udfMapping = await _filterRepository.GetFilterMappingAsync(filterId).ConfigureAwait(false);
+            var udfMapping = await _filterRepository.GetFilterMapping(filterId).ConfigureAwait(false);
             var filterInfo = JsonSerializer.Deserialize<JsonNetFilterRule>(filter.FilterInfo,
                 new JsonSerializerOptions
                 {
@@ -321,7 +321,7 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
 
         public async Task<int> DeleteFilterAsync(int filterId)
         {
-            await _filterRepository.DeleteFilterAsync(filterId).ConfigureAwait(false);
+            await _filterRepository.DeleteFilter(filterId).ConfigureAwait(false);
             return filterId;
         }
 
