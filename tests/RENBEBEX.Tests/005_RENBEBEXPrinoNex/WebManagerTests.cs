@@ -1,7 +1,15 @@
 using Microsoft.AspNetCore.Http;
 using RENBEBEX.BOL.Domain.Enums.Filters;
 using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Options;
 using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.Security;
+using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Users;
+using RENBEBEX.BOL.Interfaces.Services.Translations;
+using FeatureCheckManager = RENBEBEX.BOL.Managers.Security.FeatureCheckManager;
+using RENBEBEX.PrinoNex.Managers.Users;
 using RENBEBEX.PrinoNex.Managers.Security;
 using RENBEBEX.PrinoNex.Services.Filters;
 using RENBEBEX.PrinoNex.Services.Objects;
@@ -54,6 +62,25 @@ namespace RENBEBEX.Tests.Web
 
             Assert.Equal("~/DataEntry/importers/edit/5", await factory.GetBuilder("AutoImport", context).GetRedirectAsync(5));
             Assert.Null(factory.GetBuilder("NoSuchType", context));
+        }
+
+        [Fact]
+        public async Task HomePages_ReportsOnlyWithItsFeature_LegacyDataEntryOnlyWithADataEntryFeature()
+        {
+            var userId = Guid.NewGuid();
+            var principalities = new UserPrincipalities(new GatewayUser { Id = userId, Username = "ann" }, [], new Dictionary<int, UserRole>(), 0, false);
+            var access = new UserFeatureAccess(userId);
+            access.AddFeatures(new FeatureAccess { FeatureCode = FeatureCode.ReportModuleAccess });
+            var manager = new UserProfileManager(
+                Fake<IUserPersonalSettingsRepository>.Create((m, a) => Task.FromResult(new UserPersonalSettings())),
+                null,
+                new FeatureCheckManager(Fake<IUserFeatureAccessManager>.Create((m, a) => Task.FromResult(access))),
+                null,
+                Fake<ITranslationService>.Create((m, a) => a[0]));
+
+            var pages = await manager.GetHomePagesAsync(principalities);
+
+            Assert.Equal(new[] { HomePage.None, HomePage.Reports, HomePage.Tasks, HomePage.Main, HomePage.QuickView }, pages.Select(p => p.Key));
         }
     }
 }
