@@ -1,7 +1,10 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Batches;
+using RENBEBEX.BOL.Domain.Data;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.Thresholds;
+using RENBEBEX.PrinoNex.Models.Responses.Calendar;
 using RENBEBEX.PrinoNex.Models.Responses.Importing;
 using RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules;
 using RENBEBEX.PrinoNex.Models.Responses.Thresholds;
@@ -47,6 +50,16 @@ namespace RENBEBEX.Tests.Web
 
             Assert.Equal((6, 4L), (failed.StatusId, failed.Count));
             Assert.Equal(0, unknown.StatusId);
+        }
+
+        [Fact]
+        public void Breach_IsAWarningEventAtItsTimeOnItsThresholdsRow()
+        {
+            var breach = new BreachedData { ThresholdId = 12, ThresholdLevelName = "High", Date = new DateTime(2024, 3, 5, 14, 30, 0) };
+
+            var calendarEvent = Mapper.Map<CalendarEvent>(breach);
+
+            Assert.Equal(("TB12", "2024-03-05 14:30:00", "High", ObjectType.Warning), (calendarEvent.ResourceId, calendarEvent.Start, calendarEvent.Title, calendarEvent.Type));
         }
     }
 }
