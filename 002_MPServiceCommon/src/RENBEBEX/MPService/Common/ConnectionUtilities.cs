@@ -1,7 +1,6 @@
 using System;
 using System.Data.Entity;
 using System.Linq;
-using RENBEBEX.DAL.MirrorPoint.Model;
 
 namespace RENBEBEX.MPService.Common
 {
