@@ -30,8 +30,8 @@ namespace RENBEBEX.DAL.Repositories.DefaultEmailTemplates
         };
 
         private readonly List<DefaultEmailTemplate> _filterListForScheduledTasks = new List<DefaultEmailTemplate> {
-            DefaultEmailTemplate.ScheduledTaskEscalationDefaultSubject,
-            DefaultEmailTemplate.ScheduledTaskEscalationDefaultBody
+            DefaultEmailTemplate.ScheduledTaskEscalationEmailSubject,
+            DefaultEmailTemplate.ScheduledTaskEscalationEmailBody
         };
 
         private readonly List<DefaultEmailTemplate> _filterListForCompletenessChecker = new List<DefaultEmailTemplate> {
@@ -69,14 +69,14 @@ namespace RENBEBEX.DAL.Repositories.DefaultEmailTemplates
 
         public async Task<string> GetScheduledTaskEscalationDefaultSubjectAsync()
         {
-            var result = await Context.TblDefaults.FirstOrDefaultAsync(x => x.Id == (int)DefaultEmailTemplate.ScheduledTaskEscalationDefaultSubject).ConfigureAwait(false);
+            var result = await Context.TblDefaults.FirstOrDefaultAsync(x => x.Id == (int)DefaultEmailTemplate.ScheduledTaskEscalationEmailSubject).ConfigureAwait(false);
             // Throws a NullReferenceException if the subject row does not exist.
             return result.Default;
         } // method
 
         public async Task<string> GetScheduledTaskEscalationDefaultBodyAsync()
         {
-            var result = await Context.TblDefaults.FirstOrDefaultAsync(x => x.Id == (int)DefaultEmailTemplate.ScheduledTaskEscalationDefaultBody).ConfigureAwait(false);
+            var result = await Context.TblDefaults.FirstOrDefaultAsync(x => x.Id == (int)DefaultEmailTemplate.ScheduledTaskEscalationEmailBody).ConfigureAwait(false);
             // Throws a NullReferenceException if the body row does not exist.
             return result.Default;
         } // method

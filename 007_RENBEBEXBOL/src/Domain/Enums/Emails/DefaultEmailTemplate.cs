@@ -23,5 +23,22 @@ public enum DefaultEmailTemplate
     ScheduledTaskEscalationEmailSubject = 15,
     ScheduledTaskEscalationEmailBody = 16,
     FieldReportSubject = 17,
-    FieldReportBody = 18
+    FieldReportBody = 18,
+    // The names the current 011 DefaultEmailTemplateRepository uses; stored values unknown, numbered after the existing ones.
+    MonitoringScheduleEscalationDefaultSubject = 19,
+    MonitoringScheduleEscalationDefaultBody = 20,
+    MonitoringScheduleExpiredDefaultSubject = 21,
+    MonitoringScheduleExpiredDefaultBody = 22,
+    MonitoringScheduleFacilityStatusChangeDefaultSubject = 23,
+    MonitoringScheduleFacilityStatusChangeDefaultBody = 24,
+    MonitoringScheduleAssignmentDefaultSubject = 25,
+    MonitoringScheduleAssignmentDefaultBody = 26,
+    MonitoringFailureDefaultSubject = 27,
+    MonitoringFailureDefaultBody = 28,
+    AutomatedReminderWithStartSurveyDefaultSubject = 29,
+    AutomatedReminderWithStartSurveyDefaultBody = 30,
+    CompletenessCheckerAssignmentAdvisement_DefaultSubject = 31,
+    CompletenessCheckerAssignmentAdvisement_DefaultBody = 32,
+    CompletenessCheckerStatusNotification_DefaultSubject = 33,
+    CompletenessCheckerStatusNotification_DefaultBody = 34
 }

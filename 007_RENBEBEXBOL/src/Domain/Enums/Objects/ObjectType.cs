@@ -140,5 +140,15 @@ public enum ObjectType
     BuildingsFacilitiesObject = 227,
     DataSourceFile = 228,
     WorkflowTaskItem = 229,
-    PublishingSection = 230
+    PublishingSection = 230,
+    // The names the current 011 ObjectLogRepository uses for the types it queries and reports together. Their stored values
+    // are unknown but for the two groups: it reports the stored 117 rows as StatisticalInstance and the 109 rows as Location,
+    // which it queries with StatisticalGroup and LocationGroup. The others are numbered after the existing ones.
+    SamplingPlan = 231,
+    FixedSample = 232,
+    SampleSpacing = 233,
+    VariableSample = 234,
+    StatisticalInstance = 235,
+    LocationGroup = 109,
+    StatisticalGroup = 117
 }
