@@ -35,7 +35,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
         {
             return AsyncHelper.Async(() =>
             {
-                int desktopProHeaderId = userPrincipalities.GetUpdateDesktopUserId();
+                var desktopProHeaderId = userPrincipalities.GetUpdateDesktopUserId();
                 // The current user's id is passed along with the link to the add call.
                 Context.AddActionPlanForObligationCondition(obligationConditionId, actionPlanId, desktopProHeaderId);
             });

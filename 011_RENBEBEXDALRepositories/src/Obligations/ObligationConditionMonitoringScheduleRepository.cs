@@ -35,7 +35,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
         {
             return AsyncHelper.Async(() =>
             {
-                int desktopProHeaderId = userPrincipalities.GetUpdateDesktopUserId();
+                var desktopProHeaderId = userPrincipalities.GetUpdateDesktopUserId();
                 // The same add call ObligationConditionCompletenessCheckerRepository.AddAsync
                 // makes, with the current user's id.
                 Context.AddMonitoringScheduleForObligationCondition(obligationConditionId, monitoringScheduleId, desktopProHeaderId);

@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Interfaces.Repositories.Data.IntegrationPoint;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 
 namespace RENBEBEX.DAL.Repositories.Obligations
