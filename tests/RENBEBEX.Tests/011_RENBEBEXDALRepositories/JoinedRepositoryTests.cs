@@ -126,6 +126,30 @@ namespace RENBEBEX.Tests.DataRepositories
         }
 
         [Fact]
+        public async Task ObjectLog_StatisticalInstances_AreQueriedWithTheirGroups_AndGroupRowsReportedAsInstances()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("usp_ObjectLog_ListFiltered", ScriptedServer.RowsOf<RENBEBEX.DAL.Results.Objects.ObjectAuditLogResult>(context, new Dictionary<string, object> { ["lObjectTypeId"] = 117, ["LastRow"] = 1L }));
+
+            var page = await new RENBEBEX.DAL.Repositories.Objects.ObjectLogRepository(new Lazy<DataDBContext>(context), Mapper).GetLogPagedAsync(DateTime.Today.AddDays(-1), DateTime.Today, ObjectType.StatisticalInstance, null, null, 1, 50);
+
+            Assert.Equal(($"{(int)ObjectType.StatisticalInstance},{(int)ObjectType.StatisticalGroup}", ObjectType.StatisticalInstance), ((string)server.Commands.Single().Values[2], page.Data.Single().ObjectType));
+        }
+
+        [Fact]
+        public async Task ScheduledTaskEscalationSubject_IsTheDefaultsRowOfThatTemplate()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("Default", ScriptedServer.RowsOf<RENBEBEX.DAL.DefaultEmailTemplateResult>(context, new Dictionary<string, object> { ["lDefaultID"] = 15, ["sDefault"] = "Task overdue" }));
+
+            var subject = await new RENBEBEX.DAL.Repositories.DefaultEmailTemplates.DefaultEmailTemplateRepository(new Lazy<DataDBContext>(context)).GetScheduledTaskEscalationDefaultSubjectAsync();
+
+            Assert.Equal(("Task overdue", true), (subject, server.Commands.Single().Text.Contains($"= {(int)RENBEBEX.BOL.Domain.Enums.Emails.DefaultEmailTemplate.ScheduledTaskEscalationEmailSubject}")));
+        }
+
+        [Fact]
         public void CompletenessCheckerListRow_NullInactiveFlag_IsActive_AndStatusComesFromStatusId()
         {
             var checker = Mapper.Map<CompletenessChecker>(new usp_CompletenessChecker_List_Result { lMonitoringScheduleID = 6, bInactive = null, lStatusID = 2 });
