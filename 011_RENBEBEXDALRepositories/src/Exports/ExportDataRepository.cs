@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
+using ExportParameterType = RENBEBEX.BOL.Domain.Exports.ExportParameterType;
 
 namespace RENBEBEX.DAL.Repositories.Exports
 {

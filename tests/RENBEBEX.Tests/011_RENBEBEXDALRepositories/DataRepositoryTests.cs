@@ -55,7 +55,7 @@ namespace RENBEBEX.Tests.DataRepositories
 
     public class DataRepositoryTests
     {
-        private static DataDBContext Context() =>
+        internal static DataDBContext Context() =>
             new(new DbContextOptionsBuilder<DataDBContext>().UseSqlServer("Server=localhost,1;Database=MP;Connect Timeout=2;TrustServerCertificate=True").Options, 3);
 
         [Fact]

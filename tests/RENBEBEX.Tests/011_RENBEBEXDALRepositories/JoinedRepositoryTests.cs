@@ -150,6 +150,26 @@ namespace RENBEBEX.Tests.DataRepositories
         }
 
         [Fact]
+        public void SavedExport_LimitCodeV_BecomesVisibleRows_AndMprExtensionTheMpExcelFormat()
+        {
+            var export = Mapper.Map<RENBEBEX.BOL.Domain.Exports.ExportConfiguration>(new RENBEBEX.DAL.Results.Exporting.CustomExportResult { lCustomExportID = 4, sLimitChar = 'V', sExportExtension = "mpr" });
+
+            Assert.Equal((4, RENBEBEX.BOL.Domain.Exports.ExportParameterType.VISIBLE, RENBEBEX.BOL.Domain.Enums.Exports.FormatType.MPREXCEL), (export.Id, export.ExportParameters, export.Format));
+        }
+
+        [Fact]
+        public void ExportData_RunsNothingUntilRead_ThenReportsTheMissingServer()
+        {
+            var built = false;
+            var repository = new RENBEBEX.DAL.Repositories.Exports.ExportDataRepository(new Lazy<DataDBContext>(() => { built = true; return DataRepositoryTests.Context(); }));
+
+            var rows = repository.GetData(new RENBEBEX.BOL.Domain.Exports.ExportConfiguration { StoredProcedure = "dbo.sproc_WEB_Data_CrossTab", ExportParameters = RENBEBEX.BOL.Domain.Exports.ExportParameterType.Header }, 5);
+
+            Assert.False(built);
+            Assert.Throws<Microsoft.Data.SqlClient.SqlException>(() => rows.First());
+        }
+
+        [Fact]
         public void CompletenessCheckerListRow_NullInactiveFlag_IsActive_AndStatusComesFromStatusId()
         {
             var checker = Mapper.Map<CompletenessChecker>(new usp_CompletenessChecker_List_Result { lMonitoringScheduleID = 6, bInactive = null, lStatusID = 2 });

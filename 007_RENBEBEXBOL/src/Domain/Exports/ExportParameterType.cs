@@ -10,6 +10,18 @@ namespace RENBEBEX.BOL.Domain.Exports
 		List,
 		VisitRecord,
 		VisitRecordPlan,
-		VisitRecordCompleteness
+		VisitRecordCompleteness,
+		// The names the current 011 ExportDataRepository (procedure parameter shapes) and ExportsProfile (row limit codes
+		// O, V, H of a saved export) use; numbered after the existing ones (Batch as in Domain.Enums.Exports).
+		Batch = 6,
+		Multiple = 7,
+		Maintenance = 8,
+		NoDomain = 9,
+		DomainHeader = 10,
+		Header = 11,
+		Summary = 12,
+		ALL = 13,
+		VISIBLE = 14,
+		HIGHLIGHTED = 15
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using RENBEBEX.BOL.Domain.Enums.Exports;
 using RENBEBEX.BOL.Domain.Exports;
+using ExportParameterType = RENBEBEX.BOL.Domain.Exports.ExportParameterType;
 namespace RENBEBEX.DAL.Repositories.Mappings.Exporting
 {
 	/// <summary>
