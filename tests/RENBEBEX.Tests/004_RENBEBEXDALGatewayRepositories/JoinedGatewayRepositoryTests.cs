@@ -46,6 +46,20 @@ namespace RENBEBEX.Tests.GatewayRepositories
         }
 
         [Fact]
+        public async Task RolePermissionLevel_IsTheRoleRowsLevel_AndZeroForAnUnknownRole()
+        {
+            var role = Guid.NewGuid();
+            var server = new ScriptedServer();
+            using var context = new GatewayContext(server.Options<GatewayContext>());
+            server.Answer("AspNetRoles", values => values.Contains(role)
+                ? ScriptedServer.RowsOf<RENBEBEX.DAL.Gateway.Entities.Roles.AspNetRole>(context, new Dictionary<string, object> { ["Id"] = role, ["Name"] = "Manager", ["yPermissionLevel"] = (byte)3 })
+                : ScriptedServer.RowsOf<RENBEBEX.DAL.Gateway.Entities.Roles.AspNetRole>(context));
+            var repository = new RENBEBEX.DAL.Gateway.Repositories.Security.RolePermissionRepository(new Lazy<GatewayContext>(context));
+
+            Assert.Equal((3, 0), (await repository.GetPermissionLevelAsync(role), await repository.GetPermissionLevelAsync(Guid.NewGuid())));
+        }
+
+        [Fact]
         public void RootDatabaseRepository_DatabasesForUser_ListsByTheUsersId_NamesFromTheListRows()
         {
             var server = new ScriptedServer().Answer("usp_Database_ListForUser", ScriptedServer.Rows(["Id", "Name"], [4, "North site"]));
