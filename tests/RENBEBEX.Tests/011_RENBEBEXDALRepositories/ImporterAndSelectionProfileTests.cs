@@ -23,6 +23,15 @@ namespace RENBEBEX.Tests.DataRepositories
             Assert.Equal(expected, importer.DuplicateHandling);
         }
 
+        // FactorRepository stores a database-wide factor as "DBASE"; FactorManager adds its all-locations row only for Database.
+        [Fact]
+        public void Factor_StoredDatabaseCode_ReadsBackAsDatabase()
+        {
+            var factor = Mapper.Map<RENBEBEX.BOL.Domain.Calculations.Factor>(new RENBEBEX.DAL.Results.Calculations.FactorResult { sObjectFilter = "DBASE" });
+
+            Assert.Equal(RENBEBEX.BOL.Domain.Enums.Calculations.LocationObjectType.Database, factor.ObjectType);
+        }
+
         [Fact]
         public void CurrentSelectionRow_StatusFilterBits_BecomeTheSelectionStatusFilter()
         {

@@ -24,6 +24,7 @@ public class FactorsProfile : BaseAlriViobaseProfile
             .ForMember(d => d.UpdateDate, o => o.MapFrom(s => s.dtUpdate))
             .ForMember(d => d.ObjectType, o => o.MapFrom((s, _) => s.sObjectFilter switch
             {
+                "DBASE" => BOL.Domain.Enums.Calculations.LocationObjectType.Database,
                 "SAMPT" => BOL.Domain.Enums.Calculations.LocationObjectType.Sampt,
                 "GROUP" => BOL.Domain.Enums.Calculations.LocationObjectType.Group,
                 "SITES" => BOL.Domain.Enums.Calculations.LocationObjectType.Site,
