@@ -239,6 +239,8 @@ namespace RENBEBEX.DAL
 
         public DbSet<sproc_Obligation_BusinessArea_AddNew_Result> ObligationBusinessAreaAddNew { get; set; }
 
+        public DbSet<sproc_Obligation_ConditionTypeAddToBusinessArea_Result> ObligationConditionTypeAddToBusinessArea { get; set; }
+
         public IEnumerable<AuditHistoryResult> GetAuditHistoryObligations(int obligationId)
         {
             const string query = "dbo.usp_obligation_listhistoryaudit @p0";
@@ -293,6 +295,17 @@ namespace RENBEBEX.DAL
             var sPolicyParentTypeParameter = CreateSqlParameter("sPolicyParentType", sPolicyParentType, SqlDbType.NVarChar);
             var query = "dbo.sproc_Obligation_BusinessArea_AddNew @sBusinessAreaName, @sBusinessAreaDescription, @lPolicyParentID, @sPolicyParentType";
             return ObligationBusinessAreaAddNew.FromSqlRaw(query, sBusinessAreaNameParameter, sBusinessAreaDescriptionParameter, lPolicyParentIDParameter, sPolicyParentTypeParameter).ToList();
+        }
+
+        /// <summary>
+        /// Links a condition type to a business area and returns the condition type's node row.
+        /// </summary>
+        public IEnumerable<sproc_Obligation_ConditionTypeAddToBusinessArea_Result> sproc_Obligation_ConditionTypeAddToBusinessArea(int? lConditionTypeID, int? lBusinessAreaID)
+        {
+            var lConditionTypeIDParameter = CreateSqlParameter("lConditionTypeID", lConditionTypeID, SqlDbType.Int);
+            var lBusinessAreaIDParameter = CreateSqlParameter("lBusinessAreaID", lBusinessAreaID, SqlDbType.Int);
+            var query = "dbo.sproc_Obligation_ConditionTypeAddToBusinessArea @lConditionTypeID, @lBusinessAreaID";
+            return ObligationConditionTypeAddToBusinessArea.FromSqlRaw(query, lConditionTypeIDParameter, lBusinessAreaIDParameter).ToList();
         }
 
         public void sproc_Obligation_DeleteBusinessArea(int lBusinessAreaID)

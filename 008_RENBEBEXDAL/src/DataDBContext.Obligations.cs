@@ -123,6 +123,7 @@ namespace RENBEBEX.DAL
             modelBuilder.Entity<sproc_Obligation_Type_List_Result>().HasNoKey();
             modelBuilder.Entity<sproc_Obligations_List_Result>().HasNoKey();
             modelBuilder.Entity<sproc_WEB_ObligationTreeFetchAllNodes_Result>().HasNoKey();
+            modelBuilder.Entity<sproc_Obligation_ConditionTypeAddToBusinessArea_Result>().HasNoKey();
             modelBuilder.Entity<sproc_Obligation_Policy_AddNew_Result>().HasNoKey();
             modelBuilder.Entity<sproc_Obligation_BusinessArea_AddNew_Result>().HasNoKey();
             modelBuilder.Entity<usp_Report_ObligationConditionBreakdown_Result>().HasNoKey();

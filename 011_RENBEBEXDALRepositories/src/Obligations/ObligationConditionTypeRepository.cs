@@ -118,5 +118,41 @@ namespace RENBEBEX.DAL.Repositories.Obligations
                 return conditionType.Id;
             });
         }
+
+        public Task<IEnumerable<ObligationTypeGraphTableRow>> GetObligationTypeGraph(UserPrincipalities userPrincipalities)
+        {
+            return AsyncHelper.Async(() =>
+            {
+                return Context.sproc_WEB_ObligationTreeFetchAllNodes(userPrincipalities.GetUserId(), userPrincipalities.GetRole(Context.DatabaseId).RoleName,
+                        userPrincipalities.GetUserGroupIds(), userPrincipalities.GetDesktopUserId())
+                    .Select(n => new ObligationTypeGraphTableRow
+                    {
+                        lNodeID = n.lNodeID,
+                        sName = n.sName,
+                        lNodeParentID = n.lNodeParentID,
+                        sNodeParentType = n.sNodeParentType,
+                        sNodeType = n.sNodeType,
+                        sDescription = n.sDescription,
+                        NumOfChildren = n.NumOfChildren
+                    }).ToList().AsEnumerable();
+            });
+        }
+
+        public Task<ObligationTypeGraphTableRow> AddToBusinessAreaAsync(int? conditionTypeId, int? businessAreaId)
+        {
+            return AsyncHelper.Async(() =>
+            {
+                return Context.sproc_Obligation_ConditionTypeAddToBusinessArea(conditionTypeId, businessAreaId).Select(c => new ObligationTypeGraphTableRow
+                {
+                    lNodeID = c.lNodeID,
+                    sName = c.sName,
+                    lNodeParentID = c.lNodeParentID,
+                    sNodeParentType = c.sNodeParentType,
+                    sNodeType = c.sNodeType,
+                    sDescription = c.sDescription?.ToString(),
+                    NumOfChildren = c.NumOfChildren
+                }).First();
+            });
+        }
     }
 }

@@ -176,5 +176,22 @@ namespace RENBEBEX.Tests.DataRepositories
 
             Assert.Equal((6, true, StatusState.Archived), (checker.Id, checker.IsActive, checker.Status));
         }
+
+        [Fact]
+        public async Task ObligationTypeGraph_ConditionTypesOfABusinessArea_ComeFromTheUsersTree()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("sproc_WEB_ObligationTreeFetchAllNodes", ScriptedServer.RowsOf<sproc_WEB_ObligationTreeFetchAllNodes_Result>(context,
+                new Dictionary<string, object> { ["lNodeID"] = 5, ["sNodeType"] = "BUSINESSAREA", ["sNodeParentType"] = "POLICY", ["lNodeParentID"] = 1 },
+                new Dictionary<string, object> { ["lNodeID"] = 7, ["sName"] = "Noise", ["sNodeType"] = "CONDITIONTYPE", ["sNodeParentType"] = "BUSINESSAREA", ["lNodeParentID"] = 5 },
+                new Dictionary<string, object> { ["lNodeID"] = 8, ["sNodeType"] = "CONDITIONTYPE", ["sNodeParentType"] = "BUSINESSAREA", ["lNodeParentID"] = 6 }));
+            var manager = new RENBEBEX.BOL.Managers.Obligations.ObligationTypeGraphManager(new ObligationConditionTypeRepository(new Lazy<DataDBContext>(context), Mapper), null, null);
+
+            var types = await manager.GetConditionTypesAsync(Principalities("Manager"), 5);
+
+            Assert.Equal("Noise", Assert.Single(types).sName);
+            Assert.Equal("Manager", server.Commands.Single().Values[1]);
+        }
     }
 }

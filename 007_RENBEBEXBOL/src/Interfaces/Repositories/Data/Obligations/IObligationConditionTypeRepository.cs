@@ -72,5 +72,15 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations
         /// <param name="conditionTypeId">The unique identifier of the condition type.</param>
         /// <returns><see langword="true"/> if the condition type is linked to any conditions; otherwise, <see langword="false"/>.</returns>
         Task<bool> IsLinkedToConditionsAsync(int conditionTypeId);
+
+        /// <summary>
+        /// Reads the policy, business area and condition type nodes the user may see, as flat rows.
+        /// </summary>
+        Task<IEnumerable<ObligationTypeGraphTableRow>> GetObligationTypeGraph(UserPrincipalities userPrincipalities);
+
+        /// <summary>
+        /// Links a condition type to a business area and returns the condition type's node row.
+        /// </summary>
+        Task<ObligationTypeGraphTableRow> AddToBusinessAreaAsync(int? conditionTypeId, int? businessAreaId);
     }
 }
