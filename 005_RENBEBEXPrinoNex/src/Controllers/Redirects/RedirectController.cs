@@ -57,13 +57,13 @@ public class RedirectController : BaseController
 
         switch (settings.HomePage)
         {
-            case HomePage.Dashboards:
+            case HomePage.Dashboard:
                 return Redirect("~/Pages/dashboard");
             case HomePage.Datasets:
                 return Redirect("~/Pages/Selections");
             case HomePage.Favourites:
                 return Redirect("~/Pages/Favourites");
-            case HomePage.Work:
+            case HomePage.CurrentDataSet:
                 return Redirect("~/Pages/Data/analysis");
             case HomePage.DataEntry:
                 return Redirect("~/DataEntry");

@@ -93,13 +93,13 @@ public class FirstUserController : Controller
             UserDetails user = null;
             switch (result.State)
             {
-                case ActivationStatus.CannotConnectToActivationServer:
+                case ActivationStatus.ConnectionFailed:
                     // Reveals the feature key field on redisplay so activation can be retried with
                     // a key.
                     model.ShowFeatureKey = true;
                     ModelState.AddModelError("CodeFailure", _translationService.GetTranslation("ActivationUnableToConnect"));
                     break;
-                case ActivationStatus.FeatureCodeExpired:
+                case ActivationStatus.CodeExpired:
                     ModelState.AddModelError("CodeFailure", _translationService.GetTranslation("ActivationFeatureCodeHasExpired"));
                     break;
                 case ActivationStatus.InvalidFeatureCode:
@@ -109,22 +109,22 @@ public class FirstUserController : Controller
                     ModelState.AddModelError("CodeFailure", _translationService.GetTranslation("ActivationInvalidCompanyCode"));
                     break;
                 case ActivationStatus.CompanyAndLevelCodesMismatched:
-                case ActivationStatus.WrongCompanyCode:
+                case ActivationStatus.CompanyCodeDoesNotMatch:
                     ModelState.AddModelError("Code Failure", _translationService.GetTranslation("ActivationNonMatchingCompanyCode"));
                     break;
-                case ActivationStatus.NoFreeFeatureActivations:
+                case ActivationStatus.NoFreeActivations:
                     ModelState.AddModelError("CodeFailure", _translationService.GetTranslation("ActivationNoFreeActivations"));
                     break;
-                case ActivationStatus.FeatureCodeNotValidOnThisMachine:
+                case ActivationStatus.MachineNameDoesNotMatch:
                     ModelState.AddModelError("CodeFailure", _translationService.GetTranslation("ActivationFeatureKeyIsNotValidOnThisMachine"));
                     break;
-                case ActivationStatus.Undefined:
+                case ActivationStatus.UnknownError:
                 default:
                     ModelState.AddModelError("CodeFailure", _translationService.GetTranslation("InternalServerError"));
                     break;
                 // This is the only case that creates a user; every other case adds a model error,
                 // so user stays null only when ModelState is invalid.
-                case ActivationStatus.CorrectCompanyCode:
+                case ActivationStatus.Success:
                     user = CreateFirstUserAsync(model).GetAwaiter().GetResult();
                     break;
             }

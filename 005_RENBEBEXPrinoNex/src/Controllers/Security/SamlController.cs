@@ -118,7 +118,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
                     // The new token must be saved after the cookie is set; otherwise the stored
                     // token and the browser's cookie disagree.
                     await _userManager.UpdateAsync(user).ConfigureAwait(false);
-                    await _loginActivityManager.RecordAsync(user.Username, BOL.Domain.Enums.Activity.ActivityType.Logon).ConfigureAwait(false);
+                    await _loginActivityManager.RecordAsync(user.Username, BOL.Domain.Enums.Activity.ActivityType.LoggedInWeb).ConfigureAwait(false);
                     await _userManager.AddSignInAsync(user.Id).ConfigureAwait(false);
 
                     var relayState = binding.GetRelayStateQuery();

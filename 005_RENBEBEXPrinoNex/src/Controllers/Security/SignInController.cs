@@ -216,7 +216,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
             // If redirectUrl is leading to Field we don't need to create a LoginActivity for users
             if (redirectUrl != "~/field/index.html")
             {
-                await _loginActivityManager.RecordAsync(user.Username, ActivityType.Logon).ConfigureAwait(false);
+                await _loginActivityManager.RecordAsync(user.Username, ActivityType.LoggedInWeb).ConfigureAwait(false);
             }
         }
 

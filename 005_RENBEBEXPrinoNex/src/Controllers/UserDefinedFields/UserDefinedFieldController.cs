@@ -63,7 +63,7 @@ namespace RENBEBEX.PrinoNex.Controllers.UserDefinedFields
             switch (id)
             {
                 // Obligations and obligation items share one admin page.
-                case (int)ObjectType.Obligations:
+                case (int)ObjectType.Obligation:
                 case (int)ObjectType.ObligationItems:
                     {
                         // The tuple is named url and description, but the action URL goes in the
@@ -73,7 +73,7 @@ namespace RENBEBEX.PrinoNex.Controllers.UserDefinedFields
                         objectTypeUrl = "ObligationManagement";
                         break;
                     }
-                case (int)ObjectType.MappingManagement:
+                case (int)ObjectType.Mapping:
                     {
                         objectType = Url.Action(action: "Index", controller: "MappingManagement");
                         objectTypeUrl = "MappingManagement";

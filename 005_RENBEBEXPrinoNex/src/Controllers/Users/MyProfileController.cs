@@ -64,7 +64,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
             // Account details are shown only when the application uses internal authentication.
             var vm = new ProfileViewModel()
             {
-                ShowAccountDetails = _appSettings.AuthenticationMode == AuthenticationMode.Internal,
+                ShowAccountDetails = _appSettings.AuthenticationMode == AuthenticationMode.SqlAuthentication,
                 UserProfile = _mapper.Map<PersonalDetailsViewModel>(userPrincipalities.GetUser()),
                 GroupSaveBehaviour = settings.UpdateOnGroupSave,
                 HomePages = await PopulateDropdownAsync(userPrincipalities, settings).ConfigureAwait(false)
@@ -105,7 +105,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
         {
             // The password form exists only under internal authentication. Other modes go back to
             // the profile page.
-            if (_appSettings.AuthenticationMode != AuthenticationMode.Internal)
+            if (_appSettings.AuthenticationMode != AuthenticationMode.SqlAuthentication)
             {
                 return RedirectToAction("Index");
             }
@@ -164,7 +164,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
 
         /// <summary>
         /// Options come in a fixed order: Dashboard (needs Start), DataEntry (needs every
-        /// data-entry feature), then TabularData, Datasets and Filter, which are always offered. A
+        /// data-entry feature), then CurrentDataSet, Datasets and Favourites, which are always offered. A
         /// saved page that is missing or not offered falls back to Datasets, which is then saved.
         /// For example, a user with a saved Dashboard who loses Start access gets Datasets. At most
         /// one settings write happens per call.
@@ -204,9 +204,9 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
                 listItems.Add(new SelectListItem { Text = HomePage.DataEntry.ToString().TranslateAndFill(true), Value = HomePage.DataEntry.ToString() });
             }
 
-            listItems.Add(new SelectListItem { Text = HomePage.TabularData.ToString().TranslateAndFill(true), Value = HomePage.TabularData.ToString() });
+            listItems.Add(new SelectListItem { Text = HomePage.CurrentDataSet.ToString().TranslateAndFill(true), Value = HomePage.CurrentDataSet.ToString() });
             listItems.Add(new SelectListItem { Text = HomePage.Datasets.ToString().TranslateAndFill(true), Value = HomePage.Datasets.ToString() });
-            listItems.Add(new SelectListItem { Text = HomePage.Filter.ToString().TranslateAndFill(true), Value = HomePage.Filter.ToString() });
+            listItems.Add(new SelectListItem { Text = HomePage.Favourites.ToString().TranslateAndFill(true), Value = HomePage.Favourites.ToString() });
 
             if (listItems.Any(i => i.Value == homePage.ToString()))
             {

@@ -59,7 +59,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
             }
 
             // Windows authentication and SSO are set independently, so both flags can be true.
-            if (_appSettings.AuthenticationMode == AuthenticationMode.Win)
+            if (_appSettings.AuthenticationMode == AuthenticationMode.Windows)
             {
                 viewModel.IsWinAuth = true;
             }
@@ -83,7 +83,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Users
 
             // A null UserId tells the shared view that this is a new user.
             UserArea viewModel = new() { UserId = null };
-            if (_appSettings.AuthenticationMode == AuthenticationMode.Win)
+            if (_appSettings.AuthenticationMode == AuthenticationMode.Windows)
             {
                 viewModel.IsWinAuth = true;
             }

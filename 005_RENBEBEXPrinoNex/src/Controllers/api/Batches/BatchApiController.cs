@@ -145,7 +145,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Batches
         {
             UserPrincipalities userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             _autoImportRepository.DeleteImportedData(id, userPrincipalities);
-            await _objectLogRepository.AddAsync(ObjectType.Batch, id, LogEntryType.Delete, userPrincipalities).ConfigureAwait(false);
+            await _objectLogRepository.AddAsync(ObjectType.Batch, id, LogEntryType.Deleted, userPrincipalities).ConfigureAwait(false);
             return Ok(true);
         }
 

@@ -136,7 +136,7 @@ public class CalendarApiController : ControllerBase
     {
         var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
         // Any option other than DueDateRange filters by the non-due date.
-        var useDueDate = request.DateFilterOption == TaskRecordDateFilterOption.DueDateRange;
+        var useDueDate = request.DateFilterOption == TaskRecordDateFilterOption.Due;
         var taskRecords = (await _taskRecordRepository.ForCalendarAsync(request.TrackedTasksOnly, request.AssignedContact, request.From, request.To,
             useDueDate, userPrincipalities).ConfigureAwait(false)).ToList();
         // A scheduled task with several records in the range still gives one resource row, while
@@ -178,7 +178,7 @@ public class CalendarApiController : ControllerBase
         var response = new EventResponse
         {
             Events = events,
-            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(data, "Breaches", ObjectType.Data)
+            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(data, "Breaches", ObjectType.ThresholdBreach)
         };
         return Ok(response);
     }
@@ -234,7 +234,7 @@ public class CalendarApiController : ControllerBase
             var batches = await _batchCalendarRepository.GetBatchesAggregatedByImportDateAsync(request.From, request.To).ConfigureAwait(false);
             // These events are tagged AutoImporter, not Batch as in SampledDates, so the client
             // handles imported-date events as importer items.
-            var batchCalendars = batches.Select(x => new BatchCalendar<BatchAggregated> { Batch = x, ObjectType = ObjectType.AutoImporter }).ToList();
+            var batchCalendars = batches.Select(x => new BatchCalendar<BatchAggregated> { Batch = x, ObjectType = ObjectType.AutoImport }).ToList();
             events = _mapper.Map<IEnumerable<CalendarEvent>>(batchCalendars);
             // For year ranges the importer resources are built from the aggregates themselves, one
             // per AutoImportId.
@@ -244,7 +244,7 @@ public class CalendarApiController : ControllerBase
         else
         {
             var batches = await _batchCalendarRepository.GetBatchesByImportDateAsync(request.From, request.To).ConfigureAwait(false);
-            var batchCalendars = batches.Select(x => new BatchCalendar<BatchCalendar> { Batch = x, ObjectType = ObjectType.AutoImporter }).ToList();
+            var batchCalendars = batches.Select(x => new BatchCalendar<BatchCalendar> { Batch = x, ObjectType = ObjectType.AutoImport }).ToList();
             events = _mapper.Map<IEnumerable<CalendarEvent>>(batchCalendars);
             // DistinctBy treats every batch with a null AutoImportId as one key, so they collapse
             // into a single resource, and GetValueOrDefault gives that resource an Id of 0.
@@ -255,7 +255,7 @@ public class CalendarApiController : ControllerBase
         var response = new EventResponse
         {
             Events = events,
-            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(data, "DataImporter", ObjectType.AutoImporter)
+            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(data, "DataImporter", ObjectType.AutoImport)
         };
         return Ok(response);
     }

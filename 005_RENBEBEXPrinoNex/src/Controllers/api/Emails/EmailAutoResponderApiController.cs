@@ -10,7 +10,7 @@ using static RENBEBEX.BOL.Domain.Enums.Security.Role;
 namespace RENBEBEX.PrinoNex.Controllers.api.Emails
 {
     [Route("api/emailautoresponder")]
-    [RoleAuthorize(RegularUser)]
+    [RoleAuthorize(Regular)]
     [ApiController]
     [IgnoreDatabaseValidation]
     public class EmailAutoResponderApiController : ControllerBase

@@ -8,7 +8,7 @@ using static RENBEBEX.BOL.Domain.Enums.Security.Role;
 namespace RENBEBEX.PrinoNex.Controllers.api.Emails
 {
     [Route("api/emailautoresponder/{emailId:int}/recipients")]
-    [RoleAuthorize(RegularUser)]
+    [RoleAuthorize(Regular)]
     [ApiController]
     public class EmailAutoResponderRecipientApiController : ControllerBase
     {

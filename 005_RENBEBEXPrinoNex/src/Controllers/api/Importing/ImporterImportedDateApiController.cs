@@ -59,7 +59,7 @@ public class ImporterImportedDateApiController : ControllerBase
             var batchCalendar = new BatchCalendar<BatchAggregated>
             {
                 Batch = batch,
-                ObjectType = ObjectType.ImportBatch
+                ObjectType = ObjectType.AutoImport
             };
             response = _mapper.Map<CalendarEvent>(batchCalendar);
         }

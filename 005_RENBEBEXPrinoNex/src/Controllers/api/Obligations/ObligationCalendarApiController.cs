@@ -150,7 +150,7 @@ public class ObligationCalendarApiController : ControllerBase
     {
         var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
         // Any filter option other than DueDates places events on their non-due date.
-        bool useDueDate = request.DateFilterOption == TaskRecordDateFilterOption.DueDates;
+        bool useDueDate = request.DateFilterOption == TaskRecordDateFilterOption.Due;
         var taskEvents = await _taskRecordRepository.ForObligationCalendarAsync(
             request.TrackedTasksOnly,
             request.AssignedContact,
@@ -209,7 +209,7 @@ public class ObligationCalendarApiController : ControllerBase
         EventResponse response = new()
         {
             Events = events,
-            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(calendarResources, "Breaches", ObjectType.Breaches)
+            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(calendarResources, "Breaches", ObjectType.ThresholdBreach)
         };
 
         return Ok(response);
@@ -236,7 +236,7 @@ public class ObligationCalendarApiController : ControllerBase
            List<BatchCalendar<BatchAggregated>> events1 = batches.Select(x => new BatchCalendar<BatchAggregated>
            {
                Batch = x,
-               ObjectType = ObjectType.DataImporter
+               ObjectType = ObjectType.Batch
            }).ToList();
 
            events = _mapper.Map<IEnumerable<CalendarEvent>>(events1);
@@ -259,7 +259,7 @@ public class ObligationCalendarApiController : ControllerBase
                    return new BatchCalendar<BatchSampleCalendar>
                    {
                        Batch = x,
-                       ObjectType = ObjectType.DataImporter
+                       ObjectType = ObjectType.Batch
                    };
                }
            }).ToList();
@@ -275,7 +275,7 @@ public class ObligationCalendarApiController : ControllerBase
        EventResponse response = new()
        {
            Events = events,
-           Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(calendarResources, nameof(ObjectType.DataImporter), ObjectType.DataImporter)
+           Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(calendarResources, "DataImporter", ObjectType.Batch)
        };
 
        return Ok(response);
@@ -295,7 +295,7 @@ public class ObligationCalendarApiController : ControllerBase
            List<BatchCalendar<BatchAggregated>> events1 = batches.Select(x => new BatchCalendar<BatchAggregated>
            {
                Batch = x,
-               ObjectType = ObjectType.AutoImporter
+               ObjectType = ObjectType.AutoImport
            }).ToList();
 
            events = _mapper.Map<IEnumerable<CalendarEvent>>(events1);
@@ -318,7 +318,7 @@ public class ObligationCalendarApiController : ControllerBase
            List<BatchCalendar<BatchCalendar>> events1 = batches.Select(x => new BatchCalendar<BatchCalendar>
            {
                Batch = x,
-               ObjectType = ObjectType.AutoImporter
+               ObjectType = ObjectType.AutoImport
            }).ToList();
 
            events = _mapper.Map<IEnumerable<CalendarEvent>>(events1);
@@ -338,7 +338,7 @@ public class ObligationCalendarApiController : ControllerBase
        EventResponse response = new()
        {
            Events = events,
-           Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(calendarResources, nameof(ObjectType.DataImporter), ObjectType.AutoImporter)
+           Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(calendarResources, "DataImporter", ObjectType.AutoImport)
        };
 
        return Ok(response);

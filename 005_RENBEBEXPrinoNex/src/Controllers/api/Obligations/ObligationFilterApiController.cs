@@ -20,7 +20,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
 {
     [Route("api/{databaseId:int}/obligations/filter")]
     [RoleAuthorize(Debu)]
-    [FeatureAuthorize(Obligation_Listing_and_Reports)]
+    [FeatureAuthorize(ObligationListings)]
     [ApiController]
     public class ObligationFilterApiController : ControllerBase, IFilterController
     {

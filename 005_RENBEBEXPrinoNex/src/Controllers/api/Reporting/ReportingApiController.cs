@@ -49,7 +49,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Reporting
             {
                 case ReportGenerationResult.Success:
                     return Ok(report.Data);
-                case ReportGenerationResult.InvalidStoredProcedureName:
+                case ReportGenerationResult.InvalidStoredProcedure:
                     return BadRequest("Invalid Stored Procedure Name");
                 default:
                     return BadRequest("Unknown Error");

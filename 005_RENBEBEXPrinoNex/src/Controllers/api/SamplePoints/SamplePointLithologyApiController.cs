@@ -26,7 +26,7 @@ public class SamplePointLithologyApiController : ControllerBase
         // The database's report configuration must be loaded first because the report lookup needs
         // it.
         var configuration = await _reportManager.GetConfigurationAsync(databaseId).ConfigureAwait(false);
-        ReportFile file = await _reportManager.GetReportAsync(databaseId, configuration, StandardReport.SamplePointLithology).ConfigureAwait(false);
+        ReportFile file = await _reportManager.GetReportAsync(databaseId, configuration, StandardReport.LithologyReport).ConfigureAwait(false);
 
         return Ok(new KeyValuePair<string, string>(file.GetLatestFileName(), file.DisplayName));
     }

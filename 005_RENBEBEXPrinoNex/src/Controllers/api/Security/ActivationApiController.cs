@@ -45,29 +45,29 @@ public class ActivationApiController : Microsoft.AspNetCore.Mvc.ControllerBase
             case ActivationStatus.InvalidCompanyCode:
                 message = "ActivationInvalidCompanyCode";
                 break;
-            case ActivationStatus.InvalidFeatureKey:
+            case ActivationStatus.MachineNameDoesNotMatch:
                 message = "ActivationFeatureKeyIsNotValidOnThisMachine";
                 break;
-            case ActivationStatus.Expired:
+            case ActivationStatus.CodeExpired:
                 message = "ActivationFeatureCodeHasExpired";
                 break;
-            case ActivationStatus.Wrong:
+            case ActivationStatus.CompanyCodeDoesNotMatch:
             case ActivationStatus.AlreadyActivated:
                 message = "ActivationNonMatchingCompanyCode";
                 break;
             case ActivationStatus.Activated:
                 message = "ActivationFeatureCodeApplied";
                 break;
-            case ActivationStatus.UnableToConnect:
+            case ActivationStatus.ConnectionFailed:
                 message = "ActivationUnableToConnect";
                 break;
-            case ActivationStatus.NoMoreActivations:
+            case ActivationStatus.NoFreeActivations:
                 message = "ActivationNoFreeActivations";
                 break;
             case ActivationStatus.InvalidFeatureCode:
                 message = "ActivationInvalidFeatureCode";
                 break;
-            case ActivationStatus.Undefined:
+            case ActivationStatus.UnknownError:
             default:
                 message = "InternalServerError";
                 break;
@@ -77,7 +77,7 @@ public class ActivationApiController : Microsoft.AspNetCore.Mvc.ControllerBase
         {
             Message = message,
             IsError = result.State != ActivationStatus.Activated,
-            ShowKey = result.State is ActivationStatus.UnableToConnect or ActivationStatus.Offline
+            ShowKey = result.State is ActivationStatus.ConnectionFailed or ActivationStatus.NoInternet
         });
     }
 }

@@ -154,7 +154,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Security
                 // session has not recorded one yet; a missing check counts as false.
                 if (!_sessionService.HasRecordedFieldLogin && check.GetValueOrDefault())
                 {
-                    await _loginActivityManager.RecordAsync(userName, ActivityType.Login).ConfigureAwait(false);
+                    await _loginActivityManager.RecordAsync(userName, ActivityType.LoggedInField).ConfigureAwait(false);
                     _sessionService.HasRecordedFieldLogin = true;
                 }
 

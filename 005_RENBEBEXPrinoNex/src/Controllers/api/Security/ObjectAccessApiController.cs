@@ -144,7 +144,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Security
             // restrictions, because an item would then have more than one folder to take access
             // from.
             var names = await monitoringScheduleRepos.GetHierarchyItemsInMultipleFoldersAsync().ConfigureAwait(false);
-            monitoringSchedules.ObjectType = ObjectType.MonitorBase;
+            monitoringSchedules.ObjectType = ObjectType.MonitoringSchedule;
             // Any such item blocks activation; none at all allows it.
             monitoringSchedules.CanActivate = !names.Any();
             if (!monitoringSchedules.CanActivate)
@@ -159,7 +159,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Security
             response.Add(selectionFolders);
             var objectAccessOptionsRepository = _funcObjectAccessOptionsRepository(databaseId);
             var objectAccessOptions = await objectAccessOptionsRepository.GetAsync().ConfigureAwait(false);
-            selectionFolders.ObjectType = ObjectType.FieldSelectionFolder;
+            selectionFolders.ObjectType = ObjectType.SelectionFolder;
             // Folder restrictions can be turned on only when the database's options manage
             // selections by folder.
             selectionFolders.CanActivate = objectAccessOptions.ManageSelectionsByFolder;

@@ -37,7 +37,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Security
         {
             var types = await _principalityObjectTypeRepository.GetObjectTypesAsync(principality).ConfigureAwait(false);
             var accessOptions = await _objectAccessOptionsRepository.GetAsync().ConfigureAwait(false);
-            // Selection and FolderAccess are offered as alternatives: which one is hidden depends
+            // Selection and SelectionFolder are offered as alternatives: which one is hidden depends
             // on the ManageSelectionsByFolder option.
             if (accessOptions.ManageSelectionsByFolder)
             {
@@ -45,7 +45,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Security
             }
             else
             {
-                types = types.Where(x => x != ObjectType.FolderAccess);
+                types = types.Where(x => x != ObjectType.SelectionFolder);
             }
 			// Each entry pairs the numeric enum value with a translation looked up by the enum
 			// member name, so renaming a member changes its translation key.

@@ -92,7 +92,7 @@ public class SelectionCalendarApiController : ControllerBase
         var response = new DateRangeResponse();
         // When the selection follows its imported data, the range runs from the first to the last
         // data point. Otherwise it uses the selection's fixed start and end.
-        if (selection.DateOption == BOL.Domain.Enums.Selections.DateOption.MatchLimitsOfDataImported)
+        if (selection.DateOption == BOL.Domain.Enums.Selections.DateOption.AllDates)
         {
             response.End = selection.LastDataPoint;
             response.Start = selection.FirstDataPoint;
@@ -176,7 +176,7 @@ public class SelectionCalendarApiController : ControllerBase
     {
         var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
         // Any DateFilterOption other than DueDate makes the flag false.
-        var useDueDate = request.DateFilterOption == TaskRecordDateFilterOption.DueDate;
+        var useDueDate = request.DateFilterOption == TaskRecordDateFilterOption.Due;
         var tasks = (await _taskRecordRepository.ForSelectionCalendarAsync(request.TrackedTasksOnly, request.AssignedContact, selectionId, request.From, request.To, useDueDate, userPrincipalities).ConfigureAwait(false)).ToList();
 
         // One task record is returned per occurrence, so several records can share a
@@ -230,7 +230,7 @@ public class SelectionCalendarApiController : ControllerBase
         var response = new EventResponse()
         {
             Events = events,
-            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(resources, "Breaches", ObjectType.Breaches)
+            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(resources, "Breaches", ObjectType.ThresholdBreach)
         };
 
         return Ok(response);
@@ -268,7 +268,7 @@ public class SelectionCalendarApiController : ControllerBase
         var response = new EventResponse()
         {
             Events = events,
-            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(resources, "Breaches", ObjectType.Breaches)
+            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(resources, "Breaches", ObjectType.ThresholdBreach)
         };
 
         return Ok(response);
@@ -284,10 +284,10 @@ public class SelectionCalendarApiController : ControllerBase
         if (request.IsYearDateRange)
         {
             var batchesAggregated = await _batchCalendarRepository.GetBatchesAggregatedBySelectionAndSampleDateAsync(selectionId, request.From, request.To).ConfigureAwait(false);
-            // The batches are wrapped with ObjectType.SampleBatch so that the mapping can tell
+            // The batches are wrapped with ObjectType.Batch so that the mapping can tell
             // sampled events apart from imported ones, which share the BatchCalendar wrapper.
             var batchesCalendar = batchesAggregated.Select(x =>
-                new BatchCalendar<BOL.Domain.Batches.BatchAggregated> { Batch = x, ObjectType = ObjectType.SampleBatch }).ToList();
+                new BatchCalendar<BOL.Domain.Batches.BatchAggregated> { Batch = x, ObjectType = ObjectType.Batch }).ToList();
             events = _mapper.Map<IEnumerable<CalendarEvent>>(batchesCalendar);
         }
         else
@@ -308,7 +308,7 @@ public class SelectionCalendarApiController : ControllerBase
                 return new BatchCalendar<BOL.Domain.Batches.BatchSampleCalendar>
                 {
                     Batch = x,
-                    ObjectType = ObjectType.SampleBatch
+                    ObjectType = ObjectType.Batch
                 };
             })
             .ToList();
@@ -322,7 +322,7 @@ public class SelectionCalendarApiController : ControllerBase
         var response = new EventResponse()
         {
             Events = events,
-            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(resources, "DataImporter", ObjectType.SampleBatch)
+            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(resources, "DataImporter", ObjectType.Batch)
         };
 
         return Ok(response);
@@ -339,7 +339,7 @@ public class SelectionCalendarApiController : ControllerBase
         {
             var batchesAggregated = await _batchCalendarRepository.GetBatchesAggregatedBySelectionAndImportDateAsync(selectionId, request.From, request.To).ConfigureAwait(false);
             var batchesCalendar = batchesAggregated.Select(x =>
-                new BatchCalendar<BOL.Domain.Batches.BatchAggregated> { Batch = x, ObjectType = ObjectType.ImportedBatch }).ToList();
+                new BatchCalendar<BOL.Domain.Batches.BatchAggregated> { Batch = x, ObjectType = ObjectType.AutoImport }).ToList();
             events = _mapper.Map<IEnumerable<CalendarEvent>>(batchesCalendar);
 
 
@@ -357,7 +357,7 @@ public class SelectionCalendarApiController : ControllerBase
         {
             var batches = await _batchCalendarRepository.GetBatchesBySelectionAndImportDateAsync(selectionId, request.From, request.To).ConfigureAwait(false);
             var batchesCalendar = batches.Select(x =>
-                new BatchCalendar<BOL.Domain.Batches.BatchCalendar> { Batch = x, ObjectType = ObjectType.ImportedBatch }).ToList();
+                new BatchCalendar<BOL.Domain.Batches.BatchCalendar> { Batch = x, ObjectType = ObjectType.AutoImport }).ToList();
             events = _mapper.Map<IEnumerable<CalendarEvent>>(batchesCalendar);
 
             // Batches with no auto-importer fall back to AutoImportId 0, so all of them are merged
@@ -376,7 +376,7 @@ public class SelectionCalendarApiController : ControllerBase
         var response = new EventResponse()
         {
             Events = events,
-            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(resources, "DataImporter", ObjectType.ImportedBatch)
+            Resources = _setCalendarResourceTypeService.SetResourceTypeDisplay(resources, "DataImporter", ObjectType.AutoImport)
         };
 
         return Ok(response);

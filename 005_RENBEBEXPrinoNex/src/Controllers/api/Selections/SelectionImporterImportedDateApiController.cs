@@ -75,7 +75,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             CalendarEvent? calendarEvent = null;
             if (fileBatch is not null)
             {
-                var calendarBatch = new BatchCalendar<BatchAggregated> { Batch = fileBatch, ObjectType = ObjectType.ImportEvent };
+                var calendarBatch = new BatchCalendar<BatchAggregated> { Batch = fileBatch, ObjectType = ObjectType.AutoImport };
                 calendarEvent = _mapper.Map<CalendarEvent>(calendarBatch);
             }
             return Ok(calendarEvent);

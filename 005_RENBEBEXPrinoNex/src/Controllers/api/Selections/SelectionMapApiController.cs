@@ -61,7 +61,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             {
                 Settings = JsonConvert.SerializeObject(request.Settings),
                 IsSetup = true,
-                WidgetType = WidgetType.Map,
+                WidgetType = WidgetType.Mapping,
                 Title = request.Title,
                 DashboardId = dashboardId,
                 DatabaseId = databaseId

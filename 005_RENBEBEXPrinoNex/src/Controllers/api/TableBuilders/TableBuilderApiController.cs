@@ -153,7 +153,7 @@ public class TableBuilderApiController : ControllerBase
         var dashBoardWidget = new BOL.Domain.Dashboards.DashboardWidget
         {
             IsSetup = true,
-            WidgetType = BOL.Domain.Enums.Dashboards.WidgetType.TableBuilderValue,
+            WidgetType = BOL.Domain.Enums.Dashboards.WidgetType.Table,
             Settings = null,
             Title = request.Name,
             DashboardId = dashboardId,

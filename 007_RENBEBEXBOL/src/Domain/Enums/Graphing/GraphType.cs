@@ -15,5 +15,7 @@ public enum GraphType
     Seasonal = 7,
     CrossSection = 8,
     Gauge = 9,
-    WindRose = 10
+    WindRose = 10,
+    // The map chart the web app's charting API (005 BaseChartingApiController) sizes 6 by 6; stored value unknown, numbered after the existing ones.
+    Map = 11
 }

@@ -10,5 +10,7 @@ public enum StatusState
     Archived,
     Unapproved,
     // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
-    NA
+    NA,
+    // The state the web app's sample point group name check (005 SamplePointGroupApiController) reports as deleted; stored value unknown, numbered after the existing ones.
+    Hidden
 }

@@ -140,5 +140,9 @@ public enum ObjectType
     BuildingsFacilitiesObject = 227,
     DataSourceFile = 228,
     WorkflowTaskItem = 229,
-    PublishingSection = 230
+    PublishingSection = 230,
+    // Also named by the web app (005): the map areas whose user-defined fields SelectionMapAreasApiController loads and the
+    // obligation items UserDefinedFieldController offers fields for; stored values unknown, numbered after the existing ones.
+    MapArea = 231,
+    ObligationItems = 232
 }

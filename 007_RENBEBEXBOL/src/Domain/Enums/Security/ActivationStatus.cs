@@ -28,5 +28,9 @@ public enum ActivationStatus
     InvalidCompanyCode = InvalidCode,
     ActivationLimitExceeded = NoFreeActivations,
     NoInternet = ConnectionFailed,
-    MissingCompanyCode = CompanyCodeMissing
+    MissingCompanyCode = CompanyCodeMissing,
+    // Two more the web app's activation pages (005 ActivationApiController, FirstUserController) name beside the company code
+    // mismatch; the activation service is not known to return them. Numbered after the ones above.
+    AlreadyActivated = 11,
+    CompanyAndLevelCodesMismatched = 12
 }

@@ -98,5 +98,7 @@ public enum Role
     User = 87,
     View = 88,
     Viewer = 89,
-    Write = 90
+    Write = 90,
+    // Also checked by the web app's obligation filter API (005 ObligationFilterApiController); numbered after the existing ones.
+    Debu = 91
 }
