@@ -14,7 +14,7 @@ namespace RENBEBEX.Tests.Web
     public class StartTests
     {
         [Fact]
-        public async Task GetRoot_RunsTheCompanyCodeCheckAgainstTheGatewayDatabase()
+        public async Task GetRoot_SendsToSignIn_WhichRunsTheCompanyCodeCheckAgainstTheGatewayDatabase()
         {
             IKernel kernel = Program.CreateKernel();
             // The web application's own appsettings.json (the test output holds the service's one), in a
@@ -28,10 +28,16 @@ namespace RENBEBEX.Tests.Web
                 .UseStartup<RENBEBEX.PrinoNex.Infrastructure.Initialisation.Startup>());
             using HttpClient client = server.CreateClient();
 
-            // The first request runs the start-up checks (company code activation, migrations) before
-            // any page; their managers come from the kernel, and the company code check reads the
-            // gateway database, which is not there (no SQL Server on these machines).
-            Exception error = await Record.ExceptionAsync(() => client.GetAsync("/"));
+            // GET / is the home page redirect (RedirectController), which needs a signed-in user: the
+            // anonymous call is sent to the sign-in page.
+            HttpResponseMessage root = await client.GetAsync("/");
+            Assert.Equal(System.Net.HttpStatusCode.Redirect, root.StatusCode);
+            Assert.Equal("/SignIn", root.Headers.Location.AbsolutePath);
+
+            // The sign-in page runs the start-up checks (company code activation, migrations) first;
+            // their managers come from the kernel, and the company code check reads the gateway
+            // database, which is not there (no SQL Server on these machines).
+            Exception error = await Record.ExceptionAsync(() => client.GetAsync(root.Headers.Location));
 
             Assert.IsType<Microsoft.Data.SqlClient.SqlException>(error);
             Assert.Contains("CompanyCodeActivationManager.ResolveCompanyCodeAsync", error.ToString());
