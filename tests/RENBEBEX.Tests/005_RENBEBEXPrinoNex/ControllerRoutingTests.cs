@@ -61,6 +61,9 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/5/sampletemplates/archived")]                 // sample templates
         [InlineData("/api/5/variables")]                                // variables
         [InlineData("/api/reporttoken")]                                // report tokens
+        [InlineData("/api/activation/code")]                            // activation (RoleAuthorize Admin)
+        [InlineData("/api/5/objectaccess/7")]                           // object access
+        [InlineData("/api/5/tablebuilders")]                            // table builders
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
