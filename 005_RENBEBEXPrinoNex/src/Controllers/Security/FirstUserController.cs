@@ -191,7 +191,7 @@ public class FirstUserController : Controller
 
         model.VersionNumber = _versionService.GetProductVersion();
 
-        model.IsWindowsAuthentication = _appSettings.AuthenticationMode == AuthenticationMode.AD;
+        model.IsWindowsAuthentication = _appSettings.AuthenticationMode == AuthenticationMode.Windows;
         model.IsSSO = _appSettings.EnableSSO;
 
         if (model.IsWindowsAuthentication)
@@ -228,14 +228,14 @@ public class FirstUserController : Controller
         user.Role = (await _roleManager.GetAsync("Admin").ConfigureAwait(false)).Id;
 
         // Set the username to the logged in windows user name
-        if (_appSettings.AuthenticationMode == AuthenticationMode.AD)
+        if (_appSettings.AuthenticationMode == AuthenticationMode.Windows)
         {
             // Under AD the Windows identity always wins over the typed username.
             user.User.Username = User.Identity.Name;
         }
 
         // SSO or AD is enabled then these passwords don't need to be entered
-        if (_appSettings.AuthenticationMode == AuthenticationMode.AD || _appSettings.EnableSSO)
+        if (_appSettings.AuthenticationMode == AuthenticationMode.Windows || _appSettings.EnableSSO)
         {
             // AD and SSO users do not log in with a local password, so a generated one fills both
             // fields and the confirmation check passes.

@@ -23,8 +23,8 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     [ApiController]
     [RoleAuthorize(Role.Contributor)]
     [FeatureAuthorize(FeatureCode.PolicyCapture, FeatureCode.ClientObligationModifyPolicy, Condition = BooleanCondition.Or)]
-    [ObjectAuthorize(BOL.ObjectType.ObligationTypeGraphNode, "obligationId")]
-    [ObjectAuthorize(BOL.ObjectType.ObligationConditionMaster, "conditionId")]
+    [ObjectAuthorize(BOL.Domain.Enums.Objects.ObjectType.Obligation, "obligationId")]
+    [ObjectAuthorize(BOL.Domain.Enums.Objects.ObjectType.ObligationCondition, "conditionId")]
     [UnchangedCase]
     public class ObligationConditionThresholdRuleApiController : ControllerBase
     {
