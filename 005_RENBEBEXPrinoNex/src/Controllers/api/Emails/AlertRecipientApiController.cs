@@ -1,5 +1,6 @@
 using AutoMapper;
 using RENBEBEX.BOL.Domain.Emails;
+using RENBEBEX.BOL.Domain.Enums.Emails;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Emails;
 using RENBEBEX.PrinoNex.Attributes;

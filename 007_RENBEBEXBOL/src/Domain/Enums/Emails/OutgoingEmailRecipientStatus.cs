@@ -1,0 +1,10 @@
+namespace RENBEBEX.BOL.Domain.Enums.Emails;
+
+/// <summary>
+/// Status byte of an outgoing e-mail recipient. The value is the one the e-mail sender (014,
+/// EmailRecipientStatus) writes for a recipient it could not send to.
+/// </summary>
+public enum OutgoingEmailRecipientStatus
+{
+    Failed = 2
+}
