@@ -99,7 +99,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             await _scheduledTaskRepository.ArchiveAsync(scheduleTaskId, userPrincipalities).ConfigureAwait(false);
-            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.Archive, userPrincipalities).ConfigureAwait(false);
+            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.Archived, userPrincipalities).ConfigureAwait(false);
             return Ok();
         }
 
@@ -133,7 +133,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             await _scheduledTaskRepository.DeleteAsync(scheduleTaskId, userPrincipalities).ConfigureAwait(false);
-            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.Delete, userPrincipalities).ConfigureAwait(false);
+            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.Deleted, userPrincipalities).ConfigureAwait(false);
             return Ok();
         }
 
@@ -291,7 +291,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             await _scheduledTaskRepository.RestoreAsync(scheduleTaskId, userPrincipalities).ConfigureAwait(false);
-            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.Restore, userPrincipalities).ConfigureAwait(false);
+            await _objectLogRepository.AddAsync(ObjectType.ScheduledTask, scheduleTaskId, LogEntryType.Restored, userPrincipalities).ConfigureAwait(false);
             return Ok();
         }
 

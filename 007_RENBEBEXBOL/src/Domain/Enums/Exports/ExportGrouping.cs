@@ -7,5 +7,7 @@ public enum ExportGrouping
 {
     Standard,
     Custom,
-    TableBuilder
+    TableBuilder,
+    // The grouping the web app's scheduled-task export list (005 ScheduledTaskApiController) leaves out; stored value unknown, numbered after the existing ones.
+    Assessment
 }

@@ -5,5 +5,7 @@ namespace RENBEBEX.BOL.Domain.Enums.Infrastructure;
 /// </summary>
 public enum ServerCapability
 {
-    Excel = 1
+    Excel = 1,
+    // The 'Output to One Document' export the web app (005 ScheduledTaskApiController) offers only where the server has it; numbered after the existing one.
+    OutputDocument = 2
 }

@@ -33,5 +33,7 @@ public enum LogEntryType
     UnresolvedHeaders,
     UnresolvedObjects,
     ValidationErrorOrWarning,
-    ProgramError
+    ProgramError,
+    // The entry the web app (005 ScheduledTaskApiController) writes when a scheduled task is paused or resumed; stored value unknown, numbered after the existing ones.
+    ActionClick
 }

@@ -1,4 +1,5 @@
 using System;
+using RENBEBEX.BOL.Domain.Enums.ScheduledTasks;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.ScheduledTasks
 {
@@ -9,5 +10,7 @@ namespace RENBEBEX.PrinoNex.Models.Api.Request.ScheduledTasks
     {
         public DateTime? From { get; set; }
         public DateTime? To { get; set; }
+        // Which task record date the range applies to; ScheduledTaskApiController passes it on to ITaskRecordManager.
+        public TaskRecordDateFilterOption DateFilterOption { get; set; }
     }
 }
