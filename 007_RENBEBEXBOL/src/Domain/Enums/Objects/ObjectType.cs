@@ -150,5 +150,9 @@ public enum ObjectType
     VariableSample = 234,
     StatisticalInstance = 235,
     LocationGroup = 109,
-    StatisticalGroup = 117
+    StatisticalGroup = 117,
+    // Also named by the web app (005): the map areas whose user-defined fields SelectionMapAreasApiController loads and the
+    // obligation items UserDefinedFieldController offers fields for; stored values unknown, numbered after the existing ones.
+    MapArea = 236,
+    ObligationItems = 237
 }
