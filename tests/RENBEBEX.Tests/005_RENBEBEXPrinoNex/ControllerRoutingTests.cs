@@ -64,6 +64,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/activation/code")]                            // activation (RoleAuthorize Admin)
         [InlineData("/api/5/objectaccess/7")]                           // object access
         [InlineData("/api/5/tablebuilders")]                            // table builders
+        [InlineData("/api/5/obligations/3/conditions/4/actionplans/details")] // obligation condition links
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);

@@ -5,7 +5,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using System.Threading.Tasks;
     using BOL;
     using RENBEBEX.BOL.Domain.Enums.Objects;
-    using BOL.ClientData.Obligations;
+    using BOL.Interfaces.Repositories.Data.Obligations;
     using BOL.Domain.Actions;
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
@@ -31,13 +31,13 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     {
         private readonly IUserPrincipalityFactory _userPrincipalityFactory;
         private readonly IActionPlanRepository _actionPlanRepository;
-        private readonly IObligationManager _obligationManager;
+        private readonly IObligationConditionActionPlanRepository _obligationConditionActionPlanRepository;
 
-        public ObligationConditionActionPlanApiController(IUserPrincipalityFactory userPrincipalityFactory, IActionPlanRepository actionPlanRepository, IObligationManager obligationManager)
+        public ObligationConditionActionPlanApiController(IUserPrincipalityFactory userPrincipalityFactory, IActionPlanRepository actionPlanRepository, IObligationConditionActionPlanRepository obligationConditionActionPlanRepository)
         {
             _userPrincipalityFactory = userPrincipalityFactory;
             _actionPlanRepository = actionPlanRepository;
-            _obligationManager = obligationManager;
+            _obligationConditionActionPlanRepository = obligationConditionActionPlanRepository;
         }
 
         [HttpGet]
@@ -58,22 +58,11 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpPost]
         [Route("")]
         [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
-        public IActionResult AddLink(int conditionId, [FromBody] int actionPlanId)
+        public async Task<IActionResult> AddLink(int conditionId, [FromBody] int actionPlanId)
         {
             var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
 
-            // The link is stored by condition, object id and type. The type tells the manager
-            // which kind of object lObjectID refers to.
-            var newLink = new ObligationConditionLink
-            {
-                lConditionID = conditionId,
-                lObjectID = actionPlanId,
-                Type = ObligationConditionType.ActionPlan
-            };
-
-            // The desktop user id is passed so that the manager records the change against that
-            // user.
-            _obligationManager.SaveObligationConditionLink(userPrincipality.GetDesktopUserId(), newLink);
+            await _obligationConditionActionPlanRepository.AddAsync(conditionId, actionPlanId, userPrincipality).ConfigureAwait(false);
             return Ok(true);
         }
 
@@ -88,10 +77,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpDelete]
         [Route("{actionPlanId:int}")]
         [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
-        public IActionResult RemoveLink(int conditionId, int actionPlanId)
+        public async Task<IActionResult> RemoveLink(int conditionId, int actionPlanId)
         {
             var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
-            _obligationManager.DeleteObligationConditionLink(userPrincipality.GetDesktopUserId(), conditionId, actionPlanId, ObligationConditionType.ActionPlan);
+            await _obligationConditionActionPlanRepository.RemoveAsync(conditionId, actionPlanId).ConfigureAwait(false);
             return Ok(true);
         }
     }

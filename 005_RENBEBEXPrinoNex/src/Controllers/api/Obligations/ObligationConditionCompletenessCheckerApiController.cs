@@ -5,7 +5,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using System.Threading.Tasks;
     using BOL;
     using RENBEBEX.BOL.Domain.Enums.Objects;
-    using BOL.ClientData.Obligations;
+    using BOL.Interfaces.Repositories.Data.Obligations;
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
     using BOL.Interfaces.Repositories.Data.CompletenessCheckers;
@@ -30,15 +30,15 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     {
         private readonly IUserPrincipalityFactory _userPrincipalityFactory;
         private readonly ICompletenessCheckerRepository _completenessCheckerRepository;
-        private readonly IObligationManager _obligationManager;
+        private readonly IObligationConditionCompletenessCheckerRepository _obligationConditionCompletenessCheckerRepository;
 
         public ObligationConditionCompletenessCheckerApiController(IUserPrincipalityFactory userPrincipalityFactory,
                                                                    ICompletenessCheckerRepository completenessCheckerRepository,
-                                                                   IObligationManager obligationManager)
+                                                                   IObligationConditionCompletenessCheckerRepository obligationConditionCompletenessCheckerRepository)
         {
             _userPrincipalityFactory = userPrincipalityFactory;
             _completenessCheckerRepository = completenessCheckerRepository;
-            _obligationManager = obligationManager;
+            _obligationConditionCompletenessCheckerRepository = obligationConditionCompletenessCheckerRepository;
         }
 
         [HttpGet]
@@ -60,21 +60,11 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpPost]
         [Route("")]
         [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
-        public IActionResult AddLink(int conditionId, [FromBody] int completenessCheckerId)
+        public async Task<IActionResult> AddLink(int conditionId, [FromBody] int completenessCheckerId)
         {
             var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
 
-            // lObjectID holds the checker id. The CompletenessChecker type keeps it apart from
-            // other object kinds that use the same number.
-            var newLink = new ObligationConditionLink
-            {
-                lConditionID = conditionId,
-                lObjectID = completenessCheckerId,
-                Type = ObligationConditionType.CompletenessChecker
-            };
-
-            // The desktop user id goes with the save so that the manager can attribute the change.
-            _obligationManager.SaveObligationConditionLink(userPrincipality.GetDesktopUserId(), newLink);
+            await _obligationConditionCompletenessCheckerRepository.AddAsync(conditionId, completenessCheckerId, userPrincipality).ConfigureAwait(false);
             return Ok(true);
         }
 
@@ -91,12 +81,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpDelete]
         [Route("{completenessCheckerId:int}")]
         [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
-        public IActionResult RemoveLink(int conditionId, int completenessCheckerId)
+        public async Task<IActionResult> RemoveLink(int conditionId, int completenessCheckerId)
         {
             var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
-            // This removes only the link with this condition, id and CompletenessChecker type.
-            // Links of other types that use the same id are not affected.
-            _obligationManager.DeleteObligationConditionLink(userPrincipality.GetDesktopUserId(), conditionId, completenessCheckerId, ObligationConditionType.CompletenessChecker);
+            await _obligationConditionCompletenessCheckerRepository.RemoveAsync(conditionId, completenessCheckerId).ConfigureAwait(false);
             return Ok(true);
         }
     }

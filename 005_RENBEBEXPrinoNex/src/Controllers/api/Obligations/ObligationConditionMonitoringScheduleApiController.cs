@@ -6,7 +6,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using System.Threading.Tasks;
     using BOL;
     using RENBEBEX.BOL.Domain.Enums.Objects;
-    using BOL.ClientData.Obligations;
+    using BOL.Interfaces.Repositories.Data.Obligations;
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
     using BOL.Interfaces.Repositories.Data.MonitoringSchedules;
@@ -30,7 +30,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     public class ObligationConditionMonitoringScheduleApiController : ControllerBase
     {
         private readonly IMonitoringScheduleRepository _monitoringScheduleRepository;
-        private readonly IObligationManager _obligationManager;
+        private readonly IObligationConditionMonitoringScheduleRepository _obligationConditionMonitoringScheduleRepository;
         private readonly IUserPrincipalityFactory _userPrincipalityFactory;
         /// <summary>
         /// The factory takes the databaseId from the route, so permissions are checked against the
@@ -39,12 +39,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         private readonly Func<int, IObjectAccessRepository> _funcObjectAccessRepository;
 
         public ObligationConditionMonitoringScheduleApiController(IMonitoringScheduleRepository monitoringScheduleRepository,
-                                                                  IObligationManager obligationManager,
+                                                                  IObligationConditionMonitoringScheduleRepository obligationConditionMonitoringScheduleRepository,
                                                                   IUserPrincipalityFactory userPrincipalityFactory,
                                                                   Func<int, IObjectAccessRepository> funcObjectAccessRepository)
         {
             _monitoringScheduleRepository = monitoringScheduleRepository;
-            _obligationManager = obligationManager;
+            _obligationConditionMonitoringScheduleRepository = obligationConditionMonitoringScheduleRepository;
             _userPrincipalityFactory = userPrincipalityFactory;
             _funcObjectAccessRepository = funcObjectAccessRepository;
         }
@@ -81,20 +81,11 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpPost]
         [Route("")]
         [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
-        public IActionResult AddLink(int conditionId, [FromBody] int scheduleId)
+        public async Task<IActionResult> AddLink(int conditionId, [FromBody] int scheduleId)
         {
             var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
 
-            var newLink = new ObligationConditionLink
-            {
-                lConditionID = conditionId,
-                lObjectID = scheduleId,
-                Type = ObligationConditionType.MonitoringSchedule
-            };
-
-            // The desktop user id is passed so that the manager attributes the new link to that
-            // user.
-            _obligationManager.SaveObligationConditionLink(userPrincipality.GetDesktopUserId(), newLink);
+            await _obligationConditionMonitoringScheduleRepository.AddAsync(conditionId, scheduleId, userPrincipality).ConfigureAwait(false);
             return Ok(true);
         }
 
@@ -109,12 +100,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpDelete]
         [Route("{monitoringScheduleId:int}")]
         [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
-        public IActionResult RemoveLink(int conditionId, int monitoringScheduleId)
+        public async Task<IActionResult> RemoveLink(int conditionId, int monitoringScheduleId)
         {
             var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
-            // The MonitoringSchedule type must match the type used in AddLink, or the link will
-            // not be found.
-            _obligationManager.DeleteObligationConditionLink(userPrincipality.GetDesktopUserId(), conditionId, monitoringScheduleId, ObligationConditionType.MonitoringSchedule);
+            await _obligationConditionMonitoringScheduleRepository.RemoveAsync(conditionId, monitoringScheduleId).ConfigureAwait(false);
             return Ok(true);
         }
     }

@@ -6,7 +6,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using System.Threading.Tasks;
     using BOL;
     using RENBEBEX.BOL.Domain.Enums.Objects;
-    using BOL.ClientData.Obligations;
+    using BOL.Interfaces.Repositories.Data.Obligations;
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
     using BOL.Interfaces.Repositories.Data.ScheduledTasks;
@@ -30,7 +30,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     public class ObligationConditionScheduleTaskApiController : ControllerBase
     {
         private readonly IScheduledTaskRepository _scheduleTaskRepository;
-        private readonly IObligationManager _obligationManager;
+        private readonly IObligationConditionScheduledTaskRepository _obligationConditionScheduledTaskRepository;
         private readonly IUserPrincipalityFactory _userPrincipalityFactory;
         /// <summary>
         /// The factory is keyed by databaseId, so access is checked in the database named in the
@@ -39,12 +39,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         private readonly Func<int, IObjectAccessRepository> _funcObjectAccessRepository;
 
         public ObligationConditionScheduleTaskApiController(IScheduledTaskRepository scheduleTaskRepository,
-                                                            IObligationManager obligationManager,
+                                                            IObligationConditionScheduledTaskRepository obligationConditionScheduledTaskRepository,
                                                             IUserPrincipalityFactory userPrincipalityFactory,
                                                             Func<int, IObjectAccessRepository> funcObjectAccessRepository)
         {
             _scheduleTaskRepository = scheduleTaskRepository;
-            _obligationManager = obligationManager;
+            _obligationConditionScheduledTaskRepository = obligationConditionScheduledTaskRepository;
             _userPrincipalityFactory = userPrincipalityFactory;
             _funcObjectAccessRepository = funcObjectAccessRepository;
         }
@@ -80,19 +80,11 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpPost]
         [Route("")]
         [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
-        public IActionResult AddLink(int conditionId, [FromBody] int scheduleTaskId)
+        public async Task<IActionResult> AddLink(int conditionId, [FromBody] int scheduleTaskId)
         {
             var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
 
-            var newLink = new ObligationConditionLink
-            {
-                lConditionID = conditionId,
-                lObjectID = scheduleTaskId,
-                Type = ObligationConditionType.ScheduledTask
-            };
-
-            // The desktop user id identifies who made the change for the manager.
-            _obligationManager.SaveObligationConditionLink(userPrincipality.GetDesktopUserId(), newLink);
+            await _obligationConditionScheduledTaskRepository.AddAsync(conditionId, scheduleTaskId, userPrincipality).ConfigureAwait(false);
             return Ok(true);
         }
 
@@ -109,11 +101,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpDelete]
         [Route("{scheduleTaskId:int}")]
         [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
-        public IActionResult RemoveLink(int conditionId, int scheduleTaskId)
+        public async Task<IActionResult> RemoveLink(int conditionId, int scheduleTaskId)
         {
             var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
-            // Only the ScheduledTask link with this id is removed.
-            _obligationManager.DeleteObligationConditionLink(userPrincipality.GetDesktopUserId(), conditionId, scheduleTaskId, ObligationConditionType.ScheduledTask);
+            await _obligationConditionScheduledTaskRepository.RemoveAsync(conditionId, scheduleTaskId).ConfigureAwait(false);
             return Ok(true);
         }
     }

@@ -2,7 +2,8 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
 {
     using BOL;
     using RENBEBEX.BOL.Domain.Enums.Objects;
-    using BOL.ClientData.Obligations;
+    using BOL.Interfaces.Repositories.Data.Obligations;
+    using BOL.Interfaces.Repositories.Data.Thresholds;
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
     using RENBEBEX.BOL.Domain.Enums.Security;
@@ -23,23 +24,29 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     public class ObligationConditionThresholdApiController : ControllerBase
     {
         private readonly IUserPrincipalityFactory _userPrincipalityFactory;
-        private readonly IObligationManager _obligationManager;
+        private readonly IObligationConditionThresholdRuleRepository _obligationConditionThresholdRuleRepository;
+        private readonly IThresholdRuleRepository _thresholdRuleRepository;
 
-        public ObligationConditionThresholdApiController(IUserPrincipalityFactory userPrincipalityFactory, IObligationManager obligationManager)
+        public ObligationConditionThresholdApiController(IUserPrincipalityFactory userPrincipalityFactory, IObligationConditionThresholdRuleRepository obligationConditionThresholdRuleRepository, IThresholdRuleRepository thresholdRuleRepository)
         {
             _userPrincipalityFactory = userPrincipalityFactory;
-            _obligationManager = obligationManager;
+            _obligationConditionThresholdRuleRepository = obligationConditionThresholdRuleRepository;
+            _thresholdRuleRepository = thresholdRuleRepository;
         }
 
         [HttpDelete]
         [Route("{thresholdId:int}")]
         [RoleAuthorize(Role.DESKTOP_ADMINISTRATOR)]
-        public IActionResult RemoveLink(int conditionId, int thresholdId)
+        public async Task<IActionResult> RemoveLink(int conditionId, int thresholdId)
         {
             var userPrincipality = _userPrincipalityFactory.GetPrincipalities();
-            // The Threshold type limits the delete to threshold links. A link of another type that
-            // shares the same id and condition stays in place.
-            _obligationManager.DeleteObligationConditionLink(userPrincipality.GetDesktopUserId(), conditionId, thresholdId, ObligationConditionType.Threshold);
+            // A threshold is linked through its rules: every rule of this threshold linked to the
+            // condition is unlinked. Links of other types stay in place.
+            var thresholdRules = await _thresholdRuleRepository.GetByConditionAsync(conditionId).ConfigureAwait(false);
+            foreach (var thresholdRule in thresholdRules.Where(x => x.ThresholdId == thresholdId))
+            {
+                await _obligationConditionThresholdRuleRepository.RemoveAsync(conditionId, thresholdRule.Id).ConfigureAwait(false);
+            }
             return Ok(true);
         }
     }

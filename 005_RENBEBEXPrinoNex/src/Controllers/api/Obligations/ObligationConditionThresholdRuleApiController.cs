@@ -5,12 +5,12 @@ using System.Threading.Tasks;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.Obligation;
 using RENBEBEX.PrinoNex.Models.Api.Response.Obligation;
 using Microsoft.AspNetCore.Mvc;
-using BolClientData = RENBEBEX.BOL.ClientData.Obligations;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
 {
@@ -29,14 +29,14 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     public class ObligationConditionThresholdRuleApiController : ControllerBase
     {
         private readonly IUserPrincipalityFactory _userPrincipalityFactory;
-        private readonly IObligationManager _obligationsManager;
+        private readonly IObligationConditionThresholdRuleRepository _obligationConditionThresholdRuleRepository;
         private readonly IThresholdRuleRepository _thresholdRuleRepository;
         private readonly IThresholdRepository _thresholdRepository;
 
-        public ObligationConditionThresholdRuleApiController(IUserPrincipalityFactory userPrincipalityFactory, IObligationManager obligationsManager, IThresholdRuleRepository thresholdRuleRepository, IThresholdRepository thresholdRepository)
+        public ObligationConditionThresholdRuleApiController(IUserPrincipalityFactory userPrincipalityFactory, IObligationConditionThresholdRuleRepository obligationConditionThresholdRuleRepository, IThresholdRuleRepository thresholdRuleRepository, IThresholdRepository thresholdRepository)
         {
             _userPrincipalityFactory = userPrincipalityFactory;
-            _obligationsManager = obligationsManager;
+            _obligationConditionThresholdRuleRepository = obligationConditionThresholdRuleRepository;
             _thresholdRuleRepository = thresholdRuleRepository;
             _thresholdRepository = thresholdRepository;
         }
@@ -72,7 +72,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         [HttpPost]
         [Route("")]
         [RoleAuthorize(Role.Reviewer)]
-        public IActionResult AddThresholdRules(int conditionId, ObligationConditionThresholdRulesRequest request)
+        public async Task<IActionResult> AddThresholdRules(int conditionId, ObligationConditionThresholdRulesRequest request)
         {
             var principalities = _userPrincipalityFactory.GetPrincipalities();
             // A null or empty rule list returns 400 and saves nothing; duplicate ids are each
@@ -81,22 +81,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
             {
                 foreach (var thresholdRuleId in request.ThresholdRuleIds)
                 {
-                    // Each link carries the condition, the threshold as the object and the rule as
-                    // the sub-item, typed as a threshold link.
-                    var dataObject = new BolClientData.ObligationConditionLink
-                    {
-                        lConditionID = conditionId,
-                        lObjectID = request.ThresholdId,
-                        lSubID = thresholdRuleId,
-                        Type = BolClientData.ObligationConditionType.Threshold
-                    };
-                    // Each save is a separate call with no shared transaction, so a failure
+                    // Each rule is linked to the condition on its own (the rule names its threshold);
+                    // each save is a separate call with no shared transaction, so a failure
                     // part-way leaves the earlier links saved.
-                    _obligationsManager.SaveObligationConditionLink
-                    (
-                        principalities.GetDesktopUserId()
-                        , dataObject
-                    );
+                    await _obligationConditionThresholdRuleRepository.AddAsync(conditionId, thresholdRuleId, principalities).ConfigureAwait(false);
                 }
                 return Ok(true);
             }
