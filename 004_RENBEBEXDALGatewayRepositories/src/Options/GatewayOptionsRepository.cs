@@ -1,4 +1,5 @@
 using System.Linq.Expressions;
+using RENBEBEX.BOL.Domain.Enums.Emails;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Options;
 using RENBEBEX.DAL.Gateway.Entities.Options;
 
@@ -16,6 +17,7 @@ public class GatewayOptionsRepository : BaseRepository, IGatewayOptionsRepositor
     private const string _hereSatelliteLayer    = "HERE Satellite Layer";
     private const string _sentinelSatelliteLayer = "Sentinel Satellite Layer";
     private const string _sentinelSatelliteLayerConfiguration = "Sentinel Satellite Layer Configuration";
+    private const string _responseToEmailSenderTypeOptionName = "Email Processor Sender Response Mode";
 
     public bool? GetHERESatelliteLayerState()
     {
@@ -30,6 +32,20 @@ public class GatewayOptionsRepository : BaseRepository, IGatewayOptionsRepositor
     public bool? GetSentinelSatelliteLayerState()
     {
         return GetBooleanOptionsValue(_sentinelSatelliteLayer);
+    }
+
+    public void SaveResponseToEmailSenderType(ResponseToEmailSenderType responseType)
+    {
+        // The option row is never created here, so when it is absent the save does nothing.
+        var option = Gateway.tblOptions.FirstOrDefault(x => x.sDefault == _responseToEmailSenderTypeOptionName);
+        if (option == null)
+        {
+            return;
+        }
+
+        // Stored as the enum's integer in invariant text, as GetIntegerOptionsValue reads it.
+        option.sLocal = ((int)responseType).ToString(System.Globalization.CultureInfo.InvariantCulture);
+        Gateway.SaveChanges();
     }
 
     public int? GetIntegerOptionsValue(string optionName)

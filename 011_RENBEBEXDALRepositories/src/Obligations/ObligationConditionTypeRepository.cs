@@ -30,6 +30,16 @@ namespace RENBEBEX.DAL.Repositories.Obligations
             });
         }
 
+        public Task<IEnumerable<ObligationConditionType>> GetAsync(int businessAreaId)
+        {
+            return AsyncHelper.Async(() =>
+            {
+                // Active condition types (status 0) whose business area is the one asked for.
+                var dalItems = Context.GetObligationConditionTypesWithStatus(0).Where(x => x.lBusinessAreaID == businessAreaId);
+                return _mapper.Map<IEnumerable<ObligationConditionType>>(dalItems);
+            });
+        }
+
         public Task<IEnumerable<ObligationConditionType>> GetDeletedAsync()
         {
             return AsyncHelper.Async(() =>

@@ -39,6 +39,49 @@ public class ObligationRepository : BaseRepository, IObligationRepository
         return _mapper.Map<ICollection<ObligationType>>(obligationTypeList);
     }
 
+    public Task<IEnumerable<ObligationConditionType>> GetObligationConditionTypesAsync()
+    {
+        return AsyncHelper.Async(() =>
+        {
+            // Status 0 selects active condition types only.
+            var dalItems = Context.GetObligationConditionTypesWithStatus(0);
+            return _mapper.Map<IEnumerable<ObligationConditionType>>(dalItems);
+        });
+    }
+
+    public ObligationConditionType GetConditionType(int conditionTypeId)
+    {
+        var dalItem = Context.GetObligationConditionType(conditionTypeId);
+        return _mapper.Map<ObligationConditionType>(dalItem);
+    }
+
+    public RENBEBEX.BOL.ClientData.Obligations.ObligationConditionTypeShort GetObligationConditionType(int conditionTypeId)
+    {
+        var dalItem = Context.GetObligationConditionType(conditionTypeId);
+        if (dalItem == null)
+        {
+            return null;
+        }
+
+        return new RENBEBEX.BOL.ClientData.Obligations.ObligationConditionTypeShort
+        {
+            lObligationConditionTypeID = dalItem.lObligationConditionTypeID,
+            sObligationConditionTypeName = dalItem.sObligationConditionTypeName,
+            bDeleted = dalItem.bDeleted,
+            lStatusID = dalItem.lStatusID,
+            lUpdateUserID = dalItem.lUpdateUserID
+        };
+    }
+
+    public Task<int> CountGroupsForUserAsync(UserPrincipalities userPrincipalities)
+    {
+        return AsyncHelper.Async(() => Context.GetObligationGroups(
+            userPrincipalities.GetUserId(),
+            userPrincipalities.GetRole(Context.DatabaseId).RoleName,
+            userPrincipalities.GetUserGroupIds(),
+            userPrincipalities.GetDesktopUserId()).Count());
+    }
+
     public Task<Obligation> GetObligationAsync(int obligationId)
     {
         return AsyncHelper.Async(() =>

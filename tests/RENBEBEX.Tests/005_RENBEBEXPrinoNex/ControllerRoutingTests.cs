@@ -65,6 +65,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/5/objectaccess/7")]                           // object access
         [InlineData("/api/5/tablebuilders")]                            // table builders
         [InlineData("/api/5/obligations/3/conditions/4/actionplans/details")] // obligation condition links
+        [InlineData("/api/5/policies/2/areas/3/conditiontypes")]       // policy business areas
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
@@ -74,6 +75,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/impersonation/start")]                            // security page on BaseController
         [InlineData("/Pages/dashboard")]                                // pages on BaseLayoutController
         [InlineData("/ControlPanel/Thresholds/5")]                      // ControlPanel area page (catch-all route)
+        [InlineData("/policies/conditiontypes/3/conditions")]           // obligation and policy pages
         public async Task AnonymousPageCall_IsSentToSignIn(string path)
         {
             HttpResponseMessage response = await GetAnonymousAsync(path);

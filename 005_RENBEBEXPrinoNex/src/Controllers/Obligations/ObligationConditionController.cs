@@ -165,7 +165,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Obligations
 
             if (isEditing)
             {
-                model.ConditionDetails.Condition = await _obligationConditionRepository.GetObligationConditionAsync(conditionId).ConfigureAwait(false);
+                model.ConditionDetails.Condition = await _obligationConditionRepository.GetAsync(conditionId).ConfigureAwait(false);
 
                 var documents = await _documentRepository.GetByIdAndTypeAsync(conditionId, ObjectType.ObligationCondition)
                     .ConfigureAwait(false);
@@ -223,7 +223,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Obligations
             
             if (isEditing)
             {
-                model.ConditionDetails.Condition = await _obligationConditionRepository.GetObligationConditionAsync(conditionId).ConfigureAwait(false);
+                model.ConditionDetails.Condition = await _obligationConditionRepository.GetAsync(conditionId).ConfigureAwait(false);
                 var documents = await _documentRepository.GetByIdAndTypeAsync(conditionId, ObjectType.ObligationCondition)
                     .ConfigureAwait(false);
                 // Ids are formatted the same way as the Hyperlinks option values so that existing

@@ -173,7 +173,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Obligations
             model.DatabaseId = _settings.CurrentDatabaseID ?? default(int);
             model.IsPassthrough = principalities.FromPassthrough();
             model.Obligation = await _obligationRepository.GetObligationAsync(obligationId).ConfigureAwait(false);
-            model.ConditionAssociationsModel.Condition = await _obligationConditionRepository.GetObligationConditionAsync(conditionId).ConfigureAwait(false);
+            model.ConditionAssociationsModel.Condition = await _obligationConditionRepository.GetAsync(conditionId).ConfigureAwait(false);
             model.ConditionAssociationsModel.IsManager = _roleChecker.HasManager(principalities, model.DatabaseId);
 
             return View(model);

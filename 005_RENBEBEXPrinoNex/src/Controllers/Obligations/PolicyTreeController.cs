@@ -104,7 +104,7 @@ namespace RENBEBEX.PrinoNex.Controllers.Obligations
 
             var associationsModel = model.ConditionAssociationsModel;
 
-            var condition = await _obligationConditionRepository.GetObligationConditionAsync(conditionId).ConfigureAwait(false);
+            var condition = await _obligationConditionRepository.GetAsync(conditionId).ConfigureAwait(false);
 
             associationsModel.Condition = condition;
             model.ConditionType = _obligationRepository.GetObligationConditionType(conditionTypeId);

@@ -17,6 +17,13 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations
         Task<IEnumerable<ObligationConditionType>> GetAsync();
 
         /// <summary>
+        /// Retrieves the active obligation condition types linked to a business area.
+        /// </summary>
+        /// <param name="businessAreaId">The unique identifier of the business area.</param>
+        /// <returns>A collection of the business area's active condition types.</returns>
+        Task<IEnumerable<ObligationConditionType>> GetAsync(int businessAreaId);
+
+        /// <summary>
         /// Retrieves a specific obligation condition type by name.
         /// </summary>
         /// <param name="name">The condition type name to search for.</param>

@@ -32,6 +32,26 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations
         Task<ICollection<ObligationType>> GetObligationTypesAsync();
 
         /// <summary>
+        /// The active obligation condition types.
+        /// </summary>
+        Task<IEnumerable<ObligationConditionType>> GetObligationConditionTypesAsync();
+
+        /// <summary>
+        /// One condition type; null when the id does not exist.
+        /// </summary>
+        ObligationConditionType GetConditionType(int conditionTypeId);
+
+        /// <summary>
+        /// One condition type in its short form; null when the id does not exist.
+        /// </summary>
+        RENBEBEX.BOL.ClientData.Obligations.ObligationConditionTypeShort GetObligationConditionType(int conditionTypeId);
+
+        /// <summary>
+        /// How many obligation groups the user may see.
+        /// </summary>
+        Task<int> CountGroupsForUserAsync(UserPrincipalities userPrincipalities);
+
+        /// <summary>
         /// Retrieves all Obligations for a given Obligation Group
         /// </summary>
         /// <param name="groupId"></param>

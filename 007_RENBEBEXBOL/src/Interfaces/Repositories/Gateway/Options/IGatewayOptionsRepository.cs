@@ -1,3 +1,5 @@
+using RENBEBEX.BOL.Domain.Enums.Emails;
+
 namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway.Options
 {
     /// <summary>
@@ -20,5 +22,9 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway.Options
         /// Returns the raw option value, or null when it is absent.
         /// </summary>
         string? GetOptionsValue(string optionName);
+        /// <summary>
+        /// Stores the e-mail processor's sender response mode; does nothing when the option row is absent.
+        /// </summary>
+        void SaveResponseToEmailSenderType(ResponseToEmailSenderType responseType);
     }
 }
