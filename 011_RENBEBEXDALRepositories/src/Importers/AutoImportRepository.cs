@@ -4,7 +4,6 @@ using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Importers;
 using RENBEBEX.BOL.Services.Infrastructure;
 using RENBEBEX.DAL.Results.Importers;
-using MP5.DAL;
 
 namespace RENBEBEX.DAL.Repositories.Importers
 {

@@ -66,6 +66,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/5/tablebuilders")]                            // table builders
         [InlineData("/api/5/obligations/3/conditions/4/actionplans/details")] // obligation condition links
         [InlineData("/api/5/policies/2/areas/3/conditiontypes")]       // policy business areas
+        [InlineData("/api/5/batches")]                                  // batches
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
@@ -76,6 +77,8 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/Pages/dashboard")]                                // pages on BaseLayoutController
         [InlineData("/ControlPanel/Thresholds/5")]                      // ControlPanel area page (catch-all route)
         [InlineData("/policies/conditiontypes/3/conditions")]           // obligation and policy pages
+        [InlineData("/FileImport")]                                     // data entry file import page
+        [InlineData("/Admin/users/create")]                             // user administration pages
         public async Task AnonymousPageCall_IsSentToSignIn(string path)
         {
             HttpResponseMessage response = await GetAnonymousAsync(path);

@@ -15,6 +15,7 @@ using Microsoft.AspNetCore.Mvc;
 using System.Linq;
 using ElmahCore;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.AutoImporters;
+using IAutoImportRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Importers.IAutoImportRepository;
 using ITranslationService = RENBEBEX.BOL.Interfaces.Services.Translations.ITranslationService;
 
 namespace RENBEBEX.PrinoNex.Controllers.Importing;
@@ -117,7 +118,7 @@ public class DataEntryFileImportController : BaseController
         {
             // The exception is logged through ElmahCore, and the client only sees a translated
             // generic message.
-            e.RaiseError();
+            ElmahExtensions.RaiseError(e);
             return Ok(new { Error = _translationService.GetTranslation("UploadFile_FailedToImportFile") });
         }
     }

@@ -6,6 +6,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Users;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Users;
 using RENBEBEX.PrinoNex.Managers.Locales;
+using RENBEBEX.PrinoNex.Models.ViewModels;
 using RENBEBEX.PrinoNex.Models.ViewModels.Users;
 using Microsoft.AspNetCore.Mvc;
 using System;

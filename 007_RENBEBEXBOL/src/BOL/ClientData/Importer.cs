@@ -1,5 +1,5 @@
 using RENBEBEX.DAL.Results.Importers;
-using static RENBEBEX.BOL.Domain.Enums.Importing;
+using RENBEBEX.BOL.Domain.Enums.Importing;
 
 namespace BOL.ClientData
 {

@@ -29,6 +29,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.AutoImporters;
+using IAutoImportRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Importers.IAutoImportRepository;
 
 #endregion
 
@@ -169,7 +170,9 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Batches
                 format,
                 ObjectType.Batch,
                 batchId,
-                endRow: batchId,
+                summaryId: null,
+                interimId: null,
+                rootObjectId: batchId,
                 userPrincipalities: userPrincipalities
             ).ConfigureAwait(false);
 
