@@ -2,7 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces;
-using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
@@ -49,7 +49,7 @@ namespace RENBEBEX.PrinoNex.Controllers
             if (selID > 0)
             {
                 var selection = await _selectionDetailsRepository.GetDetailsAsync(selID).ConfigureAwait(false);
-                var hasPermission = await _objectAccessRepository.CheckPermissionAsync(userPrincipalities, BOL.ObjectType.Selection, selID).ConfigureAwait(false);
+                var hasPermission = await _objectAccessRepository.CheckPermissionAsync(userPrincipalities, BOL.Domain.Enums.Objects.ObjectType.Selection, selID).ConfigureAwait(false);
 
                 // A selection is allowed only if the user has permission on it and it is a
                 // permanent selection; otherwise the user goes back to the selections page with a

@@ -67,6 +67,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/5/obligations/3/conditions/4/actionplans/details")] // obligation condition links
         [InlineData("/api/5/policies/2/areas/3/conditiontypes")]       // policy business areas
         [InlineData("/api/5/batches")]                                  // batches
+        [InlineData("/api/ManualDataEntry/GetListOfSources")]           // manual data entry
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
@@ -79,6 +80,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/policies/conditiontypes/3/conditions")]           // obligation and policy pages
         [InlineData("/FileImport")]                                     // data entry file import page
         [InlineData("/Admin/users/create")]                             // user administration pages
+        [InlineData("/ManualDataEntry")]                                // manual data entry page
         public async Task AnonymousPageCall_IsSentToSignIn(string path)
         {
             HttpResponseMessage response = await GetAnonymousAsync(path);

@@ -17,11 +17,15 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     using RENBEBEX.BOL.Interfaces.Managers.Users;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.BatchImporters;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
+    using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
+    using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Users;
     using RENBEBEX.PrinoNex.Attributes;
     using RENBEBEX.PrinoNex.Models.Api.Request.ManualDataEntry;
     using Microsoft.AspNetCore.Mvc;
+    using IUserProfile = RENBEBEX.BOL.ClientData.ManualDataEntry.IUserProfile;
+    using UserProfile = RENBEBEX.BOL.ClientData.ManualDataEntry.UserProfile;
 
     /// <summary>
     /// Controller for managing data entry.
@@ -42,7 +46,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
         private readonly IUserConfigurationManager _userConfigurationManager;
         private readonly IVariableRepository _variableRepository;
         private readonly IDataEntryOptionsRepository _dataEntryOptionsRepository;
-        private readonly IUserProfileManager _userProfileManager;
+        private readonly IUserPersonalSettingsRepository _userPersonalSettingsRepository;
         private readonly Func<IDataEntry> _dataEntryFunc;
 
         public ManualDataEntryApiController(
@@ -56,7 +60,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
             IUserConfigurationManager userConfigurationManager,
             IVariableRepository variableRepository,
             IDataEntryOptionsRepository dataEntryOptionsRepository,
-            IUserProfileManager userProfileManager,
+            IUserPersonalSettingsRepository userPersonalSettingsRepository,
             Func<IDataEntry> dataEntryFunc)
         {
             _settings = settings;
@@ -69,7 +73,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
             _userConfigurationManager = userConfigurationManager;
             _variableRepository = variableRepository;
             _dataEntryOptionsRepository = dataEntryOptionsRepository;
-            _userProfileManager = userProfileManager;
+            _userPersonalSettingsRepository = userPersonalSettingsRepository;
             _dataEntryFunc = dataEntryFunc;
         }
 
@@ -105,7 +109,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
         public async Task<IUserProfile> GetUserProfilePreferences()
         {
             var userPrincipalities = this._userPrincipalityFactory.GetPrincipalities();
-            var user = await _userProfileManager.GetAsync(userPrincipalities.GetUserId()).ConfigureAwait(false);
+            var user = await _userPersonalSettingsRepository.GetAsync(userPrincipalities.GetUpdateParameters()).ConfigureAwait(false);
             var profile = new UserProfile
             {
                 MDE_ShowAllVariables = user.MDEShowAllVariables.GetValueOrDefault(),
@@ -138,12 +142,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api
                 return this.BadRequest("FailedToParseDate");
             }
 
-            var user = await this._userProfileManager.GetAsync(principalities.GetUserId()).ConfigureAwait(false);
+            var user = await this._userPersonalSettingsRepository.GetAsync(principalities.GetUpdateParameters()).ConfigureAwait(false);
             user.MDEShowAllVariables = showAllVariables;
             user.MDEShowSampleReferences = showSampleRefCol;
             user.MDEShowTimeColumn = showTimeCol;
             user.MDEShowSampleTypeColumn = showSampleTypeCol;
-            await this._userProfileManager.UpdateAsync(user).ConfigureAwait(false);
+            await this._userPersonalSettingsRepository.UpdateAsync(user, principalities.GetUpdateParameters()).ConfigureAwait(false);
 
             var selectionId = await this._userConfigurationManager.GetCurrentSelectionIdAsync(principalities).ConfigureAwait(false);
             return this.Ok(this._selectionRepository.GetVariablesForManualDataEntry(
