@@ -2,14 +2,13 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 namespace RENBEBEX.PrinoNex.Controllers
 {
     using Microsoft.AspNetCore.Mvc;
-    using Interfaces.Filters;
     using Models.ViewModels;
     using RENBEBEX.PrinoNex.Attributes;
 
     // url: /CustomiseSite
     [RoleAuthorize(Role.SystemAdmin)]
     [Route("CustomiseSite")]
-    [Controllers.Attributes.IgnoreDatabaseValidation]
+    [IgnoreDatabaseValidation]
     [IgnoreSelectionValidation]
     public class CustomiseSiteController : BaseLayoutController
     {

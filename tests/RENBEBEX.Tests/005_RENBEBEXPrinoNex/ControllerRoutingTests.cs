@@ -68,6 +68,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/5/policies/2/areas/3/conditiontypes")]       // policy business areas
         [InlineData("/api/5/batches")]                                  // batches
         [InlineData("/api/ManualDataEntry/GetListOfSources")]           // manual data entry
+        [InlineData("/api/5/visits/3/labexport")]                       // visit records (ObjectAuthorize)
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
@@ -81,6 +82,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/FileImport")]                                     // data entry file import page
         [InlineData("/Admin/users/create")]                             // user administration pages
         [InlineData("/ManualDataEntry")]                                // manual data entry page
+        [InlineData("/CustomiseSite")]                                  // site customisation page
         public async Task AnonymousPageCall_IsSentToSignIn(string path)
         {
             HttpResponseMessage response = await GetAnonymousAsync(path);

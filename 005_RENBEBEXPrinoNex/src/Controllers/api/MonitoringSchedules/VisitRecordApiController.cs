@@ -11,6 +11,7 @@ using RENBEBEX.BOL.Domain.Enums.MonitoringSchedules.Visits;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Exports;
+using ExportParameterType = RENBEBEX.BOL.Domain.Exports.ExportParameterType;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.MonitoringSchedules.Visits;
 using RENBEBEX.BOL.Domain.Users;
@@ -193,7 +194,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         public async Task<IActionResult> ExportPlanAsync(int databaseId, int monitoringScheduleId, DateTime fromDate, DateTime toDate, int dataSourceId)
         {
             UserPrincipalities principalities = _userPrincipalityFactory.GetPrincipalities();
-            var exportConfiguration = new ExportConfiguration { Format = FormatType.Excel, FileExtension = "xlsx", StoredProcedure = "dbo.usp_Report_ExportMonthlySchedule", Name = "VisitRecordPlan", IncludeHeader = false, ExportParameters = ExportParameterType.FromToFilter, UpdateHeaderNames = true };
+            var exportConfiguration = new ExportConfiguration { Format = FormatType.Excel, FileExtension = "xlsx", StoredProcedure = "dbo.usp_Report_ExportMonthlySchedule", Name = "VisitRecordPlan", IncludeHeader = false, ExportParameters = ExportParameterType.NoDomain, UpdateHeaderNames = true };
             Response.StatusCode = 200;
             var filename = $"{_translationService.GetTranslation("VisitRecordPlan")} {fromDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}-{toDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}.{exportConfiguration.FileExtension}";
             Response.Headers.Append(HeaderNames.ContentDisposition, "attachment; filename=\"" + EncodeFilename(filename) + "\"");
@@ -213,7 +214,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         public async Task<IActionResult> CompletenessReportAsync(int databaseId, int monitoringScheduleId, DateTime fromDate, DateTime toDate)
         {
             UserPrincipalities principalities = _userPrincipalityFactory.GetPrincipalities();
-            var exportConfiguration = new ExportConfiguration { Format = FormatType.Completeness, FileExtension = "xlsx", StoredProcedure = "dbo.usp_Report_DetailedCompletenessReport", Name = "VisitRecordCompletenessReport", IncludeHeader = false, ExportParameters = ExportParameterType.FromToFilterUser, UpdateHeaderNames = true };
+            var exportConfiguration = new ExportConfiguration { Format = FormatType.VisitRecordCompletenessReport, FileExtension = "xlsx", StoredProcedure = "dbo.usp_Report_DetailedCompletenessReport", Name = "VisitRecordCompletenessReport", IncludeHeader = false, ExportParameters = ExportParameterType.DomainHeader, UpdateHeaderNames = true };
             Response.StatusCode = 200;
             var filename = $"{_translationService.GetTranslation("CompletenessReport")} {fromDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}-{toDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}.{exportConfiguration.FileExtension}";
             Response.Headers.Append(HeaderNames.ContentDisposition, "attachment; filename=\"" + EncodeFilename(filename) + "\"");
@@ -255,7 +256,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [ObjectAuthorize(ObjectType.VisitRecord, "visitRecordId")]
         public async Task<IActionResult> ExportAsync(int visitRecordId, int exportId)
         {
-            var exportConfiguration = await _exportManager.GetExportAsync(exportId).ConfigureAwait(false);
+            var exportConfiguration = await _exportManager.GetExportAsync(exportId, null).ConfigureAwait(false);
             Response.StatusCode = 200;
 
             var visitRecord = await _visitRepository.GetAsync(visitRecordId).ConfigureAwait(false);
