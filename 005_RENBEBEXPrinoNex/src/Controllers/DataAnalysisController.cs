@@ -3,7 +3,7 @@ namespace RENBEBEX.PrinoNex.Controllers;
 using System.Globalization;
 using BOL;
 using BOL.ClientData.CustomForms;
-using BOL.Constants.App;
+using BOL.Domain.Enums.Objects;
 using BOL.Domain.Enums.Security;
 using BOL.Domain.Security;
 using BOL.Domain.Selections;
@@ -16,13 +16,14 @@ using BOL.Interfaces.Managers.Selections;
 using BOL.Interfaces.Managers.Users;
 using BOL.Interfaces.Repositories.Data;
 using BOL.Interfaces.Repositories.Data.Security;
+using BOL.Interfaces.Repositories.Data.Selections;
 using BOL.Interfaces.Repositories.Gateway;
 using Interfaces.Services.Selections;
 using Microsoft.AspNetCore.Mvc;
 using Models.ViewModels.DataAnalysis;
 
 [Route("DataAnalysis")]
-[Controllers.Attributes.FeatureAuthorize]
+[Attributes.FeatureAuthorize]
 public class DataAnalysisController : BaseController
 {
 #region Fields
@@ -114,7 +115,7 @@ public class DataAnalysisController : BaseController
             return this.Redirect("/Pages/Selections?noAccess=true");
         }
 
-        DAL.sproc_WEB_Selection_CurrentSelectionRow_Result selection = this._legacySelectionRepository.GetSelection(selectionId);
+        DAL.Results.Selections.sproc_WEB_Selection_CurrentSelectionRow_Result selection = this._legacySelectionRepository.GetSelection(selectionId);
         var summaryData = this._legacySelectionRepository.GetSummaryData(selectionId);
         // Missing or non-numeric paging values fall back to page 1 with 10 rows.
         if (!int.TryParse(this.Request.Query["CurrentPage"].FirstOrDefault(), out int currentPage))
@@ -313,7 +314,7 @@ public class DataAnalysisController : BaseController
         } 
         else if (this.Request.Query["DataSet"].FirstOrDefault() == "Current" || this.Request.Query["DataSet"].FirstOrDefault() == "Filter" || currentSelectionId == 0)
         {
-            BOL.Domain.Selections.SelectionSummary filteredSelection = await this._selectionDetailsManager.GetDetailsAsync(filteredSelectionId).ConfigureAwait(false);
+            BOL.Domain.Selections.SelectionDetails filteredSelection = await this._selectionDetailsManager.GetDetailsAsync(filteredSelectionId).ConfigureAwait(false);
             await this._userConfigurationManager.SetCurrentSelectionIdAsync(userPrincipalities, filteredSelectionId).ConfigureAwait(false);
             if (filteredSelection.SiteCount == 0)
             {

@@ -83,6 +83,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/Admin/users/create")]                             // user administration pages
         [InlineData("/ManualDataEntry")]                                // manual data entry page
         [InlineData("/CustomiseSite")]                                  // site customisation page
+        [InlineData("/DataAnalysis")]                                   // data analysis page (FeatureAuthorize)
         public async Task AnonymousPageCall_IsSentToSignIn(string path)
         {
             HttpResponseMessage response = await GetAnonymousAsync(path);

@@ -17,7 +17,7 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.DataAnalysis
 
         public bool IncludeAllDates { get; set; }
 
-        public SelectionSummary Summary { get; set; }
+        public LegacySelectionSummary Summary { get; set; }
 
         /// <summary>
         /// Index of the open tab.
