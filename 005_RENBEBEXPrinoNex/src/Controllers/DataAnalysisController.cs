@@ -21,6 +21,7 @@ using BOL.Interfaces.Repositories.Gateway;
 using Interfaces.Services.Selections;
 using Microsoft.AspNetCore.Mvc;
 using Models.ViewModels.DataAnalysis;
+using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
 [Route("DataAnalysis")]
 [Attributes.FeatureAuthorize]

@@ -16,6 +16,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     using RENBEBEX.BOL.Interfaces.Managers.Security;
     using RENBEBEX.BOL.Interfaces.Managers.Users;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.BatchImporters;
+    using RENBEBEX.BOL.Interfaces.Repositories.Data.Data;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
@@ -26,6 +27,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     using Microsoft.AspNetCore.Mvc;
     using IUserProfile = RENBEBEX.BOL.ClientData.ManualDataEntry.IUserProfile;
     using UserProfile = RENBEBEX.BOL.ClientData.ManualDataEntry.UserProfile;
+    using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;
 
     /// <summary>
     /// Controller for managing data entry.
@@ -38,7 +40,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     {
         private readonly ISettings _settings;
         private readonly ILegacySelectionRepository _selectionRepository;
-        private readonly IDataEntry _dataEntry;
+        private readonly ILegacyDataEntryRepository _dataEntry;
         private readonly IImportProcessorBatchRepository _importProcessorBatchRepository;
         private readonly IThresholdRepository _thresholdRepository;
         private readonly IRoleChecker _roleChecker;
@@ -47,12 +49,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api
         private readonly IVariableRepository _variableRepository;
         private readonly IDataEntryOptionsRepository _dataEntryOptionsRepository;
         private readonly IUserPersonalSettingsRepository _userPersonalSettingsRepository;
-        private readonly Func<IDataEntry> _dataEntryFunc;
+        private readonly Func<ILegacyDataEntryRepository> _dataEntryFunc;
 
         public ManualDataEntryApiController(
             ISettings settings,
             ILegacySelectionRepository selectionRepository,
-            IDataEntry dataEntry,
+            ILegacyDataEntryRepository dataEntry,
             IImportProcessorBatchRepository importProcessorBatchRepository,
             IThresholdRepository thresholdRepository,
             IRoleChecker roleChecker,
@@ -61,7 +63,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
             IVariableRepository variableRepository,
             IDataEntryOptionsRepository dataEntryOptionsRepository,
             IUserPersonalSettingsRepository userPersonalSettingsRepository,
-            Func<IDataEntry> dataEntryFunc)
+            Func<ILegacyDataEntryRepository> dataEntryFunc)
         {
             _settings = settings;
             _selectionRepository = selectionRepository;

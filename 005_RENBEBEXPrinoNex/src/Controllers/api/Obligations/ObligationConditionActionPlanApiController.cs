@@ -9,7 +9,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using BOL.Domain.Actions;
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
-    using BOL.Interfaces.Repositories.Data.ActionPlans;
+    using BOL.Interfaces.Repositories.Data.ActionCentre;
     using RENBEBEX.BOL.Domain.Enums.Security;
     using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
