@@ -17,7 +17,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
     /// Reads widget types. Get and FromDb work synchronously, while the list and configuration
     /// lookups go through stored procedures.
     /// </summary>
-    public class WidgetTypeRepository : BaseRepository, IWidgetTypeRepository
+    public class WidgetTypeRepository : BaseRepository, IWidgetTypeRepository, IGetEntity<int, WidgetType>, IGetEntity<string, WidgetType>
     {
         private readonly IMapper _mapper;
 

@@ -17,7 +17,7 @@ using ISamplePointRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.SampleP
 
 namespace RENBEBEX.PrinoNex.Managers
 {
-    public class MapPinManager : IMapPinManager
+    public class MapPinManager : IMapPinManager, Interfaces.Managers.Mapping.IMapPinManager
     {
         private readonly Func<int, IDataRepository> _dataRepositoryFactory;
         private readonly Func<int, ISamplePointRepository> _samplePointRepositoryFactory;
@@ -200,5 +200,83 @@ namespace RENBEBEX.PrinoNex.Managers
             return response;
         }
 
+        /// <summary>
+        /// The current map API's shape of <see cref="GetSamplePointDataAsync"/>: the same pins
+        /// from the same rows, with one summary per variable instead of parallel columns.
+        /// </summary>
+        async Task<Models.Responses.Mapping.SamplePointDataDetailsResponse> Interfaces.Managers.Mapping.IMapPinManager.GetSamplePointDataAsync(int selectionId, int databaseId)
+        {
+            var details = new Models.Responses.Mapping.SamplePointDataDetailsResponse();
+            var data = await this._samplePointRepositoryFactory.Invoke(databaseId).ListSamplePointWithVariableSummaryAsync(selectionId).ConfigureAwait(false);
+            foreach (var grouping in data.GroupBy(s => s.SamplePointId))
+            {
+                var first = grouping.First();
+                var point = new Models.Responses.Mapping.SamplePointDataPointResponse
+                {
+                    Id = grouping.Key,
+                    Position = new Models.Responses.Mapping.CoordinateResponse { X = first.Coordinate.X, Y = first.Coordinate.Y, Z = first.Coordinate.Z },
+                    Name = first.SamplePointName,
+                    ShortName = first.SamplePointShortName,
+                    GroupId = first.SamplePointGroupId,
+                    GroupName = first.SamplePointGroupName
+                };
+                // As above, rows without a variable give the pin but no summary.
+                foreach (var value in grouping.Where(v => v.VariableId.HasValue))
+                {
+                    point.Summary.Add(new Models.Responses.Mapping.SamplePointSummaryResponse
+                    {
+                        VariableId = value.VariableId.Value,
+                        Readings = value.NumberOfReadings.GetValueOrDefault(),
+                        Breaches = value.NumberOfBreaches.GetValueOrDefault(),
+                        Max = value.MaxReading.GetValueOrDefault(),
+                        Min = value.MinReading.GetValueOrDefault(),
+                        Avg = value.AvgReading.GetValueOrDefault(),
+                        Sum = value.SumReadings.GetValueOrDefault(),
+                        LastReading = value.LastReading,
+                        HighestBreachImportance = value.HighestImportanceLevel.GetValueOrDefault(),
+                        IsCorrelated = value.IsDataCorrelated,
+                        DataTrend = (int)value.DataTrend
+                    });
+                }
+                point.HasData = point.Summary.Any();
+                details.Points.Add(point);
+            }
+            return details;
+        }
+
+        /// <summary>
+        /// The current map API's shape of <see cref="GetDataPointData"/>: readings grouped into
+        /// pins by the same coordinate text, one summary per reading.
+        /// </summary>
+        Models.Responses.Mapping.DataPointDataDetailsResponse Interfaces.Managers.Mapping.IMapPinManager.GetDataPointData(int selectionId, int databaseId)
+        {
+            var details = new Models.Responses.Mapping.DataPointDataDetailsResponse();
+            var groups = this._dataRepositoryFactory.Invoke(databaseId).GetDataWithCoordinates(selectionId)
+                .GroupBy(x => $"{Translation.TranslateAndFill("Latitude")} {x.Coordinate.Y} : {Translation.TranslateAndFill("Longitude")} {x.Coordinate.X}");
+            foreach (var d in groups)
+            {
+                var first = d.First();
+                var point = new Models.Responses.Mapping.DataPointDataResponse
+                {
+                    Position = new Models.Responses.Mapping.CoordinateResponse { X = first.Coordinate.X, Y = first.Coordinate.Y, Z = first.Coordinate.Z },
+                    Name = d.Key,
+                    HasData = true
+                };
+                foreach (var value in d)
+                {
+                    point.Summary.Add(new Models.Responses.Mapping.DataPointSummaryResponse
+                    {
+                        VariableId = value.VariableId,
+                        Date = value.Date,
+                        Value = value.Value,
+                        SourceId = value.SourceId,
+                        SampleTypeId = value.SampleTypeId,
+                        SamplePointId = value.SamplePointId
+                    });
+                }
+                details.Points.Add(point);
+            }
+            return details;
+        }
     }
 }

@@ -4,7 +4,7 @@ using RENBEBEX.PrinoNex.Services.Interfaces;
 
 namespace RENBEBEX.PrinoNex.Services
 {
-    public class DataPointValidator : IDataPointValidator
+    public class DataPointValidator : IDataPointValidator, RENBEBEX.BOL.Interfaces.Services.Selection.IDataPointValidator
     {
         /// <summary>
         /// Trying to parse the value, will attempt to trim the first character as it may be a '<' or '>' sign.

@@ -42,5 +42,67 @@ namespace RENBEBEX.Tests.Web
             Assert.IsType<Microsoft.Data.SqlClient.SqlException>(error);
             Assert.Contains("CompanyCodeActivationManager.ResolveCompanyCodeAsync", error.ToString());
         }
+
+        /// <summary>
+        /// Controllers the kernel cannot build yet, each with the gap behind it. Any other controller that
+        /// cannot be built fails the test.
+        /// </summary>
+        private static readonly Dictionary<string, string> KnownGaps = new()
+        {
+            ["SignInController"] = "ISuperuserAccountManagement: its class is left out, it needs RENBEBEX.BOL.Global_Classes.RENBEBEXRandom64 (the daily super-user password), which stands nowhere",
+            ["TableBuilderApiController"] = "IExportResponseManager: no implementation stands anywhere (the table-builder export to a file)",
+            ["ObjectImportApiController"] = "IObjectImportFileService: no implementation stands anywhere; the two parsing services it would use are left out (older ExcelCell)",
+            ["EmailAutoResponderRecipientApiController"] = "IAutoResponderEmailRecipientRepository: no implementation, and the gateway context has no auto-responder recipient procedures",
+            ["EmailImporterRecipientApiController"] = "IEmailProcessorRepository (root Gateway): only the older EF6 copies implement it, all left out",
+            ["DashboardApiController"] = "IGetEntity<int, WidgetType> resolves to the enum Domain.Enums.Dashboards.WidgetType, which no repository serves (the widget type class is ClientData.Dashboards.WidgetType)",
+            ["DashboardGraphWidgetApiController"] = "IChartResponseFactory: ChartResponseFactory is still left out",
+            ["SelectionWindRoseApiController"] = "IWindRoseListManager: WindRoseListManager is left out, no repository reads wind rose data",
+            ["SystemStatusApiController"] = "WindowsIdentity.GetCurrent() (SystemCheckExcelDirectory): Windows is a host these machines lack",
+        };
+
+        [Fact]
+        public void EveryController_IsBuiltByTheKernel()
+        {
+            IKernel kernel = Program.CreateKernel();
+            string contentRoot = Directory.CreateTempSubdirectory("prinonex").FullName;
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "005_RENBEBEXPrinoNex", "appsettings.json"),
+                Path.Combine(contentRoot, "appsettings.json"));
+            using var server = new TestServer(Program.CreateWebHostBuilder()
+                .UseContentRoot(contentRoot)
+                .UseNinject(kernel)
+                .UseStartup<RENBEBEX.PrinoNex.Infrastructure.Initialisation.Startup>());
+            // Controllers are built per request: the request-scoped services need a current request, here an
+            // API request on database 1 (the data-database services take the id from the route).
+            var accessor = (Microsoft.AspNetCore.Http.IHttpContextAccessor)server.Services.GetService(typeof(Microsoft.AspNetCore.Http.IHttpContextAccessor));
+            accessor.HttpContext = new Microsoft.AspNetCore.Http.DefaultHttpContext { RequestServices = server.Services };
+            accessor.HttpContext.Request.Path = "/api/1/test";
+            accessor.HttpContext.Request.RouteValues["databaseId"] = "1";
+            accessor.HttpContext.Features.Set<Microsoft.AspNetCore.Http.Features.ISessionFeature>(new Microsoft.AspNetCore.Session.SessionFeature
+            {
+                Session = new Microsoft.AspNetCore.Session.DistributedSession(new Microsoft.Extensions.Caching.Distributed.MemoryDistributedCache(
+                    Microsoft.Extensions.Options.Options.Create(new Microsoft.Extensions.Caching.Memory.MemoryDistributedCacheOptions())),
+                    "test", TimeSpan.FromMinutes(1), TimeSpan.FromMinutes(1), () => true, Microsoft.Extensions.Logging.Abstractions.NullLoggerFactory.Instance, true)
+            });
+
+            // ASP.NET creates only controllers with a public constructor (BaseChartingApiController is a base with
+            // a protected one). A constructor that opens the data database (TableBuilderRepository reads its
+            // connection) meets the missing SQL Server: that is the host, not an unbuildable controller.
+            var failures = typeof(Program).Assembly.GetTypes()
+                .Where(t => !t.IsAbstract && t.GetConstructors().Length > 0 && typeof(Microsoft.AspNetCore.Mvc.ControllerBase).IsAssignableFrom(t))
+                .Where(t => !KnownGaps.ContainsKey(t.Name))
+                .Select(t => { try { kernel.Get(t); return null; } catch (Exception e) { return MeetsNoSqlServer(e) ? null : t.Name + ": " + e.GetBaseException(); } })
+                .Where(f => f != null).ToList();
+
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
+        }
+
+        private static bool MeetsNoSqlServer(Exception e)
+        {
+            for (; e != null; e = e.InnerException)
+            {
+                if (e is Microsoft.Data.SqlClient.SqlException) return true;
+            }
+            return false;
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace RENBEBEX.PrinoNex.Managers.Data
     /// <summary>
     /// Reads the variable summary for a sample point inside a selection.
     /// </summary>
-    public class SamplePointManager : ISamplePointManager
+    public class SamplePointManager : ISamplePointManager, Interfaces.Managers.SamplePoints.ISamplePointManager
     {
         private readonly ISamplePointRepository _samplePointRepository;
 
@@ -34,6 +34,24 @@ namespace RENBEBEX.PrinoNex.Managers.Data
             // Rows arrive one per variable, so they are grouped by sample point and each group
             // becomes one data point. The result is lazy and is enumerated only by the caller.
             return samplePoints.GroupBy(s => s.SamplePointId).Select(s => MapPinManager.BuildSamplePointDataPoint(s));
+        }
+
+        /// <summary>
+        /// The same data points in the current response type.
+        /// </summary>
+        async Task<IEnumerable<Models.Responses.Mapping.DataPointResponse>> Interfaces.Managers.SamplePoints.ISamplePointManager.GetSamplePointVariableSummaryAsync(int samplePointId, int selectionId)
+        {
+            var points = await GetSamplePointVariableSummaryAsync(samplePointId, selectionId).ConfigureAwait(false);
+            return points.Select(p => new Models.Responses.Mapping.DataPointResponse(p.Summary)
+            {
+                Id = p.Id,
+                Position = p.Position == null ? null : new Models.Responses.Mapping.CoordinateResponse { X = p.Position.X, Y = p.Position.Y, Z = p.Position.Z },
+                Name = p.Name,
+                ShortName = p.ShortName,
+                GroupId = p.GroupId,
+                GroupName = p.GroupName,
+                HasData = p.HasData
+            });
         }
     }
 }

@@ -132,16 +132,16 @@ public class UserDefinedValueSaveManager : IUserDefinedValueSaveManager
             UdfId = item.Id
         };
 
-        // Text and List fields keep their value as a choice, not in TextValue; unknown types
+        // Radio and Dropdown fields keep their value as a choice, not in TextValue; unknown types
         // produce a record with only the IDs, which is then treated by its IsEmpty state.
         switch (type.Type)
         {
-            case BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType.Text:
-            case BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType.List:
+            case BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType.Radio:
+            case BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType.Dropdown:
                 record.UdfChoice = item.Choice;
                 break;
-            case BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType.LongText:
-            case BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType.RichText:
+            case BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType.Text:
+            case BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType.ParagraphOfText:
                 record.TextValue = item.Value;
                 break;
             case BOL.Domain.Enums.UserDefinedFields.CustomUserDefinedFieldType.Date:

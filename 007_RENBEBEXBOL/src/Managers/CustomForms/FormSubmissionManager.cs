@@ -133,7 +133,8 @@ public class FormSubmissionManager(
           oCustomFormDataManager.LinkBatchToCustomForm(lBatchID, pXMLSaveResult.lFormId, pXMLSaveResult.lSubmissionId, true, _settings);
         }
 
-        oCustomFormDataManager.UpdateCustomFormBatchImportStatusID(lBatchID, (int)DAL.DataObjects.CustomFormBatchImportStatus.ReadyForImport, _settings);
+        // Ready for import: the batch waits for the service to import it (ImportStatus.Pending).
+        oCustomFormDataManager.UpdateCustomFormBatchImportStatusID(lBatchID, (int)Domain.Enums.Importing.ImportStatus.Pending, _settings);
         sReturned = "";
       }
       catch (Exception)
