@@ -11,22 +11,12 @@ namespace RENBEBEX.Tests.Web
     /// The web application started in-process the way Program.Main starts it: its kernel, its web host
     /// builder (appsettings.json) and the fuller Initialisation/Startup.
     /// </summary>
-    public class StartTests
+    public class StartTests : IClassFixture<StartedWebApp>
     {
         [Fact]
         public async Task GetRoot_SendsToSignIn_WhichRunsTheCompanyCodeCheckAgainstTheGatewayDatabase()
         {
-            IKernel kernel = Program.CreateKernel();
-            // The web application's own appsettings.json (the test output holds the service's one), in a
-            // content root of its own, where the error log is written.
-            string contentRoot = Directory.CreateTempSubdirectory("prinonex").FullName;
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "005_RENBEBEXPrinoNex", "appsettings.json"),
-                Path.Combine(contentRoot, "appsettings.json"));
-            using var server = new TestServer(Program.CreateWebHostBuilder()
-                .UseContentRoot(contentRoot)
-                .UseNinject(kernel)
-                .UseStartup<RENBEBEX.PrinoNex.Infrastructure.Initialisation.Startup>());
-            using HttpClient client = server.CreateClient();
+            using HttpClient client = _app.Server.CreateClient();
 
             // GET / is the home page redirect (RedirectController), which needs a signed-in user: the
             // anonymous call is sent to the sign-in page.
@@ -60,21 +50,21 @@ namespace RENBEBEX.Tests.Web
             ["SystemStatusApiController"] = "WindowsIdentity.GetCurrent() (SystemCheckExcelDirectory): Windows is a host these machines lack",
         };
 
+        private readonly StartedWebApp _app;
+
+        public StartTests(StartedWebApp app)
+        {
+            _app = app;
+        }
+
         [Fact]
         public void EveryController_IsBuiltByTheKernel()
         {
-            IKernel kernel = Program.CreateKernel();
-            string contentRoot = Directory.CreateTempSubdirectory("prinonex").FullName;
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "005_RENBEBEXPrinoNex", "appsettings.json"),
-                Path.Combine(contentRoot, "appsettings.json"));
-            using var server = new TestServer(Program.CreateWebHostBuilder()
-                .UseContentRoot(contentRoot)
-                .UseNinject(kernel)
-                .UseStartup<RENBEBEX.PrinoNex.Infrastructure.Initialisation.Startup>());
+            IKernel kernel = _app.Kernel;
             // Controllers are built per request: the request-scoped services need a current request, here an
             // API request on database 1 (the data-database services take the id from the route).
-            var accessor = (Microsoft.AspNetCore.Http.IHttpContextAccessor)server.Services.GetService(typeof(Microsoft.AspNetCore.Http.IHttpContextAccessor));
-            accessor.HttpContext = new Microsoft.AspNetCore.Http.DefaultHttpContext { RequestServices = server.Services };
+            var accessor = (Microsoft.AspNetCore.Http.IHttpContextAccessor)_app.Server.Services.GetService(typeof(Microsoft.AspNetCore.Http.IHttpContextAccessor));
+            accessor.HttpContext = new Microsoft.AspNetCore.Http.DefaultHttpContext { RequestServices = _app.Server.Services };
             accessor.HttpContext.Request.Path = "/api/1/test";
             accessor.HttpContext.Request.RouteValues["databaseId"] = "1";
             accessor.HttpContext.Features.Set<Microsoft.AspNetCore.Http.Features.ISessionFeature>(new Microsoft.AspNetCore.Session.SessionFeature
@@ -104,5 +94,31 @@ namespace RENBEBEX.Tests.Web
             }
             return false;
         }
+    }
+
+    /// <summary>
+    /// The app started once for the class, before its tests run (its Startup scans the loaded assemblies,
+    /// and System.Data.SqlClient 4.9.1, once another test has loaded it, cannot be scanned on net10).
+    /// </summary>
+    public sealed class StartedWebApp : IDisposable
+    {
+        public IKernel Kernel { get; } = Program.CreateKernel();
+
+        public TestServer Server { get; }
+
+        public StartedWebApp()
+        {
+            // The web application's own appsettings.json (the test output holds the service's one), in a
+            // content root of its own, where the error log is written.
+            string contentRoot = Directory.CreateTempSubdirectory("prinonex").FullName;
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "005_RENBEBEXPrinoNex", "appsettings.json"),
+                Path.Combine(contentRoot, "appsettings.json"));
+            Server = new TestServer(Program.CreateWebHostBuilder()
+                .UseContentRoot(contentRoot)
+                .UseNinject(Kernel)
+                .UseStartup<RENBEBEX.PrinoNex.Infrastructure.Initialisation.Startup>());
+        }
+
+        public void Dispose() => Server.Dispose();
     }
 }
