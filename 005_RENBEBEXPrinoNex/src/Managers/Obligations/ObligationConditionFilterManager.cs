@@ -80,12 +80,12 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
 
                     UdfGroupId = filterObligation.ConditionUdfGroupId,
                     TypeId = filterObligation.ConditionTypeId,
-                    Status = filterObligation.ConditionStatus.GetValueOrDefault(),
+                    Status = (BOL.Domain.Enums.Infrastructure.StatusState)filterObligation.ConditionStatus.GetValueOrDefault(),
                     SelectionId = filterObligation.ConditionSelectionId,
                     ResponsibleContact = filterObligation.ConditionResponsibleContact,
                     ObligationId = filterObligation.Id,
                     Name = filterObligation.ConditionName,
-                    LastUserUpdatedId = filterObligation.ConditionLastUserUpdatedId.GetValueOrDefault(),
+                    UpdateUserId = filterObligation.ConditionLastUserUpdatedId.GetValueOrDefault(),
                     IsSignificant = filterObligation.ConditionSignificant.GetValueOrDefault(),
                     IsCompliant = filterObligation.ConditionCompliant,
                     Id = filterObligation.ConditionId.GetValueOrDefault(),
@@ -136,7 +136,11 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
                 // Links, dashboard access, selection access and the obligation name are each
                 // fetched once per condition. A list of n conditions therefore makes up to 4n
                 // calls.
-                item.Links = await _documentRepository.GetByIdAndTypeAsync(item.Id, ObjectType.ObligationCondition).ConfigureAwait(false);
+                item.Documents.Clear();
+                foreach (var document in await _documentRepository.GetByIdAndTypeAsync(item.Id, ObjectType.ObligationCondition).ConfigureAwait(false))
+                {
+                    item.Documents.Add(document);
+                }
 
                 // DashboardAccess and SelectionAccess keep their mapped defaults when the
                 // condition has no dashboard or selection.
@@ -147,7 +151,7 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
 
                 if (item.SelectionId != null)
                 {
-                    item.SelectionAccess = await _objectAccessRepository.CheckPermissionAsync(userPrincipalities, ObjectType.ObligaitonSelection, item.SelectionId.Value).ConfigureAwait(false);
+                    item.SelectionAccess = await _objectAccessRepository.CheckPermissionAsync(userPrincipalities, ObjectType.Selection, item.SelectionId.Value).ConfigureAwait(false);
                 }
 
                 Obligation obligation = await _obligationRepository.GetObligationAsync(item.ObligationId).ConfigureAwait(false);

@@ -38,13 +38,14 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
         private readonly IFilterService _filterService;
         private readonly IFilterRepository _filterRepository;
         private readonly IUserManager _userManager;
+        private readonly IIssuingAuthorityRepository _issuingAuthorityRepository;
 
         public ObligationFilterManager(IObligationRepository obligationRepository, IMapper mapper,
             IObligationConditionTypeRepository obligationConditionTypeRepository, ISelectionManager selectionManager,
             IContactRepository contactRepository, IFilterItemRepository filterItemRepository,
             IUserDefinedFieldRepository userDefinedFieldRepository, ITranslationService translationService,
             IUdfValueRepository udfValueRepository, IFilterService filterService, IFilterRepository filterRepository,
-            IUserManager userManager)
+            IUserManager userManager, IIssuingAuthorityRepository issuingAuthorityRepository)
         {
             _obligationRepository = obligationRepository;
             _mapper = mapper;
@@ -58,6 +59,7 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
             _filterService = filterService;
             _filterRepository = filterRepository;
             _userManager = userManager;
+            _issuingAuthorityRepository = issuingAuthorityRepository;
         }
 
         private async Task<IEnumerable<FilterItem>> GetFilterOptionsAsync(UserPrincipalities userPrincipalities)
@@ -203,7 +205,7 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
                         await _obligationRepository.GetObligationTypesAsync().ConfigureAwait(false));
                 case FilterObjectType.IssuingBodyId:
                     return _mapper.Map<IEnumerable<FilterValue>>(
-                        await _obligationRepository.GetIssuingAuthoritiesAsync().ConfigureAwait(false));
+                        await _issuingAuthorityRepository.GetAsync().ConfigureAwait(false));
                 case FilterObjectType.ConditionTypeId:
                     return _mapper.Map<IEnumerable<FilterValue>>(
                         await _obligationConditionTypeRepository.GetAsync().ConfigureAwait(false));

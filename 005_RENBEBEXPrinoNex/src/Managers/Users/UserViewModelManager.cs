@@ -74,10 +74,10 @@ namespace RENBEBEX.PrinoNex.Managers.Users
             var userGroupListItems = userGroups.Select(group => new Microsoft.AspNetCore.Mvc.Rendering.SelectListItem()
             {
                 Text = group.Name,
-                Value = group.ID.ToString(CultureInfo.InvariantCulture)
+                Value = group.Id.ToString(CultureInfo.InvariantCulture)
             });
 
-            var rolesForSecurity = await _roleManager.GetAllAsync().ConfigureAwait(false);
+            var rolesForSecurity = _roleManager.GetAll();
             // Raw roles go through the role service first, so what is listed is its filtered set
             // with translated names.
             var roles = _roleService.FilterAndTranslateRoles(rolesForSecurity);

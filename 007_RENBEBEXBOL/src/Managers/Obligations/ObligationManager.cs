@@ -28,6 +28,7 @@ namespace RENBEBEX.BOL.Managers.Obligations
         private readonly IObligationGroupRepository _obligationGroupRepository;
         private readonly IObjectLogRepository _objectLogRepository;
         private readonly IDocumentManager _documentManager;
+        private readonly IObligationConditionRepository _obligationConditionRepository;
 
         public ObligationManager(
             IObligationRepository obligationRepository,
@@ -36,7 +37,8 @@ namespace RENBEBEX.BOL.Managers.Obligations
             IObligationGroupRepository obligationGroupRepository,
             IMapper mapper,
             IObjectLogRepository objectLogRepository,
-            IDocumentManager documentManager)
+            IDocumentManager documentManager,
+            IObligationConditionRepository obligationConditionRepository)
         {
             _obligationRepository = obligationRepository;
             _documentRepository = documentRepository;
@@ -45,6 +47,7 @@ namespace RENBEBEX.BOL.Managers.Obligations
             _obligationGroupRepository = obligationGroupRepository;
             _objectLogRepository = objectLogRepository;
             _documentManager = documentManager;
+            _obligationConditionRepository = obligationConditionRepository;
         }
 
         /// <summary>
@@ -127,6 +130,68 @@ namespace RENBEBEX.BOL.Managers.Obligations
 
             // On success the stored Id is returned, which equals obligation.Id.
             return existing.Id;
+        }
+
+        /// <summary>
+        /// The obligation as flat filter rows: one row per condition, carrying the obligation's
+        /// fields and the condition's; an obligation without conditions gives one row with no
+        /// ConditionId. The obligation is looked up among those the user may see, so none is
+        /// returned for one the user has no access to. UDF slots are left for
+        /// IObligationFilterManager.AssignUDFValuesToPropertiesAsync to fill.
+        /// </summary>
+        public async Task<IEnumerable<FilteredObligation>> GetObligationWithFilterAsync(UserPrincipalities userPrincipalities, int obligationId)
+        {
+            var obligations = await _obligationRepository.GetObligationsAsync(userPrincipalities).ConfigureAwait(false);
+            var obligation = obligations.FirstOrDefault(x => x.Id == obligationId);
+            if (obligation is null)
+            {
+                return new List<FilteredObligation>();
+            }
+
+            var complianceStatus = await _obligationRepository.GetComplianceStatusAsync(obligationId).ConfigureAwait(false);
+            var conditions = (await _obligationConditionRepository.GetConditionsByObligationIdAsync(obligationId).ConfigureAwait(false)).ToList();
+
+            FilteredObligation NewRow() => new FilteredObligation
+            {
+                Id = obligation.Id,
+                Name = obligation.Name,
+                IssueDate = obligation.IssueDate,
+                ReviewDate = obligation.ReviewDate,
+                Reference = obligation.Reference,
+                TypeId = obligation.TypeId,
+                TypeName = obligation.TypeName,
+                IssuingBodyId = obligation.IssuingBodyId,
+                IssuingBodyName = obligation.IssuingBodyName,
+                Comment = obligation.Comment,
+                ComplianceStatus = (BOL.Enums.ObligationComplianceStatus)complianceStatus,
+                Deleted = obligation.Deleted,
+                StatusId = obligation.StatusId,
+                LastUserUpdatedId = obligation.UpdateUserId,
+                UdfGroupId = obligation.UdfGroupId
+            };
+
+            if (conditions.Count == 0)
+            {
+                return new List<FilteredObligation> { NewRow() };
+            }
+
+            return conditions.Select(condition =>
+            {
+                var row = NewRow();
+                row.ConditionId = condition.Id;
+                row.ConditionName = condition.Name;
+                row.ConditionComment = condition.Comment;
+                row.ConditionStatus = (Domain.Enums.System.StatusState)condition.Status;
+                row.ConditionTypeId = condition.TypeId;
+                row.ConditionSelectionId = condition.SelectionId;
+                row.ConditionResponsibleContact = condition.ResponsibleContact;
+                row.ConditionSignificant = condition.IsSignificant;
+                row.ConditionCompliant = condition.IsCompliant;
+                row.ConditionLastUserUpdatedId = condition.UpdateUserId;
+                row.ConditionDashboardId = condition.DashboardId;
+                row.ConditionUdfGroupId = condition.UdfGroupId;
+                return row;
+            }).ToList();
         }
 
         public async Task<Obligation> GetAsync(int obligationId)

@@ -13,6 +13,12 @@ namespace RENBEBEX.BOL.Interfaces.Managers.Obligations
 
         Task<Obligation> GetAsync(int obligationId);
 
+        /// <summary>
+        /// The obligation as flat filter rows, one per condition (one row with no condition when it
+        /// has none); empty when the user may not see it.
+        /// </summary>
+        Task<IEnumerable<FilteredObligation>> GetObligationWithFilterAsync(UserPrincipalities userPrincipalities, int obligationId);
+
         Task DeleteAsync(int obligationId, UserPrincipalities userPrincipalities);
 
         Task<List<Obligation>> GetObligationsByGroupIdAsync(int groupId);

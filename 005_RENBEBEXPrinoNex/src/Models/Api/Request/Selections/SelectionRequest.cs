@@ -56,13 +56,13 @@ namespace RENBEBEX.PrinoNex.Models.Api.Request.Selections
         /// <summary>
         /// Sample points and variables come as OrderedItem entries rather than bare IDs.
         /// </summary>
-        public IEnumerable<OrderedItem> SamplePoints { get; set; }
+        public IEnumerable<BOL.Domain.Objects.OrderedItem> SamplePoints { get; set; }
 
         public IEnumerable<int> SamplePointGroupIds { get; set; }
 
         public bool IncludeAllVariables { get; set; }
 
-        public IEnumerable<OrderedItem> Variables { get; set; }
+        public IEnumerable<BOL.Domain.Objects.OrderedItem> Variables { get; set; }
 
         public IEnumerable<int> VariableSuiteIds { get; set; }
 

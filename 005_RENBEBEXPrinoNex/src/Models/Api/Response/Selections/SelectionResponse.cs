@@ -31,10 +31,10 @@ namespace RENBEBEX.PrinoNex.Models.Api.Response.Selections
         /// <summary>
         /// OrderedItem keeps the user's display order, unlike the plain id lists.
         /// </summary>
-        public IEnumerable<OrderedItem> SamplePoints { get; set; }
+        public IEnumerable<BOL.Domain.Objects.OrderedItem> SamplePoints { get; set; }
         public IEnumerable<int> SamplePointGroupIds { get; set; }
         public bool IncludeAllVariables { get; set; }
-        public IEnumerable<OrderedItem> Variables { get; set; }
+        public IEnumerable<BOL.Domain.Objects.OrderedItem> Variables { get; set; }
         public IEnumerable<int> VariableSuiteIds { get; set; }
         public bool IncludeAllDataSources { get; set; }
         public IEnumerable<int> DataSourceIds { get; set; }
