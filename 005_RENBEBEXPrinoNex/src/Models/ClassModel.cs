@@ -160,7 +160,7 @@ namespace RENBEBEX.PrinoNex.Models
     {
         public ActionCenterFilterOptions()
         {
-            filterMode = ActionPlanBreachFilterMode.None;
+            filterMode = ActionPlanBreachFilterMode.NormalMode;
             ShowBreaches = true;
             ShowHighPriority = true;
             ShowInternalBreaches = true;

@@ -1,6 +1,7 @@
 using AutoMapper;
 using RENBEBEX.PrinoNex.Models;
 using RENBEBEX.BOL.ClientData.ActionCenter;
+using ActionPlan = RENBEBEX.BOL.ClientData.ActionCenter.ActionPlan;
 
 namespace RENBEBEX.PrinoNex.Mappings.ActionPlans
 {

@@ -26,6 +26,9 @@ namespace RENBEBEX.BOL.Managers.Charting
         private readonly IScatterChartManager _scatterChartManager;
         private readonly ISeasonalChartManager _seasonalChartManager;
         private readonly ICrossSectionChartManager _crossSectionChartManager;
+        private readonly ILineListManager _lineListManager;
+        private readonly IComboListManager _comboListManager;
+        private readonly IScatterListManager _scatterListManager;
 
         public ChartManagerFactory(
             ILineChartManager lineChartManager,
@@ -35,7 +38,10 @@ namespace RENBEBEX.BOL.Managers.Charting
             IComboChartManager comboChartManager,
             IScatterChartManager scatterChartManager,
             ISeasonalChartManager seasonalChartManager,
-            ICrossSectionChartManager crossSectionChartManager)
+            ICrossSectionChartManager crossSectionChartManager,
+            ILineListManager lineListManager,
+            IComboListManager comboListManager,
+            IScatterListManager scatterListManager)
         {
             _lineChartManager = lineChartManager;
             _barChartManager = barChartManager;
@@ -45,6 +51,9 @@ namespace RENBEBEX.BOL.Managers.Charting
             _scatterChartManager = scatterChartManager;
             _seasonalChartManager = seasonalChartManager;
             _crossSectionChartManager = crossSectionChartManager;
+            _lineListManager = lineListManager;
+            _comboListManager = comboListManager;
+            _scatterListManager = scatterListManager;
         }
 
         /// <summary>
@@ -74,6 +83,25 @@ namespace RENBEBEX.BOL.Managers.Charting
                 // Gauge and any unmapped value throw NotImplementedException, so adding a
                 // GraphType needs a matching case here before it can be generated.
                 case GraphType.Gauge:
+                default:
+                    throw new NotImplementedException();
+            }
+        }
+
+        /// <summary>
+        /// Only the graph types whose list manager serves the paged table (IListManager) have one;
+        /// any other value throws NotImplementedException, as GetManager does.
+        /// </summary>
+        public IListManager GetListManager(GraphType chartType)
+        {
+            switch (chartType)
+            {
+                case GraphType.Line:
+                    return _lineListManager;
+                case GraphType.Combo:
+                    return _comboListManager;
+                case GraphType.Scatter:
+                    return _scatterListManager;
                 default:
                     throw new NotImplementedException();
             }

@@ -8,4 +8,9 @@ public interface IChartManagerFactory
     /// Chooses the chart manager by graph type.
     /// </summary>
     IChartManager GetManager(GraphType chartType);
+
+    /// <summary>
+    /// Chooses the paged list (drill-down table) manager by graph type.
+    /// </summary>
+    IListManager GetListManager(GraphType chartType);
 }
