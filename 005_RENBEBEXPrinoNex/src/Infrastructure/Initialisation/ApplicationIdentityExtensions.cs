@@ -51,8 +51,8 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Initialisation
                     options.Password.RequireDigit = appSettings.PasswordPolicyRequireNumeric;
                 }
             })
-            .AddEntityFrameworkStores<GatewayContext>()
             .AddRoles<AspNetRole>()
+            .AddEntityFrameworkStores<GatewayContext>()
             .AddUserStore<ProcedureUserStore>();
 
             // Registered after AddDefaultIdentity so that this hasher is the one resolved instead

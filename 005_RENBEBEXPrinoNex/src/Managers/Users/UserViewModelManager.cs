@@ -1,8 +1,8 @@
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
-using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.UserGroups;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Users;
-using RENBEBEX.PrinoNex.Interfaces.Services;
+using RENBEBEX.PrinoNex.Interfaces.Services.Roles;
 using RENBEBEX.PrinoNex.Models.ViewModels;
 using System.Globalization;
 
@@ -18,7 +18,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
         private readonly IRoleService _roleService;
         private readonly IWebFeatureCacheManager _webFeatureCacheManager;
         private readonly IUserFeatureAccessManager _userFeatureAccessManager;
-        private readonly BOL.Interfaces.ITranslationService _translationService;
+        private readonly BOL.Interfaces.Services.Translations.ITranslationService _translationService;
 
         public UserViewModelManager(
             IUserGroupRepository userGroupRepository,
@@ -26,7 +26,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
             IRoleService roleService,
             IWebFeatureCacheManager webFeatureCacheManager,
             IUserFeatureAccessManager userFeatureAccessManager,
-            BOL.Interfaces.ITranslationService translationService)
+            BOL.Interfaces.Services.Translations.ITranslationService translationService)
         {
             _userGroupRepository = userGroupRepository;
             _roleManager = roleManager;

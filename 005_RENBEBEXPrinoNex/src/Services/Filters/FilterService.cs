@@ -7,7 +7,7 @@ using Castle.DynamicLinqQueryBuilder;
 using RENBEBEX.BOL.Domain.Enums.Filters;
 using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.BOL.Domain.Users;
-using RENBEBEX.BOL.Interfaces.Services.Infrastructure;
+using RENBEBEX.BOL.Interfaces.Services;
 using RENBEBEX.PrinoNex.Domain.Enums.Infrastructure;
 using RENBEBEX.PrinoNex.Domain.Obligations;
 using RENBEBEX.PrinoNex.Interfaces.Services.Filters;
