@@ -69,15 +69,10 @@ namespace RENBEBEX.Tests.Web
         }
 
         [Fact]
-        public async Task ObligationFilterOptions_TakeTheIssuingBodiesFromTheIssuingAuthorityRepository()
+        public async Task ObligationFilterOptions_OfferTheIssuingAuthoritiesByIdAndName()
         {
-            var authorities = new List<ObligationIssuingAuthority> { new ObligationIssuingAuthority() };
-            var mapped = new List<object>();
-            var mapper = Fake<IMapper>.Create((m, a) =>
-            {
-                mapped.Add(a[0]);
-                return Activator.CreateInstance(typeof(List<>).MakeGenericType(m.ReturnType.GetGenericArguments()[0]));
-            });
+            // The web's maps and the repositories' (FilterItem to FilterOption), as Startup loads them.
+            var mapper = new MapperConfiguration(c => c.AddMaps(typeof(ObligationFilterManager).Assembly, typeof(RENBEBEX.DAL.Repositories.Mappings.Filtering.FilterProfile).Assembly)).CreateMapper();
             var manager = new ObligationFilterManager(null, mapper, null, null, null,
                 Fake<IFilterItemRepository>.Create((m, a) => Answer(m, new[] { new FilterItem { Id = "IssuingBodyId", Label = "Issuing body" } }.AsEnumerable())),
                 Fake<IUserDefinedFieldRepository>.Create((m, a) => Empty(m)),
@@ -85,11 +80,11 @@ namespace RENBEBEX.Tests.Web
                 null,
                 Fake<IFilterService>.Create((m, a) => null),
                 null, null,
-                Fake<IIssuingAuthorityRepository>.Create((m, a) => Answer(m, authorities.AsEnumerable())));
+                Fake<IIssuingAuthorityRepository>.Create((m, a) => Answer(m, new[] { new ObligationIssuingAuthority { Id = 3, Name = "EPA" } }.AsEnumerable())));
 
-            await manager.GetAllFilterOptionsAsync(null);
+            var option = (await manager.GetAllFilterOptionsAsync(null)).Single();
 
-            Assert.Contains(authorities, mapped);
+            Assert.Equal(("3", "EPA"), (option.Values.Single().Value, option.Values.Single().Label));
         }
 
         [Fact]
