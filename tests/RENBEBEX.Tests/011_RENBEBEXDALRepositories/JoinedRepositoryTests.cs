@@ -126,11 +126,72 @@ namespace RENBEBEX.Tests.DataRepositories
         }
 
         [Fact]
+        public async Task ObjectLog_StatisticalInstances_AreQueriedWithTheirGroups_AndGroupRowsReportedAsInstances()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("usp_ObjectLog_ListFiltered", ScriptedServer.RowsOf<RENBEBEX.DAL.Results.Objects.ObjectAuditLogResult>(context, new Dictionary<string, object> { ["lObjectTypeId"] = 117, ["LastRow"] = 1L }));
+
+            var page = await new RENBEBEX.DAL.Repositories.Objects.ObjectLogRepository(new Lazy<DataDBContext>(context), Mapper).GetLogPagedAsync(DateTime.Today.AddDays(-1), DateTime.Today, ObjectType.StatisticalInstance, null, null, 1, 50);
+
+            Assert.Equal(($"{(int)ObjectType.StatisticalInstance},{(int)ObjectType.StatisticalGroup}", ObjectType.StatisticalInstance), ((string)server.Commands.Single().Values[2], page.Data.Single().ObjectType));
+        }
+
+        [Fact]
+        public async Task ScheduledTaskEscalationSubject_IsTheDefaultsRowOfThatTemplate()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("Default", ScriptedServer.RowsOf<RENBEBEX.DAL.DefaultEmailTemplateResult>(context, new Dictionary<string, object> { ["lDefaultID"] = 15, ["sDefault"] = "Task overdue" }));
+
+            var subject = await new RENBEBEX.DAL.Repositories.DefaultEmailTemplates.DefaultEmailTemplateRepository(new Lazy<DataDBContext>(context)).GetScheduledTaskEscalationDefaultSubjectAsync();
+
+            Assert.Equal(("Task overdue", true), (subject, server.Commands.Single().Text.Contains($"= {(int)RENBEBEX.BOL.Domain.Enums.Emails.DefaultEmailTemplate.ScheduledTaskEscalationEmailSubject}")));
+        }
+
+        [Fact]
+        public void SavedExport_LimitCodeV_BecomesVisibleRows_AndMprExtensionTheMpExcelFormat()
+        {
+            var export = Mapper.Map<RENBEBEX.BOL.Domain.Exports.ExportConfiguration>(new RENBEBEX.DAL.Results.Exporting.CustomExportResult { lCustomExportID = 4, sLimitChar = 'V', sExportExtension = "mpr" });
+
+            Assert.Equal((4, RENBEBEX.BOL.Domain.Exports.ExportParameterType.VISIBLE, RENBEBEX.BOL.Domain.Enums.Exports.FormatType.MPREXCEL), (export.Id, export.ExportParameters, export.Format));
+        }
+
+        [Fact]
+        public void ExportData_RunsNothingUntilRead_ThenReportsTheMissingServer()
+        {
+            var built = false;
+            var repository = new RENBEBEX.DAL.Repositories.Exports.ExportDataRepository(new Lazy<DataDBContext>(() => { built = true; return DataRepositoryTests.Context(); }));
+
+            var rows = repository.GetData(new RENBEBEX.BOL.Domain.Exports.ExportConfiguration { StoredProcedure = "dbo.sproc_WEB_Data_CrossTab", ExportParameters = RENBEBEX.BOL.Domain.Exports.ExportParameterType.Header }, 5);
+
+            Assert.False(built);
+            Assert.Throws<Microsoft.Data.SqlClient.SqlException>(() => rows.First());
+        }
+
+        [Fact]
         public void CompletenessCheckerListRow_NullInactiveFlag_IsActive_AndStatusComesFromStatusId()
         {
             var checker = Mapper.Map<CompletenessChecker>(new usp_CompletenessChecker_List_Result { lMonitoringScheduleID = 6, bInactive = null, lStatusID = 2 });
 
             Assert.Equal((6, true, StatusState.Archived), (checker.Id, checker.IsActive, checker.Status));
+        }
+
+        [Fact]
+        public async Task ObligationTypeGraph_ConditionTypesOfABusinessArea_ComeFromTheUsersTree()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("sproc_WEB_ObligationTreeFetchAllNodes", ScriptedServer.RowsOf<sproc_WEB_ObligationTreeFetchAllNodes_Result>(context,
+                new Dictionary<string, object> { ["lNodeID"] = 5, ["sNodeType"] = "BUSINESSAREA", ["sNodeParentType"] = "POLICY", ["lNodeParentID"] = 1 },
+                new Dictionary<string, object> { ["lNodeID"] = 7, ["sName"] = "Noise", ["sNodeType"] = "CONDITIONTYPE", ["sNodeParentType"] = "BUSINESSAREA", ["lNodeParentID"] = 5 },
+                new Dictionary<string, object> { ["lNodeID"] = 8, ["sNodeType"] = "CONDITIONTYPE", ["sNodeParentType"] = "BUSINESSAREA", ["lNodeParentID"] = 6 }));
+            var manager = new RENBEBEX.BOL.Managers.Obligations.ObligationTypeGraphManager(new ObligationConditionTypeRepository(new Lazy<DataDBContext>(context), Mapper), null, null);
+
+            var types = await manager.GetConditionTypesAsync(Principalities("Manager"), 5);
+
+            Assert.Equal("Noise", Assert.Single(types).sName);
+            Assert.Equal("Manager", server.Commands.Single().Values[1]);
         }
     }
 }
