@@ -28,7 +28,7 @@ using RENBEBEX.PrinoNex.Interfaces.Services.Roles;
 using RENBEBEX.PrinoNex.Managers.Obligations;
 using RENBEBEX.PrinoNex.Managers.Users;
 using RENBEBEX.PrinoNex.Models;
-using RENBEBEX.PrinoNex.Models.ViewModels;
+using RENBEBEX.PrinoNex.Models.ViewModels.Users;
 using Xunit;
 using IDocumentRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Documents.IDocumentRepository;
 

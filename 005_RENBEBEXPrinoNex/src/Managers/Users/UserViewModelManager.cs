@@ -3,7 +3,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.UserGroups;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Users;
 using RENBEBEX.PrinoNex.Interfaces.Services.Roles;
-using RENBEBEX.PrinoNex.Models.ViewModels;
+using RENBEBEX.PrinoNex.Models.ViewModels.Users;
 using System.Globalization;
 
 namespace RENBEBEX.PrinoNex.Managers.Users

@@ -1,5 +1,5 @@
 using RENBEBEX.PrinoNex.Models.Api.Response;
-using RENBEBEX.PrinoNex.Models.ViewModels;
+using RENBEBEX.PrinoNex.Models.ViewModels.Users;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
