@@ -36,4 +36,19 @@ public class ObligationFilterRowTests
 
         Assert.Empty(rows);
     }
+
+    [Fact]
+    public async Task The_list_repeats_an_obligation_under_each_of_its_groups()
+    {
+        var obligations = Fake<IObligationRepository>.Create();
+        obligations.Fake.Answers["GetObligationsAsync"] = _ => new List<Obligation> { new Obligation { Id = 4 } };
+        var groups = Fake<IObligationGroupRepository>.Create();
+        groups.Fake.Answers["GetObligationGroupsForObligationAsync"] = _ => new[] { new ObligationGroup { Name = "Air" }, new ObligationGroup { Name = "Water" } }.AsEnumerable();
+        var conditions = Fake<IObligationConditionRepository>.Create();
+        conditions.Fake.Answers["GetConditionsByObligationIdAsync"] = _ => Enumerable.Empty<ObligationCondition>();
+
+        var rows = await Faked.Build<ObligationManager>(obligations.Instance, groups.Instance, conditions.Instance).GetObligationsWithFilterAsync(null);
+
+        Assert.Equal(new[] { "Air", "Water" }, rows.Select(x => x.ObligationGroupName));
+    }
 }

@@ -148,8 +148,44 @@ namespace RENBEBEX.BOL.Managers.Obligations
                 return new List<FilteredObligation>();
             }
 
-            var complianceStatus = await _obligationRepository.GetComplianceStatusAsync(obligationId).ConfigureAwait(false);
-            var conditions = (await _obligationConditionRepository.GetConditionsByObligationIdAsync(obligationId).ConfigureAwait(false)).ToList();
+            return await GetFilterRowsAsync(obligation).ConfigureAwait(false);
+        }
+
+        /// <summary>
+        /// Every obligation the user may see as flat filter rows (see GetObligationWithFilterAsync),
+        /// repeated under each group the obligation belongs to with ObligationGroupName set; an
+        /// obligation in no group keeps an empty group name.
+        /// </summary>
+        public async Task<IEnumerable<FilteredObligation>> GetObligationsWithFilterAsync(UserPrincipalities userPrincipalities)
+        {
+            var result = new List<FilteredObligation>();
+            foreach (var obligation in await _obligationRepository.GetObligationsAsync(userPrincipalities).ConfigureAwait(false))
+            {
+                var groups = (await _obligationGroupRepository.GetObligationGroupsForObligationAsync(obligation.Id).ConfigureAwait(false)).ToList();
+                if (groups.Count == 0)
+                {
+                    result.AddRange(await GetFilterRowsAsync(obligation).ConfigureAwait(false));
+                }
+
+                foreach (var group in groups)
+                {
+                    var rows = await GetFilterRowsAsync(obligation).ConfigureAwait(false);
+                    foreach (var row in rows)
+                    {
+                        row.ObligationGroupName = group.Name;
+                        row.Groups = groups;
+                    }
+                    result.AddRange(rows);
+                }
+            }
+
+            return result;
+        }
+
+        private async Task<List<FilteredObligation>> GetFilterRowsAsync(Obligation obligation)
+        {
+            var complianceStatus = await _obligationRepository.GetComplianceStatusAsync(obligation.Id).ConfigureAwait(false);
+            var conditions = (await _obligationConditionRepository.GetConditionsByObligationIdAsync(obligation.Id).ConfigureAwait(false)).ToList();
 
             FilteredObligation NewRow() => new FilteredObligation
             {

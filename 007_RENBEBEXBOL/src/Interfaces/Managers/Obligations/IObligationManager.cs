@@ -19,6 +19,12 @@ namespace RENBEBEX.BOL.Interfaces.Managers.Obligations
         /// </summary>
         Task<IEnumerable<FilteredObligation>> GetObligationWithFilterAsync(UserPrincipalities userPrincipalities, int obligationId);
 
+        /// <summary>
+        /// Every obligation the user may see as flat filter rows, repeated under each of its groups
+        /// (ObligationGroupName).
+        /// </summary>
+        Task<IEnumerable<FilteredObligation>> GetObligationsWithFilterAsync(UserPrincipalities userPrincipalities);
+
         Task DeleteAsync(int obligationId, UserPrincipalities userPrincipalities);
 
         Task<List<Obligation>> GetObligationsByGroupIdAsync(int groupId);
