@@ -1,9 +1,9 @@
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
-using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.UserGroups;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Users;
-using RENBEBEX.PrinoNex.Interfaces.Services;
-using RENBEBEX.PrinoNex.Models.ViewModels;
+using RENBEBEX.PrinoNex.Interfaces.Services.Roles;
+using RENBEBEX.PrinoNex.Models.ViewModels.Users;
 using System.Globalization;
 
 namespace RENBEBEX.PrinoNex.Managers.Users
@@ -18,7 +18,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
         private readonly IRoleService _roleService;
         private readonly IWebFeatureCacheManager _webFeatureCacheManager;
         private readonly IUserFeatureAccessManager _userFeatureAccessManager;
-        private readonly BOL.Interfaces.ITranslationService _translationService;
+        private readonly BOL.Interfaces.Services.Translations.ITranslationService _translationService;
 
         public UserViewModelManager(
             IUserGroupRepository userGroupRepository,
@@ -26,7 +26,7 @@ namespace RENBEBEX.PrinoNex.Managers.Users
             IRoleService roleService,
             IWebFeatureCacheManager webFeatureCacheManager,
             IUserFeatureAccessManager userFeatureAccessManager,
-            BOL.Interfaces.ITranslationService translationService)
+            BOL.Interfaces.Services.Translations.ITranslationService translationService)
         {
             _userGroupRepository = userGroupRepository;
             _roleManager = roleManager;
@@ -74,10 +74,10 @@ namespace RENBEBEX.PrinoNex.Managers.Users
             var userGroupListItems = userGroups.Select(group => new Microsoft.AspNetCore.Mvc.Rendering.SelectListItem()
             {
                 Text = group.Name,
-                Value = group.ID.ToString(CultureInfo.InvariantCulture)
+                Value = group.Id.ToString(CultureInfo.InvariantCulture)
             });
 
-            var rolesForSecurity = await _roleManager.GetAllAsync().ConfigureAwait(false);
+            var rolesForSecurity = _roleManager.GetAll();
             // Raw roles go through the role service first, so what is listed is its filtered set
             // with translated names.
             var roles = _roleService.FilterAndTranslateRoles(rolesForSecurity);

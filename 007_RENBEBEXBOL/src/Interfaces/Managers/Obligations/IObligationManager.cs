@@ -13,6 +13,18 @@ namespace RENBEBEX.BOL.Interfaces.Managers.Obligations
 
         Task<Obligation> GetAsync(int obligationId);
 
+        /// <summary>
+        /// The obligation as flat filter rows, one per condition (one row with no condition when it
+        /// has none); empty when the user may not see it.
+        /// </summary>
+        Task<IEnumerable<FilteredObligation>> GetObligationWithFilterAsync(UserPrincipalities userPrincipalities, int obligationId);
+
+        /// <summary>
+        /// Every obligation the user may see as flat filter rows, repeated under each of its groups
+        /// (ObligationGroupName).
+        /// </summary>
+        Task<IEnumerable<FilteredObligation>> GetObligationsWithFilterAsync(UserPrincipalities userPrincipalities);
+
         Task DeleteAsync(int obligationId, UserPrincipalities userPrincipalities);
 
         Task<List<Obligation>> GetObligationsByGroupIdAsync(int groupId);
