@@ -11,12 +11,12 @@ namespace RENBEBEX.Tests.Web
     /// The web application started in-process the way Program.Main starts it: its kernel, its web host
     /// builder (appsettings.json) and the fuller Initialisation/Startup.
     /// </summary>
-    public class StartTests : IClassFixture<StartedWebApp>
+    public class StartTests
     {
         [Fact]
         public async Task GetRoot_SendsToSignIn_WhichRunsTheCompanyCodeCheckAgainstTheGatewayDatabase()
         {
-            using HttpClient client = _app.Server.CreateClient();
+            using HttpClient client = StartedWebApp.Server.CreateClient();
 
             // GET / is the home page redirect (RedirectController), which needs a signed-in user: the
             // anonymous call is sent to the sign-in page.
@@ -50,21 +50,14 @@ namespace RENBEBEX.Tests.Web
             ["SystemStatusApiController"] = "WindowsIdentity.GetCurrent() (SystemCheckExcelDirectory): Windows is a host these machines lack",
         };
 
-        private readonly StartedWebApp _app;
-
-        public StartTests(StartedWebApp app)
-        {
-            _app = app;
-        }
-
         [Fact]
         public void EveryController_IsBuiltByTheKernel()
         {
-            IKernel kernel = _app.Kernel;
+            IKernel kernel = StartedWebApp.Kernel;
             // Controllers are built per request: the request-scoped services need a current request, here an
             // API request on database 1 (the data-database services take the id from the route).
-            var accessor = (Microsoft.AspNetCore.Http.IHttpContextAccessor)_app.Server.Services.GetService(typeof(Microsoft.AspNetCore.Http.IHttpContextAccessor));
-            accessor.HttpContext = new Microsoft.AspNetCore.Http.DefaultHttpContext { RequestServices = _app.Server.Services };
+            var accessor = (Microsoft.AspNetCore.Http.IHttpContextAccessor)StartedWebApp.Server.Services.GetService(typeof(Microsoft.AspNetCore.Http.IHttpContextAccessor));
+            accessor.HttpContext = new Microsoft.AspNetCore.Http.DefaultHttpContext { RequestServices = StartedWebApp.Server.Services };
             accessor.HttpContext.Request.Path = "/api/1/test";
             accessor.HttpContext.Request.RouteValues["databaseId"] = "1";
             accessor.HttpContext.Features.Set<Microsoft.AspNetCore.Http.Features.ISessionFeature>(new Microsoft.AspNetCore.Session.SessionFeature
@@ -97,28 +90,38 @@ namespace RENBEBEX.Tests.Web
     }
 
     /// <summary>
-    /// The app started once for the class, before its tests run (its Startup scans the loaded assemblies,
-    /// and System.Data.SqlClient 4.9.1, once another test has loaded it, cannot be scanned on net10).
+    /// The app started once for the test run, before any test runs: its Startup scans every loaded assembly
+    /// (AddAutoMapper over AppDomain.GetAssemblies()), and System.Data.SqlClient 4.9.1 cannot be scanned on
+    /// net10 (SqlGuidCaster does not load) once another test has loaded it.
     /// </summary>
-    public sealed class StartedWebApp : IDisposable
+    internal static class StartedWebApp
     {
-        public IKernel Kernel { get; } = Program.CreateKernel();
+        private static readonly Lazy<(IKernel Kernel, TestServer Server)> Started = new(Start);
 
-        public TestServer Server { get; }
+        public static IKernel Kernel => Started.Value.Kernel;
 
-        public StartedWebApp()
+        public static TestServer Server => Started.Value.Server;
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void StartBeforeAnyTest()
         {
+            // A failed start is kept by the Lazy and reported by the tests that use the app.
+            try { _ = Started.Value; } catch (Exception) { }
+        }
+
+        private static (IKernel, TestServer) Start()
+        {
+            IKernel kernel = Program.CreateKernel();
             // The web application's own appsettings.json (the test output holds the service's one), in a
             // content root of its own, where the error log is written.
             string contentRoot = Directory.CreateTempSubdirectory("prinonex").FullName;
             File.Copy(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "005_RENBEBEXPrinoNex", "appsettings.json"),
                 Path.Combine(contentRoot, "appsettings.json"));
-            Server = new TestServer(Program.CreateWebHostBuilder()
+            var server = new TestServer(Program.CreateWebHostBuilder()
                 .UseContentRoot(contentRoot)
-                .UseNinject(Kernel)
+                .UseNinject(kernel)
                 .UseStartup<RENBEBEX.PrinoNex.Infrastructure.Initialisation.Startup>());
+            return (kernel, server);
         }
-
-        public void Dispose() => Server.Dispose();
     }
 }
