@@ -35,7 +35,7 @@ namespace RENBEBEX.Tests.Web
 
         /// <summary>
         /// Controllers the kernel cannot build yet, each with the gap behind it. Any other controller that
-        /// cannot be built fails the test.
+        /// cannot be built fails the test, and so does a listed one that is built now.
         /// </summary>
         private static readonly Dictionary<string, string> KnownGaps = new()
         {
@@ -68,12 +68,12 @@ namespace RENBEBEX.Tests.Web
             });
 
             // ASP.NET creates only controllers with a public constructor (BaseChartingApiController is a base with
-            // a protected one). A constructor that opens the data database (TableBuilderRepository reads its
+            // a protected one and no actions). A constructor that opens the data database (TableBuilderRepository reads its
             // connection) meets the missing SQL Server: that is the host, not an unbuildable controller.
             var failures = typeof(Program).Assembly.GetTypes()
                 .Where(t => !t.IsAbstract && t.GetConstructors().Length > 0 && typeof(Microsoft.AspNetCore.Mvc.ControllerBase).IsAssignableFrom(t))
-                .Where(t => !KnownGaps.ContainsKey(t.Name))
-                .Select(t => { try { kernel.Get(t); return null; } catch (Exception e) { return MeetsNoSqlServer(e) ? null : t.Name + ": " + e.GetBaseException(); } })
+                .Select(t => { try { kernel.Get(t); return KnownGaps.ContainsKey(t.Name) ? t.Name + ": is built now, drop it from KnownGaps" : null; }
+                               catch (Exception e) { return MeetsNoSqlServer(e) || KnownGaps.ContainsKey(t.Name) ? null : t.Name + ": " + e.GetBaseException(); } })
                 .Where(f => f != null).ToList();
 
             Assert.True(failures.Count == 0, string.Join("\n", failures));
