@@ -90,9 +90,9 @@ namespace RENBEBEX.Tests.Web
     }
 
     /// <summary>
-    /// The app started once for the test run, before any test runs: its Startup scans every loaded assembly
-    /// (AddAutoMapper over AppDomain.GetAssemblies()), and System.Data.SqlClient 4.9.1 cannot be scanned on
-    /// net10 (SqlGuidCaster does not load) once another test has loaded it.
+    /// The app started once for the start tests. Its Startup scans every loaded assembly (AddAutoMapper over
+    /// AppDomain.GetAssemblies()), and System.Data.SqlClient 4.9.1 cannot be scanned on net10 (SqlGuidCaster does
+    /// not load) once another test has loaded it: build.sh runs these tests in a process of their own.
     /// </summary>
     internal static class StartedWebApp
     {
@@ -101,13 +101,6 @@ namespace RENBEBEX.Tests.Web
         public static IKernel Kernel => Started.Value.Kernel;
 
         public static TestServer Server => Started.Value.Server;
-
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void StartBeforeAnyTest()
-        {
-            // A failed start is kept by the Lazy and reported by the tests that use the app.
-            try { _ = Started.Value; } catch (Exception) { }
-        }
 
         private static (IKernel, TestServer) Start()
         {
