@@ -69,6 +69,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/5/batches")]                                  // batches
         [InlineData("/api/ManualDataEntry/GetListOfSources")]           // manual data entry
         [InlineData("/api/5/visits/3/labexport")]                       // visit records (ObjectAuthorize)
+        [InlineData("/api/5/obligations/filter/options")]               // obligation filters
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
