@@ -70,6 +70,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/ManualDataEntry/GetListOfSources")]           // manual data entry
         [InlineData("/api/5/visits/3/labexport")]                       // visit records (ObjectAuthorize)
         [InlineData("/api/5/obligations/filter/options")]               // obligation filters
+        [InlineData("/api/5/scheduledtaskfolders/detailed")]            // scheduled task folders
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
