@@ -46,7 +46,6 @@ namespace RENBEBEX.Tests.Web
             ["ObjectImportApiController"] = "IObjectImportFileService: no implementation stands anywhere; the two parsing services it would use are left out (older ExcelCell)",
             ["EmailAutoResponderRecipientApiController"] = "IAutoResponderEmailRecipientRepository: no implementation, and the gateway context has no auto-responder recipient procedures",
             ["EmailImporterRecipientApiController"] = "IEmailProcessorRepository (root Gateway): only the older EF6 copies implement it, all left out",
-            ["DashboardApiController"] = "IGetEntity<int, WidgetType> resolves to the enum Domain.Enums.Dashboards.WidgetType, which no repository serves (the widget type class is ClientData.Dashboards.WidgetType)",
             ["DashboardGraphWidgetApiController"] = "IChartResponseFactory: ChartResponseFactory is still left out",
             ["SelectionWindRoseApiController"] = "IWindRoseListManager: WindRoseListManager is left out, no repository reads wind rose data",
             ["SystemStatusApiController"] = "WindowsIdentity.GetCurrent() (SystemCheckExcelDirectory): Windows is a host these machines lack",

@@ -22,7 +22,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Dashboards;
 public class DashboardApiController : ControllerBase
 {
     private readonly ISaveEntity<DashboardWidget>? _saveDashboardWidget;
-    private readonly IGetEntity<int, WidgetType>?  _getWidgetType;
+    private readonly IGetEntity<int, BOL.ClientData.Dashboards.WidgetType>?  _getWidgetType;
     private readonly IGatewayDashboardRepository   _legacyDashboardRepository;
     private readonly IDashboardRepository          _dashboardRepository;
     private readonly IUserPrincipalityFactory      _userPrincipalityFactory;
@@ -34,7 +34,7 @@ public class DashboardApiController : ControllerBase
 
     public DashboardApiController(
         ISaveEntity<DashboardWidget>? saveDashboardWidget,
-        IGetEntity<int, WidgetType>?  getWidgetType,
+        IGetEntity<int, BOL.ClientData.Dashboards.WidgetType>?  getWidgetType,
         IGatewayDashboardRepository   legacyDashboardRepository,
         IDashboardRepository          dashboardRepository,
         IUserPrincipalityFactory      userPrincipalityFactory,
