@@ -38,7 +38,7 @@ namespace RENBEBEX.PrinoNex.Managers.Charting
         /// Returns null when the settings or the loaded chart settings are missing, so callers must
         /// handle a null page.
         /// </summary>
-        public async Task<ListTablePageResponse> GetTableDataAsync(BOL.ClientData.Dashboards.DashboardWidget widget, GraphWidgetSettings graphSettings, int page, int size, string direction, string sort)
+        public async Task<ListTablePageResponse> GetTableDataAsync(BOL.Domain.Dashboards.DashboardWidget widget, GraphWidgetSettings graphSettings, int page, int size, string direction, string sort)
         {
             var result = default(ListTablePageResponse);
 

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using AutoMapper;
-using RENBEBEX.BOL.ClientData.Dashboards;
+using RENBEBEX.BOL.Domain.Dashboards;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Managers.Charting;

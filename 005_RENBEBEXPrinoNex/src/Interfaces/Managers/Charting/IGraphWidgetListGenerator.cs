@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using RENBEBEX.BOL.ClientData.Dashboards;
+using RENBEBEX.BOL.Domain.Dashboards;
 using RENBEBEX.BOL.ClientData.Dashboards.GraphWidget;
 using RENBEBEX.PrinoNex.Models.Api.Response.Data;
 
