@@ -40,12 +40,9 @@ namespace RENBEBEX.Tests.Web
         private static readonly Dictionary<string, string> KnownGaps = new()
         {
             ["SignInController"] = "ISuperuserAccountManagement: its class is left out, it needs RENBEBEX.BOL.Global_Classes.RENBEBEXRandom64 (the daily super-user password), which stands nowhere",
-            ["TableBuilderApiController"] = "IExportResponseManager: no implementation stands anywhere (the table-builder export to a file)",
-            ["BatchApiController"] = "IExportResponseManager: no implementation stands anywhere (the batch export to a file, as TableBuilderApiController)",
             ["VisitRecordApiController"] = "IVisitCheckInManager: VisitCheckInManager needs IEntryDateCalculation (the data entry date of a visit sample), which no class implements",
             ["ObjectImportApiController"] = "IObjectImportFileService: no implementation stands anywhere; the two parsing services it would use are left out (older ExcelCell)",
             ["EmailAutoResponderRecipientApiController"] = "IAutoResponderEmailRecipientRepository: no implementation, and the gateway context has no auto-responder recipient procedures",
-            ["EmailImporterRecipientApiController"] = "IEmailProcessorRepository (root Gateway): only the older EF6 copies implement it, all left out",
             ["DashboardGraphWidgetApiController"] = "IChartResponseFactory: ChartResponseFactory is still left out",
             ["SelectionWindRoseApiController"] = "IWindRoseListManager: WindRoseListManager is left out, no repository reads wind rose data",
             ["SystemStatusApiController"] = "WindowsIdentity.GetCurrent() (SystemCheckExcelDirectory): Windows is a host these machines lack",

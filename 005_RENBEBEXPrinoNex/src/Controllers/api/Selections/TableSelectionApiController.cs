@@ -171,7 +171,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
                 StoredProcedure = "sproc_WEB_Data_CrossTab",
                 Name = "MP5_GridViewExport",
                 IncludeHeader = true,
-                ExportParameters = BOL.Domain.Enums.Exports.ExportParameterType.All,
+                ExportParameters = ExportParameterType.Maintenance,
                 UpdateHeaderNames = true,
                 CultureInfo = Thread.CurrentThread.CurrentCulture
             };
@@ -258,7 +258,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
                 StoredProcedure = "sproc_WEB_Selection_Data_Paged",
                 Name = "MP5_ListViewExport",
                 IncludeHeader = true,
-                ExportParameters = BOL.Domain.Enums.Exports.ExportParameterType.Short,
+                ExportParameters = ExportParameterType.Batch,
                 UpdateHeaderNames = true,
                 CultureInfo = CultureInfo.CurrentCulture
             };
@@ -321,7 +321,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
                 StoredProcedure = "sproc_WEB_Data_CrossTab",
                 Name = "MP5_GridViewExport",
                 IncludeHeader = true,
-                ExportParameters = BOL.Domain.Enums.Exports.ExportParameterType.All,
+                ExportParameters = ExportParameterType.Maintenance,
                 UpdateHeaderNames = true,
                 CultureInfo = Thread.CurrentThread.CurrentCulture
             };
@@ -399,7 +399,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
                 StoredProcedure = "sproc_WEB_Selection_Data_Paged",
                 Name = "MP5_ListViewExport",
                 IncludeHeader = true,
-                ExportParameters = BOL.Domain.Enums.Exports.ExportParameterType.Short,
+                ExportParameters = ExportParameterType.Batch,
                 UpdateHeaderNames = true,
                 CultureInfo = Thread.CurrentThread.CurrentCulture
             };
