@@ -6,6 +6,7 @@ using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.DAL.Gateway;
+using RENBEBEX.DAL.Gateway.Results.Databases;
 using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.BOL.EF_Repositories
@@ -32,7 +33,7 @@ namespace RENBEBEX.BOL.EF_Repositories
         /// Single throws when no row or more than one row has this ID.
         /// </summary>
         public tblDatabase GetDatabase(int id) =>
-            _context.tblDatabases.Where(r => r.ID == id).Single();
+            _context.tblDatabases.Where(r => r.lDatabaseId == id).Single();
 
         /// <summary>
         /// Rows with a null bDeleted are left out along with deleted ones. Items come back ordered
@@ -49,7 +50,7 @@ namespace RENBEBEX.BOL.EF_Repositories
 
             return results.Select(x =>
             {
-                return new KeyValuePair<int, string>(x.ID, x.Description);
+                return new KeyValuePair<int, string>(x.lDatabaseId, x.Description);
             });
         }
 
@@ -63,7 +64,7 @@ namespace RENBEBEX.BOL.EF_Repositories
                 .Where(x => x.bDeleted != null && x.bDeleted.Value == false)
                 .Select(x => new Database
                 {
-                    Id = x.ID,
+                    Id = x.lDatabaseId,
                     Name = x.Description
                 });
         }
@@ -75,10 +76,10 @@ namespace RENBEBEX.BOL.EF_Repositories
         {
             return await _context
                 .tblDatabases
-                .Where(x => x.bDeleted != null && x.bDeleted.Value == false && x.ID == id)
+                .Where(x => x.bDeleted != null && x.bDeleted.Value == false && x.lDatabaseId == id)
                 .Select(x => new Database
                 {
-                    Id = x.ID,
+                    Id = x.lDatabaseId,
                     Name = x.Description
                 })
                 .FirstOrDefaultAsync()
@@ -103,8 +104,7 @@ namespace RENBEBEX.BOL.EF_Repositories
 
         public IEnumerable<Database> ListDatabasesForUser(UserPrincipalities userPrincipalities)
         {
-            var userInfo = userPrincipalities.GetUser();
-            return ListDatabasesForUser(userInfo.Username);
+            return ForUser(userPrincipalities.GetUserId());
         }
 
         /// <summary>
@@ -112,12 +112,13 @@ namespace RENBEBEX.BOL.EF_Repositories
         /// </summary>
         public IEnumerable<Database> ListDatabasesForUser(string username)
         {
-            return _context.sproc_GetDatabasesUserAndRoleSQL(username).Select(db =>
-                new Database
-                {
-                    Id = db.ID,
-                    Name = db.Description
-                }).ToList();
+            // The current context lists a user's databases by user id, so the name is looked up first.
+            return ForUser(_context.Users.Where(x => x.UserName == username).Select(x => x.Id).FirstOrDefault());
+        }
+
+        private IEnumerable<Database> ForUser(Guid userId)
+        {
+            return _context.GetAllDatabasesForUser(userId).Select(db => new Database { Id = db.Id, Name = db.Name }).ToList();
         }
 
         #endregion

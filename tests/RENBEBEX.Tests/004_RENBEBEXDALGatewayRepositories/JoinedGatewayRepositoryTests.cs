@@ -65,7 +65,7 @@ namespace RENBEBEX.Tests.GatewayRepositories
             var server = new ScriptedServer().Answer("usp_Database_ListForUser", ScriptedServer.Rows(["Id", "Name"], [4, "North site"]));
             var principalities = Principalities([]);
 
-            var databases = new DatabaseRepository(Context(server)).ListDatabasesForUser(principalities).ToList();
+            var databases = new RENBEBEX.BOL.EF_Repositories.GatewayDatabaseRepository(Context(server).Value).ListDatabasesForUser(principalities).ToList();
 
             Assert.Equal((principalities.GetUserId(), 4, "North site"), ((Guid)server.Commands.Single().Values.Single(), databases.Single().Id, databases.Single().Name));
         }
