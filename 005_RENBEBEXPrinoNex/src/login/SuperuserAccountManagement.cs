@@ -1,6 +1,6 @@
 using RENBEBEX.BOL.Interfaces.Managers.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Security;
-using RENBEBEX.PrinoNex.Interfaces.Managers;
+using RENBEBEX.PrinoNex.Interfaces.Managers.Security;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -17,12 +17,12 @@ namespace RENBEBEX.PrinoNex.login
         private readonly IActivationRepository _activationRepository;
         private readonly IUserManager _userManager;
         private readonly IRoleManager _roleManager;
-        private readonly IUserProfileManager _userProfileManager;
+        private readonly IUserPersonalSettingsManager _userProfileManager;
 
         public SuperuserAccountManagement(IActivationRepository activationRepository,
                                           IUserManager userManager,
                                           IRoleManager roleManager,
-                                          IUserProfileManager userProfileManager)
+                                          IUserPersonalSettingsManager userProfileManager)
         {
             _activationRepository = activationRepository;
             _userManager = userManager;
@@ -30,7 +30,7 @@ namespace RENBEBEX.PrinoNex.login
             _userProfileManager = userProfileManager;
         }
 
-        public async Task CreateOrUpdateSuperuserAccountWithTodaysPasswordAsync()
+        public async Task UpdateSuperuserAccountWithTodaysPasswordAsync(BOL.Domain.Users.UserPrincipalities userPrincipalities)
         {
             var lastActivation = await _activationRepository.GetLastAsync().ConfigureAwait(false);
 
@@ -40,25 +40,25 @@ namespace RENBEBEX.PrinoNex.login
                 var userGateway = await _userManager.GetUserAsync("_superuser").ConfigureAwait(false);
                 if (userGateway is null)
                 {
-                    await CreateSuperuserAccountAsync(superPass).ConfigureAwait(false);
+                    await CreateSuperuserAccountAsync(superPass, userPrincipalities).ConfigureAwait(false);
                     return;
                 }
 
-                await UpdateSuperuserAccountToTodaysPasswordAsync(superPass, userGateway).ConfigureAwait(false);
+                await UpdateSuperuserAccountToTodaysPasswordAsync(superPass, userGateway, userPrincipalities).ConfigureAwait(false);
             }
         }
 
-        internal async Task UpdateSuperuserAccountToTodaysPasswordAsync(string superPass, BOL.Domain.Users.GatewayUser user)
+        internal async Task UpdateSuperuserAccountToTodaysPasswordAsync(string superPass, BOL.Domain.Users.GatewayUser user, BOL.Domain.Users.UserPrincipalities userPrincipalities)
         {
             if (user.IsLockedOut)
             {
                 await _userManager.UnlockAsync(user.Id).ConfigureAwait(false);
             }
 
-            var profile = await _userProfileManager.GetAsync(user.Id).ConfigureAwait(false);
+            var profile = await _userProfileManager.GetAsync(new DAL.Gateway.Entities.UpdateParameters { UserId = user.Id }).ConfigureAwait(false);
             if (profile is null)
             {
-                await _userProfileManager.CreateAsync(user.Id).ConfigureAwait(false);
+                await _userProfileManager.CreateAsync(user.Id, userPrincipalities.GetUpdateParameters()).ConfigureAwait(false);
             }
 
             await _userManager.ResetPasswordAsync(user.Id, superPass).ConfigureAwait(false);
@@ -117,7 +117,7 @@ namespace RENBEBEX.PrinoNex.login
             return ALL_CHARS.IndexOf(letter);
         }
 
-        private async Task CreateSuperuserAccountAsync(string superPass)
+        private async Task CreateSuperuserAccountAsync(string superPass, BOL.Domain.Users.UserPrincipalities userPrincipalities)
         {
             var user = new BOL.Domain.Users.GatewayUser()
             {
@@ -127,14 +127,14 @@ namespace RENBEBEX.PrinoNex.login
                 Email = "_superuser@company.example"
             };
 
-            await _userManager.CreateAsync(user, superPass).ConfigureAwait(false);
+            await _userManager.CreateAsync(user, superPass, userPrincipalities).ConfigureAwait(false);
             user = await _userManager.GetUserAsync(user.Username).ConfigureAwait(false);
-            await _userProfileManager.CreateAsync(user.Id).ConfigureAwait(false);
+            await _userProfileManager.CreateAsync(user.Id, userPrincipalities.GetUpdateParameters()).ConfigureAwait(false);
 
             var roles = await _roleManager.GetForUserAsync(user.Id).ConfigureAwait(false);
             if (!roles.Any(x => x.Name == _adminRoleName))
             {
-                await _roleManager.AddUserToRoleAsync(user.Id, _adminRoleName).ConfigureAwait(false);
+                await _roleManager.AddUserToRoleAsync(user.Id, _adminRoleName, userPrincipalities).ConfigureAwait(false);
             }
         }
     }

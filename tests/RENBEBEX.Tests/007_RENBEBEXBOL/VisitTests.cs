@@ -25,3 +25,31 @@ public class VisitTests
         Assert.Empty(batches.Fake.Calls);
     }
 }
+
+/// <summary>The date a checked-in sample's data is entered under.</summary>
+public class EntryDateCalculationTests
+{
+    private static DateTime Entry(DateTime? sampleDate, string sampleTime, DateTime? actualVisitDate, DateTime? plannedDate = null) =>
+        new RENBEBEX.BOL.Services.MonitoringSchedules.EntryDateCalculation().CalculateDataEntryDateAndTime(
+            new Visit { Culture = "en-US", ActualVisitDate = actualVisitDate, PlannedDate = plannedDate },
+            new VisitSample { SampleDate = sampleDate, SampleTime = sampleTime });
+
+    [Fact]
+    public void The_sample_date_is_taken_at_the_sample_time_read_in_the_visit_culture()
+    {
+        Assert.Equal(new DateTime(2026, 3, 2, 14, 30, 0), Entry(new DateTime(2026, 3, 2, 9, 0, 0), "2:30 PM", new DateTime(2026, 3, 1)));
+    }
+
+    [Fact]
+    public void Without_a_sample_date_the_actual_visit_date_is_taken_else_the_planned_one()
+    {
+        Assert.Equal(new DateTime(2026, 3, 1, 8, 15, 0), Entry(null, "08:15", new DateTime(2026, 3, 1, 17, 0, 0), new DateTime(2026, 2, 27)));
+        Assert.Equal(new DateTime(2026, 2, 27, 8, 15, 0), Entry(null, "08:15", null, new DateTime(2026, 2, 27)));
+    }
+
+    [Fact]
+    public void Without_a_readable_sample_time_the_date_keeps_its_own_time()
+    {
+        Assert.Equal(new DateTime(2026, 3, 2, 9, 0, 0), Entry(new DateTime(2026, 3, 2, 9, 0, 0), "", null));
+    }
+}
