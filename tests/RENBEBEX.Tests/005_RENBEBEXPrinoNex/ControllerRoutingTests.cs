@@ -71,6 +71,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/5/visits/3/labexport")]                       // visit records (ObjectAuthorize)
         [InlineData("/api/5/obligations/filter/options")]               // obligation filters
         [InlineData("/api/5/scheduledtaskfolders/detailed")]            // scheduled task folders
+        [InlineData("/api/5/selection/7/table/grid/columns/true")]      // selection tables (ObjectAuthorize)
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);
@@ -86,6 +87,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/ManualDataEntry")]                                // manual data entry page
         [InlineData("/CustomiseSite")]                                  // site customisation page
         [InlineData("/DataAnalysis")]                                   // data analysis page (FeatureAuthorize)
+        [InlineData("/5/selection/7/exports/3")]                        // selection export download (ObjectAuthorize)
         public async Task AnonymousPageCall_IsSentToSignIn(string path)
         {
             HttpResponseMessage response = await GetAnonymousAsync(path);

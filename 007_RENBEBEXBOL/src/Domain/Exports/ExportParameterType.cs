@@ -22,6 +22,9 @@ namespace RENBEBEX.BOL.Domain.Exports
 		Summary = 12,
 		ALL = 13,
 		VISIBLE = 14,
-		HIGHLIGHTED = 15
+		HIGHLIGHTED = 15,
+		// The type the web app's selection export check (005 Selections/SelectionController) lets through beside Selection
+		// (Selection | Other); stored value unknown, numbered after the existing ones.
+		Other = 16
 	}
 }

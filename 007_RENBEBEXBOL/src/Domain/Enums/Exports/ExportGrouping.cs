@@ -9,5 +9,8 @@ public enum ExportGrouping
     Custom,
     TableBuilder,
     // The grouping the web app's scheduled-task export list (005 ScheduledTaskApiController) leaves out; stored value unknown, numbered after the existing ones.
-    Assessment
+    Assessment,
+    // The grouping whose export the web app (005 Selections/SelectionController) writes in the caller's culture, with the culture
+    // in the file name; stored value unknown, numbered after the existing ones.
+    Cultural
 }

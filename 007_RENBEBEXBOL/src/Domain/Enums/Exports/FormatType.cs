@@ -18,5 +18,9 @@ public enum FormatType
     // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
     APPLICATION = 9,
     DEFAULT = 10,
-    MPREXCEL = 11
+    MPREXCEL = 11,
+    // The list-table exports of the web app (005 TableSelectionApiController: list to CSV, list to Excel) name these; stored
+    // values unknown, numbered after the existing ones. No formatter or media type names them, so they take the factory's default.
+    TabbedText = 12,
+    MergedTabbedText = 13
 }
