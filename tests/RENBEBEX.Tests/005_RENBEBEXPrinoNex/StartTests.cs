@@ -41,7 +41,6 @@ namespace RENBEBEX.Tests.Web
         {
             ["SignInController"] = "ISuperuserAccountManagement: its class is left out, it needs RENBEBEX.BOL.Global_Classes.RENBEBEXRandom64 (the daily super-user password), which stands nowhere",
             ["VisitRecordApiController"] = "IVisitCheckInManager: VisitCheckInManager needs IEntryDateCalculation (the data entry date of a visit sample), which no class implements under any name; its callers and doc comment do not say how SampleDate, the string SampleTime and the visit dates combine",
-            ["ObjectImportApiController"] = "IObjectImportFileService: no implementation stands anywhere; the two parsing services it would use are left out (older ExcelCell)",
             ["EmailAutoResponderRecipientApiController"] = "IAutoResponderEmailRecipientRepository: no implementation, and the gateway context has no auto-responder recipient procedures",
             ["DashboardGraphWidgetApiController"] = "IChartResponseFactory: ChartResponseFactory is still left out (older GraphType names and Api chart responses; no current Polar/Scatter/Seasonal/CrossSection case); IGraphWidgetListGenerator is built now",
             ["SelectionWindRoseApiController"] = "IWindRoseListManager: WindRoseListManager is left out, no repository reads wind rose data",

@@ -66,7 +66,7 @@ namespace RENBEBEX.BOL.Services.Objects
 
             List<bool> invalidRow = [];
 
-            string variableTypeName = row.ElementAt(10).Value;
+            string variableTypeName = (string)row.ElementAt(10).Value;
             VariableType variableType = VariableType.General;
             // A blank type falls back to General and the row is kept. An unknown type name rejects
             // the row.
@@ -76,11 +76,11 @@ namespace RENBEBEX.BOL.Services.Objects
             invalidRow.Add(!TryParseLessThanMultiplier(row.ElementAt(3), userCulture, existingVariable, log, longName, out lessThanMultiplier));
 
             double? physicalMinimum = null;
-            if (!string.IsNullOrWhiteSpace(row.ElementAt(4).Value))
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(4).Value))
                 invalidRow.Add(!TryParseDouble(row.ElementAt(4), userCulture, log, longName, out physicalMinimum));
 
             double? physicalMaximum = null;
-            if (!string.IsNullOrWhiteSpace(row.ElementAt(5).Value))
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(5).Value))
                 invalidRow.Add(!TryParseDouble(row.ElementAt(5), userCulture, log, longName, out physicalMaximum));
 
             // Equal values also fail this check. The bounds then revert to the existing variable's
@@ -92,7 +92,7 @@ namespace RENBEBEX.BOL.Services.Objects
                 physicalMaximum = existingVariable?.PhysicalMax;
             }
 
-            string colour = row.ElementAt(11).Value;
+            string colour = (string)row.ElementAt(11).Value;
             if (string.IsNullOrWhiteSpace(colour))
                 colour = null;
             else if (!Regex.IsMatch(colour, _colourValidationExpression))
@@ -104,7 +104,7 @@ namespace RENBEBEX.BOL.Services.Objects
             }
 
             int? decimalPlaces = null;
-            if (!string.IsNullOrWhiteSpace(row.ElementAt(7).Value))
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(7).Value))
                 invalidRow.Add(!TryParseInt(row.ElementAt(7), userCulture, log, longName, out decimalPlaces));
 
             bool newVariableWithLongName = existingVariable == null;
@@ -119,7 +119,7 @@ namespace RENBEBEX.BOL.Services.Objects
                 invalidRow.Add(true);
             }
 
-            string shortName = row.ElementAt(2).Value;
+            string shortName = (string)row.ElementAt(2).Value;
             // A blank short name is derived by truncating the long name. Because of this, the
             // length check below can only fail for a short name that was supplied directly.
             if (string.IsNullOrWhiteSpace(shortName))
@@ -133,9 +133,9 @@ namespace RENBEBEX.BOL.Services.Objects
                 invalidRow.Add(true);
             }
 
-            string comment = Truncate(row.ElementAt(8).Value, 1000, log);
-            string casNumber = Truncate(row.ElementAt(9).Value, 100, log);
-            string fieldInstruction = Truncate(row.ElementAt(12).Value, 1000, log);
+            string comment = Truncate((string)row.ElementAt(8).Value, 1000, log);
+            string casNumber = Truncate((string)row.ElementAt(9).Value, 100, log);
+            string fieldInstruction = Truncate((string)row.ElementAt(12).Value, 1000, log);
 
             if (!invalidRow.Any(x => x))
             {
@@ -147,7 +147,7 @@ namespace RENBEBEX.BOL.Services.Objects
                     LessThanMultiplier = lessThanMultiplier,
                     PhysicalMinimum = physicalMinimum,
                     PhysicalMaximum = physicalMaximum,
-                    UnitName = row.ElementAt(6).Value,
+                    UnitName = (string)row.ElementAt(6).Value,
                     DecimalPlaces = decimalPlaces,
                     Comment = comment,
                     CasNumber = casNumber,
@@ -158,7 +158,7 @@ namespace RENBEBEX.BOL.Services.Objects
 
                 foreach (ObjectImportUdfMapping udfColumn in udfColumns)
                 {
-                    string udfValue = row.ElementAt(udfColumn.ColumnIndex).Value;
+                    string udfValue = (string)row.ElementAt(udfColumn.ColumnIndex).Value;
                     if (!string.IsNullOrWhiteSpace(udfValue))
                         udfValue = Truncate(udfValue, 100, log);
 
@@ -176,7 +176,7 @@ namespace RENBEBEX.BOL.Services.Objects
                             string changedPropertyValue = changedProperty.NewValue;
                             // The type's new value is shown through the translation service as a
                             // word. Other fields print their raw value.
-                            if (changedProperty.Field == nameof(Variable.VariableType))
+                            if (changedProperty.Field == nameof(ObjectImportVariable.VariableType))
                                 changedPropertyValue = _translationService.GetTranslation(changedPropertyValue);
 
                             log.AppendLine($"Detected '{_translationService.GetTranslation(changedProperty.Field)}' change to '{changedPropertyValue}'");
@@ -217,9 +217,9 @@ namespace RENBEBEX.BOL.Services.Objects
 
         private bool TryParseInt(ExcelCell cell, CultureInfo userCulture, StringBuilder processLog, string longName, out int? result)
         {
-            string cellValue = cell.Value;
+            string cellValue = (string)cell.Value;
 
-            bool parsed = cell.CellType == RENBEBEX.BOL.Domain.Exports.CellType.String
+            bool parsed = cell.CellType == RENBEBEX.BOL.Domain.Enums.Exports.CellValueType.Text
                 ? int.TryParse(cellValue, userCulture, out int intResult)
                 : int.TryParse(cellValue, CultureInfo.InvariantCulture, out intResult);
 
@@ -236,9 +236,9 @@ namespace RENBEBEX.BOL.Services.Objects
 
         private bool TryParseDouble(ExcelCell cell, CultureInfo userCulture, StringBuilder processLog, string longName, out double? result)
         {
-            string cellValue = cell.Value;
+            string cellValue = (string)cell.Value;
 
-            bool parsed = cell.CellType == RENBEBEX.BOL.Domain.Exports.CellType.String
+            bool parsed = cell.CellType == RENBEBEX.BOL.Domain.Enums.Exports.CellValueType.Text
                 ? double.TryParse(cellValue, userCulture, out double doubleResult)
                 : double.TryParse(cellValue, CultureInfo.InvariantCulture, out doubleResult);
 
@@ -255,7 +255,7 @@ namespace RENBEBEX.BOL.Services.Objects
 
         private bool TryParseLessThanMultiplier(ExcelCell cell, CultureInfo userCulture, Variable existingVariable, StringBuilder processLog, string longName, out double? lessThanMultiplier)
         {
-            if (!string.IsNullOrWhiteSpace(cell.Value))
+            if (!string.IsNullOrWhiteSpace((string)cell.Value))
             {
                 bool parsed = TryParseDouble(cell, userCulture, processLog, longName, out lessThanMultiplier);
                 // An out-of-range value, for example 1.5, falls back to the existing multiplier
