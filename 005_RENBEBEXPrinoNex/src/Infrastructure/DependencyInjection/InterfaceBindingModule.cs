@@ -112,6 +112,16 @@ namespace RENBEBEX.PrinoNex.Infrastructure.DependencyInjection
             };
             Bind<Func<int, IPictureLayerRepository>>().ToConstant(pictureLayerRepositoryAccessor);
 
+            // The dashboard graph widget list (GraphWidgetListGenerator) takes the data widget repository of a database.
+            Func<int, IGetEntity<int, RENBEBEX.DAL.Entities.Dashboards.tblDataWidget>> dataWidgetRepositoryAccessor = (databaseId) =>
+            {
+                return new RENBEBEX.DAL.Repositories.Dashboards.LegacyDataWidgetRepository() { _lazyEntities = new Lazy<DataDBContext>(() => {
+                     var dalManager = Kernel.Get<DalManager>();
+                     return dalManager.MP5DAL(databaseId);
+                   }) };
+            };
+            Bind<Func<int, IGetEntity<int, RENBEBEX.DAL.Entities.Dashboards.tblDataWidget>>>().ToConstant(dataWidgetRepositoryAccessor);
+
 
             // The repository and object log both target the same databaseId passed in.
             Func<int, ISelectionFolderManager> selectionFolderManagerAccessor = (databaseId) =>

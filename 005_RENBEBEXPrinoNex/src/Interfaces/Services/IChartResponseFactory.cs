@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.Charting;
-using RENBEBEX.PrinoNex.Models.Api.Response.Charting;
+using RENBEBEX.PrinoNex.Models.Responses.Charting;
 
 namespace RENBEBEX.PrinoNex.Interfaces.Services {
     public interface IChartResponseFactory {

@@ -1,5 +1,6 @@
 using RENBEBEX.BOL.ClientData.Dashboards.GraphWidget;
 using RENBEBEX.BOL.Domain.Charting;
+using RENBEBEX.PrinoNex.Models.Responses.Charting;
 using System.Collections.Generic;
 using System.Linq;
 
