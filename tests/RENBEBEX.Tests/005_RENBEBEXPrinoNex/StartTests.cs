@@ -40,7 +40,6 @@ namespace RENBEBEX.Tests.Web
         private static readonly Dictionary<string, string> KnownGaps = new()
         {
             ["EmailAutoResponderRecipientApiController"] = "IAutoResponderEmailRecipientRepository: no implementation, and the gateway context has no auto-responder recipient procedures",
-            ["DashboardGraphWidgetApiController"] = "IChartResponseFactory: ChartResponseFactory is still left out (older GraphType names and Api chart responses; no current Polar/Scatter/Seasonal/CrossSection case); IGraphWidgetListGenerator is built now",
             ["SelectionWindRoseApiController"] = "IWindRoseListManager: WindRoseListManager is left out, no repository reads wind rose data",
             ["SystemStatusApiController"] = "WindowsIdentity.GetCurrent() (SystemCheckExcelDirectory): Windows is a host these machines lack",
         };
