@@ -90,6 +90,7 @@ namespace RENBEBEX.DAL
         public DbSet<ScatterDataPointResult> ScatterDataPoint { get; set; }
         public DbSet<SeasonalDataPointResult> SeasonalDataPoint { get; set; }
         public DbSet<CrossSectionDataPointResult> CrossSectionDataPoint { get; set; }
+        public DbSet<SprocResults.usp_Graphing_WindRose_DataPoint_Result> WindRoseDataPoint { get; set; }
 
         public IEnumerable<usp_Graphing_FilteredDataPoints_Summary_Json_Result> GraphingFilteredDataPointsSummaryJson(int selectionId, DateTime? dtFrom,
             DateTime? dtTo, string? sSamplePointIDs, string? sVariableIDs, string? dataSourceIds, string? siteIds, string? summaryFunction,
@@ -235,6 +236,30 @@ namespace RENBEBEX.DAL
             return GraphingPolarDataPoint.FromSqlRaw("dbo.usp_Graphing_Polar_DataPoints @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12",
                 selectionId, from, to, samplePointId, variableId, windDirectionSamplePointId, windDirectionVariableId, minRange, maxRange, 
                 segments, matchByTime, matchByDataSource, matchBySampleType).ToList();
+        }
+
+        /// <summary>
+        /// One row per wind speed band, its points pre-serialized in JSONData. The values go in the
+        /// polar procedure's order (selection, dates, sample point, the two variables, speed range,
+        /// segments); one sample point gives both the speed and the direction.
+        /// </summary>
+        public IEnumerable<SprocResults.usp_Graphing_WindRose_DataPoint_Result> usp_Graphing_WindRose_DataPoint(int selectionId, DateTime? dtFrom, DateTime? dtTo,
+            int samplePointId, int windSpeedVariableId, int windDirectionVariableId, decimal minSpeed, decimal maxSpeed, int segments)
+        {
+            SqlParameter pSelectionId = CreateSqlParameter("SelectionID", selectionId);
+            SqlParameter pDateFrom = CreateSqlParameter("dtFrom", dtFrom, SqlDbType.DateTime);
+            SqlParameter pDateTo = CreateSqlParameter("dtTo", dtTo, SqlDbType.DateTime);
+            SqlParameter pSamplePointId = CreateSqlParameter("lSamplePointID", samplePointId);
+            SqlParameter pWindSpeedVariableId = CreateSqlParameter("lWindSpeedVariableID", windSpeedVariableId);
+            SqlParameter pWindDirectionVariableId = CreateSqlParameter("lWindDirectionVariableID", windDirectionVariableId);
+            SqlParameter pMinSpeed = CreateSqlParameter("dMinSpeed", minSpeed);
+            SqlParameter pMaxSpeed = CreateSqlParameter("dMaxSpeed", maxSpeed);
+            SqlParameter pSegments = CreateSqlParameter("lSegments", segments);
+
+            return WindRoseDataPoint.FromSqlRaw(
+                "dbo.usp_Graphing_WindRose_DataPoint @SelectionID, @dtFrom, @dtTo, @lSamplePointID, @lWindSpeedVariableID, @lWindDirectionVariableID, @dMinSpeed, @dMaxSpeed, @lSegments",
+                pSelectionId, pDateFrom, pDateTo, pSamplePointId, pWindSpeedVariableId, pWindDirectionVariableId, pMinSpeed, pMaxSpeed, pSegments
+            ).ToList();
         }
 
         public IEnumerable<SeasonalDataPointResult> SeasonalPlotDataPoints(int selectionId, DateTime? from, DateTime? to, string culture,

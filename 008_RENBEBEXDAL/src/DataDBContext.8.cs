@@ -195,6 +195,7 @@ namespace RENBEBEX.DAL
             modelBuilder.Entity<ScatterDataPointResult>().HasNoKey();
             modelBuilder.Entity<SeasonalDataPointResult>().HasNoKey();
             modelBuilder.Entity<CrossSectionDataPointResult>().HasNoKey();
+            modelBuilder.Entity<SprocResults.usp_Graphing_WindRose_DataPoint_Result>().HasNoKey();
             modelBuilder.Entity<DataWidgetThresholdRulesResult>().HasNoKey();
         }
         

@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using RENBEBEX.BOL.Domain;
 using System.Linq;
 using System.Threading.Tasks;
+using WindRoseChartSettings = RENBEBEX.BOL.Domain.Charting.WindRoseChartSettings;
 
 namespace RENBEBEX.DAL.Repositories.Charting
 {
@@ -317,6 +318,90 @@ namespace RENBEBEX.DAL.Repositories.Charting
                                             VariableMaxValue = x.VariableMax,
                                             VariableMinValue = x.VariableMin
                                         }));
+        }
+
+        /// <summary>
+        /// Returns wind rose points, one per wind speed band. Segment count and speed range are
+        /// passed to the procedure, which does the binning, as for the polar chart.
+        /// </summary>
+        public Task<IEnumerable<WindRoseDataPoint>> GetWindRoseDataAsync(WindRoseChartSettings settings)
+        {
+            return AsyncHelper.Async(() => Context.usp_Graphing_WindRose_DataPoint(settings.SelectionId,
+                                                                                   settings.StartDate,
+                                                                                   settings.EndDate,
+                                                                                   settings.SamplePointId,
+                                                                                   settings.WindSpeedVariableId,
+                                                                                   settings.WindDirectionVariableId,
+                                                                                   settings.MinSpeed,
+                                                                                   settings.MaxSpeed,
+                                                                                   settings.NumberOfSegments)
+                                        .Select(x => new WindRoseDataPoint
+                                        {
+                                            Data = x.JSONData,
+                                            DecimalPlaces = x.DecimalPlaces,
+                                            MaxSpeed = x.WindSpeedMax,
+                                            MinSpeed = x.WindSpeedMin
+                                        }));
+        }
+
+        /// <summary>
+        /// Returns one page of the data behind a wind rose: the filtered data points of its sample
+        /// point and its wind speed and direction variables at its site, read as the line chart
+        /// list reads them, with no secondary axis.
+        /// </summary>
+        public Task<PagedResult<DataListItem>> GetWindRoseDataListPageAsync(WindRoseChartSettings settings, int pageNumber, int pageSize, string sortColumn, string sortDirection)
+        {
+            return AsyncHelper.Async(() =>
+            {
+                // Set during the projection below, and read only after ToList has run, because
+                // Page comes first in the initializer.
+                Int64 totalRows = 0;
+
+                return new PagedResult<DataListItem>
+                {
+                    Page = Context.usp_Graphing_FilteredDataPoints(
+                                settings.SelectionId,
+                                settings.StartDate,
+                                settings.EndDate,
+                                settings.SamplePointId.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                string.Join(",", settings.WindSpeedVariableId, settings.WindDirectionVariableId),
+                                string.Empty,
+                                settings.SiteId.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                sortColumn,
+                                sortDirection,
+                                pageNumber,
+                                pageSize,
+                                null,
+                                null,
+                                CurrentCultureName)
+                            .Select(x =>
+                            {
+                                totalRows = x.TotalRows ?? 0;
+
+                                return new DataListItem
+                                {
+                                    DataId = x.lDataID ?? 0,
+                                    LabRef = x.sLabRef,
+                                    NumericValue = x.dValue,
+                                    RecordedDate = x.dtDate ?? default,
+                                    SampleComment = x.sComment,
+                                    SamplePointId = x.lSamplePointID ?? 0,
+                                    SamplePointName = x.SamplePointName,
+                                    SampleRef = x.sSampleRef,
+                                    SampleType = x.sSampleType,
+                                    Site = x.SiteName,
+                                    Source = x.SourceName,
+                                    SourceId = x.lSourceID ?? 0,
+                                    Tag = x.sTag,
+                                    Text = x.sText,
+                                    VariableFullName = x.VariableName,
+                                    VariableId = x.lVariableID ?? 0
+                                };
+                            })
+                            .ToList(),
+                    TotalRows = totalRows
+                };
+            });
         }
 
         /// <summary>

@@ -44,7 +44,6 @@ namespace RENBEBEX.Tests.Web
             ["ObjectImportApiController"] = "IObjectImportFileService: no implementation stands anywhere; the two parsing services it would use are left out (older ExcelCell)",
             ["EmailAutoResponderRecipientApiController"] = "IAutoResponderEmailRecipientRepository: no implementation, and the gateway context has no auto-responder recipient procedures",
             ["DashboardGraphWidgetApiController"] = "IChartResponseFactory: ChartResponseFactory is still left out (older GraphType names and Api chart responses; no current Polar/Scatter/Seasonal/CrossSection case); IGraphWidgetListGenerator is built now",
-            ["SelectionWindRoseApiController"] = "IWindRoseListManager: WindRoseListManager is left out, no repository reads wind rose data",
             ["SystemStatusApiController"] = "WindowsIdentity.GetCurrent() (SystemCheckExcelDirectory): Windows is a host these machines lack",
         };
 

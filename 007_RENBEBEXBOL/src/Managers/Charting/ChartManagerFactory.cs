@@ -7,6 +7,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Charting.PieCharts;
 using RENBEBEX.BOL.Interfaces.Managers.Charting.PolarCharts;
 using RENBEBEX.BOL.Interfaces.Managers.Charting.ScatterCharts;
 using RENBEBEX.BOL.Interfaces.Managers.Charting.SeasonalCharts;
+using RENBEBEX.BOL.Interfaces.Managers.Charting.WindRoseCharts;
 using System;
 using RENBEBEX.BOL.Domain.Enums.Graphing;
 
@@ -26,9 +27,11 @@ namespace RENBEBEX.BOL.Managers.Charting
         private readonly IScatterChartManager _scatterChartManager;
         private readonly ISeasonalChartManager _seasonalChartManager;
         private readonly ICrossSectionChartManager _crossSectionChartManager;
+        private readonly IWindRoseChartManager _windRoseChartManager;
         private readonly ILineListManager _lineListManager;
         private readonly IComboListManager _comboListManager;
         private readonly IScatterListManager _scatterListManager;
+        private readonly IWindRoseListManager _windRoseListManager;
 
         public ChartManagerFactory(
             ILineChartManager lineChartManager,
@@ -39,9 +42,11 @@ namespace RENBEBEX.BOL.Managers.Charting
             IScatterChartManager scatterChartManager,
             ISeasonalChartManager seasonalChartManager,
             ICrossSectionChartManager crossSectionChartManager,
+            IWindRoseChartManager windRoseChartManager,
             ILineListManager lineListManager,
             IComboListManager comboListManager,
-            IScatterListManager scatterListManager)
+            IScatterListManager scatterListManager,
+            IWindRoseListManager windRoseListManager)
         {
             _lineChartManager = lineChartManager;
             _barChartManager = barChartManager;
@@ -51,9 +56,11 @@ namespace RENBEBEX.BOL.Managers.Charting
             _scatterChartManager = scatterChartManager;
             _seasonalChartManager = seasonalChartManager;
             _crossSectionChartManager = crossSectionChartManager;
+            _windRoseChartManager = windRoseChartManager;
             _lineListManager = lineListManager;
             _comboListManager = comboListManager;
             _scatterListManager = scatterListManager;
+            _windRoseListManager = windRoseListManager;
         }
 
         /// <summary>
@@ -80,6 +87,8 @@ namespace RENBEBEX.BOL.Managers.Charting
                     return _seasonalChartManager;
                 case GraphType.CrossSection:
                     return _crossSectionChartManager;
+                case GraphType.WindRose:
+                    return _windRoseChartManager;
                 // Gauge and any unmapped value throw NotImplementedException, so adding a
                 // GraphType needs a matching case here before it can be generated.
                 case GraphType.Gauge:
@@ -102,6 +111,8 @@ namespace RENBEBEX.BOL.Managers.Charting
                     return _comboListManager;
                 case GraphType.Scatter:
                     return _scatterListManager;
+                case GraphType.WindRose:
+                    return _windRoseListManager;
                 default:
                     throw new NotImplementedException();
             }

@@ -6,11 +6,13 @@ using RENBEBEX.BOL.Interfaces.Managers.Charting;
 using RENBEBEX.BOL.Interfaces.Managers.Charting.WindRoseCharts;
 using RENBEBEX.BOL.Interfaces.Managers.Selections;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Charting;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Dashboards;
 using Newtonsoft.Json;
 using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using WindRoseChartSettings = RENBEBEX.BOL.Domain.Charting.WindRoseChartSettings;
 
 namespace RENBEBEX.BOL.Managers.Charting
 {
@@ -23,7 +25,7 @@ namespace RENBEBEX.BOL.Managers.Charting
 
         #region Fields
         private readonly System.Func<int, IDataWidgetWindRoseRepository> _dataWidgetWindRoseRepositoryFactory;
-        private readonly System.Func<int, IGetEntity<int, RENBEBEX.DAL.tblDataWidget>> _getDataWidgetFactory;
+        private readonly System.Func<int, IDataWidgetRepository> _getDataWidgetFactory;
         private readonly System.Func<int, IChartingDataRepository> _chartingDataRepositoryFactory;
         private readonly IChartTitleHelper _chartTitleHelper;
         private readonly ITranslationService _translationService;
@@ -33,7 +35,7 @@ namespace RENBEBEX.BOL.Managers.Charting
         #region Constructor(s)
         public WindRoseChartManager(
             System.Func<int, IDataWidgetWindRoseRepository> dataWidgetWindRoseRepositoryFactory,
-            System.Func<int, IGetEntity<int, RENBEBEX.DAL.tblDataWidget>> getDataWidgetFactory,
+            System.Func<int, IDataWidgetRepository> getDataWidgetFactory,
             System.Func<int, IChartingDataRepository> chartingDataRepositoryFactory,
             ISelectionDateRangeManager selectionDateRangeManager,
             IChartTitleHelper chartTitleHelper,
@@ -128,7 +130,7 @@ namespace RENBEBEX.BOL.Managers.Charting
         {
             // A missing database or data widget id becomes 0 through GetValueOrDefault.
             var databaseId = dashboardWidget.DatabaseId.GetValueOrDefault();
-            var dataWidget = _getDataWidgetFactory(databaseId).Get(dashboardWidget.DataWidgetId.GetValueOrDefault());
+            var dataWidget = await _getDataWidgetFactory(databaseId).GetAsync(dashboardWidget.DataWidgetId.GetValueOrDefault()).ConfigureAwait(false);
             WindRoseChartSettings roseSettings = null;
             if (dataWidget != null)
             {
@@ -140,13 +142,13 @@ namespace RENBEBEX.BOL.Managers.Charting
                     DatabaseId = databaseId,
                     GraphSubType = graphSettings.SubType,
                     GraphType = graphSettings.ChartType,
-                    SelectionId = dataWidget.lSelectionID,
-                    SiteId = int.Parse(dataWidget.sSites, CultureInfo.InvariantCulture)
+                    SelectionId = dataWidget.SelectionID,
+                    SiteId = int.Parse(dataWidget.Sites, CultureInfo.InvariantCulture)
                 };
                 var dataWidgetWindRoseRepository = _dataWidgetWindRoseRepositoryFactory(databaseId);
                 // The wind rose details are taken by the data widget's own id; a null result would
                 // throw on the assignments below.
-                var roseDetails = await dataWidgetWindRoseRepository.GetAsync(dataWidget.lWidgetID).ConfigureAwait(false);
+                var roseDetails = await dataWidgetWindRoseRepository.GetAsync(dataWidget.Id).ConfigureAwait(false);
                 roseSettings.MaxSpeed = roseDetails.MaxSpeed;
                 roseSettings.MinSpeed = roseDetails.MinSpeed;
                 roseSettings.NumberOfSegments = roseDetails.NumberOfSegments;

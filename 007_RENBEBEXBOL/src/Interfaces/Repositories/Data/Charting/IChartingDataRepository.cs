@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Domain.Data;
 using RENBEBEX.BOL.Domain.Graphing;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using WindRoseChartSettings = RENBEBEX.BOL.Domain.Charting.WindRoseChartSettings;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Charting
 {
@@ -54,5 +55,12 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Charting
         Task<IEnumerable<SummaryChartDataPoint>> GetTimeSeriesSummaryDataAsync(SummaryChartSettings settings);
 
         Task<IEnumerable<ICollection<object>>> GetDataAsync(SeasonalChartSettings settings, int selectionId, int startRow, int maxRows);
+
+        /// <summary>
+        /// One point per wind speed band, each with its series data string.
+        /// </summary>
+        Task<IEnumerable<WindRoseDataPoint>> GetWindRoseDataAsync(WindRoseChartSettings settings);
+
+        Task<PagedResult<DataListItem>> GetWindRoseDataListPageAsync(WindRoseChartSettings settings, int pageNumber, int pageSize, string sortColumn, string sortDirection);
     }
 }

@@ -1,0 +1,5 @@
+namespace RENBEBEX.BOL.Interfaces.Managers.Charting.WindRoseCharts;
+
+public interface IWindRoseChartManager : IChartManager
+{
+}
