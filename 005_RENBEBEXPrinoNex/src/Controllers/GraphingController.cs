@@ -1,5 +1,5 @@
 using RENBEBEX.BOL;
-using RENBEBEX.BOL.Attributes.Parameterization;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Options;
 using RENBEBEX.BOL.Domain.Selections;
@@ -12,10 +12,8 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.Controllers.Managers;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.PrinoNex.Models.ViewModels.Graphing;
-using RENBEBEX.PrinoNex.UI.Factories;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Newtonsoft.Json;
@@ -158,9 +156,9 @@ namespace RENBEBEX.PrinoNex.Controllers
 
                 case GraphInputType.WindRose:
                     partialName = "_WindRoseInputs";
-                    ViewBag.DefaultSegments = options.DefaultWindRoseSegments;
-                    ViewBag.DefaultMinSpeed = options.WindRoseSpeedMin;
-                    ViewBag.DefaultMaxSpeed = options.WindRoseSpeedMax;
+                    ViewBag.DefaultSegments = options.DefaultPolarSegments;
+                    ViewBag.DefaultMinSpeed = options.PolarVariableMin;
+                    ViewBag.DefaultMaxSpeed = options.PolarVariableMax;
                     break;
 
                 case GraphInputType.Combo:

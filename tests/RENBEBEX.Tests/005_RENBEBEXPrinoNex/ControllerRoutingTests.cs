@@ -86,6 +86,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/ManualDataEntry")]                                // manual data entry page
         [InlineData("/CustomiseSite")]                                  // site customisation page
         [InlineData("/DataAnalysis")]                                   // data analysis page (FeatureAuthorize)
+        [InlineData("/graphing/7/3")]                                   // graphing inputs page (FeatureAuthorize)
         public async Task AnonymousPageCall_IsSentToSignIn(string path)
         {
             HttpResponseMessage response = await GetAnonymousAsync(path);

@@ -17,7 +17,7 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.Graphing
 
         public bool HasDashboardFeature { get; set; }
         public int DatabaseId { get; set; }
-        public SelectionSummary SelectionDetails { get; set; }
+        public SelectionDetails SelectionDetails { get; set; }
         public GatewayUser User { get; set; }
     }
 }
