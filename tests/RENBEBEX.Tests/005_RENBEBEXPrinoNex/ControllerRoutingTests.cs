@@ -88,6 +88,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/CustomiseSite")]                                  // site customisation page
         [InlineData("/DataAnalysis")]                                   // data analysis page (FeatureAuthorize)
         [InlineData("/5/selection/7/exports/3")]                        // selection export download (ObjectAuthorize)
+        [InlineData("/graphing/7/3")]                                   // graphing inputs page (FeatureAuthorize)
         public async Task AnonymousPageCall_IsSentToSignIn(string path)
         {
             HttpResponseMessage response = await GetAnonymousAsync(path);
