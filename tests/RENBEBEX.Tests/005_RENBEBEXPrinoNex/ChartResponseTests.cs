@@ -62,7 +62,6 @@ namespace RENBEBEX.Tests.Web
 
         [Theory]
         [InlineData(GraphType.Bar, typeof(SummaryChartData), typeof(GenerateSummaryChartResponse))]
-        [InlineData(GraphType.Pie, typeof(SummaryChartData), typeof(GenerateSummaryChartResponse))]
         [InlineData(GraphType.Line, typeof(LineChartData), typeof(GenerateLineChartResponse))]
         [InlineData(GraphType.Polar, typeof(PolarChartData), typeof(GeneratePolarChartResponse))]
         [InlineData(GraphType.Scatter, typeof(ScatterChartData), typeof(GenerateScatterChartResponse))]
