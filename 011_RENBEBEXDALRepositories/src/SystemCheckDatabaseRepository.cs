@@ -1,5 +1,5 @@
 using Microsoft.Data.SqlClient;
-using RENBEBEX.BOL.Domain.Enums.System;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using RENBEBEX.BOL.Domain.System;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using System;

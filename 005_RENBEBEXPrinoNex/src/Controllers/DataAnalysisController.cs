@@ -8,7 +8,6 @@ using BOL.Domain.Enums.Security;
 using BOL.Domain.Security;
 using BOL.Domain.Selections;
 using BOL.Domain.Users;
-using BOL.Enums;
 using BOL.Exceptions;
 using BOL.Interfaces;
 using BOL.Interfaces.Managers.Security;

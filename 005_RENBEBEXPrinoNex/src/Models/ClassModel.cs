@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using RENBEBEX.BOL.ClientData.ActionCenter;
 using Microsoft.AspNetCore.Mvc.Rendering;
+using RENBEBEX.BOL.Domain.Enums.ActionCentre;
 
 namespace RENBEBEX.PrinoNex.Models
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using RENBEBEX.BOL.ClientData.ActionCenter;
+using RENBEBEX.BOL.Domain.Enums.ActionCentre;
 
 namespace RENBEBEX.PrinoNex.Models
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BOL.Enums;
 
 namespace RENBEBEX.PrinoNex.Models
 {

@@ -2,6 +2,7 @@ using RENBEBEX.BOL.Enums;
 using RENBEBEX.DAL.Gateway;
 using System.Linq;
 using RENBEBEX.DAL.Gateway.Entities.Upgrades;
+using RENBEBEX.BOL.Domain.Enums.Upgrades;
 
 namespace RENBEBEX.BOL.EF_Repositories
 {

@@ -4,6 +4,7 @@ using RENBEBEX.BOL.ClientData.Dashboards;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.DAL.Gateway;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.EF_Repositories
 {

@@ -1,4 +1,4 @@
-using BOL.Enums;
+using RENBEBEX.BOL.Domain.Enums.Emails;
 
 namespace RENBEBEX.BOL.Interfaces
 {

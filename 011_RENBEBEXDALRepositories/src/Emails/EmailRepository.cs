@@ -16,6 +16,7 @@ namespace RENBEBEX.DAL.Repositories.Emails
     using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
+    using RENBEBEX.BOL.Domain.Enums.Emails;
 
     /// <summary>
     /// Provides methods for managing email data.

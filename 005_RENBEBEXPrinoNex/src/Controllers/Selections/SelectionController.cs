@@ -12,6 +12,7 @@ using Microsoft.AspNetCore.Http.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using System.Globalization;
 using System.Net;
+using RENBEBEX.BOL.Domain.Exports;
 using ExportParameterType = RENBEBEX.BOL.Domain.Exports.ExportParameterType;
 
 namespace RENBEBEX.PrinoNex.Controllers.Selections;

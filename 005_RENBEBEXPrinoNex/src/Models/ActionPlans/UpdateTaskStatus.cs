@@ -1,4 +1,5 @@
 using RENBEBEX.BOL.ClientData.ActionCenter;
+using RENBEBEX.BOL.Domain.Enums.ActionCentre;
 
 namespace RENBEBEX.PrinoNex.Models.ActionPlans
 {

@@ -1,4 +1,5 @@
 using RENBEBEX.BOL.Enums;
+using RENBEBEX.BOL.Domain.Enums.Calculations;
 
 namespace RENBEBEX.BOL.Domain.Calculations;
 

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using RENBEBEX.BOL.Domain.Documents;
 using RENBEBEX.BOL.Enums;
 using Document = RENBEBEX.BOL.Domain.Documents.Document;
-using RENBEBEX.BOL.Domain.Enums.System;
+using RENBEBEX.BOL.Domain.Enums.Obligations;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 
 namespace RENBEBEX.BOL.Domain.Obligations
 {

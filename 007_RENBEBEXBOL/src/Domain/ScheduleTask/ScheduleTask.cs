@@ -5,6 +5,8 @@ using RENBEBEX.BOL.Domain.Enums.ScheduledTask;
 using RENBEBEX.BOL.Domain.Enums.Reporting;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Enums;
+using RENBEBEX.BOL.Domain.Enums.ScheduledTasks;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.BOL.Domain.ScheduleTask
 {

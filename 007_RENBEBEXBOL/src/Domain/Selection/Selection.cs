@@ -1,6 +1,6 @@
 using System;
 
-using RENBEBEX.BOL.Domain.Enums.Selection;
+using RENBEBEX.BOL.Domain.Enums.Selections;
 
 namespace RENBEBEX.BOL.Domain.Selection
 {

@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Enums.System;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 
 namespace RENBEBEX.BOL.Domain.System
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using RENBEBEX.BOL.Domain.Enums.System;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 
 namespace RENBEBEX.BOL.Domain.UserDefinedFields
 {

@@ -1,5 +1,6 @@
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.BOL.Domain.Enums.Users;
+using RENBEBEX.BOL.Domain.Enums.Options;
 
 namespace RENBEBEX.BOL.Domain.Users
 {

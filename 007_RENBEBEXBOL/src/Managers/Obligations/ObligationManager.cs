@@ -199,7 +199,7 @@ namespace RENBEBEX.BOL.Managers.Obligations
                 IssuingBodyId = obligation.IssuingBodyId,
                 IssuingBodyName = obligation.IssuingBodyName,
                 Comment = obligation.Comment,
-                ComplianceStatus = (BOL.Enums.ObligationComplianceStatus)complianceStatus,
+                ComplianceStatus = (BOL.Domain.Enums.Obligations.ObligationComplianceStatus)complianceStatus,
                 Deleted = obligation.Deleted,
                 StatusId = obligation.StatusId,
                 LastUserUpdatedId = obligation.UpdateUserId,
@@ -217,7 +217,7 @@ namespace RENBEBEX.BOL.Managers.Obligations
                 row.ConditionId = condition.Id;
                 row.ConditionName = condition.Name;
                 row.ConditionComment = condition.Comment;
-                row.ConditionStatus = (Domain.Enums.System.StatusState)condition.Status;
+                row.ConditionStatus = (Domain.Enums.Infrastructure.StatusState)condition.Status;
                 row.ConditionTypeId = condition.TypeId;
                 row.ConditionSelectionId = condition.SelectionId;
                 row.ConditionResponsibleContact = condition.ResponsibleContact;

@@ -1,6 +1,6 @@
 using RENBEBEX.BOL.Domain.Enums.ScheduledTasks;
 using RENBEBEX.BOL.Domain.Enums.Reporting;
-using RENBEBEX.BOL.Domain.Enums.System;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Enums.Obligation;
+using RENBEBEX.BOL.Domain.Enums.Obligations;
 
 namespace RENBEBEX.BOL.Domain.Dashboard.ObligationStatusWidget
 {

@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Exports;
 namespace RENBEBEX.BOL.Domain.Enums.Exports;
 
 /// <summary>

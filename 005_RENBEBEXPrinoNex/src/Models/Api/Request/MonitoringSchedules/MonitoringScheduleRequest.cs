@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.Enums.MonitoringSchedules;
-using RENBEBEX.BOL.Domain.Enums.System;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.MonitoringSchedules;
 

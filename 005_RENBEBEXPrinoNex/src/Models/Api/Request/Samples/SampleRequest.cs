@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Domain.Enums.System;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,5 @@
 using RENBEBEX.BOL.Enums;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Documents
 {

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using RENBEBEX.DAL.Entities.Emails;
+using RENBEBEX.BOL.Domain.Enums.Emails;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Emails
 {
