@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.ClientData;
-using RENBEBEX.BOL.ClientData.Dashboard;
+using RENBEBEX.BOL.ClientData.Dashboards;
 using RENBEBEX.BOL.ClientData.Dashboard.GraphWidget;
+using RENBEBEX.BOL.ClientData.Dashboards.GraphWidget;
 
 namespace RENBEBEX.BOL.Interfaces {
     public interface IGraphManager {

@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Batches;
 namespace RENBEBEX.BOL.Domain.Batch
 {
     /// <summary>

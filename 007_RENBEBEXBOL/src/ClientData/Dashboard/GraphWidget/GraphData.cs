@@ -1,5 +1,6 @@
 using RENBEBEX.BOL.Domain.Enums.Graphing;
 using System.Collections.Generic;
+using RENBEBEX.BOL.ClientData.Dashboards.GraphWidget;
 
 namespace RENBEBEX.BOL.ClientData.Dashboard.GraphWidget
 {

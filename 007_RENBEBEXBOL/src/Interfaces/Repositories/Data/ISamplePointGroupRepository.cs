@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using RENBEBEX.BOL.Domain.SamplePointGroup;
+using RENBEBEX.BOL.Domain.SamplePointGroups;
 using RENBEBEX.BOL.Domain.Users;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data;

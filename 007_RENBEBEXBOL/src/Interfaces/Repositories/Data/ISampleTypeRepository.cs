@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.ClientData.SitesSamplePoints;
-using RENBEBEX.BOL.Domain.SampleType;
+using RENBEBEX.BOL.Domain.SampleTypes;
 using RENBEBEX.BOL.Domain.Users;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -17,7 +17,7 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data
         /// </summary>
         Task<IEnumerable<ClientData.SitesSamplePoints.SampleType>> GetAllAsync();
 
-        Task<List<BOL.Domain.SampleType.SampleType>> GetSampleTypesAsync();
+        Task<List<BOL.Domain.SampleTypes.SampleType>> GetSampleTypesAsync();
 
         Task<IEnumerable<KeyValuePair<int, string>>> GetForUserAsync(UserPrincipalities userPrincipalities);
 
@@ -42,6 +42,6 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data
         /// <summary>
         /// Loads one sample type together with its data for the given visit.
         /// </summary>
-        Task<BOL.Domain.SampleType.SampleType> GetWithVisitDataAsync(int id, int visitId);
+        Task<BOL.Domain.SampleTypes.SampleType> GetWithVisitDataAsync(int id, int visitId);
     }
 }

@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Threshold;
+using RENBEBEX.BOL.Domain.Thresholds;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

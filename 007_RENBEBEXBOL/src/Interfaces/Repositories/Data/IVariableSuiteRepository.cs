@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Domain.Variables;
 using RENBEBEX.BOL.Domain.VariableSuite;
+using RENBEBEX.BOL.Domain.VariableSuites;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data
 {

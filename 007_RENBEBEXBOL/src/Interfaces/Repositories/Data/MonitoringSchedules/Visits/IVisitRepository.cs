@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.Domain.MonitoringSchedules.Visits;
-using RENBEBEX.BOL.Domain.Threshold;
+using RENBEBEX.BOL.Domain.Thresholds;
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
 
