@@ -2,7 +2,6 @@ using RENBEBEX.BOL.Enums;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using System;
 using System.Linq;
-using RENBEBEX.BOL.Domain.Enums.Security;
 
 namespace RENBEBEX.DAL.Repositories
 {

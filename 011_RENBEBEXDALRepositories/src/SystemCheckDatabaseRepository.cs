@@ -1,9 +1,10 @@
 using Microsoft.Data.SqlClient;
 using RENBEBEX.BOL.Domain.Enums.Infrastructure;
-using RENBEBEX.BOL.Domain.System;
+using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using System;
 using System.Globalization;
+using RENBEBEX.BOL.Domain.Databases;
 
 namespace RENBEBEX.DAL.Repositories
 {

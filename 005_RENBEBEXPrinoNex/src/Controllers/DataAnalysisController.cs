@@ -17,6 +17,7 @@ using BOL.Interfaces.Repositories.Data;
 using BOL.Interfaces.Repositories.Data.Security;
 using BOL.Interfaces.Repositories.Data.Selections;
 using BOL.Interfaces.Repositories.Gateway;
+using BOL.Interfaces.Services.Translations;
 using Interfaces.Services.Selections;
 using Microsoft.AspNetCore.Mvc;
 using Models.ViewModels.DataAnalysis;

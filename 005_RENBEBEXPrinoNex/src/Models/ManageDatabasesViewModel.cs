@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-using RENBEBEX.BOL.Domain.System;
+using RENBEBEX.BOL.Domain.Databases;
 
 namespace RENBEBEX.PrinoNex.Models
 {

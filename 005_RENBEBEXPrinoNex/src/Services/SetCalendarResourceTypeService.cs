@@ -4,6 +4,7 @@ using RENBEBEX.BOL;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.PrinoNex.Models.Api.Response.Calendar;
+using RENBEBEX.BOL.Interfaces.Services.Translations;
 
 namespace RENBEBEX.PrinoNex.Services
 {

@@ -9,7 +9,7 @@ namespace RENBEBEX.BOL.EF_Repositories
     /// Base for repositories over DataDBContext. MP5DB creates the context on first access and
     /// reuses it for the repository's lifetime.
     /// </summary>
-    public class baseMP5DBRepository : Interfaces.IMP5DatabaseRepository, IDisposable
+    public class baseMP5DBRepository : Interfaces.Repositories.Data.IMP5DatabaseRepository, IDisposable
     {
         [Inject] public Lazy<DataDBContext> _lazyEntities { get; set; }
         public DataDBContext MP5DB { get { return _lazyEntities.Value; } }

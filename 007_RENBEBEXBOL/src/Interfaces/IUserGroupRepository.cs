@@ -3,6 +3,7 @@ using RENBEBEX.BOL.List_Classes;
 using RENBEBEX.DAL.Gateway;
 using System;
 using System.Collections.Generic;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
 
 namespace RENBEBEX.BOL.Interfaces {
     /// <summary>

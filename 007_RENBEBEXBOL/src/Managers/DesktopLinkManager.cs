@@ -4,7 +4,6 @@ using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using System.Web;
-using RENBEBEX.BOL.Domain.Enums.Security;
 using IDatabaseRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.IDatabaseRepository;
 namespace RENBEBEX.BOL.Managers
 {

@@ -11,6 +11,7 @@ using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.MonitoringSchedules;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules.Visits;
+using RENBEBEX.BOL.Interfaces.Services.Translations;
 using IVisitRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules.Visits.IVisitRepository;
 
 namespace RENBEBEX.BOL.Managers

@@ -1,6 +1,7 @@
 using System.Security.Cryptography;
 using System.Text;
 using RENBEBEX.BOL.Interfaces.Managers;
+using RENBEBEX.BOL.Interfaces.Managers.Infrastructure;
 
 namespace RENBEBEX.BOL.Managers
 {

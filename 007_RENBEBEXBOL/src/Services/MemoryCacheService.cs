@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.BOL.Interfaces.Services;
 using System.Runtime.Caching;
+using RENBEBEX.BOL.Interfaces.Services.Infrastructure;
 namespace RENBEBEX.BOL.Services
 {
     public class MemoryCacheService : IMemoryCacheService

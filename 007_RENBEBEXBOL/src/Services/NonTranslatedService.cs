@@ -1,5 +1,6 @@
 using RENBEBEX.BOL.Interfaces;
 using System.Globalization;
+using RENBEBEX.BOL.Interfaces.Services.Translations;
 
 namespace RENBEBEX.BOL.Services
 {

@@ -6,6 +6,7 @@ using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.DTOs;
 using Microsoft.AspNetCore.Mvc;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Interfaces.Managers.Objects;
 
 #nullable enable
 

@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.System;
+using RENBEBEX.BOL.Domain.Infrastructure;
 
 namespace RENBEBEX.PrinoNex.Interfaces.Services
 {

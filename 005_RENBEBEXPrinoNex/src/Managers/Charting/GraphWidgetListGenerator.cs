@@ -13,6 +13,7 @@ using RENBEBEX.PrinoNex.Models.Api.Response.Data;
 using System.Collections.Generic;
 using RENBEBEX.BOL.Interfaces.Services;
 using RENBEBEX.DAL.Entities.Dashboards;
+using RENBEBEX.BOL.Interfaces.Services.Tables;
 
 namespace RENBEBEX.PrinoNex.Managers.Charting
 {

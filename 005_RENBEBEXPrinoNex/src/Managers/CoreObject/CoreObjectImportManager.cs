@@ -11,6 +11,7 @@ using RENBEBEX.BOL.Models;
 using RENBEBEX.PrinoNex.Interfaces.Managers.CoreObject;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Language;
 using Microsoft.AspNetCore.Http;
+using RENBEBEX.BOL.Interfaces.Services.Translations;
 
 namespace RENBEBEX.PrinoNex.Managers.CoreObject
 {

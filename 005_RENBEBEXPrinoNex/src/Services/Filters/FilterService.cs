@@ -12,6 +12,7 @@ using RENBEBEX.PrinoNex.Domain.Enums.Infrastructure;
 using RENBEBEX.PrinoNex.Domain.Obligations;
 using RENBEBEX.PrinoNex.Interfaces.Services.Filters;
 using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
+using RENBEBEX.BOL.Interfaces.Services.Infrastructure;
 
 namespace RENBEBEX.PrinoNex.Services.Filters
 {

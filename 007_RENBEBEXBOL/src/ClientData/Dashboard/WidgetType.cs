@@ -28,7 +28,7 @@ namespace RENBEBEX.BOL.ClientData.Dashboard
 
         public string Name { get; set; }
 
-        public BOL.Domain.Enums.Objects.Status Status { get; set; }
+        public BOL.Enums.Status Status { get; set; }
 
         public int DefaultUpdateFrequencyInMinutes { get; set; }
 

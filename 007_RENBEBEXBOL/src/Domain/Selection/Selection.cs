@@ -1,6 +1,6 @@
 using System;
 
-using RENBEBEX.BOL.Domain.Enums.Selections;
+using RENBEBEX.BOL.Domain.Enums.Selection;
 
 namespace RENBEBEX.BOL.Domain.Selection
 {

@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Enums.Selections;
+using RENBEBEX.BOL.Domain.Enums.Selection;
 using System;
 
 namespace RENBEBEX.BOL.Domain.Selection

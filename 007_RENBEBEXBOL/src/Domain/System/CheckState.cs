@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Enums.System;
 
 namespace RENBEBEX.BOL.Domain.System
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using RENBEBEX.BOL.Domain;
-using RENBEBEX.BOL.Domain.System;
+using DatabaseDetails = RENBEBEX.BOL.Domain.Databases.DatabaseDetails;
 using RENBEBEX.BOL.Domain.Users;
 
 namespace RENBEBEX.BOL.Interfaces.Managers;

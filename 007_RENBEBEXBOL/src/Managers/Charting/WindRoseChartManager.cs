@@ -12,6 +12,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Interfaces.Services.Translations;
 using WindRoseChartSettings = RENBEBEX.BOL.Domain.Charting.WindRoseChartSettings;
 
 namespace RENBEBEX.BOL.Managers.Charting

@@ -45,7 +45,7 @@ namespace RENBEBEX.DAL.Repositories.Mappings.Selections
                 .ForMember(d => d.DateMultipleUnit, o => o.MapFrom(s => s.lDateTypeOption == (int)RENBEBEX.BOL.Domain.Enums.Selections.DateType.LastUpdate ? s.lLastUpdateDateUnitsID : s.lDateUnitsID))
                 .ForMember(d => d.DateMultiple, o => o.MapFrom(s => s.lDateTypeOption == (int)RENBEBEX.BOL.Domain.Enums.Selections.DateType.LastUpdate ? s.lLastUpdateDateMultiple : s.lDateMultiple))
                 .ForMember(d => d.DateType, o => o.MapFrom(s => s.lDateTypeOption))
-                .ForMember(d => d.StatusFilter, o => o.MapFrom(s => BOL.Domain.StatusFilter.FromInt(s.lStatusFilterID)))
+                .ForMember(d => d.StatusFilter, o => o.MapFrom(s => BOL.Domain.Objects.StatusFilter.FromInt(s.lStatusFilterID)))
                 .ForMember(d => d.UpdatedDate, o => o.MapFrom(s => s.dtUpdate))
                 .ForMember(d => d.SampleRefMatches, o => o.MapFrom(s => referenceRuleSerialisationService.Deserialise(s.sSampleRef)))
                 .ForMember(d => d.LabRefMatches, o => o.MapFrom(s => referenceRuleSerialisationService.Deserialise(s.sLabRef)));

@@ -12,6 +12,7 @@ using RENBEBEX.PrinoNex.Models.Api.Request.Charting;
 using RENBEBEX.PrinoNex.Models.Api.Response.Charting;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
+using RENBEBEX.BOL.Interfaces.Managers.Infrastructure;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Charting
 {

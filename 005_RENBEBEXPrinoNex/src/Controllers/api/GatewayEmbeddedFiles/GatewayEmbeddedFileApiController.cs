@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.StaticFiles;
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Files;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Documents;
 using IEmbeddedFileRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.Files.IEmbeddedFileRepository;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.GatewayEmbeddedFiles;

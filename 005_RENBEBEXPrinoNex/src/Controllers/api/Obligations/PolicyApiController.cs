@@ -118,7 +118,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         /// Walks the tree depth first and encodes each node once; a node with null children ends
         /// that branch. Deep trees recurse once per level.
         /// </summary>
-        private void HtmlEncodeTree(IEnumerable<BOL.ObligationTypeGraphNode> graphNode)
+        private void HtmlEncodeTree(IEnumerable<BOL.Domain.Obligations.ObligationTypeGraphNode> graphNode)
         {
             foreach (var node in graphNode)
             {

@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Enums.Obligations;
+using RENBEBEX.BOL.Domain.Enums.Obligation;
 
 namespace RENBEBEX.BOL.Domain.Dashboard.ObligationStatusWidget
 {

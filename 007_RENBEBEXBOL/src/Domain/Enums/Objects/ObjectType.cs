@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.SampleTemplates;
 namespace RENBEBEX.BOL.Domain.Enums.Objects;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using RENBEBEX.BOL.Enums;
 using System;
-using RENBEBEX.BOL.Domain.Enums.Security;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data
 {

@@ -1,4 +1,5 @@
-using RENBEBEX.BOL.Domain.System;
+using RENBEBEX.BOL.Domain.Infrastructure;
+using RENBEBEX.BOL.Domain.Databases;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data
 {

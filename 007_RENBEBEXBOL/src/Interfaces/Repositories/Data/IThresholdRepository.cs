@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Thresholds;
+using RENBEBEX.BOL.Domain.Threshold;
 using System.Threading.Tasks;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Data

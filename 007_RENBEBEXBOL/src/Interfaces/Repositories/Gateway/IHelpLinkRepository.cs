@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.System;
+using RENBEBEX.BOL.Domain.HelpLinks;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,7 +1,6 @@
 using RENBEBEX.BOL.Domain.System;
 using RENBEBEX.BOL.Enums;
 using System.Collections.Generic;
-using RENBEBEX.BOL.Domain.Enums.Databases;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway
 {
