@@ -13,8 +13,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
     public class GatewayDashboardWidgetRepository : BaseRepository,
         IGetEntities<int, DashboardWidget>,
         ISaveEntity<DashboardWidget>,
-        IGetEntity<int, DashboardWidget>,
-        RENBEBEX.BOL.Interfaces.IGetEntity<int, DashboardWidget>
+        IGetEntity<int, DashboardWidget>
     {
         /// <summary>
         /// Returns null for a missing row so Get can pass a failed lookup straight through.

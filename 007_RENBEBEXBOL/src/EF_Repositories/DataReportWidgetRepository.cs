@@ -7,6 +7,7 @@ using System.Data;
 using Microsoft.EntityFrameworkCore;
 using System.Globalization;
 using RENBEBEX.BOL.ClientData.Dashboards.ReportWidget;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 
 namespace RENBEBEX.BOL.EF_Repositories
 {

@@ -7,6 +7,7 @@ using RENBEBEX.BOL.ClientData.Dashboards.ReportWidget;
 using RENBEBEX.BOL.Interfaces;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 
 namespace RENBEBEX.BOL.EF_Repositories
 {

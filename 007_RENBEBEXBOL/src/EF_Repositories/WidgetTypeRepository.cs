@@ -5,6 +5,7 @@ using RENBEBEX.BOL.Enums;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.DAL.Gateway;
 using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 
 namespace RENBEBEX.BOL.EF_Repositories
 {

@@ -10,13 +10,13 @@ namespace RENBEBEX.BOL.Managers
     public class RetrieveListWidgetDataRows : IRetrieveListWidgetDataRows
     {
         private readonly ISettings _settings;
-        private readonly Interfaces.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow> _gatewayRepository;
-        private readonly Func<int, Interfaces.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow>> _dataDbRepository;
+        private readonly Interfaces.Repositories.Data.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow> _gatewayRepository;
+        private readonly Func<int, Interfaces.Repositories.Data.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow>> _dataDbRepository;
 
         public RetrieveListWidgetDataRows(
             ISettings settings,
-            Interfaces.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow> gatewayRepository,
-            Func<int, Interfaces.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow>> dataDbRepository)
+            Interfaces.Repositories.Data.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow> gatewayRepository,
+            Func<int, Interfaces.Repositories.Data.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow>> dataDbRepository)
         {
             _settings = settings;
             _gatewayRepository = gatewayRepository;
@@ -42,7 +42,7 @@ namespace RENBEBEX.BOL.Managers
 
             // The order of checks matters. The gateway flag wins over any database set on the
             // widget, and the widget's database wins over the current one.
-            Interfaces.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow> repository;
+            Interfaces.Repositories.Data.IGetEntities<ListWidgetConfiguration, ListWidgetDataRow> repository;
 
             if (configuration.UseGateway)
             {

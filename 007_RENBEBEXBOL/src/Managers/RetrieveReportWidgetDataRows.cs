@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.ClientData.Dashboards;
 using RENBEBEX.BOL.ClientData.Dashboards.ReportWidget;
 using RENBEBEX.BOL.Interfaces;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 
 namespace RENBEBEX.BOL.Managers
 {
@@ -40,7 +41,7 @@ namespace RENBEBEX.BOL.Managers
 
             // Same precedence as the list widget: the gateway first, then the widget's own
             // database, then the current database from settings.
-            Interfaces.IGetEntitiesWithParameters<ReportWidgetConfiguration, ReportWidgetDataRow> repository;
+            Interfaces.Repositories.Data.IGetEntitiesWithParameters<ReportWidgetConfiguration, ReportWidgetDataRow> repository;
 
             if (configuration.UseGateway)
             {

@@ -7,7 +7,7 @@ using Ninject;
 namespace RENBEBEX.DAL.Repositories.Dashboards
 {
     public class LegacyDataWidgetRepository : baseMP5DBRepository, IGetEntity<int, tblDataWidget>
-                                            , ISaveEntity<tblDataWidget>, RENBEBEX.BOL.Interfaces.IGetEntity<int, tblDataWidget>
+                                            , ISaveEntity<tblDataWidget>
     {
 
         public tblDataWidget Get(int id)

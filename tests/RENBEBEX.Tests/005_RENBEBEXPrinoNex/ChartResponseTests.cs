@@ -10,6 +10,7 @@ using RENBEBEX.PrinoNex.Controllers.api.Charting;
 using RENBEBEX.PrinoNex.Models.Responses.Charting;
 using RENBEBEX.PrinoNex.Services;
 using Xunit;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 
 namespace RENBEBEX.Tests.Web
 {

@@ -105,7 +105,7 @@ namespace RENBEBEX.Tests.DataRepositories
                 new() { ["lFilterId"] = 1, ["sName"] = " North " },
                 new() { ["lFilterId"] = 2, ["sName"] = "north" }));
 
-            var count = await new RENBEBEX.DAL.Repositories.Objects.CheckNameRepository(new Lazy<DataDBContext>(context)).CheckForFilterNameAsync("NORTH", 2);
+            var count = await new RENBEBEX.DAL.Repositories.CheckNameRepository(new Lazy<DataDBContext>(context)).CheckForFilterNameAsync("NORTH", 2);
 
             Assert.Equal(1, count);
         }

@@ -47,6 +47,7 @@ using Ninject.Modules;
 using Ninject.Parameters;
 using Ninject.Syntax;
 using Ninject.Web.Common;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 // 007 also builds older copies of these in RENBEBEX.BOL.Interfaces; the repositories and managers bound here use these.
 using ICustomFormSchedule6Repository = RENBEBEX.BOL.Interfaces.Repositories.Data.CustomForms.ICustomFormSchedule6Repository;
 using IImpersonateRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.Security.IImpersonateRepository;

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using RENBEBEX.BOL.Interfaces.Services;
 using RENBEBEX.DAL.Entities.Dashboards;
 using RENBEBEX.BOL.Interfaces.Services.Tables;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 
 namespace RENBEBEX.PrinoNex.Managers.Charting
 {

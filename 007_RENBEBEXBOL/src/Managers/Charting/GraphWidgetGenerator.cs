@@ -6,6 +6,7 @@ using RENBEBEX.BOL.Interfaces.Domain.Charting;
 using RENBEBEX.BOL.Interfaces.Managers.Charting;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using DashboardWidget = RENBEBEX.BOL.Domain.Dashboards.DashboardWidget;
 
 namespace RENBEBEX.BOL.Managers.Charting

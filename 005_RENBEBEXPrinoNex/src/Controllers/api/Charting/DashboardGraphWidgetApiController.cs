@@ -12,6 +12,7 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.PrinoNex.Models.Api.Request.Graphing;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
+using RENBEBEX.BOL.Interfaces.Repositories.Data;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Charting
 {

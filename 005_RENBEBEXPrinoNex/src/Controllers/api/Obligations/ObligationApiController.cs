@@ -21,6 +21,7 @@ using RENBEBEX.PrinoNex.Models.Requests.Reports;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 using Microsoft.AspNetCore.Mvc;
+using RENBEBEX.BOL.Interfaces.Managers;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
 {

@@ -13,6 +13,7 @@ using RENBEBEX.PrinoNex.Models.Requests.Obligations;
 using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using Microsoft.AspNetCore.Mvc;
+using RENBEBEX.BOL.Interfaces.Managers;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
 {
