@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RENBEBEX.BOL.ClientData.Translations;
 using RENBEBEX.BOL.Interfaces;
-using RENBEBEX.BOL.Models;
+using RENBEBEX.BOL.ClientData;
 using RENBEBEX.DAL;
 using RENBEBEX.DAL.Gateway;
 

@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.Users;
-using RENBEBEX.BOL.Models;
+using RENBEBEX.BOL.ClientData;
 using RENBEBEX.DAL;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 using RENBEBEX.DAL.Gateway;
 using System.Collections.Generic;
-using LM = RENBEBEX.BOL.Models;
+using LM = RENBEBEX.BOL.ClientData;
 using TKC = RENBEBEX.BOL.ClientData.Translations;
 
 namespace RENBEBEX.BOL.Interfaces

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using RENBEBEX.BOL.ClientData.SitesSamplePoints;
+using RENBEBEX.BOL.Domain.SamplePoints;
 
 namespace RENBEBEX.BOL.Interfaces {
     public interface ISamplePointRepository {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using RENBEBEX.BOL.Domain.Security;
 
 namespace RENBEBEX.BOL.ClientData.Security {
     public class UserRoles {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Web;
 
-using RENBEBEX.BOL.Models;
+using RENBEBEX.BOL.ClientData;
 
 namespace RENBEBEX.PrinoNex.Models.Api.DTOs
 {
