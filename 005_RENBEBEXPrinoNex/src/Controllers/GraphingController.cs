@@ -20,6 +20,7 @@ using Newtonsoft.Json;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Interfaces.Services.Security;
 using IThresholdRuleRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds.IThresholdRuleRepository;
 
 namespace RENBEBEX.PrinoNex.Controllers

@@ -25,6 +25,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     using RENBEBEX.PrinoNex.Attributes;
     using RENBEBEX.PrinoNex.Models.Api.Request.ManualDataEntry;
     using Microsoft.AspNetCore.Mvc;
+    using RENBEBEX.BOL.Interfaces.Services.Security;
     using IUserProfile = RENBEBEX.BOL.ClientData.ManualDataEntry.IUserProfile;
     using UserProfile = RENBEBEX.BOL.ClientData.ManualDataEntry.UserProfile;
     using IRoleChecker = RENBEBEX.BOL.Interfaces.Services.Security.IRoleChecker;

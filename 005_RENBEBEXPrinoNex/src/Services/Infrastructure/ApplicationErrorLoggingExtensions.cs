@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using ElmahCore;
 using ElmahCore.Mvc;
+using RENBEBEX.BOL.Interfaces.Services.Security;
 
 namespace RENBEBEX.PrinoNex.Services.Infrastructure
 {

@@ -14,7 +14,7 @@ namespace RENBEBEX.PrinoNex.Services.Roles
     /// <summary>
     /// Role checks against the user's principalities, where roles can be global or per database.
     /// </summary>
-    public class HttpRoleChecker : IRoleChecker, RENBEBEX.BOL.Interfaces.IRoleChecker
+    public class HttpRoleChecker : IRoleChecker
     {
         private readonly IShortTermCacheService _shortTermCacheService;
         private readonly IRoleManager _roleManager;

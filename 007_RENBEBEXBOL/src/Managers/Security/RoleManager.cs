@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces;
+using RENBEBEX.BOL.Interfaces.Services.Security;
 
 namespace RENBEBEX.BOL.Managers.Security
 {
