@@ -5,6 +5,7 @@ using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using AutoMapper;
 using RENBEBEX.DAL;
+using RENBEBEX.BOL.Domain.Databases;
 
 namespace RENBEBEX.DAL.Gateway.Repositories
 {

@@ -8,6 +8,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.DAL.Gateway;
 using RENBEBEX.DAL.Gateway.Results.Databases;
 using Microsoft.EntityFrameworkCore;
+using RENBEBEX.BOL.Domain.Databases;
 
 namespace RENBEBEX.BOL.EF_Repositories
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using RENBEBEX.BOL.Domain;
 using DatabaseDetails = RENBEBEX.BOL.Domain.Databases.DatabaseDetails;
 using RENBEBEX.BOL.Domain.Users;
+using RENBEBEX.BOL.Domain.Databases;
 
 namespace RENBEBEX.BOL.Interfaces.Managers;
 

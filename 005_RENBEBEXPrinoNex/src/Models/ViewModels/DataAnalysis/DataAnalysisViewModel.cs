@@ -34,7 +34,7 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.DataAnalysis
 
         public bool IsManualDataEntryActive { get; set; }
 
-        public RENBEBEX.BOL.Domain.Database Database { get; set; }
+        public RENBEBEX.BOL.Domain.Databases.Database Database { get; set; }
         public bool ShowNew { get; set; }
         public string LanguageCode { get; set; }
         public int FilteredSelectionId { get; set; }

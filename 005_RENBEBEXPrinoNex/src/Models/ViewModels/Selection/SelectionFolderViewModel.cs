@@ -12,6 +12,6 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.Selection
     /// </summary>
     public class SelectionFolderViewModel
     {
-        public IEnumerable<RENBEBEX.BOL.Domain.Database> Databases { get; set; }
+        public IEnumerable<RENBEBEX.BOL.Domain.Databases.Database> Databases { get; set; }
     }  
 }

@@ -2,6 +2,7 @@ using RENBEBEX.BOL.Domain;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.Databases;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway
 {

@@ -4,6 +4,7 @@ using RENBEBEX.DAL.Gateway;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.Databases;
 
 namespace RENBEBEX.BOL.Interfaces.Repositories.Gateway
 {
