@@ -1,4 +1,3 @@
-using RENBEBEX.BOL.Domain.Actions;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;

@@ -6,7 +6,6 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using BOL;
     using RENBEBEX.BOL.Domain.Enums.Objects;
     using BOL.Interfaces.Repositories.Data.Obligations;
-    using BOL.Domain.Actions;
     using BOL.Interfaces.Managers.Obligations;
     using BOL.Interfaces.Managers.Security;
     using BOL.Interfaces.Repositories.Data.ActionCentre;
