@@ -10,7 +10,7 @@ namespace RENBEBEX.PrinoNex.Controllers
     using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
-    using Models.ViewModels;
+    using Models.ViewModels.CustomForms;
     using System.Globalization;
 
     /// <summary>

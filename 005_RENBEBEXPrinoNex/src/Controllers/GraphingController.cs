@@ -12,7 +12,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.Interfaces.Services;
+using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
 using RENBEBEX.PrinoNex.Models.ViewModels.Graphing;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;

@@ -17,7 +17,7 @@ using ISamplePointRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.SampleP
 
 namespace RENBEBEX.PrinoNex.Managers
 {
-    public class MapPinManager : IMapPinManager, Interfaces.Managers.Mapping.IMapPinManager
+    public class MapPinManager : Interfaces.Managers.Mapping.IMapPinManager
     {
         private readonly Func<int, IDataRepository> _dataRepositoryFactory;
         private readonly Func<int, ISamplePointRepository> _samplePointRepositoryFactory;

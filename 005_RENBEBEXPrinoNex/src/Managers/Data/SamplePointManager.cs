@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
-using RENBEBEX.PrinoNex.Interfaces.Managers.Data;
 using System.Linq;
 using RENBEBEX.PrinoNex.Models.Mapping;
 using APIResponse = RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
@@ -11,7 +10,7 @@ namespace RENBEBEX.PrinoNex.Managers.Data
     /// <summary>
     /// Reads the variable summary for a sample point inside a selection.
     /// </summary>
-    public class SamplePointManager : ISamplePointManager, Interfaces.Managers.SamplePoints.ISamplePointManager
+    public class SamplePointManager : Interfaces.Managers.SamplePoints.ISamplePointManager
     {
         private readonly ISamplePointRepository _samplePointRepository;
 

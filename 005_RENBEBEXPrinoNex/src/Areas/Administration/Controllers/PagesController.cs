@@ -1,6 +1,6 @@
 using RENBEBEX.PrinoNex.Controllers;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.Interfaces.Services.Translations;
+using RENBEBEX.PrinoNex.Interfaces.Services.Locales;
 using Microsoft.AspNetCore.Mvc;
 
 namespace RENBEBEX.PrinoNex.Areas.Administration.Controllers

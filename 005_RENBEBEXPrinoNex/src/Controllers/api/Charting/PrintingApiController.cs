@@ -7,7 +7,7 @@ using RENBEBEX.BOL.Interfaces.Domain.Charting;
 using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Managers.Charting;
 using RENBEBEX.PrinoNex.Attributes;
-using RENBEBEX.PrinoNex.Interfaces.Services;
+using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
 using RENBEBEX.PrinoNex.Models.Api.Request.Charting;
 using RENBEBEX.PrinoNex.Models.Api.Response.Charting;
 using Microsoft.AspNetCore.Mvc;
