@@ -9,6 +9,7 @@ using RENBEBEX.PrinoNex.AppCode;
 using RENBEBEX.PrinoNex.Managers.Locales;
 using RENBEBEX.PrinoNex.Interfaces.Managers;
 using RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
+using CoordinateResponse = RENBEBEX.PrinoNex.Models.Responses.Mapping.CoordinateResponse;
 using RENBEBEX.PrinoNex.Models.Mapping;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;

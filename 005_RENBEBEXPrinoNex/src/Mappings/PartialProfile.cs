@@ -1,5 +1,6 @@
 using AutoMapper;
 using RENBEBEX.PrinoNex.Models.Api.Request;
+using RENBEBEX.PrinoNex.Models.Requests.Objects;
 
 namespace RENBEBEX.PrinoNex.Mappings
 {

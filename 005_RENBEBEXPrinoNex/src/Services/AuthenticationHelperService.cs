@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.Domain.Infrastructure.SystemConfiguration;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.PrinoNex.Models.Api.DTOs;
+using RENBEBEX.PrinoNex.Models.Responses.Security;
 using RENBEBEX.PrinoNex.Services.Interfaces;
 using System;
 using System.Collections.Generic;

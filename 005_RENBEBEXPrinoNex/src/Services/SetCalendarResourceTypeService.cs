@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using RENBEBEX.BOL;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.PrinoNex.Interfaces.Services;
-using RENBEBEX.PrinoNex.Models.Api.Response.Calendar;
+using RENBEBEX.PrinoNex.Models.Responses.Calendar;
 
 namespace RENBEBEX.PrinoNex.Services
 {

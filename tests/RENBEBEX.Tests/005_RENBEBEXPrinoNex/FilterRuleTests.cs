@@ -5,8 +5,8 @@ using Castle.DynamicLinqQueryBuilder;
 using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.PrinoNex.Mappings.Filtering;
-using RENBEBEX.PrinoNex.Models.Api.Request.Filter;
-using RENBEBEX.PrinoNex.Models.Api.Response.Filter;
+using RENBEBEX.PrinoNex.Models.Requests.Filters;
+using RENBEBEX.PrinoNex.Models.Responses.Filters;
 using Xunit;
 
 namespace RENBEBEX.Tests.Web

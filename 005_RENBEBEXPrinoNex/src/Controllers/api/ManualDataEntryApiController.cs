@@ -23,7 +23,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     using RENBEBEX.BOL.Interfaces.Repositories.Data.Variables;
     using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Users;
     using RENBEBEX.PrinoNex.Attributes;
-    using RENBEBEX.PrinoNex.Models.Api.Request.ManualDataEntry;
+    using RENBEBEX.PrinoNex.Models.Requests.ManualDataEntry;
     using Microsoft.AspNetCore.Mvc;
     using IUserProfile = RENBEBEX.BOL.ClientData.ManualDataEntry.IUserProfile;
     using UserProfile = RENBEBEX.BOL.ClientData.ManualDataEntry.UserProfile;

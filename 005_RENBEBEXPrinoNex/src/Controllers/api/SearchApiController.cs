@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.DTOs;
+using RENBEBEX.PrinoNex.Models.Requests.Objects;
 using Microsoft.AspNetCore.Mvc;
 using System.Threading.Tasks;
 

@@ -1,6 +1,6 @@
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL;
-using RENBEBEX.PrinoNex.Models.Api.Response.Calendar;
+using RENBEBEX.PrinoNex.Models.Responses.Calendar;
 using System.Collections.Generic;
 
 namespace RENBEBEX.PrinoNex.Interfaces.Services

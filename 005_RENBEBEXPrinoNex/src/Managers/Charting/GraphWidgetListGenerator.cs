@@ -9,7 +9,7 @@ using RENBEBEX.BOL.Domain.Charting;
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.Data;
 using AutoMapper;
-using RENBEBEX.PrinoNex.Models.Api.Response.Data;
+using RENBEBEX.PrinoNex.Models.Responses.Datum;
 using System.Collections.Generic;
 using RENBEBEX.BOL.Interfaces.Services;
 using RENBEBEX.DAL.Entities.Dashboards;

@@ -95,27 +95,27 @@ namespace RENBEBEX.PrinoNex.Managers.Users
         }
 
         /// <inheritdoc cref="IUserViewModelManager.GetFeaturesForUserAsync(Guid)"/>
-        public async System.Threading.Tasks.Task<IEnumerable<Models.Api.Response.StringListItemsResponse>> GetFeaturesForUserAsync(Guid userId)
+        public async System.Threading.Tasks.Task<IEnumerable<Models.Responses.Objects.StringListItemsResponse>> GetFeaturesForUserAsync(Guid userId)
         {
             var accessFeatures = await _userFeatureAccessManager.GetUserFeatureAccessAsync(userId).ConfigureAwait(false);
-            var features = accessFeatures.DirectFeatures.Select(x => new Models.Api.Response.StringListItemsResponse((int)x, _translationService.GetTranslation($"Feature{(int)x}")));
+            var features = accessFeatures.DirectFeatures.Select(x => new Models.Responses.Objects.StringListItemsResponse((int)x, _translationService.GetTranslation($"Feature{(int)x}")));
 
             return features;
         }
 
         /// <inheritdoc cref="IUserViewModelManager.GetFeaturePackageForUserAsync(Guid)"/>
-        public async System.Threading.Tasks.Task<Models.Api.Response.StringListItemsResponse> GetFeaturePackageForUserAsync(Guid userId)
+        public async System.Threading.Tasks.Task<Models.Responses.Objects.StringListItemsResponse> GetFeaturePackageForUserAsync(Guid userId)
         {
             var accessFeatures = await _userFeatureAccessManager.GetUserFeatureAccessAsync(userId).ConfigureAwait(false);
             var features = accessFeatures.MainPackages;
             if (!features.Any())
             {
-                return new Models.Api.Response.StringListItemsResponse((int)BOL.Domain.Enums.Security.PackageCode.NoPackage, _translationService.GetTranslation($"Feature{(int)BOL.Domain.Enums.Security.PackageCode.NoPackage}"));
+                return new Models.Responses.Objects.StringListItemsResponse((int)BOL.Domain.Enums.Security.PackageCode.NoPackage, _translationService.GetTranslation($"Feature{(int)BOL.Domain.Enums.Security.PackageCode.NoPackage}"));
             }
             else
             {
                 var result = features.FirstOrDefault();
-                return new Models.Api.Response.StringListItemsResponse((int)result, _translationService.GetTranslation($"Feature{(int)result}"));
+                return new Models.Responses.Objects.StringListItemsResponse((int)result, _translationService.GetTranslation($"Feature{(int)result}"));
             }
         }
 

@@ -2,8 +2,8 @@ using System.Linq;
 using System.Text.Json;
 using Castle.DynamicLinqQueryBuilder;
 using AutoMapper;
-using RENBEBEX.PrinoNex.Models.Api.Request.Filter;
-using RENBEBEX.PrinoNex.Models.Api.Response.Filter;
+using RENBEBEX.PrinoNex.Models.Requests.Filters;
+using RENBEBEX.PrinoNex.Models.Responses.Filters;
 using RENBEBEX.BOL.Domain.Filters;
 
 namespace RENBEBEX.PrinoNex.Mappings.Filtering

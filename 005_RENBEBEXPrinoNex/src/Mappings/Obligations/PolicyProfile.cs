@@ -1,6 +1,5 @@
 using AutoMapper;
-using RENBEBEX.PrinoNex.Models.Api.Response.Obligation;
-using Policyresponse= RENBEBEX.PrinoNex.Models.Api.Response.Obligation;
+using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 using RENBEBEX.BOL.ClientData.Obligations;
 using RENBEBEX.BOL.Domain.Obligations;
 

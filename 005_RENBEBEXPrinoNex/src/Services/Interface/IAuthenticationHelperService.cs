@@ -1,4 +1,5 @@
 using RENBEBEX.PrinoNex.Models.Api.DTOs;
+using RENBEBEX.PrinoNex.Models.Responses.Security;
 using System.Collections.Generic;
 
 namespace RENBEBEX.PrinoNex.Services.Interface {

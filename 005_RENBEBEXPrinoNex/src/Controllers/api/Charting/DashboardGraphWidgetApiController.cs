@@ -10,6 +10,7 @@ using RENBEBEX.PrinoNex.Interfaces.Managers.Charting;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.PrinoNex.Models.Api.Request.Graphing;
+using RENBEBEX.PrinoNex.Models.Requests.Graphing;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 

@@ -9,7 +9,9 @@ using RENBEBEX.BOL.Interfaces.Managers.Charting;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.PrinoNex.Models.Api.Request.Charting;
+using RENBEBEX.PrinoNex.Models.Requests.Charting;
 using RENBEBEX.PrinoNex.Models.Api.Response.Charting;
+using RENBEBEX.PrinoNex.Models.Responses.Charting;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 

@@ -13,7 +13,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using RENBEBEX.BOL.Domain.Enums.Security;
     using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
-    using Models.Api.Response.Obligation;
+    using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 
     /// <summary>
     /// Every action inherits the MONITORING role, the obligation or cloning feature, and object

@@ -12,7 +12,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using RENBEBEX.BOL.Domain.Enums.Security;
     using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
-    using Models.Api.Response.Obligation;
+    using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 
     /// <summary>
     /// This uses the same authorization stack as the other condition link controllers. Reads need

@@ -14,7 +14,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
     using RENBEBEX.BOL.Domain.Enums.Security;
     using RENBEBEX.PrinoNex.Attributes;
     using Microsoft.AspNetCore.Mvc;
-    using Models.Api.Response.Obligation;
+    using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 
     /// <summary>
     /// Reads need MONITORING, the obligation or cloning feature, and access to the obligation and

@@ -9,7 +9,8 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.Obligation;
-using RENBEBEX.PrinoNex.Models.Api.Response.Obligation;
+using RENBEBEX.PrinoNex.Models.Requests.Obligations;
+using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 using Microsoft.AspNetCore.Mvc;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Obligations

@@ -8,7 +8,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.Obligation;
-using RENBEBEX.PrinoNex.Models.Api.Response.Obligation;
+using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 using Microsoft.AspNetCore.Mvc;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Obligations

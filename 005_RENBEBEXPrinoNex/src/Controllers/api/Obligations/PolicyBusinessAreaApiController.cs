@@ -5,7 +5,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Api.Request.Obligation;
-using RENBEBEX.PrinoNex.Models.Api.Response.Obligation;
+using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using RENBEBEX.BOL.Domain.Dashboards;
 using RENBEBEX.BOL.ClientData.Dashboards.GraphWidget;
-using RENBEBEX.PrinoNex.Models.Api.Response.Data;
+using RENBEBEX.PrinoNex.Models.Responses.Datum;
 
 namespace RENBEBEX.PrinoNex.Interfaces.Managers.Charting
 {

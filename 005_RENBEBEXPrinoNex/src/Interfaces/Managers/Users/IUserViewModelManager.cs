@@ -1,4 +1,5 @@
 using RENBEBEX.PrinoNex.Models.Api.Response;
+using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.ViewModels.Users;
 using System;
 using System.Collections.Generic;

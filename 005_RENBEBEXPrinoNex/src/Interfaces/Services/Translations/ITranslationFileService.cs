@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Interfaces;
-using RENBEBEX.PrinoNex.Models.Api.Response.Translations;
+using RENBEBEX.PrinoNex.Models.Responses.Locales;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

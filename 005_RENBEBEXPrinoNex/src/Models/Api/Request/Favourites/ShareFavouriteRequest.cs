@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using RENBEBEX.PrinoNex.Models.Requests.Favourites;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.Favourites
 {

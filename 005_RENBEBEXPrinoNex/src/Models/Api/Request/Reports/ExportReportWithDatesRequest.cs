@@ -1,4 +1,5 @@
 using System;
+using RENBEBEX.PrinoNex.Models.Requests.Reports;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.Reports
 {

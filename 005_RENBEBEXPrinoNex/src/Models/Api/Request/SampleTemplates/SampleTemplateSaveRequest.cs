@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using RENBEBEX.PrinoNex.Models.Requests.SampleTemplates;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.SampleTemplates
 {

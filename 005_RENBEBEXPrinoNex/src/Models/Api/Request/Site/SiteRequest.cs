@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using RENBEBEX.PrinoNex.Models.Api.Request.Aliases;
+using RENBEBEX.PrinoNex.Models.Requests.Aliases;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.Site
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using RENBEBEX.PrinoNex.Models.Responses.Mapping;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
 

@@ -2,6 +2,7 @@ using RENBEBEX.BOL.Domain.Enums.Objects;
 using System.Collections.Generic;
 
 using RENBEBEX.BOL;
+using RENBEBEX.PrinoNex.Models.Responses.Security;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Security
 {
