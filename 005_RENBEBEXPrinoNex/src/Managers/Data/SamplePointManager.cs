@@ -4,7 +4,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Data;
 using System.Linq;
 using RENBEBEX.PrinoNex.Models.Mapping;
-using APIResponse = RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
+using APIResponse = RENBEBEX.PrinoNex.Models.Responses.Mapping;
 
 namespace RENBEBEX.PrinoNex.Managers.Data
 {

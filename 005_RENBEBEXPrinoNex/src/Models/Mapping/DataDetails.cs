@@ -1,4 +1,4 @@
-using RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
+using RENBEBEX.PrinoNex.Models.Responses.Mapping;
 
 namespace RENBEBEX.PrinoNex.Models.Mapping
 {
