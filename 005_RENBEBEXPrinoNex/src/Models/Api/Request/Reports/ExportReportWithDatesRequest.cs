@@ -1,5 +1,4 @@
 using System;
-using RENBEBEX.PrinoNex.Models.Requests.Reports;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.Reports
 {

@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.UserGroups;
-using RENBEBEX.PrinoNex.Models.Requests.Security;
+using RENBEBEX.PrinoNex.Models.Api.Request.Security;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.Users
 {

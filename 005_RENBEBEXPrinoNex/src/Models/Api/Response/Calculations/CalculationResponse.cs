@@ -1,6 +1,6 @@
 using RENBEBEX.BOL.Enums;
-using RENBEBEX.PrinoNex.Models.Responses.Objects;
-using RENBEBEX.PrinoNex.Models.Responses.Documents;
+using RENBEBEX.PrinoNex.Models.Api.Response.Application;
+using RENBEBEX.PrinoNex.Models.Api.Response.Documents;
 using System.Collections.Generic;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Calculations

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RENBEBEX.PrinoNex.Models.Responses.Mapping;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
 
