@@ -8,7 +8,7 @@ using RENBEBEX.BOL.Domain.SamplePoints;
 using RENBEBEX.PrinoNex.AppCode;
 using RENBEBEX.PrinoNex.Managers.Locales;
 using RENBEBEX.PrinoNex.Interfaces.Managers;
-using RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
+using RENBEBEX.PrinoNex.Models.Responses.Mapping;
 using RENBEBEX.PrinoNex.Models.Mapping;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using System.Linq;
 using RENBEBEX.PrinoNex.Models.Mapping;
-using APIResponse = RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
+using APIResponse = RENBEBEX.PrinoNex.Models.Responses.Mapping;
 
 namespace RENBEBEX.PrinoNex.Managers.Data
 {
