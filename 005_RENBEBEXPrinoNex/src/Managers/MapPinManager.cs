@@ -8,7 +8,7 @@ using RENBEBEX.BOL.Domain.SamplePoints;
 using RENBEBEX.PrinoNex.AppCode;
 using RENBEBEX.PrinoNex.Managers.Locales;
 using RENBEBEX.PrinoNex.Interfaces.Managers;
-using RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
+using RENBEBEX.PrinoNex.Models.Responses.Mapping;
 using RENBEBEX.PrinoNex.Models.Mapping;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
@@ -17,7 +17,7 @@ using ISamplePointRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.SampleP
 
 namespace RENBEBEX.PrinoNex.Managers
 {
-    public class MapPinManager : IMapPinManager, Interfaces.Managers.Mapping.IMapPinManager
+    public class MapPinManager : Interfaces.Managers.Mapping.IMapPinManager
     {
         private readonly Func<int, IDataRepository> _dataRepositoryFactory;
         private readonly Func<int, ISamplePointRepository> _samplePointRepositoryFactory;

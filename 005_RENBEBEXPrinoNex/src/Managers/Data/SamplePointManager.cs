@@ -1,17 +1,16 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
-using RENBEBEX.PrinoNex.Interfaces.Managers.Data;
 using System.Linq;
 using RENBEBEX.PrinoNex.Models.Mapping;
-using APIResponse = RENBEBEX.PrinoNex.Models.Api.Response.Mapping;
+using APIResponse = RENBEBEX.PrinoNex.Models.Responses.Mapping;
 
 namespace RENBEBEX.PrinoNex.Managers.Data
 {
     /// <summary>
     /// Reads the variable summary for a sample point inside a selection.
     /// </summary>
-    public class SamplePointManager : ISamplePointManager, Interfaces.Managers.SamplePoints.ISamplePointManager
+    public class SamplePointManager : Interfaces.Managers.SamplePoints.ISamplePointManager
     {
         private readonly ISamplePointRepository _samplePointRepository;
 
