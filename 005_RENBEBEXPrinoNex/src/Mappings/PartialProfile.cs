@@ -13,7 +13,7 @@ namespace RENBEBEX.PrinoNex.Mappings
         {
             // An open generic map, so PartialValueRequest of any T maps to PartialValue of the
             // same T without a map per type.
-            CreateMap(typeof(PartialValueRequest<>), typeof(RENBEBEX.BOL.Domain.Objects.PartialValue<>));
+            CreateMap(typeof(PartialValueRequest<>), typeof(RENBEBEX.BOL.Domain.PartialValue<>));
         }
     }
 }

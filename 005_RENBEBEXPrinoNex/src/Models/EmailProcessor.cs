@@ -10,7 +10,7 @@ namespace RENBEBEX.PrinoNex.Models
         public List<EmailAlertDestination> EmailAddressList { get; set; }
         public List<EmailAddress> ResponseWhitelist { get; set; }
         public List<EmailAddress> AlwaysNotifyList { get; set; }
-        public RENBEBEX.BOL.Domain.Enums.Emails.ResponseToEmailSenderType ResponseToEmailSender { get; set; }
+        public global::BOL.Enums.ResponseToEmailSenderType ResponseToEmailSender { get; set; }
         public bool IsPassThrough { get; set; }
     }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BOL.Enums;
 
 namespace RENBEBEX.PrinoNex.Models
 {

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.Json;
-using RENBEBEX.BOL.Interfaces.Services.Translations;
 
 namespace RENBEBEX.PrinoNex.Services
 {

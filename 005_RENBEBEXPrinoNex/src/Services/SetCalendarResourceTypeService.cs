@@ -4,7 +4,6 @@ using RENBEBEX.BOL;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using RENBEBEX.PrinoNex.Models.Responses.Calendar;
-using RENBEBEX.BOL.Interfaces.Services.Translations;
 
 namespace RENBEBEX.PrinoNex.Services
 {

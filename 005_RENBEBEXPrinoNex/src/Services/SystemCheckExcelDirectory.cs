@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Security.Principal;
-using RENBEBEX.BOL.Domain.Enums.Infrastructure;
-using RENBEBEX.BOL.Domain.Infrastructure;
+using RENBEBEX.BOL.Domain.Enums.System;
+using RENBEBEX.BOL.Domain.System;
 using RENBEBEX.PrinoNex.Interfaces.Services;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using RENBEBEX.BOL;
-using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.ObjectLogs;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Extensions;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.ObjectLogs;

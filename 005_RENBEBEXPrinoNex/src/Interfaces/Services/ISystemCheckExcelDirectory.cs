@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Infrastructure;
+using RENBEBEX.BOL.Domain.System;
 
 namespace RENBEBEX.PrinoNex.Interfaces.Services
 {

@@ -7,11 +7,10 @@ using System.Threading.Tasks;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Translations;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
-using RENBEBEX.BOL.ClientData;
+using RENBEBEX.BOL.Models;
 using RENBEBEX.PrinoNex.Interfaces.Managers.CoreObject;
 using RENBEBEX.PrinoNex.Interfaces.Managers.Language;
 using Microsoft.AspNetCore.Http;
-using RENBEBEX.BOL.Interfaces.Services.Translations;
 
 namespace RENBEBEX.PrinoNex.Managers.CoreObject
 {

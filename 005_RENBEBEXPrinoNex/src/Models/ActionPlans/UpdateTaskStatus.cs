@@ -1,5 +1,4 @@
 using RENBEBEX.BOL.ClientData.ActionCenter;
-using RENBEBEX.BOL.Domain.Enums.ActionCentre;
 
 namespace RENBEBEX.PrinoNex.Models.ActionPlans
 {

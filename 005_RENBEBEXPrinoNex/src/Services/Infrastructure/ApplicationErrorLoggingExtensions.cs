@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using ElmahCore;
 using ElmahCore.Mvc;
-using RENBEBEX.BOL.Interfaces.Services.Security;
 
 namespace RENBEBEX.PrinoNex.Services.Infrastructure
 {

@@ -1,6 +1,6 @@
 using RENBEBEX.BOL.Domain.Enums.ScheduledTasks;
 using RENBEBEX.BOL.Domain.Enums.Reporting;
-using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Enums.System;
 using System;
 using System.Collections.Generic;
 

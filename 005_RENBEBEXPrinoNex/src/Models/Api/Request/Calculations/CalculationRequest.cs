@@ -1,8 +1,6 @@
 using RENBEBEX.BOL.Enums;
 using System;
 using System.Collections.Generic;
-using RENBEBEX.BOL.Domain.Enums.Calculations;
-using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.Calculations
 {

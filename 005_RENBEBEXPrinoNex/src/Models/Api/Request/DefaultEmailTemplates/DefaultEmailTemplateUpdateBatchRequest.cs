@@ -1,7 +1,6 @@
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.BOL;
-using RENBEBEX.BOL.Domain.Enums.Emails;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.DefaultEmailTemplates
 {

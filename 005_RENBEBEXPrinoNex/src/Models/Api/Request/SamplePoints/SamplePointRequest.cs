@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.PrinoNex.Models.Api.Request.Aliases;
-using RENBEBEX.BOL.Domain.Enums.Calculations;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.SamplePoints
 {

@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Enums.System;
 using System;
 using System.Collections.Generic;
 

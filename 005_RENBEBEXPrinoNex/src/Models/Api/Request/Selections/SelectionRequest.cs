@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.Enums.Selections;
 using RENBEBEX.BOL.Domain.Selections;
-using RENBEBEX.BOL.Domain.Objects;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Request.Selections
 {

@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Enums.System;
 using RENBEBEX.PrinoNex.Models.Api.Request.Aliases;
 using System.Collections.Generic;
 

@@ -2,8 +2,6 @@ using RENBEBEX.BOL.Enums;
 using RENBEBEX.PrinoNex.Models.Api.Response.Application;
 using RENBEBEX.PrinoNex.Models.Api.Response.Documents;
 using System.Collections.Generic;
-using RENBEBEX.BOL.Domain.Enums.Calculations;
-using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Calculations
 {

@@ -1,5 +1,4 @@
 using RENBEBEX.BOL.Enums;
-using RENBEBEX.BOL.Domain.Enums.Objects;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Documents
 {

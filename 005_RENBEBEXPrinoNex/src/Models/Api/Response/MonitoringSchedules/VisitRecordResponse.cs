@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.Enums.MonitoringSchedules;
-using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Enums.System;
 using RENBEBEX.PrinoNex.Models.Api.Response.Application;
 using RENBEBEX.PrinoNex.Models.Api.Response.Documents;
 

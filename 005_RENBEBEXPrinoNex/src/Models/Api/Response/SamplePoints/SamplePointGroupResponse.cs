@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using RENBEBEX.PrinoNex.Models.Api.Response.Application;
 using RENBEBEX.PrinoNex.Models.Api.Response.Documents;
-using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Enums.System;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.SamplePoints;
 

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using RENBEBEX.BOL.Domain.Enums.Calculations;
+using RENBEBEX.BOL.Domain.Enums.System;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.PrinoNex.Models.Api.Response.Aliases;
 using RENBEBEX.PrinoNex.Models.Api.Response.Application;
 using RENBEBEX.PrinoNex.Models.Api.Response.Documents;
-using RENBEBEX.BOL.Domain.Enums.Objects;
-using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.SamplePoints;
 

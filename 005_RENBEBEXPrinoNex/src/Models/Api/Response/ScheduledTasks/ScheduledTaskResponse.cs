@@ -1,6 +1,6 @@
 using RENBEBEX.BOL.Domain.Enums.Reporting;
 using RENBEBEX.BOL.Domain.Enums.ScheduledTasks;
-using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Enums.System;
 using RENBEBEX.PrinoNex.Models.Api.Response.Application;
 using RENBEBEX.PrinoNex.Models.Api.Response.Contacts;
 using RENBEBEX.PrinoNex.Models.Api.Response.Documents;

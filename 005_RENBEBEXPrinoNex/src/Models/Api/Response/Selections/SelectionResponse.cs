@@ -1,7 +1,6 @@
 using RENBEBEX.BOL.Domain;
 using RENBEBEX.BOL.Domain.Enums.Selections;
 using RENBEBEX.BOL.Domain.Selections;
-using RENBEBEX.BOL.Domain.Objects;
 
 namespace RENBEBEX.PrinoNex.Models.Api.Response.Selections
 {

@@ -1,5 +1,5 @@
 using RENBEBEX.BOL.Domain.Enums.Calendar;
-using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Enums.System;
 using RENBEBEX.BOL.Domain.Enums.Thresholds;
 using RENBEBEX.PrinoNex.Models.Api.Response.Application;
 

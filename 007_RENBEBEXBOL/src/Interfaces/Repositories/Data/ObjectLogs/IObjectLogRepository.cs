@@ -1,4 +1,4 @@
-using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.ObjectLogs;
 using RENBEBEX.BOL.Domain.Users;
 using System.Threading.Tasks;
 using ObjectType = RENBEBEX.BOL.Domain.Enums.Objects.ObjectType;
