@@ -13,6 +13,7 @@ using RENBEBEX.PrinoNex.Models.Mapping;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Mapping;
 using ISamplePointRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints.ISamplePointRepository;
 
 namespace RENBEBEX.PrinoNex.Managers
