@@ -351,57 +351,18 @@ namespace RENBEBEX.DAL.Repositories.Charting
         /// </summary>
         public Task<PagedResult<DataListItem>> GetWindRoseDataListPageAsync(WindRoseChartSettings settings, int pageNumber, int pageSize, string sortColumn, string sortDirection)
         {
-            return AsyncHelper.Async(() =>
+            var lineSettings = new LineChartSettings
             {
-                // Set during the projection below, and read only after ToList has run, because
-                // Page comes first in the initializer.
-                Int64 totalRows = 0;
+                SelectionId = settings.SelectionId,
+                StartDate = settings.StartDate,
+                EndDate = settings.EndDate
+            };
+            lineSettings.SamplePoints.Add(settings.SamplePointId);
+            lineSettings.Variables.Add(settings.WindSpeedVariableId);
+            lineSettings.Variables.Add(settings.WindDirectionVariableId);
+            lineSettings.Sites.Add(settings.SiteId);
 
-                return new PagedResult<DataListItem>
-                {
-                    Page = Context.usp_Graphing_FilteredDataPoints(
-                                settings.SelectionId,
-                                settings.StartDate,
-                                settings.EndDate,
-                                settings.SamplePointId.ToString(System.Globalization.CultureInfo.InvariantCulture),
-                                string.Join(",", settings.WindSpeedVariableId, settings.WindDirectionVariableId),
-                                string.Empty,
-                                settings.SiteId.ToString(System.Globalization.CultureInfo.InvariantCulture),
-                                sortColumn,
-                                sortDirection,
-                                pageNumber,
-                                pageSize,
-                                null,
-                                null,
-                                CurrentCultureName)
-                            .Select(x =>
-                            {
-                                totalRows = x.TotalRows ?? 0;
-
-                                return new DataListItem
-                                {
-                                    DataId = x.lDataID ?? 0,
-                                    LabRef = x.sLabRef,
-                                    NumericValue = x.dValue,
-                                    RecordedDate = x.dtDate ?? default,
-                                    SampleComment = x.sComment,
-                                    SamplePointId = x.lSamplePointID ?? 0,
-                                    SamplePointName = x.SamplePointName,
-                                    SampleRef = x.sSampleRef,
-                                    SampleType = x.sSampleType,
-                                    Site = x.SiteName,
-                                    Source = x.SourceName,
-                                    SourceId = x.lSourceID ?? 0,
-                                    Tag = x.sTag,
-                                    Text = x.sText,
-                                    VariableFullName = x.VariableName,
-                                    VariableId = x.lVariableID ?? 0
-                                };
-                            })
-                            .ToList(),
-                    TotalRows = totalRows
-                };
-            });
+            return GetDataListPageAsync(lineSettings, pageNumber, pageSize, sortColumn, sortDirection);
         }
 
         /// <summary>
