@@ -34,23 +34,5 @@ namespace RENBEBEX.PrinoNex.Managers.Data
             // becomes one data point. The result is lazy and is enumerated only by the caller.
             return samplePoints.GroupBy(s => s.SamplePointId).Select(s => MapPinManager.BuildSamplePointDataPoint(s));
         }
-
-        /// <summary>
-        /// The same data points in the current response type.
-        /// </summary>
-        async Task<IEnumerable<Models.Responses.Mapping.DataPointResponse>> Interfaces.Managers.SamplePoints.ISamplePointManager.GetSamplePointVariableSummaryAsync(int samplePointId, int selectionId)
-        {
-            var points = await GetSamplePointVariableSummaryAsync(samplePointId, selectionId).ConfigureAwait(false);
-            return points.Select(p => new Models.Responses.Mapping.DataPointResponse(p.Summary)
-            {
-                Id = p.Id,
-                Position = p.Position == null ? null : new Models.Responses.Mapping.CoordinateResponse { X = p.Position.X, Y = p.Position.Y, Z = p.Position.Z },
-                Name = p.Name,
-                ShortName = p.ShortName,
-                GroupId = p.GroupId,
-                GroupName = p.GroupName,
-                HasData = p.HasData
-            });
-        }
     }
 }
