@@ -57,7 +57,7 @@ namespace RENBEBEX.Tests.Reports
             using (HttpWebResponse response = Get("CrystalReport.aspx"))
             {
                 Assert.Equal(HttpStatusCode.Found, response.StatusCode);
-                Assert.Equal("http://localhost:5000/Error", response.Headers["Location"]);
+                Assert.Equal("http://localhost:5080/Error", response.Headers["Location"]);
             }
         }
 
@@ -72,7 +72,7 @@ namespace RENBEBEX.Tests.Reports
             }
             using (HttpWebResponse response = Get(errorRedirect.Substring(errorRedirect.IndexOf("Error.aspx"))))
             {
-                Assert.Equal("http://localhost:5000/Error", response.Headers["Location"]);
+                Assert.Equal("http://localhost:5080/Error", response.Headers["Location"]);
             }
         }
     }
