@@ -23,7 +23,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Emails
             {
                 // The attachment rows come from the context call and are converted by AutoMapper,
                 // so the mapping configuration decides which fields reach EmailAttachment.
-                var results = Context.ListEmailAttachments(emailId);
+                var results = Context.ListOutgoingEmailAttachments(emailId);
 
                 return _mapper.Map<IEnumerable<EmailAttachment>>(results);
             });

@@ -35,6 +35,20 @@ namespace RENBEBEX.Tests.GatewayRepositories
         }
 
         [Fact]
+        public async Task AutoReplyRecipients_AreTheOutgoingEmailsRecipientRows_WithTheirContactAndAddress()
+        {
+            var server = new ScriptedServer();
+            using var context = new GatewayContext(server.Options<GatewayContext>());
+            server.Answer("usp_OutgoingEmail_ListRecipients", ScriptedServer.RowsOf<RENBEBEX.DAL.Gateway.Results.Emails.OutgoingEmailRecipientResult>(context,
+                new Dictionary<string, object> { ["lEmailRecipientID"] = 3, ["lEmailId"] = 9, ["lContactID"] = 4, ["sContact"] = "Ann", ["sEmail"] = "ann@site", ["yAttempt"] = (byte)2 }));
+            var repository = new RENBEBEX.DAL.Gateway.Repositories.Emails.AutoResponderEmailRecipientRepository(new Lazy<GatewayContext>(context), GatewayMappingProfileTests.Configuration.CreateMapper());
+
+            var recipient = (await repository.ForEmailAsync(9)).Single();
+
+            Assert.Equal((9, 3, 9, 4, "Ann", "ann@site", (byte)2), ((int)server.Commands.Single().Values.Single(), recipient.Id, recipient.EmailId, recipient.ContactId, recipient.Name, recipient.Email, recipient.Attempts));
+        }
+
+        [Fact]
         public async Task UsersWithAccessToDatabase_CallsTheProcedureWithTheDatabaseId_AndReadsItsColumn()
         {
             var user = Guid.NewGuid();

@@ -39,7 +39,6 @@ namespace RENBEBEX.Tests.Web
         /// </summary>
         private static readonly Dictionary<string, string> KnownGaps = new()
         {
-            ["EmailAutoResponderRecipientApiController"] = "IAutoResponderEmailRecipientRepository: no implementation, and the gateway context has no auto-responder recipient procedures",
             ["SystemStatusApiController"] = "WindowsIdentity.GetCurrent() (SystemCheckExcelDirectory): Windows is a host these machines lack",
         };
 

@@ -70,6 +70,22 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Mappings.Emails
             CreateMap<OutgoingEmailAttachmentResult, OutgoingEmailAttachment>()
                   .ForMember(d => d.Id, o => o.MapFrom(s => s.lEmbeddedFileID))
                  ;
+            // An auto reply is an outgoing email: its email, recipients and attachments are read
+            // from the same results.
+            CreateMap<OutgoingEmailResult, Email>()
+                 .ForMember(d => d.Id, o => o.MapFrom(s => s.lEmailID))
+                 .ForMember(d => d.CreatedOn, o => o.MapFrom(s => s.dtCreated))
+                ;
+            CreateMap<OutgoingEmailRecipientResult, EmailRecipient>()
+                  .ForMember(d => d.Id, o => o.MapFrom(s => s.lEmailRecipientID))
+                  .ForMember(d => d.Name, o => o.MapFrom(s => s.sContact))
+                  .ForMember(d => d.Attempts, o => o.MapFrom(s => s.yAttempt))
+                  .ForMember(d => d.CCAllEmails, o => o.Ignore())
+                  .ForMember(d => d.IsSMS, o => o.Ignore())
+                 ;
+            CreateMap<OutgoingEmailAttachmentResult, EmailAttachment>()
+                  .ForMember(d => d.Id, o => o.MapFrom(s => s.lEmbeddedFileID))
+                 ;
 
             CreateMap<EmailRuleSummaryItem, ImportSummaryItem>()
                .ForMember(d => d.Entry, o => o.MapFrom(s => s.RuleName));
