@@ -72,6 +72,7 @@ namespace RENBEBEX.Tests.Web
         [InlineData("/api/5/obligations/filter/options")]               // obligation filters
         [InlineData("/api/5/scheduledtaskfolders/detailed")]            // scheduled task folders
         [InlineData("/api/5/selection/7/table/grid/columns/true")]      // selection tables (ObjectAuthorize)
+        [InlineData("/api/5/photos/unlinked")]                          // photos
         public async Task AnonymousApiCall_IsRefused(string path)
         {
             Assert.Equal(HttpStatusCode.Unauthorized, (await GetAnonymousAsync(path)).StatusCode);

@@ -25,6 +25,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Documents
 		/// Longest side, in pixels, that any returned picture is scaled down to.
 		/// </summary>
 		private const int _maxImageSideLength = 1920;
+		/// <summary>
+		/// WebP quality (0 to 100) of any returned picture; 75 is the WebP encoder's own default.
+		/// </summary>
+		private const int _imageQuality = 75;
 		public PhotoApiController(IMapper mapper, IPhotoManager photoManager, IDocumentManager documentManager)
 		{
 			_mapper = mapper;
@@ -40,7 +44,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Documents
 				// Static mode reads the chosen document directly; Document is assumed set whenever
 				// Dynamic is false.
 				var file = await _documentManager.GetDocumentEmbeddedFileAsync(settings.Document!.Value);
-				return Ok(_photoManager.ScaleAndConvertToWebp(file, _maxImageSideLength));
+				return Ok(_photoManager.ScaleAndConvertToWebp(file, _maxImageSideLength, _imageQuality));
 			}
 
 			// Property and Asset photos are looked up by type and date, so they need no Object;
@@ -78,7 +82,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Documents
 				return NoContent();
 
 			var docFile = await _documentManager.GetDocumentEmbeddedFileAsync(doc.Id);
-			return Ok(_photoManager.ScaleAndConvertToWebp(docFile, _maxImageSideLength));
+			return Ok(_photoManager.ScaleAndConvertToWebp(docFile, _maxImageSideLength, _imageQuality));
 
 		}
 

@@ -155,5 +155,9 @@ public enum ObjectType
     // Also named by the web app (005): the map areas whose user-defined fields SelectionMapAreasApiController loads and the
     // obligation items UserDefinedFieldController offers fields for; stored values unknown, numbered after the existing ones.
     MapArea = 236,
-    ObligationItems = 237
+    ObligationItems = 237,
+    // The photo types the web app's (005) PhotoApiController looks up by type and date, with no object; stored values unknown,
+    // numbered after the existing ones.
+    Property = 238,
+    Asset = 239
 }
