@@ -2,7 +2,7 @@ using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards;
-using IGatewayDashboardRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.Dashboards.IGatewayDashboardRepository;
+using IGatewayDashboardRepository = RENBEBEX.BOL.Interfaces.IGatewayDashboardRepository;
 namespace RENBEBEX.BOL.Managers
 {
     public class DashboardWidgetCopyManager : IDashboardWidgetCopyManager

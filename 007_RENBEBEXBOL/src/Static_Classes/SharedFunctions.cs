@@ -10,12 +10,12 @@ namespace RENBEBEX.BOL.Static_Classes
     internal static class SharedFunctions
     {
         /// <summary>
-        /// Any status other than ACTIVE counts as deleted, so a new status value is treated as
+        /// Any status other than Active counts as deleted, so a new status value is treated as
         /// deleted unless handled here.
         /// </summary>
         public static bool IsDeleted(eStatus eStatus)
         {
-            if(eStatus == eStatus.ACTIVE)
+            if(eStatus == eStatus.Active)
             {
                 return false;
             }
