@@ -96,6 +96,9 @@ public class Startup : AspNetCoreStartupBase
 		services.AddEndpointsApiExplorer();
 		services.AddSwaggerGen();
 		BundleConfig.ConfigureBundles(services);
+		// what the views inject (Views/DataEntry/Index.cshtml)
+		services.AddSingleton<Utility.ApplicationConfiguration>();
+		services.AddSingleton<Utility.IViewBagProvider, Utility.ViewBagProvider>();
 
 		services.AddAutoMapper(cfg =>
 		{
