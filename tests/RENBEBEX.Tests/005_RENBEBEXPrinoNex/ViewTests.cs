@@ -82,7 +82,7 @@ namespace RENBEBEX.Tests.Web
         private static string Area(ActionDescriptor action) => action.RouteValues.TryGetValue("area", out string area) ? area : null;
 
         /// <summary>
-        /// The views the action's source returns: the named view, the names a variable is given in the action, else the
+        /// The views the action's source returns: the named view, the names a variable is set to in the action, else the
         /// action's own name (as MVC names it, without the Async suffix).
         /// </summary>
         private static IEnumerable<(string Name, bool IsMainPage)> ViewsOf(ControllerActionDescriptor action, MetadataReader pdb)
@@ -92,7 +92,7 @@ namespace RENBEBEX.Tests.Web
             {
                 bool isMainPage = call.Groups["kind"].Value == "View";
                 var names = call.Groups["name"].Success ? [call.Groups["name"].Value]
-                    : call.Groups["variable"].Success ? Regex.Matches(body, $@"\b{call.Groups["variable"].Value}\s*=\s*([^;]*);").SelectMany(a => Regex.Matches(a.Groups[1].Value, "\"([^\"]+)\"")).Select(l => l.Groups[1].Value).ToList()
+                    : call.Groups["variable"].Success ? Regex.Matches(body, $@"\b{call.Groups["variable"].Value}\s*=\s*""([^""]+)""\s*;").Select(a => a.Groups[1].Value).ToList()
                     : new List<string>();
                 foreach (string name in names.DefaultIfEmpty(action.ActionName))
                     yield return (name, isMainPage);
