@@ -193,5 +193,21 @@ namespace RENBEBEX.Tests.DataRepositories
             Assert.Equal("Noise", Assert.Single(types).sName);
             Assert.Equal("Manager", server.Commands.Single().Values[1]);
         }
+
+        // A visit record saved back sends the management flags it was read with (usp_VisitRecord_Save: pbManageSuites, pbManualVariables, pbManageTestCosts).
+        [Theory]
+        [InlineData(false, true, true)]
+        [InlineData(false, true, false)]
+        [InlineData(true, false, false)]
+        public async Task VisitRecord_SavedAsRead_KeepsItsManagementFlags(bool testCosts, bool suites, bool manualVariables)
+        {
+            var server = new ScriptedServer();
+            var record = Mapper.Map<VisitRecord>(new RENBEBEX.DAL.Results.MonitoringSchedules.VisitRecordResult { lVisitRecordId = 4, bManageTestCosts = testCosts, bManageSuites = suites, bManualVariables = manualVariables });
+
+            await new VisitRecordRepository(Context(server), Mapper, Microsoft.Extensions.Logging.Abstractions.NullLogger<VisitRecordRepository>.Instance).UpdateAsync(record, Principalities("Manager"));
+
+            var values = server.Commands.Single().Values;
+            Assert.Equal((suites, manualVariables, testCosts), ((bool)values[29], (bool)values[30], (bool)values[31]));
+        }
     }
 }

@@ -22,9 +22,10 @@ public enum GridMode
     HierarchicalUsingTestCosts = 9,
     HierarchicalUsingManualVariables = 10,
     HierarchicalForCustomBulkOnly = 11,
-    Variable = 12,
-    VariableUser = 13,
-    InvariableUser = 14,
+    // The names VisitRecordRepository saves the visit's management flags under (the inverse of the read maps).
+    Variable = ManageBySuites,
+    VariableUser = ManageBySuitesAndVariables,
+    InvariableUser = ManageBySampleTemplates,
     Sample = 15,
     Gauging = 16,
     ExcludeFromSuites = 17,
