@@ -70,6 +70,7 @@ namespace MPImport
                     psSource.Substring(0, Math.Min(psSource.Length, 250)), piSeverity,
                     sApplicationVersion.Substring(0, Math.Min(sApplicationVersion.Length, 19)), plParentID,
                     plRecordIDsql, sProcessName);
+                plRecordID = plRecordIDsql.Value as int?;
 
                 DisplayLogMessage(strMessage);
             }
