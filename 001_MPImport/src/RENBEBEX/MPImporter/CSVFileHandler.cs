@@ -88,7 +88,12 @@ namespace RENBEBEX.MPImporter
                 {
                     outputLine = string.Empty;
                 }
-                outputLine = outputLine + csv[columnIndex];
+                var cellValue = csv[columnIndex];
+                if (cellValue.IndexOf(Seperator) >= 0)
+                {
+                    cellValue = Quote + cellValue.Replace(Quote.ToString(), Escape.ToString() + Quote) + Quote;
+                }
+                outputLine = outputLine + cellValue;
 
                 // Sample point matching runs on every row until a site column is found, so a data
                 // cell equal to an alias can move the insert position for later rows.
@@ -109,8 +114,8 @@ namespace RENBEBEX.MPImporter
         private string AddSiteColumnIfNecessary(int currentLineNumber, int headerRowLineNumber, string outputLine, bool siteColumnFound, int? samplePointColumnIndex, tblOption siteOption)
         {
             // Splitting on the separator ignores quoting, so a quoted value that contains the
-            // separator is split here and may shift the insert position; quote characters were
-            // already removed by the reader.
+            // separator is split here and may shift the insert position; such values carry the
+            // quote characters added back when the row was built.
             string[] splitOutputLine = outputLine.Split(Seperator);
             outputLine = string.Empty;
 
