@@ -436,12 +436,12 @@ namespace RENBEBEX.MPService.Common
             RootNode.RemoveChild(childNode);
         }
         /// <summary>
-        /// Reads an element's value attribute when ElementValue is empty, otherwise writes it and
-        /// returns "True". Because of this, a setter can never store an empty string: passing "" is
-        /// treated as a read. A missing element gets a default from the switch only on a read; a
+        /// Reads an element's value attribute when ElementValue is null, otherwise writes it and
+        /// returns "True", so a setter can store an empty string. A missing element gets a default
+        /// from the switch only on a read; a
         /// write to a missing element, or a read of an unlisted name, raises error 1000.
         /// </summary>
-        private string ConfigSetting(string ElementName, string ElementValue = "")
+        private string ConfigSetting(string ElementName, string ElementValue = null)
         {
             XmlElement RootNode = null;
             XmlElement elementNode = null;
@@ -449,7 +449,7 @@ namespace RENBEBEX.MPService.Common
             elementNode = (XmlElement)RootNode.SelectSingleNode(ElementName);
             if (elementNode == null)
             {
-                if (string.IsNullOrEmpty(ElementValue))
+                if (ElementValue == null)
                 {
                     RootNode = (XmlElement)_Config.SelectSingleNode("configuration");
                     switch (ElementName)
@@ -545,7 +545,7 @@ namespace RENBEBEX.MPService.Common
                 // createElement is only used on the read path.
                 Information.Err().Raise(1000, "ConfigSetting", "Element \"" + ElementName + "\" not found");
             }
-            if (string.IsNullOrEmpty(ElementValue))
+            if (ElementValue == null)
             {
                 return elementNode.GetAttribute("value");
             }
