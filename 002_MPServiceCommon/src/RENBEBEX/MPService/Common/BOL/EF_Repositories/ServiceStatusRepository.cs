@@ -171,15 +171,16 @@ namespace RENBEBEX.MPService.Common.BOL.EF_Repositories
                 {
                     // Needs a process that has exited; ExitTime throws if it is still running.
                     TimeSpan span = process.ExitTime.Subtract(process.StartTime);
-                    // Seconds is only the seconds part of the span (0 to 59), not the total. A run
-                    // of 2 minutes 5 seconds gives 5.
-                    int seconds = span.Seconds;
+                    // TotalMinutes is the whole run time in minutes, the unit that Interval and
+                    // TimeOut are stored in.
+                    double minutes = span.TotalMinutes;
 
-                    //Between 0 seconds and Interval seconds - Green
-                    if (seconds < application.Interval)
+                    //Less than Interval minutes - Green
+                    if (minutes < application.Interval)
                         exisitngServiceStatus.lServiceStatusDescriptionId = (int)MP5Application.ServiceStatus.OK;
-                    //Between Interval seconds and Application.TimeOut seconds - Amber
-                    else if ((seconds > application.Interval) && (seconds < application.TimeOut))
+                    //Between Interval minutes and Application.TimeOut minutes - Amber; a longer run
+                    //was killed by CleanApplicationProcessList and keeps the Stopped status set then
+                    else if (minutes < application.TimeOut)
                         exisitngServiceStatus.lServiceStatusDescriptionId = (int)MP5Application.ServiceStatus.Warning;
 
                     exisitngServiceStatus.EndTimeInUTC = DateTime.UtcNow;
@@ -345,9 +346,8 @@ namespace RENBEBEX.MPService.Common.BOL.EF_Repositories
 								exisitngServiceStatus.StartTimeInUTC = application.LastRun.ToUniversalTime();
 								exisitngServiceStatus.EndTimeInUTC = DateTime.UtcNow;
 
-								// Elapsed.Minutes is the minutes part only (0 to 59). A run of 1
-								// hour 2 minutes counts as 2 and can show OK.
-								if (stopWatch.Elapsed.Minutes > application.Interval)
+								// Elapsed.TotalMinutes is the whole run time in minutes.
+								if (stopWatch.Elapsed.TotalMinutes > application.Interval)
 									exisitngServiceStatus.lServiceStatusDescriptionId = (int)MP5Application.ServiceStatus.Warning;
 								else
 									exisitngServiceStatus.lServiceStatusDescriptionId = (int)MP5Application.ServiceStatus.OK;
