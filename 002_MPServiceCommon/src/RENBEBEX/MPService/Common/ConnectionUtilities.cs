@@ -106,10 +106,10 @@ namespace RENBEBEX.MPService.Common
                 if (keyValue[0].ToLower().Contains("trusted_connection") || keyValue[0].ToLower().Contains("integrated security"))
                 {
                     string authValue = keyValue[1].Trim();
-                    // "SSPI" counts as true. Any other value goes through Convert.ToBoolean, which
-                    // accepts only "true" or "false" in any case and throws FormatException for
-                    // values like "yes".
-                    winAuth = authValue.Equals("sspi", StringComparison.OrdinalIgnoreCase) || Convert.ToBoolean(authValue);
+                    // "SSPI" and "yes" count as true and "no" as false. Any other value goes through
+                    // Convert.ToBoolean, which accepts only "true" or "false" in any case and throws
+                    // FormatException for other values.
+                    winAuth = authValue.Equals("sspi", StringComparison.OrdinalIgnoreCase) || authValue.Equals("yes", StringComparison.OrdinalIgnoreCase) || (!authValue.Equals("no", StringComparison.OrdinalIgnoreCase) && Convert.ToBoolean(authValue));
                 }
 
                 if (keyValue[0].ToLower().Contains("user id"))
