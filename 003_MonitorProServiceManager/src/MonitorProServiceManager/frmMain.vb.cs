@@ -97,7 +97,7 @@ namespace MonitorProServiceManager
 								serverService.RunApplication(app.Name, database.DatabaseName);
 							}
 						}
-						else if (tvwDatabaseDetails.SelectedNode.Level == 2)
+						else if (tvwDatabaseDetails.SelectedNode.Level == 2 && tvwDatabaseDetails.SelectedNode.Name == "Application")
 						{
 							if (serverService.Databases().Count > 0)
 							{
@@ -106,7 +106,7 @@ namespace MonitorProServiceManager
 								serverService.RunApplication(app.Name, database.DatabaseName);
 							}
 						}
-						else if (tvwDatabaseDetails.SelectedNode.Level == 3)
+						else if (tvwDatabaseDetails.SelectedNode.Level == 3 && tvwDatabaseDetails.SelectedNode.Parent.Name == "Application")
 						{
 							if (serverService.Databases().Count > 0)
 							{
@@ -164,6 +164,7 @@ namespace MonitorProServiceManager
 				if (myController.CanStop)
 				{
 					myController.Stop();
+					myController.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 30));
 				}
 				else
 				{
@@ -731,10 +732,14 @@ namespace MonitorProServiceManager
 					{
 						//file exists
 						mCLLocation = System.IO.Path.Combine(folder, filename);
+						ConfigFile.ConnectionFile = mCLLocation;
+						ConfigFile.Save();
 					}
 					else if (System.IO.File.Exists(System.IO.Path.Combine("C:\\Program Files\\Monitor Pro\\Monitor-Pro 5\\bin", filename)))
 					{
 						mCLLocation = System.IO.Path.Combine("C:\\Program Files\\Monitor Pro\\Monitor-Pro 5\\bin", filename);
+						ConfigFile.ConnectionFile = mCLLocation;
+						ConfigFile.Save();
 					}
 					else
 					{
