@@ -237,6 +237,8 @@ namespace RENBEBEX.MPService.Manager
         public ManageApps(frmMain frmMain)
         {
             _frmMain = frmMain;
+            InitializeComponent();
+            Load += new EventHandler(ManageApps_Load);
         }
 
         public void btnFileBrowse_Click(object sender, EventArgs e)
