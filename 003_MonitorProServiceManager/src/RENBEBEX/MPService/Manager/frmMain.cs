@@ -525,7 +525,15 @@ namespace RENBEBEX.MPService.Manager
 
             // This blocks the UI thread for up to WAIT_FOR_SHUTDOWN_IN_SECONDS (30 s) until the
             // service reports Stopped.
-            _serviceController.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, WAIT_FOR_SHUTDOWN_IN_SECONDS));
+            try
+            {
+                _serviceController.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, WAIT_FOR_SHUTDOWN_IN_SECONDS));
+            }
+            catch (System.ServiceProcess.TimeoutException)
+            {
+                blnCanRestart = true;
+                MessageBox.Show("Service could not be stopped");
+            }
 
             // The endpoint is rebuilt and the service started only when the stop request did not
             // throw.
@@ -1329,7 +1337,7 @@ namespace RENBEBEX.MPService.Manager
                             _serverService.RunApplication(application.Name, database.DatabaseName);
                         }
                     }
-                    else if (tvwDatabaseDetails.SelectedNode.Level == 2)
+                    else if (tvwDatabaseDetails.SelectedNode.Level == 2 && tvwDatabaseDetails.SelectedNode.Name == "Application")
                     {
                         if (_serverService.Databases().Count > 0)
                         {
@@ -1338,7 +1346,7 @@ namespace RENBEBEX.MPService.Manager
                             _serverService.RunApplication(application.Name, database.DatabaseName);
                         }
                     }
-                    else if (tvwDatabaseDetails.SelectedNode.Level == 3)
+                    else if (tvwDatabaseDetails.SelectedNode.Level == 3 && tvwDatabaseDetails.SelectedNode.Parent.Name == "Application")
                     {
                         if (_serverService.Databases().Count > 0)
                         {
