@@ -165,7 +165,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories
                     // the sender is new.
                     for (var i = 0; i <= output.Count - 1; i++)
                     {
-                        if (output[i] != null)
+                        if (output[i] != null && output[i].sharedBy != null)
                         {
                             var sharedByItem = output[i].sharedBy.id;
                             var userIdSharedBy = uf.UserIdSharedBy;
