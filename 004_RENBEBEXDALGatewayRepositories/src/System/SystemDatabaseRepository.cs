@@ -118,6 +118,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.System
             // Admin email, connection options and the plain-text flag come from the stored row;
             // this line assumes a row with the requested ID exists.
             Context.usp_Database_Save(database.Id, database.DisplayName, database.Server, database.Database, existingDatabase.AdminEmail, existingDatabase.ConnectionOptions, database.Deleted, existingDatabase.IsPlainText, database.Username, database.Password, database.IsWinAuth);
+            GatewayDatabase.InvalidateDatabaseCache();
 
             return DatabaseStatus.Updated;
         }
