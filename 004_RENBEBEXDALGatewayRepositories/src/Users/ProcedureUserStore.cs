@@ -48,8 +48,11 @@ public class ProcedureUserStore(GatewayContext context, IdentityErrorDescriber? 
 
         var result = Context.Guids.FromSql($"dbo.usp_User_Save {user.Id}, {user.UserName}, {user.NormalizedUserName}, {user.Email}, {user.NormalizedEmail}, {user.EmailConfirmed}, {user.PasswordHash}, {user.SecurityStamp},{user.ConcurrencyStamp}, {user.PhoneNumber}, {user.PhoneNumberConfirmed}, {user.TwoFactorEnabled}, {user.LockoutEnd}, {user.LockoutEnabled}, {user.AccessFailedCount}, {user.FirstName}, {user.Surname}, {user.UniqueLoginGUID}, {user.LastActivityDate}, {user.LastLoginDate}, {user.LastPasswordChangedDate}, {user.Comment}, {user.Deactivated}, {user.Status}, {user.UpdateUserId}").ToList();
         // The id returned by the procedure replaces the one sent in, so the entity follows
-        // whatever row the procedure saved.
+        // whatever row the procedure saved. The user's row is saved already, so SaveChanges writes
+        // only the role, claim and login rows added to the context.
+        Context.Entry(user).State = EntityState.Unchanged;
         user.Id = result.First().Id;
+        await SaveChanges(cancellationToken);
 
         return IdentityResult.Success;
     }
