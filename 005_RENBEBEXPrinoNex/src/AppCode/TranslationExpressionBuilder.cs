@@ -35,8 +35,8 @@ namespace RENBEBEX.PrinoNex.AppCode
 
         public override object EvaluateExpression(object target, BoundPropertyEntry entry, object parsedData, ExpressionBuilderContext context)
         {
-            // parsedData must be a string here, or the cast throws.
-            return TranslateAndFill((string)parsedData);
+            // The key is read from the entry's expression text.
+            return TranslateAndFill(entry.Expression.Trim());
         }
 
         public static string TranslateAndFill(string name)
