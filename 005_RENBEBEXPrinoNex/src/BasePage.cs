@@ -77,11 +77,11 @@ namespace RENBEBEX.PrinoNex
         protected void DenyAccessIfNotSupervisor()
         {
             var roleManager = ServiceLocator.Current.Create<IRoleManager>();
-            // Redirect with false does not stop execution; the calling page keeps running its
-            // events, so callers must not rely on it ending the page.
+            // Redirect ends the response, so the calling page stops here for users without
+            // access.
             if (!roleManager.HasSupervisor(UserPrincipalityFactory.GetPrincipalities(), aqe.CurrentDatabaseID))
             {
-                Response.Redirect("~/Home?noaccess=1", false);
+                Response.Redirect("~/Home?noaccess=1");
             }
         }
 
@@ -96,11 +96,11 @@ namespace RENBEBEX.PrinoNex
         protected void DenyAccessIfNotManager()
         {
             var roleManager = ServiceLocator.Current.Create<IRoleManager>();
-            // Redirect with false does not stop execution; the caller must return itself if
-            // nothing more should run.
+            // Redirect ends the response, so the calling page stops here for users without
+            // access.
             if (!roleManager.HasManager(UserPrincipalityFactory.GetPrincipalities(), aqe.CurrentDatabaseID))
             {
-                Response.Redirect("~/Home?noaccess=1", false);
+                Response.Redirect("~/Home?noaccess=1");
             }
         }
 
@@ -230,7 +230,7 @@ namespace RENBEBEX.PrinoNex
             {
                 // Users who arrive through a passthrough link go to the desktop no-access page
                 // instead of sign-in.
-                Response.Redirect(principality.FromPassthrough() ? "~/NoAccessDesktop" : "~/signin", false);
+                Response.Redirect(principality.FromPassthrough() ? "~/NoAccessDesktop" : "~/signin");
                 Context.ApplicationInstance.CompleteRequest();
             }
         }
