@@ -104,17 +104,15 @@ namespace RENBEBEX.PrinoNex
         //
 		static void MasterPageBundles(BundleCollection bundles)
 		{
-			// None of these files use CssRewriteUrlTransform, so relative urls inside them resolve
-			// against the bundle path once optimizations are on.
-			bundles.Add(new StyleBundle("~/css/MasterGeneral").Include
-                (
-                    "~/node_modules/jquery-ui-dist/jquery-ui.css",
-                    "~/node_modules/bootstrap/dist/css/bootstrap.css",
-                    "~/node_modules/@fortawesome/fontawesome-pro/css/all.min.css",
-                    "~/node_modules/chosen-js/chosen.css",
-                    "~/js/datetimepickeraction/jquery.datetimepicker.css",
-                    "~/css/toastr.min.css"
-                )
+			// Each file uses CssRewriteUrlTransform, so relative urls inside them still resolve
+			// from their own folders once optimizations are on.
+			bundles.Add(new StyleBundle("~/css/MasterGeneral")
+                .Include("~/node_modules/jquery-ui-dist/jquery-ui.css", new CssRewriteUrlTransform())
+                .Include("~/node_modules/bootstrap/dist/css/bootstrap.css", new CssRewriteUrlTransform())
+                .Include("~/node_modules/@fortawesome/fontawesome-pro/css/all.min.css", new CssRewriteUrlTransform())
+                .Include("~/node_modules/chosen-js/chosen.css", new CssRewriteUrlTransform())
+                .Include("~/js/datetimepickeraction/jquery.datetimepicker.css", new CssRewriteUrlTransform())
+                .Include("~/css/toastr.min.css", new CssRewriteUrlTransform())
             );
             //
             // UI-Theme
