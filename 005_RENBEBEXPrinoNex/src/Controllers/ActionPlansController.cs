@@ -556,7 +556,7 @@ namespace RENBEBEX.PrinoNex.Controllers
             }
             else
             {
-                var viewModel = await GetBreachesAsync((int)filterOptions.PageSize, (int)filterOptions.PageNumber, filterOptions, createActionPlanReturn).ConfigureAwait(false);
+                var viewModel = await GetBreachesAsync(filterOptions.PageSize ?? DEFAULT_PAGE_SIZE, filterOptions.PageNumber ?? DEFAULT_PAGE, filterOptions, createActionPlanReturn).ConfigureAwait(false);
                 return View("Breaches", viewModel);
             }
         }
