@@ -178,8 +178,8 @@ namespace RENBEBEX.PrinoNex.Controllers
                 LnkSignOutLinkVisible = (appSettings.AuthenticationMode != AuthenticationMode.Windows),
                 MpFieldAvailable = featureCheckManager.HasAccessAsync(userPrincipalities, new[] { FeatureCode.MPField }).GetAwaiter().GetResult(),
                 SearchAvailable = featureAccess.HasFeatures(userPrincipalities.FromPassthrough()),
-                CanImpersonate = (context.User.Identity.Name.ToUpperInvariant() == "_SUPERUSER") || (sessionService.SuperUserImpersonationId > 0),
-                HasProfile = context.User.Identity.Name.ToUpperInvariant() != "_SUPERUSER"
+                CanImpersonate = (context.User.Identity.Name?.ToUpperInvariant() == "_SUPERUSER") || (sessionService.SuperUserImpersonationId > 0),
+                HasProfile = context.User.Identity.Name?.ToUpperInvariant() != "_SUPERUSER"
             };
 
             return userArea;
