@@ -87,7 +87,7 @@ namespace RENBEBEX.PrinoNex.Controllers
               {
                   await file.CopyToAsync(memoryStream).ConfigureAwait(false);
                   ContentDispositionHeaderValue parsedContentDisposition = ContentDispositionHeaderValue.Parse(file.ContentDisposition);
-                  System.IO.FileInfo ff = new System.IO.FileInfo(parsedContentDisposition.FileName.Value);
+                  System.IO.FileInfo ff = new System.IO.FileInfo(HeaderUtilities.RemoveQuotes(parsedContentDisposition.FileName).Value);
                   string fileName = $"{ff.Name.Substring(0, ff.Name.Length - ff.Extension.Length)}{System.DateTime.Now.ToString("[yyyy-MM-dd-HH-mm-ss]", CultureInfo.InvariantCulture)}{ff.Extension}";
                   WebFile webFile = new WebFile(fileName, memoryStream.ToArray());
                   await _webFileUploadManager.AddAsync(lAutoImportID, webFile).ConfigureAwait(false);
