@@ -131,15 +131,21 @@ public class EmailProcessorAdministrationController : BaseLayoutController
                 options.OutgoingInstanceId = model.AccountSettings.OutgoingInstanceId;
                 options.OutgoingPort = model.AccountSettings.OutgoingPort;
                 options.OutgoingUserId = model.AccountSettings.OutgoingUserId;
-                // .Value throws if OutgoingAuthentication is null, which stops the loop partway
-                // through the databases.
-                options.Authentication = (int)model.AccountSettings.OutgoingAuthentication.Value;
+                // When no outgoing authentication is posted, the stored value is kept.
+                if (model.AccountSettings.OutgoingAuthentication.HasValue)
+                {
+                    options.Authentication = (int)model.AccountSettings.OutgoingAuthentication.Value;
+                }
                 options.Encryption = model.AccountSettings.OutgoingEncryption;
                 options.EmailAddress = model.AccountSettings.OutgoingFromEmail;
                 options.AgentName = model.AccountSettings.OutgoingFromName;
                 options.SMTPServer = model.AccountSettings.SMTPServer;
                 options.AccountName = model.AccountSettings.OutgoingAccountName;
-                options.Password = model.AccountSettings.OutgoingPassword;
+                // Empty password means it was not changed, so the stored one is kept.
+                if (!string.IsNullOrEmpty(model.AccountSettings.OutgoingPassword))
+                {
+                    options.Password = model.AccountSettings.OutgoingPassword;
+                }
 
                 await repository.UpdateAsync(options).ConfigureAwait(false);
             }
