@@ -98,6 +98,11 @@ namespace RENBEBEX.PrinoNex.Controllers
 
             string printSessionKey = $"PrintableGraphData-{hash}";
             string printData = _sessionService.GetChartPrintPreviewSettings(printSessionKey);
+            if (string.IsNullOrEmpty(printData))
+            {
+                TempData["IsPrintPreview"] = true;
+                return RedirectToAction("NoAccess", "Message");
+            }
 
             dynamic obj = JsonConvert.DeserializeObject(printData);
             int selectionId = obj.SelectionId;
