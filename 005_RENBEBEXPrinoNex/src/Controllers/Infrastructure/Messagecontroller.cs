@@ -123,13 +123,13 @@ namespace RENBEBEX.PrinoNex.Controllers.Infrastructure
 
             if (type == "Dataset")
             {
-                // A missing id becomes 0 here. The dataset and its owner are then dereferenced
-                // without a null check.
+                // A missing id becomes 0 here. A missing dataset or owner is treated as an
+                // owner without a name.
                 var dataset = await _selectionRepository.GetDetailsAsync(id.GetValueOrDefault()).ConfigureAwait(false);
-                var user = await _usersRepository.GetByIdAsync(dataset.user).ConfigureAwait(false);
+                var user = dataset == null ? null : await _usersRepository.GetByIdAsync(dataset.user).ConfigureAwait(false);
 
                 // If the owner has no name, "Administrator" is shown instead.
-                var sharedBy = user.Name ?? "Administrator";
+                var sharedBy = user?.Name ?? "Administrator";
 
                 // The message is emitted raw because it contains markup. Only the owner name comes
                 // from data, so only that part is HTML-encoded. The translated "PleaseAskToShare"
