@@ -184,6 +184,10 @@ namespace RENBEBEX.PrinoNex.Controllers
                 if (dashboard != null)
                 {
                     var widgetType = _getWidgetType.Get(entity.WidgetTypeId);
+                    if (entity.DatabaseId != model.Widget.DatabaseId && !_databaseRepository.ListDatabasesForUser(principality).Any(db => db.Id == model.Widget.DatabaseId))
+                    {
+                        return StatusCode((int)HttpStatusCode.Forbidden, "Unauthorized access");
+                    }
                     entity.DatabaseId = model.Widget.DatabaseId;
                     entity.Title = model.Widget.Title;
                     _widgetSaver.Update(entity, principality.GetUserId());
