@@ -81,9 +81,13 @@ namespace RENBEBEX.PrinoNex.Controllers
             {
                 case "Dashboard":
                     // Reaching this case with no id, for example "/ItemNotShared/Dashboard", looks
-                    // up dashboard 0, because GetValueOrDefault turns a missing id into zero. The
-                    // dereferences below assume a dashboard and an owner come back.
+                    // up dashboard 0, because GetValueOrDefault turns a missing id into zero. A
+                    // missing dashboard goes to the not-found page; a missing owner gets a fallback name.
                     var dashboard = _gatewayDashboardRepository.GetDashboard(id.GetValueOrDefault());
+                    if (dashboard == null)
+                    {
+                        return RedirectToAction("NotFound", "Message");
+                    }
                     Guid ownerUserID = dashboard.OwnerUserID;
 
                     var user = await _userManager.GetUserAsync(ownerUserID).ConfigureAwait(false);
@@ -94,20 +98,24 @@ namespace RENBEBEX.PrinoNex.Controllers
                     {
                         Message = _translationService.GetTranslation("NoPermissionToViewDashboard") + "</br> " +
                                   string.Format(CultureInfo.InvariantCulture, _translationService.GetTranslation("PleaseAskToShare"),
-                                      "<strong>" + WebUtility.HtmlEncode(dashboardOwner.Username) + "</strong>"),
+                                      "<strong>" + WebUtility.HtmlEncode(dashboardOwner?.Username ?? "Administrator") + "</strong>"),
                         OutputType = MessageOuputType.Raw
                     });
 
                     break;
                 case "Dataset":
-                    // As with dashboards, a missing id becomes 0 here. The details and the owner
-                    // lookup below are used without a null check.
+                    // As with dashboards, a missing id becomes 0 here. Missing details go to the
+                    // not-found page.
                     var selection = await _selectionRepository.GetDetailsAsync(id.GetValueOrDefault()).ConfigureAwait(false);
+                    if (selection == null)
+                    {
+                        return RedirectToAction("NotFound", "Message");
+                    }
                     Selection dataset = selection;
                     DatabaseUser datasetOwner = await _usersRepository.GetByIdAsync(dataset.user).ConfigureAwait(false);
                     // A null owner name falls back to "Administrator". The name is then encoded
                     // like the dashboard owner's before it is inserted into the raw message.
-                    var ownerName = datasetOwner.Name ?? "Administrator";
+                    var ownerName = datasetOwner?.Name ?? "Administrator";
 
                     model.Messages.Add(new MessageDetails
                     {
