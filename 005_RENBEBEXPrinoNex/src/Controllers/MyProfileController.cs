@@ -189,11 +189,11 @@ namespace RENBEBEX.PrinoNex.Controllers
                     Value = HomePage.Datasets.ToString()
                 });
 
-                // With dataset access and no stored home page, Datasets is saved here, yet the
-                // later match against the list still compares the original null value, so the
-                // choice is overwritten with Favorites below.
+                // With dataset access and no stored home page, Datasets is saved here and used
+                // for the later match against the list.
                 if(homePage == null)
                 {
+                    homePage = HomePage.Datasets;
                     settings.HomePage = HomePage.Datasets;
                     await _userPersonalSettingsRepository.UpdateAsync(settings).ConfigureAwait(false);
                 }
