@@ -108,8 +108,7 @@ namespace RENBEBEX.PrinoNex.Controllers
             var databaseSelections = new Dictionary<int, IEnumerable<KeyValuePair<int, string>>>();
 
             // The order inside this loop matters: columns 1, 5 and 6 are read before
-            // GetSelectionAccess and GetDatabaseAccess insert at index 1, and those inserts shift
-            // every later column.
+            // GetSelectionAccess inserts at index 1, and that insert shifts every later column.
             foreach (var item in returnValue.List)
             {
                 // Columns 6 and 5 must hold the database and selection ids as invariant-culture
@@ -160,8 +159,8 @@ namespace RENBEBEX.PrinoNex.Controllers
                 }
 
                 // These run for every row, including unavailable reports. A row in a database the
-                // user cannot access gets the database name at index 1, which pushes the selection
-                // name to index 2, so the row is one column longer than the header.
+                // user cannot access shows the database name at index 1 in place of the selection
+                // name, so the row keeps the same length as the header.
                 GetSelectionAccess(item, databaseId, selectionId, databaseSelections[databaseId]);
                 GetDatabaseAccess(availableDatabases, item, databaseId);
             }
@@ -186,7 +185,7 @@ namespace RENBEBEX.PrinoNex.Controllers
                 // to that database.
                 var database = _databaseRepository.GetDatabase(databaseId);
 
-                item.Columns.Insert(1, new ListWidgetDataColumn { Value = database.DatabaseName });
+                item.Columns[1].Value = database.DatabaseName;
                 item.AllowedDatabaseAccess = false;
             }
         }
