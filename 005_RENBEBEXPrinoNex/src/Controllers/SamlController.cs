@@ -9,6 +9,7 @@ using RENBEBEX.PrinoNex.Services.Infrastructure;
 using ITfoxtec.Identity.Saml2;
 using ITfoxtec.Identity.Saml2.Schemas;
 using ITfoxtec.Identity.Saml2.MvcCore;
+using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
@@ -145,6 +146,9 @@ public class SamlController : Controller
             return validateResult;
         }
 
+        // The ACS post carries no SAML cookie yet, so the session CreateSession started is ended
+        // through its own scheme.
+        await HttpContext.SignOutAsync("saml2").ConfigureAwait(false);
         return Redirect("~/UserUnknown");
     }
 
