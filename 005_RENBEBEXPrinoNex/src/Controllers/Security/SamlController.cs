@@ -1,5 +1,6 @@
 using System;
 using System.Security.Authentication;
+using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
@@ -137,6 +138,9 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
                 return validateResult;
             }
 
+            // The ACS post carries no SAML cookie yet, so the session CreateSession started is ended
+            // through its own scheme.
+            await HttpContext.SignOutAsync("saml2").ConfigureAwait(false);
             return Redirect("~/UserUnknown");
         }
 
