@@ -91,7 +91,10 @@ namespace RENBEBEX.PrinoNex.Controllers
             if (configuration.ParentExportId > 0 && configuration.ParentExportId != configuration.ExportId)
             {
                 var parentExport = await _exportManager.GetExportAsync(configuration.ParentExportId).ConfigureAwait(false);
-                configuration.Name = parentExport.Name;
+                if (parentExport != null)
+                {
+                    configuration.Name = parentExport.Name;
+                }
             }
 
             var selection = await _selectionRepository.GetAsync(selectionId).ConfigureAwait(false);
