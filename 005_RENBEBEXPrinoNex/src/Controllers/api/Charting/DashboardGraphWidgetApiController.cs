@@ -88,7 +88,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
             if (_dashboardPermissionManager.HasAccess(principalities, dashboardId))
             {
                 var dashboardWidget = _getDashboardWidget.Get(widgetId);
-                if (dashboardWidget != null && !string.IsNullOrEmpty(dashboardWidget.Settings))
+                if (dashboardWidget != null && dashboardWidget.DashboardId == dashboardId && !string.IsNullOrEmpty(dashboardWidget.Settings))
                 {
                     var settings =
                         JsonConvert.DeserializeObject<BOL.ClientData.Dashboards.GraphWidget.GraphWidgetSettings>(dashboardWidget.Settings);
