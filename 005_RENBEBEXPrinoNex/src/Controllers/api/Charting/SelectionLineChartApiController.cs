@@ -123,16 +123,17 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
                 async (DAL.Entities.Dashboards.tblDataWidget dataWidget) =>
                 {
                     // A secondary axis row is written only when at least one secondary sample
-                    // point or variable was sent. If one list is null and the other is not, the
-                    // matching AddRange below receives null.
+                    // point or variable was sent. A null list is skipped and adds nothing.
                     if (
                         (request.ChartSettings.SecondarySamplePoints != null && request.ChartSettings.SecondarySamplePoints.Count > 0)
                         || (request.ChartSettings.SecondaryVariables != null && request.ChartSettings.SecondaryVariables.Count > 0)
                     )
                     {
                         var secondarySettings = new LineChartSettings();
-                        secondarySettings.SecondarySamplePoints.AddRange(request.ChartSettings.SecondarySamplePoints);
-                        secondarySettings.SecondaryVariables.AddRange(request.ChartSettings.SecondaryVariables);
+                        if (request.ChartSettings.SecondarySamplePoints != null)
+                            secondarySettings.SecondarySamplePoints.AddRange(request.ChartSettings.SecondarySamplePoints);
+                        if (request.ChartSettings.SecondaryVariables != null)
+                            secondarySettings.SecondaryVariables.AddRange(request.ChartSettings.SecondaryVariables);
                         secondarySettings.SecondaryYAxisMax = request.ChartSettings.SecondaryYAxisMax;
                         secondarySettings.SecondaryYAxisMin = request.ChartSettings.SecondaryYAxisMin;
                         secondarySettings.SecondaryYAxisInvert = request.ChartSettings.SecondaryYAxisInvert;
@@ -176,9 +177,8 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
                         YAxisLog = request.ChartSettings.YAxisLog,
                     };
 
-                    // LineStyles and Annotations are read without a null check, so a request that
-                    // omits them fails here.
-                    if (request.ChartSettings.LineStyles.Count > 0)
+                    // LineStyles and Annotations are copied only when the request includes them.
+                    if (request.ChartSettings.LineStyles != null && request.ChartSettings.LineStyles.Count > 0)
                     {
                         widgetSettings.LineStyles.AddRange(request.ChartSettings.LineStyles.Select(x => new BOL.ClientData.Dashboards.GraphWidget.LineStyle
                         {
@@ -189,7 +189,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
                         }));
                     }
 
-                    if (request.ChartSettings.Annotations.Count > 0)
+                    if (request.ChartSettings.Annotations != null && request.ChartSettings.Annotations.Count > 0)
                     {
                         widgetSettings.Annotations.AddRange(request.ChartSettings.Annotations.Select(x => new BOL.ClientData.Dashboards.GraphWidget.Annotation
                         {
