@@ -88,11 +88,16 @@ public class SelectionScatterApiController : BaseChartingApiController
         // handling the call.
         UserPrincipalities userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
 
+        // The route's databaseId and selectionId win over anything in the body, as for the other
+        // endpoints, so the widget is saved against the selection that was authorized.
+        int routeDatabaseId = Convert.ToInt32(RouteData.Values["databaseId"]);
+        int routeSelectionId = Convert.ToInt32(RouteData.Values["selectionId"]);
+
         // The title is HTML-decoded before saving, so encoded text from the browser is stored as
         // plain characters.
         return AddToDashboardAsync(
             request.DashboardId,
-            request.DatabaseId,
+            routeDatabaseId,
             System.Web.HttpUtility.HtmlDecode(request.Title),
             request.ChartSettings.GraphType,
             () => new()
@@ -101,7 +106,7 @@ public class SelectionScatterApiController : BaseChartingApiController
                 dtEnd = request.ChartSettings.EndDate,
                 dtStart = request.ChartSettings.StartDate,
                 dtUpdate = DateTime.Now,
-                lSelectionID = request.SelectionId,
+                lSelectionID = routeSelectionId,
                 lUpdateUserID = userPrincipalities.GetDesktopUserId(),
                 sSamplePoints = string.Join(",", request.ChartSettings.SamplePoints),
                 sSites = string.Empty,
