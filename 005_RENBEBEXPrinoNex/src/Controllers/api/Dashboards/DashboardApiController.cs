@@ -201,6 +201,9 @@ public class DashboardApiController : ControllerBase
 
         var defaultDashboard = dashboards.FirstOrDefault(x => x.Default) ?? dashboards.FirstOrDefault();
 
+        if (defaultDashboard is null)
+            return NotFound();
+
         return Ok(defaultDashboard.Id);
     }
 
