@@ -258,7 +258,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.DataSources
                 {
                     ExistingObjectId = substance.ID,
                     Exists = true,
-                    IsDeleted = substance.bDeleted || substance.lStatusID.Value == 2
+                    IsDeleted = substance.bDeleted || substance.lStatusID == 2
                 };
             }
 
