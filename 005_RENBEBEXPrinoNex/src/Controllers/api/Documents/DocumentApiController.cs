@@ -13,6 +13,7 @@ using RENBEBEX.PrinoNex.Models.Responses.Documents;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.StaticFiles;
+using Microsoft.Net.Http.Headers;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -114,7 +115,9 @@ public class DocumentApiController : ControllerBase
                 contentType = "application/octet-stream";
 
             var contentDisposition = inline ? "inline" : "attachment";
-            Response.Headers.Append("Content-Disposition", contentDisposition + ";filename=\"" + file.FileName + "\"");
+            var contentDispositionHeader = new ContentDispositionHeaderValue(contentDisposition);
+            contentDispositionHeader.SetHttpFileName(file.FileName);
+            Response.Headers.Append("Content-Disposition", contentDispositionHeader.ToString());
 
             return File(file.File, contentType);
         }
