@@ -22,8 +22,8 @@ using System.Threading.Tasks;
 namespace RENBEBEX.PrinoNex.Controllers.api.Importing
 {
     /// <summary>
-    /// There is no role or feature check on the class. The read actions are open to any caller that
-    /// reaches the route, and the actions that change data need Admin plus DataEntry.
+    /// There is no role or feature check on the class. The read actions need Admin or an importer
+    /// feature, and the actions that change data need Admin plus DataEntry.
     /// </summary>
     [ApiController]
     [Route("api/{databaseId:int}/importers")]
@@ -55,9 +55,28 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Importing
             _mapper = mapper;
         }
 
+        private async Task<bool> HasImporterAccessAsync()
+        {
+            var principalities = _userPrincipalityFactory.GetPrincipalities();
+            if (_roleChecker.HasAdmin(principalities))
+            {
+                return true;
+            }
+            return await _featureCheckManager.HasAccessAsync(principalities, BooleanCondition.Or, FeatureCode.AutoImporters, FeatureCode.ImporterEvents, FeatureCode.AutomaticDataLoading, FeatureCode.Importers, FeatureCode.AutomaticBatchCreationAndValidation).ConfigureAwait(false);
+        }
+
+        private IActionResult FeatureNotEnabledResult()
+        {
+            return RedirectToRoute(string.Empty, new { controller = NameHelper.Controller("MessageController"), action = "FeatureNotEnabled", message = string.Empty });
+        }
+
         [HttpGet("detailed")]
         public async Task<IActionResult> GetActiveAsync()
         {
+            if (!await HasImporterAccessAsync().ConfigureAwait(false))
+            {
+                return FeatureNotEnabledResult();
+            }
             var folders = await _importerManager.GetActiveFoldersAsync().ConfigureAwait(false);
             return Ok(_mapper.Map<IEnumerable<AutoImportFolderResponse>>(folders));
         }
@@ -65,6 +84,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Importing
         [HttpGet("detailed/deleted")]
         public async Task<IActionResult> GetDeletedAsync()
         {
+            if (!await HasImporterAccessAsync().ConfigureAwait(false))
+            {
+                return FeatureNotEnabledResult();
+            }
             var folders = await _importerManager.GetDeletedFoldersAsync().ConfigureAwait(false);
             return Ok(_mapper.Map<IEnumerable<AutoImportFolderResponse>>(folders));
         }
@@ -86,6 +109,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Importing
         [HttpGet("{id:int}")]
         public async Task<IActionResult> GetAsync(int id)
         {
+            if (!await HasImporterAccessAsync().ConfigureAwait(false))
+            {
+                return FeatureNotEnabledResult();
+            }
             var data = await _importerManager.GetAsync(id).ConfigureAwait(false);
             return Ok(_mapper.Map<AutoImportResponse>(data));
         }
@@ -93,6 +120,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Importing
         [HttpGet("{importerId:int}/log")]
         public async Task<IActionResult> GetScheduledImportLogAsync(int importerId)
         {
+            if (!await HasImporterAccessAsync().ConfigureAwait(false))
+            {
+                return FeatureNotEnabledResult();
+            }
             var log = await _importerManager.GetScheduledImportLogAsync(importerId).ConfigureAwait(false);
             return Ok(log);
         }
