@@ -179,6 +179,16 @@ namespace RENBEBEX.PrinoNex.Controllers.api
             var selectionId = this._userConfigurationManager.GetCurrentSelectionIdAsync(userPrincipalities).GetAwaiter().GetResult();
             var selectionData = this._selectionRepository.GetSelection(selectionId);
 
+            foreach (var entryData in newEntries)
+            {
+                int checkVariableId = Convert.ToInt32(entryData.lVariableID, CultureInfo.InvariantCulture);
+                if (this._dataEntry.sproc_WEB_Selection_List_SamplePointCHECKSECURITY(selectionData.lSelectionID, entryData.lSamplePointID).Count == 0
+                    || this._dataEntry.sproc_WEB_Selection_List_VariableCHECKSECURITY(selectionData.lSelectionID, checkVariableId).Count == 0)
+                {
+                    return this.BadRequest();
+                }
+            }
+
             int batchId = this._dataEntry.CreateMDEBatch(
                 selectionData.sSelectionStoreName,
                 selectionData.lSelectionID);
