@@ -99,6 +99,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Mapping
 
             await _mapAreaRepository.UpdateMapAreaAsync(map).ConfigureAwait(false);
 
+            if (mapData.UserDefinedFields != null)
+            {
+                await _userDefinedValueSaveManager.UpdateAsync(id, mapData.UserDefinedFields)
+                                                  .ConfigureAwait(false);
+            }
+
             return Ok(id);
         }
     }
