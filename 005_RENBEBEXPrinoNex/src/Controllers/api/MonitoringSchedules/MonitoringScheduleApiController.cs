@@ -283,7 +283,9 @@ public class MonitoringScheduleApiController : ControllerBase
     }
 
     [HttpGet("{monitoringScheduleId:int}/history")]
+    [ObjectAuthorize(ObjectType.MonitoringSchedule, "monitoringScheduleId")]
     [RoleAuthorize(Role.Manager)]
+    [FeatureAuthorize(FeatureCode.ReservationAndSafetyProcedures)]
     public async Task<IActionResult> GetAuditHistoryAsync(int monitoringScheduleId)
     {
         var history = await _monitoringScheduleAuditHistoryManager.GetHistoryAsync(monitoringScheduleId)
