@@ -538,6 +538,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         {
             UserPrincipalities userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             VisitRecord visit = _mapper.Map<VisitRecord>(request);
+            visit.Id = Convert.ToInt32(RouteData.Values["visitRecordId"], CultureInfo.InvariantCulture);
             //Need to delete all documents first as the request only contains documents to associate
             await _documentRepository.RemoveAllAsync(visit.Id, ObjectType.VisitRecord).ConfigureAwait(false);
             foreach (int documentId in request.DocumentIds)
