@@ -142,6 +142,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
             var principalities = _userPrincipalityFactory.GetPrincipalities();
 
             var obligation = _mapper.Map<Obligation>(obligationRequest);
+            obligation.Id = id;
 
             var obligationId = await _obligationManager.UpdateAsync(obligation, principalities).ConfigureAwait(false);
 
