@@ -132,6 +132,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         public async Task<IActionResult> UpdateAsync(int id, [FromBody] ObligationGroupRequest obligationGroupRequest)
         {
             var obligationGroup = _mapper.Map<ObligationGroup>(obligationGroupRequest);
+            obligationGroup.Id = id;
             var groupId = await _obligationGroupManager.UpdateAsync(obligationGroup, obligationGroupRequest.Obligations).ConfigureAwait(false);
             return Ok(groupId);
         }
