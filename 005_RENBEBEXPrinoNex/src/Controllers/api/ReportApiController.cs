@@ -115,6 +115,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
 
         [HttpPut]
         [Route("api/{databaseId:int}/reports/{reportName}/selections")]
+        [RoleAuthorize(Role.Admin)]
         [UnchangedCase]
         public async Task<IActionResult> Associate(string reportName, [FromBody] int selectionId)
         {
@@ -128,6 +129,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
 
         [HttpDelete]
         [Route("api/{databaseId:int}/reports/{reportName}/selections/{selectionId:int}")]
+        [RoleAuthorize(Role.Admin)]
         [UnchangedCase]
         public async Task<IActionResult> Unassociate(string reportName, int selectionId)
         {
