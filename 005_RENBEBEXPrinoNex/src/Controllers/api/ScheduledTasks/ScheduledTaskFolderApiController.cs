@@ -11,6 +11,7 @@ using RENBEBEX.PrinoNex.Models.Requests.ScheduledTasks;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.ScheduledTasks;
 using Microsoft.AspNetCore.Mvc;
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -94,6 +95,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.ScheduledTasks
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             var folder = _mapper.Map<ScheduledTaskFolder>(request);
+            folder.Id = Convert.ToInt32(RouteData.Values["folderId"]);
             await _scheduledTaskFolderManager.UpdateAsync(folder, userPrincipalities).ConfigureAwait(false);
 
             return Ok();
