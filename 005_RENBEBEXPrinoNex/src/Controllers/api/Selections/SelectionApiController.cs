@@ -403,10 +403,17 @@ public class SelectionApiController : ControllerBase
         return Ok(response);
     }
     [HttpPost("api/{databaseId:int}/selections/{selectionId:int}/clone")]
+    [RoleAuthorize(Role.SelectionCreation)]
     [ObjectAuthorize(ObjectType.Selection, nameof(selectionId))]
     public async Task<IActionResult> SaveAsNewSelectionAsync(int selectionId, [FromBody] string newName)
     {
         var principalities = _userPrincipalityFactory.GetPrincipalities();
+
+        var databaseId = Convert.ToInt32(RouteData.Values["databaseId"]);
+        if (!_selectionCreationSettingsService.CanCreateSelections(principalities, databaseId))
+        {
+            return Forbid();
+        }
 
         var selectionCreationResponse = new SelectionCreationResponse();
 
