@@ -137,7 +137,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             {
                 if (resultSet.lCheckedOutUserID != userPrincipalities.GetDesktopUserId())
                 {
-                    throw new Exception("Item is checked out to another user - please refresh your screen");
+                    if (iCurrentDBID != _settings.CurrentDatabaseID)
+                        _databaseSwitcher.SwitchTo(iCurrentDBID ?? 0, userPrincipalities);
+
+                    return Conflict("Item is checked out to another user - please refresh your screen");
                 }
             }
 
