@@ -206,7 +206,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             // Double quotes are removed so the name fits inside the quoted Content-Disposition
             // filename. For example, My "A" gives My A-MP5_GridViewExport.csv. A selection that is
             // not found throws here.
-            selection.Name = selection.Name.Replace("\"", "");
+            selection.Name = ToHeaderSafeName(selection.Name);
             string outputFilename = $"{selection.Name}-{exportConfiguration.Name}.{exportConfiguration.FileExtension}";
             Response.Headers.Append("Content-Disposition", "attachment; filename=\"" + outputFilename + "\"");
 
@@ -274,7 +274,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             int? totalCount = _selectionRepository.GetDataCount(selectionId) ?? 1;
 
             Response.StatusCode = 200;
-            selection.Name = selection.Name.Replace("\"", "");
+            selection.Name = ToHeaderSafeName(selection.Name);
             string outputFilename = $"{selection.Name}-{exportConfiguration.Name}.{exportConfiguration.FileExtension}";
             Response.Headers.Append("Content-Disposition", "attachment; filename=\"" + outputFilename + "\"");
 
@@ -351,7 +351,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             Selection selection = await _selectionRepository.GetAsync(selectionId).ConfigureAwait(false);
 
             Response.StatusCode = 200;
-            selection.Name = selection.Name.Replace("\"", "");
+            selection.Name = ToHeaderSafeName(selection.Name);
             string outputFilename = $"{selection.Name}-{exportConfiguration.Name}.{exportConfiguration.FileExtension}";
             Response.Headers.Append("Content-Disposition", "attachment; filename=\"" + outputFilename + "\"");
 
@@ -415,7 +415,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             int? totalCount = _selectionRepository.GetDataCount(selectionId) ?? 1;
             
             Response.StatusCode = 200;
-            selection.Name = selection.Name.Replace("\"", "");
+            selection.Name = ToHeaderSafeName(selection.Name);
             string outputFilename = $"{selection.Name}-{exportConfiguration.Name}.{exportConfiguration.FileExtension}";
             Response.Headers.Append("Content-Disposition", "attachment; filename=\"" + outputFilename + "\"");
 
@@ -441,6 +441,15 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
         #endregion
 
         #region Helpers
+
+        /// <summary>
+        /// Keeps only printable ASCII characters other than double quotes, so the name can be
+        /// placed in a quoted header value.
+        /// </summary>
+        private static string ToHeaderSafeName(string name)
+        {
+            return new string(name.Where(c => c >= ' ' && c <= '~' && c != '"').ToArray());
+        }
 
         /// <summary>
         /// A blank direction passes validation, so the caller builds "[Site] " with no direction
