@@ -146,7 +146,7 @@ public class TableBuilderApiController : ControllerBase
         return response;
     }
 
-    [ObjectAuthorize(GatewayObjectType.Dashboard, "dashboardId", Mode = PermissionType.View)]
+    [ObjectAuthorize(GatewayObjectType.Dashboard, "dashboardId", Mode = PermissionType.Edit)]
     [HttpPost("widgets/{dashboardId:int}")]
     public async Task<IActionResult> AddToDashboardAsync(int dashboardId, int databaseId, [FromBody] AddTableWidgetRequest request)
     {
