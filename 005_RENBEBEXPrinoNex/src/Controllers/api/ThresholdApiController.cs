@@ -66,7 +66,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
             // Rules are saved only for an existing threshold with at least one rule; a new
             // threshold (pIDParam 0 or null) has no ID to attach them to yet. A null
             // thresholdRules throws here.
-            if (saveRequest.pIDParam != 0 && saveRequest.thresholdRules.Count > 0)
+            if (saveRequest.pIDParam.GetValueOrDefault() != 0 && saveRequest.thresholdRules.Count > 0)
             {
                 _legacyThresholdRepository.SaveThresholdRules(saveRequest.thresholdRules, (int)saveRequest.pIDParam);
             }
