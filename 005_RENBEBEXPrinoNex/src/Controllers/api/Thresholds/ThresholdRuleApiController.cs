@@ -12,6 +12,7 @@ using RENBEBEX.PrinoNex.Models.Requests.Thresholds;
 using RENBEBEX.PrinoNex.Models.Responses.Objects;
 using RENBEBEX.PrinoNex.Models.Responses.Thresholds;
 using Microsoft.AspNetCore.Mvc;
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -53,9 +54,9 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Thresholds
         {
             UserPrincipalities userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
 
-            // Only the request body is mapped, so the route id is not copied onto the rule by this
-            // action.
+            // Only the request body is mapped, so the authorized route id is copied onto the rule.
             ThresholdRule thresholdRule = _mapper.Map<ThresholdRule>(request);
+            thresholdRule.Id = Convert.ToInt32(RouteData.Values["thresholdRuleId"]);
 
             // ConfigureAwait(false) has no effect on ASP.NET Core, which has no synchronization
             // context. It is kept the same way on every await in this class.
