@@ -155,6 +155,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.UserDefinedFields
             }
 
             var udfUpdate = _mapper.Map<UserDefinedFieldGroup>(userDefinedGroupRequest);
+            udfUpdate.Id = id;
             var response = await _userDefinedFieldGroupRepository.UpdateUdfGroupAsync(udfUpdate).ConfigureAwait(false);
             
             if (response is not null)
