@@ -10,7 +10,7 @@ namespace RENBEBEX.PrinoNex.ErrorHandler
     {
         /// <summary>
         /// Reports to Application Insights only when custom errors are enabled. The base handling
-        /// is not called here.
+        /// is then called.
         /// </summary>
         public override void OnException(ExceptionContext filterContext)
         {
@@ -23,6 +23,8 @@ namespace RENBEBEX.PrinoNex.ErrorHandler
 
                 clienttelemetry.TrackException(filterContext.Exception);
             }
+
+            base.OnException(filterContext);
         }
     }
 }
