@@ -15,6 +15,7 @@ public class ApplicationStartupMiddlewareResultHandler
 {
     private readonly RequestDelegate _next;
     private static bool _setupRun = false;
+    private static readonly object _setupLock = new object();
 
     public ApplicationStartupMiddlewareResultHandler(RequestDelegate next)
     {
@@ -23,22 +24,25 @@ public class ApplicationStartupMiddlewareResultHandler
 
     public async Task Invoke(HttpContext context)
     {
-        if (!_setupRun)
+        lock (_setupLock)
         {
-            // The flag is set before the steps run, so a step that throws is not retried on later
-            // requests, and concurrent first requests are not locked out of each other.
-            _setupRun = true;
+            if (!_setupRun)
+            {
+                // The flag is set before the steps run, so a step that throws is not retried on later
+                // requests, and concurrent first requests wait until the steps have finished.
+                _setupRun = true;
 
-            // conduct any data validations that aren't covered by database or code
-            CompanyCodeValidator.Run();
+                // conduct any data validations that aren't covered by database or code
+                CompanyCodeValidator.Run();
 
-            // migrate any data
-            DashboardDataMigration.Run();
-            // These run in sequence; if reordering, check whether a later migration depends on
-            // data written by an earlier one.
-            ObligationConditionMigration.Run();
-            ObjectAccessRolePermissionMigration.Run();
-            UserPermissionMigration.Run();
+                // migrate any data
+                DashboardDataMigration.Run();
+                // These run in sequence; if reordering, check whether a later migration depends on
+                // data written by an earlier one.
+                ObligationConditionMigration.Run();
+                ObjectAccessRolePermissionMigration.Run();
+                UserPermissionMigration.Run();
+            }
         }
 
         await _next.Invoke(context).ConfigureAwait(false);
