@@ -93,10 +93,10 @@ public class CurrentDatabaseMiddlewareResultHandler : BaseUserSetupMiddlewareRes
         }
 
         // When the user has no usable database, and no databases exist at all, the failure page
-        // becomes /NoDatabases. The page is instance state and stays changed for later failing
-        // requests.
+        // becomes /NoDatabases. The page is chosen again on every failing request.
         if (databaseIsSetup is false)
         {
+            FailRedirectPage = "/NoDatabaseAccess";
             var dataDatabaseRepository = context.RequestServices.GetService<IDataDatabaseRepository>();
 
             if (dataDatabaseRepository is not null)
