@@ -46,6 +46,7 @@ public class DatabaseValidationMiddlewareResultHandler : BaseUserSetupMiddleware
                             if (userManager is not null && userPersonalSettingsManager is not null)
                             {
                                 var user = await userManager.GetUserAsync(context.User.Identity.Name).ConfigureAwait(false);
+                                isValid = user is not null;
 
                                 if (user is not null)
                                 {
