@@ -22,6 +22,7 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Middleware
     public class TranslationsMiddlewareResultHandler
     {
         private readonly RequestDelegate _next;
+        private static readonly object _cacheFileLock = new object();
 
         public TranslationsMiddlewareResultHandler(RequestDelegate next)
         {
@@ -111,15 +112,21 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Middleware
                 {
                     // A file that deserialises to null yields an empty set of translations rather
                     // than failing.
-                    translations = JsonSerializer.Deserialize<IDictionary<string, string>>(File.ReadAllText(cacheFile)) ?? new Dictionary<string, string>();
+                    lock(_cacheFileLock)
+                    {
+                        translations = JsonSerializer.Deserialize<IDictionary<string, string>>(File.ReadAllText(cacheFile)) ?? new Dictionary<string, string>();
+                    }
                 }
                 else
                 {
                     //Rebuild
                     translations = await translationFileService.BuildAllTranslationsAsync(culture, settings).ConfigureAwait(false);
                     // Writes the cache file used by later requests. Concurrent rebuilds of the
-                    // same culture write to the same file.
-                    File.WriteAllText(cacheFile, JsonSerializer.Serialize(translations));
+                    // same culture write to the same file, one at a time.
+                    lock(_cacheFileLock)
+                    {
+                        File.WriteAllText(cacheFile, JsonSerializer.Serialize(translations));
+                    }
                 }
 
                 context.Response.Headers.ContentType = "application/javascript";
