@@ -172,7 +172,7 @@ namespace RENBEBEX.PrinoNex.Managers
             }
 
             // The cookie is issued here, before the feature check below. A user who fails that
-            // check gets a failed Login but stays signed in.
+            // check gets a failed Login and is signed out again.
             var result = await _signInManager.PasswordSignInAsync(user, password, false, lockoutOnFailure: true)
                 .ConfigureAwait(false);
 
@@ -188,6 +188,8 @@ namespace RENBEBEX.PrinoNex.Managers
 
             if (!hasAccess)
             {
+                await _signInManager.SignOutAsync()
+                    .ConfigureAwait(false);
                 return new Login { LoggedIn = false };
             }
 
