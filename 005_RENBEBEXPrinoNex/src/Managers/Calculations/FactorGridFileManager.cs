@@ -317,9 +317,9 @@ namespace RENBEBEX.PrinoNex.Managers.Calculations
                         for (int i = 0; i < numberOfDateCells; i++)
                         {
                             Cell valueCell = row.Elements<Cell>().ElementAt(i + 2);
-                            // The value in column i + 2 is paired with the i-th date in the order
-                            // the dates enumerate.
-                            factorGridrow.Cells.Add(new KeyValuePair<DateTime, FactorGridCell>(dates.ElementAt(i), GetCellValueDouble(valueCell, stringTable)));
+                            // The value in column i + 2 is paired with the i-th date in ascending
+                            // date order, matching the exported header columns.
+                            factorGridrow.Cells.Add(new KeyValuePair<DateTime, FactorGridCell>(dates.OrderBy(d => d).ElementAt(i), GetCellValueDouble(valueCell, stringTable)));
                         }
                     }
 
