@@ -201,7 +201,7 @@ namespace RENBEBEX.PrinoNex.Managers.CoreObject
 
             // An empty cell is saved as an empty name, not deleted. Unlike interface text, there
             // is no delete path here.
-            if (dbValue.displayValue != translationText)
+            if ((dbValue.displayValue ?? string.Empty) != (translationText ?? string.Empty))
             {
                 // key is parsed as an integer here. A stored key that is not numeric throws.
                 var parsedTranslationId = int.Parse(dbValue.key, CultureInfo.InvariantCulture);
