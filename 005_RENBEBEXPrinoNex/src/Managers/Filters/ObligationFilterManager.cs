@@ -335,6 +335,8 @@ namespace RENBEBEX.PrinoNex.Managers.Filters
                 DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull
             });
 
+            var allRules = GetAllRules(filterObject.Rules).ToList();
+            var renames = new List<(JsonNetFilterRule Rule, string Field)>();
             foreach (string propertyName in udfPropertyName)
             {
                 // A missing entry yields a default pair with Key 0 and a null Value. Two misses
@@ -348,11 +350,9 @@ namespace RENBEBEX.PrinoNex.Managers.Filters
                     var currentFilter = currentMapping.FirstOrDefault(x => x.Key == savedFilter.Key).Value;
                     if (currentFilter != null)
                     {
-                        // Only top-level rules are searched. SingleOrDefault throws on duplicate
-                        // fields, and a rule not found at this level gives null.
-                        var filterRule = filterObject.Rules.Where(x => x.Field == propertyName).SingleOrDefault();
-                        filterRule.Field = currentFilter;
-                        filterRule.Id = currentFilter;
+                        // Rules at every level are searched. Renames are applied after all UDFs
+                        // are checked, so properties that trade places do not collide.
+                        renames.AddRange(allRules.Where(x => x.Field == propertyName).Select(x => (x, currentFilter)));
                     } 
                     else // if udf mapping is deleted, then mark the filter as deleted
                     {
@@ -360,6 +360,11 @@ namespace RENBEBEX.PrinoNex.Managers.Filters
                         return (string.Empty, isDeleted);
                     }
                 }
+            }
+            foreach (var rename in renames)
+            {
+                rename.Rule.Field = rename.Field;
+                rename.Rule.Id = rename.Field;
             }
             // serialize and update filter and mapping in db
             filter.FilterInfo = JsonSerializer.Serialize(filterObject, new JsonSerializerOptions
@@ -383,7 +388,7 @@ namespace RENBEBEX.PrinoNex.Managers.Filters
         }
 
         /// <summary>
-        /// Collects the UDF id and property pairs used by the filter's top-level rules. Fields are
+        /// Collects the UDF id and property pairs used by the filter's rules at every level. Fields are
         /// recognised by a case-sensitive "UDF" substring.
         /// </summary>
         private Dictionary<int, string> GetMappingsToSave(Filter filter, UserPrincipalities userPrincipalities)
@@ -396,9 +401,9 @@ namespace RENBEBEX.PrinoNex.Managers.Filters
             });
             var filterUdfMapping = new Dictionary<int, string>();
 
-            foreach (var item in filterObject.Rules)
+            foreach (var item in GetAllRules(filterObject.Rules))
             {
-                if (item.Field.Contains("UDF"))
+                if (item.Field != null && item.Field.Contains("UDF"))
                 {
                     var mappingData = udfMapping.FirstOrDefault(x => x.Value == item.Field);
                     // TryAdd keeps the first entry per id. A field absent from the cached mapping
@@ -408,6 +413,12 @@ namespace RENBEBEX.PrinoNex.Managers.Filters
             }
 
             return filterUdfMapping;
+        }
+
+        private static IEnumerable<JsonNetFilterRule> GetAllRules(IEnumerable<JsonNetFilterRule> rules)
+        {
+            if (rules == null) return Enumerable.Empty<JsonNetFilterRule>();
+            return rules.SelectMany(x => new[] { x }.Concat(GetAllRules(x.Rules)));
         }
     }
 }
