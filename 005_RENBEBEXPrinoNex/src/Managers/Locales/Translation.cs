@@ -100,7 +100,7 @@ namespace RENBEBEX.PrinoNex.Managers.Locales
             string overriddenText;
             // Key match here is exact and case-sensitive, unlike GetTranslation, which ignores
             // case.
-            if (overrides.ContainsKey(name))
+            if (overrides != null && overrides.ContainsKey(name))
             {
                 overriddenText = overrides[name].Override;
             }
