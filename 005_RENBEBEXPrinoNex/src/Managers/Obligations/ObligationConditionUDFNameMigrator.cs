@@ -112,8 +112,8 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
                             choices.Add(new KeyValuePair<int, string>(pair.Key, choiceStringKey.DisplayValue));
                         }
                     }
-                    // AddRange appends the copy to the existing choices rather than replacing
-                    // them.
+                    // The existing choices are cleared so that the copy replaces them.
+                    field.Choices.Clear();
                     field.Choices.AddRange(choices);
                     customUdfRep.UpdateAsync(field).GetAwaiter().GetResult();
                 }
