@@ -289,6 +289,7 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
                     DefaultIgnoreCondition = System.Text.Json.Serialization.JsonIgnoreCondition.WhenWritingNull
                 });
 
+            var renames = new List<(JsonNetFilterRule Rule, string Field)>();
             foreach (var propertyName in udfPropertyName)
             {
                 var udfId = currentMapping.FirstOrDefault(x => x.Value == propertyName);
@@ -300,9 +301,8 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
 
                     if (newUdfProperty is not null)
                     {
-                        var rule = filterInfo.Rules.Where(x => x.Field == propertyName).SingleOrDefault();
-                        rule.Field = newUdfProperty;
-                        rule.Id = newUdfProperty;
+                        // Renamed after every property is checked, so two that trade places do not collide.
+                        renames.AddRange(FlattenRules(filterInfo.Rules).Where(x => x.Field == propertyName).Select(x => (x, newUdfProperty)));
                     }
                     else
                     {
@@ -310,6 +310,12 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
                         return (string.Empty, isDeleted);
                     }
                 }
+            }
+
+            foreach (var (rule, field) in renames)
+            {
+                rule.Field = field;
+                rule.Id = field;
             }
 
             filter.FilterInfo = JsonSerializer.Serialize(filterInfo, new JsonSerializerOptions
@@ -337,9 +343,9 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
                 });
             var listToReturn = new Dictionary<int, string>();
 
-            foreach (var item in filterInfo.Rules)
+            foreach (var item in FlattenRules(filterInfo.Rules))
             {
-                if (item.Field.Contains("UDF"))
+                if (item.Field is not null && item.Field.Contains("UDF"))
                 {
                     var udfProperty = cachedMappings.FirstOrDefault(x => x.Value == item.Field);
                     listToReturn.TryAdd(udfProperty.Key, udfProperty.Value);
@@ -347,6 +353,19 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
             }
 
             return listToReturn;
+        }
+
+        private static IEnumerable<JsonNetFilterRule> FlattenRules(IEnumerable<JsonNetFilterRule> rules)
+        {
+            if (rules is null)
+                yield break;
+
+            foreach (var rule in rules)
+            {
+                yield return rule;
+                foreach (var nested in FlattenRules(rule.Rules))
+                    yield return nested;
+            }
         }
     }
 }
