@@ -75,8 +75,14 @@ namespace RENBEBEX.PrinoNex.Managers.Roles
         {
             var roles = await GetForUserAsync(userId).ConfigureAwait(false);
             // Only the first role is compared, so a user with several roles is judged by whichever
-            // the identity store lists first; a user with no roles makes First throw.
-            var userRole = roles.First();
+            // the identity store lists first; a user with no roles gets an empty list.
+            var userRole = roles.FirstOrDefault();
+
+            if (userRole is null)
+            {
+                return new List<KeyValuePair<Guid, string>>();
+            }
+
             var allRoles = GetAll();
             var possibleUsers = new List<KeyValuePair<Guid, string>>();
 
