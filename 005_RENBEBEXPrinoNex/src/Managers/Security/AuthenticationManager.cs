@@ -142,7 +142,7 @@ public class AuthenticationManager : IAuthenticationManager
         }
 
         // Password sign-in runs before the per-user feature check, so a user without WorkOrders
-        // access can end up signed in at the Identity level yet get LoggedIn false here.
+        // access is signed out again at the Identity level and gets LoggedIn false here.
         var result = await _signInManager.PasswordSignInAsync(user, password, false, true).ConfigureAwait(false);
 
         if (!result.Succeeded)
@@ -156,6 +156,7 @@ public class AuthenticationManager : IAuthenticationManager
         var checkResult = await _featureCheckManager.HasAccessAsync(principalities, FeatureCode.WorkOrders).ConfigureAwait(false);
         if (!checkResult)
         {
+            await _signInManager.SignOutAsync().ConfigureAwait(false);
             return new Login
             {
 
