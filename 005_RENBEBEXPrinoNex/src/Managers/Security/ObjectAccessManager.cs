@@ -156,7 +156,7 @@ public class ObjectAccessManager : IObjectAccessManager
                     return false;
                 // The loader fills the ScheduledTaskFolder key only, so a ScheduledTask lookup
                 // still goes to the per-object permission manager, while folder lookups are
-                // matched against the scheduled task ids gathered from each folder.
+                // matched against the ids of the folders the user can read.
                 await CheckAndLoadScheduledTasksAsync(userPrincipalities).ConfigureAwait(false);
                 return await CheckUserHasAccessToObjectAsync(objectType, (int)objectId, userPrincipalities).ConfigureAwait(false);
             case ObjectType.Obligation:
@@ -287,9 +287,8 @@ public class ObjectAccessManager : IObjectAccessManager
 
     private async Task CheckAndLoadScheduledTasksAsync(UserPrincipalities userPrincipalities)
     {
-        // The list holds scheduled task ids, not folder ids, even though it is stored under the
-        // folder key. Only active folders are read, so tasks in inactive folders are treated as
-        // not accessible.
+        // The list holds folder ids and is stored under the folder key. Only active folders are
+        // read, so inactive folders are treated as not accessible.
         if (!_cachedAccessList.ContainsKey(ObjectType.ScheduledTaskFolder))
         {
             var scheduledTasks = await _scheduledTaskFolderRepository.GetAllActiveAsync(userPrincipalities).ConfigureAwait(false);
@@ -297,7 +296,7 @@ public class ObjectAccessManager : IObjectAccessManager
             var list = new List<int>();
 
             foreach (var folder in scheduledTasks)
-                list.AddRange(folder.ScheduledTasks.Select(x => x.Id));
+                list.Add(folder.Id);
 
             _cachedAccessList.Add(ObjectType.ScheduledTaskFolder, list);
         }
