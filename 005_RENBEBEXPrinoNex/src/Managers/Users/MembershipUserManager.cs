@@ -340,9 +340,9 @@ namespace RENBEBEX.PrinoNex.Managers.Users
 
             if (this._systemConfiguration.GetAuthenticationMode() == BOL.Domain.Enums.Security.AuthenticationMode.Forms)
             {
-                // The returned task is not awaited, so this method returns before the user type is
+                // The returned task is waited on, so this method returns after the user type is
                 // stored.
-                this._gatewayUserRepository.AddUserTypeAsync((Guid)result.ProviderUserKey, true);
+                this._gatewayUserRepository.AddUserTypeAsync((Guid)result.ProviderUserKey, true).GetAwaiter().GetResult();
             }
 
             return result;
