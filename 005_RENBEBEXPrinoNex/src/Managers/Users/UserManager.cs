@@ -168,6 +168,11 @@ namespace RENBEBEX.PrinoNex.Managers.Users
                 // password without knowing the current one. The token never leaves this method.
                 var resetPasswordToken = await _identityUserManager.GeneratePasswordResetTokenAsync(user).ConfigureAwait(false);
                 var result = await _identityUserManager.ResetPasswordAsync(user, resetPasswordToken, newPassword).ConfigureAwait(false);
+
+                if (!result.Succeeded)
+                {
+                    throw new InvalidOperationException(ParseIdentityResultErrors(result));
+                }
             }
         }
 
@@ -201,7 +206,12 @@ namespace RENBEBEX.PrinoNex.Managers.Users
                 aspNetUser.UpdateUserId = userPrincipalities.GetUpdateParameters().UserId;
                 aspNetUser.UpdateDate = DateTimeOffset.Now;
 
-                await _identityUserManager.UpdateAsync(aspNetUser).ConfigureAwait(false);
+                var result = await _identityUserManager.UpdateAsync(aspNetUser).ConfigureAwait(false);
+
+                if (!result.Succeeded)
+                {
+                    throw new InvalidOperationException(string.Join(" ", result.Errors.Select(e => e.Description)));
+                }
             }
         }
 
