@@ -22,7 +22,7 @@ namespace RENBEBEX.PrinoNex.Mappings.Filtering
                         // Each rule value is forced to a string before serialising, so stored
                         // filters keep values as text whatever type the request bound. This
                         // mutates the request's own rule objects.
-                        rule.Rules = rule.Rules.Select(x => { x.Value = x.Value.ToString(); return x; }).ToList();
+                        rule.Rules = rule.Rules.Select(x => { x.Value = x.Value?.ToString(); return x; }).ToList();
                         string rules = JsonSerializer.Serialize(rule);
                         return rules;
                     });
@@ -39,7 +39,7 @@ namespace RENBEBEX.PrinoNex.Mappings.Filtering
                         // Stored filter info is parsed back and rule values normalised to strings
                         // again, matching what the request mapping writes.
                         FilterRule rules = JsonSerializer.Deserialize<FilterRule>(s.FilterInfo);
-                        rules.Rules = rules.Rules.Select(x => { x.Value = x.Value.ToString(); return x; }).ToList();
+                        rules.Rules = rules.Rules.Select(x => { x.Value = x.Value?.ToString(); return x; }).ToList();
                         return rules;
                     });
                 });
