@@ -7,6 +7,6 @@ namespace RENBEBEX.PrinoNex.Models.Api.Request.Selections
     /// </summary>
     public class UpdateStoredSelectionRequest : BaseSelectionRequest
     {
-        public Selection Selection { get; set; }
+        public global::RENBEBEX.BOL.JSONData.Selection Selection { get; set; }
     }
 }
