@@ -35,15 +35,15 @@ namespace RENBEBEX.PrinoNex.Models.Api.Response.MonitoringSchedules
         /// Get-only with an empty list, so a mapper must add items; assigning a new list will not
         /// compile.
         /// </summary>
-        public IEnumerable<AttachmentInheritedItemResponse> AlertAttachments { get; } = new List<AttachmentInheritedItemResponse>();
+        public ICollection<AttachmentInheritedItemResponse> AlertAttachments { get; } = new List<AttachmentInheritedItemResponse>();
 
-        public IEnumerable<RecipientInheritedItemResponse> AlertRecipients { get; } = new List<RecipientInheritedItemResponse>();
+        public ICollection<RecipientInheritedItemResponse> AlertRecipients { get; } = new List<RecipientInheritedItemResponse>();
 
-        public IEnumerable<InheritedItemResponse> Contacts { get; } = new List<InheritedItemResponse>();
+        public ICollection<InheritedItemResponse> Contacts { get; } = new List<InheritedItemResponse>();
 
-        public IEnumerable<InheritedItemResponse> DataSourceFamilies { get; } = new List<InheritedItemResponse>();
+        public ICollection<InheritedItemResponse> DataSourceFamilies { get; } = new List<InheritedItemResponse>();
 
-        public IEnumerable<InheritedItemResponse> DataSources { get; } = new List<InheritedItemResponse>();
+        public ICollection<InheritedItemResponse> DataSources { get; } = new List<InheritedItemResponse>();
 
         public string Comment { get; set; }
 
@@ -81,7 +81,7 @@ namespace RENBEBEX.PrinoNex.Models.Api.Response.MonitoringSchedules
 
         public bool Hazardous { get; set; }
 
-        public IEnumerable<ExcludedObjectResponse> Exclusions { get; } = new List<ExcludedObjectResponse>();
+        public ICollection<ExcludedObjectResponse> Exclusions { get; } = new List<ExcludedObjectResponse>();
 
         /// <summary>
         /// Pairs of id and name.
