@@ -20,7 +20,14 @@ namespace RENBEBEX.PrinoNex.Models
         {
             var response = context.HttpContext.Response;
             response.ContentType = ContentType;
-            await Stream.CopyToAsync(response.Body).ConfigureAwait(false);
+            try
+            {
+                await Stream.CopyToAsync(response.Body).ConfigureAwait(false);
+            }
+            finally
+            {
+                Stream.Dispose();
+            }
         }
     }
 }
