@@ -13,7 +13,7 @@ public class ScheduledTasksFolderRequest
     public string? Name { get; set; }
 
     /// <summary>
-    /// Get-only and starts empty, so binding adds items in place and it is never null.
+    /// Settable and starts empty, so binding assigns the posted items and it defaults to empty.
     /// </summary>
-    public IEnumerable<KeyValuePair<int, string>> Items { get; } = [];
+    public IEnumerable<KeyValuePair<int, string>> Items { get; set; } = [];
 }
