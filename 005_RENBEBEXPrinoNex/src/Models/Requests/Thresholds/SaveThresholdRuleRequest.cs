@@ -42,16 +42,16 @@ public class SaveThresholdRuleRequest
     /// Collections here are get-only and start empty. Model binding has to add items to the
     /// existing instance rather than assign it, so none of them is ever null.
     /// </summary>
-    public IEnumerable<KeyValuePair<int, int>> ComparisonSamplePoints { get; } = [];
+    public IEnumerable<KeyValuePair<int, int>> ComparisonSamplePoints { get; } = new List<KeyValuePair<int, int>>();
 
     /// <summary>
     /// Id of a rule to copy from; null when the rule is not copied.
     /// </summary>
     public int? CopyRuleId { get; set; }
 
-    public IEnumerable<int> DataSourceIds { get; } = [];
+    public IEnumerable<int> DataSourceIds { get; } = new List<int>();
 
-    public IEnumerable<int> DataQualifierIds { get; } = [];
+    public IEnumerable<int> DataQualifierIds { get; } = new List<int>();
 
     public ExceedanceMode ExceedanceMode { get; set; }
 
@@ -91,9 +91,9 @@ public class SaveThresholdRuleRequest
     /// <summary>
     /// Filter list entries are id/text pairs, taken together with FilterMode and FilterConstraint.
     /// </summary>
-    public IEnumerable<KeyValuePair<int, string>> FilterListItems { get; } = [];
+    public IEnumerable<KeyValuePair<int, string>> FilterListItems { get; } = new List<KeyValuePair<int, string>>();
 
-    public IEnumerable<KeyValuePair<int, int>> FilterSamplePoints { get; } = [];
+    public IEnumerable<KeyValuePair<int, int>> FilterSamplePoints { get; } = new List<KeyValuePair<int, int>>();
 
     /// <summary>
     /// These seven day flags default to false; with nothing ticked, every flag stays false.
@@ -116,9 +116,9 @@ public class SaveThresholdRuleRequest
 
     public string Name { get; set; } = string.Empty;
 
-    public IEnumerable<int> SampleTypeIds { get; } = [];
+    public IEnumerable<int> SampleTypeIds { get; } = new List<int>();
 
-    public IEnumerable<int> SamplePointIds { get; } = [];
+    public IEnumerable<int> SamplePointIds { get; } = new List<int>();
 
     public DateTime? StartDate { get; set; }
 
@@ -130,6 +130,6 @@ public class SaveThresholdRuleRequest
 
     public int? TransitionRuleId { get; set; }
 
-    public IEnumerable<int> VariableIds { get; } = [];
+    public IEnumerable<int> VariableIds { get; } = new List<int>();
 
 }
