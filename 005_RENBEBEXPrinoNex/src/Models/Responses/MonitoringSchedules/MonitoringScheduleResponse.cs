@@ -14,8 +14,8 @@ namespace RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules
     {
         public int Id { get; set; }
         public bool AllSampleTypes { get; set; }
-        public IEnumerable<AttachmentInheritedItemResponse> AlertAttachments { get; } = [];
-        public IEnumerable<RecipientInheritedItemResponse> AlertRecipients { get; } = [];
+        public ICollection<AttachmentInheritedItemResponse> AlertAttachments { get; } = [];
+        public ICollection<RecipientInheritedItemResponse> AlertRecipients { get; } = [];
         /// <summary>
         /// The delay is only meaningful together with AnalysisDelayUnits, because the number alone
         /// carries no unit. The same pairing applies to the other delay fields.
@@ -32,7 +32,7 @@ namespace RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules
         /// assigned.
         /// </summary>
         public string Comment { get; set; } = null!;
-        public IEnumerable<InheritedItemResponse> Contacts { get; } = [];
+        public ICollection<InheritedItemResponse> Contacts { get; } = [];
         /// <summary>
         /// CustomFrequency is nullable and is read together with CustomFrequencyUnit, so both
         /// should be set or both left null.
@@ -40,8 +40,8 @@ namespace RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules
         public double? CustomFrequency { get; set; }
         public FrequencyUnit? CustomFrequencyUnit { get; set; }
         public double DataFrequency { get; set; }
-        public IEnumerable<InheritedItemResponse> DataSourceFamilies { get; } = [];
-        public IEnumerable<InheritedItemResponse> DataSources { get; } = [];
+        public ICollection<InheritedItemResponse> DataSourceFamilies { get; } = [];
+        public ICollection<InheritedItemResponse> DataSources { get; } = [];
         public HighFrequencyUnit DataFrequencyUnit { get; set; }
         public bool Deleted { get; set; }
         /// <summary>
@@ -50,7 +50,7 @@ namespace RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules
         /// </summary>
         public IEnumerable<DocumentResponse> Documents { get; set; } = null!;
         public bool ExpectAllSampleTypes { get; set; }
-        public IEnumerable<ExcludedObjectResponse> Exclusions { get; } = [];
+        public ICollection<ExcludedObjectResponse> Exclusions { get; } = [];
         public bool FastTrack { get; set; }
         public string FieldReportBody { get; set; } = null!;
         public string FieldReportSubject { get; set; } = null!;
