@@ -22,7 +22,7 @@ namespace RENBEBEX.PrinoNex.Models.Responses.SamplePoints
 
         public string? Comment { get; set; }
 
-        public IEnumerable<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
+        public ICollection<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
 
         public int? ContactId { get; set; }
 
