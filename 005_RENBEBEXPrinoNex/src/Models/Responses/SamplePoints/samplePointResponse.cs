@@ -68,7 +68,7 @@ namespace RENBEBEX.PrinoNex.Models.Responses.SamplePoints
 
         public string? FieldInstruction { get; set; }
 
-        public IEnumerable<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
+        public ICollection<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
 
         public ICollection<AliasResponse> Aliases { get; } = [];
 
@@ -116,7 +116,7 @@ namespace RENBEBEX.PrinoNex.Models.Responses.SamplePoints
 
         public string? DrillingMethod { get; set; }
 
-        public IEnumerable<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
+        public ICollection<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
 
         public string? Material { get; set; }
 
@@ -151,6 +151,6 @@ namespace RENBEBEX.PrinoNex.Models.Responses.SamplePoints
 
         public string? Surveyor { get; set; }
 
-        public IEnumerable<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
+        public ICollection<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
     }
 }
