@@ -25,17 +25,17 @@ namespace RENBEBEX.PrinoNex.Models.Responses.SampleTemplates
         /// <summary>
         /// Get-only and starting empty; filled only by whoever builds the response.
         /// </summary>
-        public IEnumerable<SampleTemplateCostHistoryResponse> CostHistory { get; } = [];
+        public ICollection<SampleTemplateCostHistoryResponse> CostHistory { get; } = [];
 
-        public IEnumerable<int> VariableIds { get; } = [];
+        public ICollection<int> VariableIds { get; } = [];
 
-        public IEnumerable<int> VariableSuiteIds { get; } = [];
+        public ICollection<int> VariableSuiteIds { get; } = [];
 
-        public IEnumerable<SampleTemplateContainerResponse> Containers { get; } = [];
+        public ICollection<SampleTemplateContainerResponse> Containers { get; } = [];
 
         public ICollection<DocumentResponse> Documents { get; } = [];
 
-        public IEnumerable<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
+        public ICollection<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
 
         public int UpdateUserId { get; set; }
 
