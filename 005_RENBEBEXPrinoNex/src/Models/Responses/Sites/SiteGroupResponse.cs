@@ -21,7 +21,7 @@ namespace RENBEBEX.PrinoNex.Models.Responses.Sites
         /// <summary>
         /// User-defined field ID to value pairs.
         /// </summary>
-        public IEnumerable<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
+        public ICollection<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
 
         public StatusState Status { get; set; }
 
