@@ -64,7 +64,7 @@ namespace RENBEBEX.PrinoNex.Models.Responses.Sites
 
         public string? Mobile { get; set; }
 
-        public IEnumerable<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
+        public ICollection<KeyValuePair<int, string>> UserDefinedValues { get; } = [];
 
         public ICollection<AliasResponse> Aliases { get; } = [];
 
