@@ -51,7 +51,7 @@ namespace RENBEBEX.PrinoNex.Models
         /// <summary>
         /// The error message is looked up by resource name on the type given here.
         /// </summary>
-        [Required(ErrorMessageResourceName = "NameRequired", ErrorMessageResourceType = typeof(string))]
+        [Required(ErrorMessageResourceName = "NameRequired", ErrorMessageResourceType = typeof(App_GlobalResources.String))]
         public object Name { get; set; }
 
         [DataType(DataType.MultilineText)]
