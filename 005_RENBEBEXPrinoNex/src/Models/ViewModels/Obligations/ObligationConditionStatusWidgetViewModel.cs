@@ -95,8 +95,8 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.Obligations
                     }
                 }
 
-                // No expected schedules reported, or zero of both, counts as fully met.
-                if (expectedSchedules == null || (expectedSchedules.Value == 0 && (actualSchedules ?? 0) == 0))
+                // No expected schedules reported, or zero expected, counts as fully met.
+                if (expectedSchedules == null || expectedSchedules.Value == 0)
                 {
                     // No types, set to met (100%)
                     return 100;
