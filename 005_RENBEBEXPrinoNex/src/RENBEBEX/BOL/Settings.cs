@@ -190,6 +190,7 @@ namespace RENBEBEX.BOL
             set
             {
                 SaveIntSetting("MP5UserID", value);
+                _userId = value;
             }
         }
 
