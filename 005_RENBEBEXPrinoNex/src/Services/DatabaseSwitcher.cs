@@ -30,6 +30,10 @@ namespace RENBEBEX.PrinoNex.Services
             {
                 _settings.CurrentDatabaseID = newDatabase.Id;
             }
+            else
+            {
+                return;
+            }
         
             //find or create user in database
             var newDatabaseUser = _usersRepositoryFunc(databaseId).GetOrCreateUserAsync(userPrincipalities.GetUser().Username).GetAwaiter().GetResult();
