@@ -71,7 +71,7 @@ namespace RENBEBEX.PrinoNex.Services.Exporting
         private string SystemPermissionMessage()
         {
             var root = Path.Combine(_webRootPath, "~");
-            var serverName = _httpContextAccessor.HttpContext.GetServerVariable("SERVER_SOFTWARE").Replace("/", " version ");
+            var serverName = _httpContextAccessor.HttpContext?.GetServerVariable("SERVER_SOFTWARE")?.Replace("/", " version ");
             return "This site is currently hosted by " + serverName + ". Normally, adding " + _identity.Name + " to the root application folder " + root +
                 " and granting Modify or Write permissions will resolve this issue. This can be done via the IIS interface or directly on the folder via Properties - Security tab.";
         }
