@@ -48,10 +48,17 @@ public class ImpersonationTrackingService : BackgroundService
                     // tick after 10:20.
                     if (logDateTime.Add(_expiry) < DateTime.Now)
                     {
-                        await _impersonateRepository.StopImpersonatingUserAsync(impersonationId).ConfigureAwait(false);
-                        // The entry is removed only after the stop call succeeds, so a failed stop
-                        // is retried on the next tick.
-                        ImpersonationRecords.TryRemove(impersonationId, out _);
+                        try
+                        {
+                            await _impersonateRepository.StopImpersonatingUserAsync(impersonationId).ConfigureAwait(false);
+                            // The entry is removed only after the stop call succeeds, so a failed stop
+                            // is retried on the next tick.
+                            ImpersonationRecords.TryRemove(impersonationId, out _);
+                        }
+                        catch (Exception ex)
+                        {
+                            ex.RaiseError();
+                        }
                     }
                 }
             }
