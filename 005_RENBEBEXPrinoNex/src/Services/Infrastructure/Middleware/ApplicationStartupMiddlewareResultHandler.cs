@@ -9,7 +9,8 @@ namespace RENBEBEX.PrinoNex.Services.Infrastructure.Middleware;
 /// </summary>
 public class ApplicationStartupMiddlewareResultHandler
 {
-    private static bool setupRun;
+    private static volatile bool setupRun;
+    private static readonly object setupLock = new object();
     private readonly RequestDelegate _next;
 
     public ApplicationStartupMiddlewareResultHandler(RequestDelegate next)
@@ -21,13 +22,24 @@ public class ApplicationStartupMiddlewareResultHandler
     {
         if (!setupRun)
         {
-            // The flag is set before the jobs run, so a job that throws is not retried on later
-            // requests.
-            setupRun = true;
-
-            CompanyCodeValidator.Run();
-            DashboardDataMigration.Run();
-            ObligationConditionMigration.Run();
+            lock (setupLock)
+            {
+                if (!setupRun)
+                {
+                    // The flag is set even when a job throws, so a job that throws is not retried on later
+                    // requests.
+                    try
+                    {
+                        CompanyCodeValidator.Run();
+                        DashboardDataMigration.Run();
+                        ObligationConditionMigration.Run();
+                    }
+                    finally
+                    {
+                        setupRun = true;
+                    }
+                }
+            }
         }
 
         await _next.Invoke(context).ConfigureAwait(false);
