@@ -94,7 +94,7 @@ public class PassthroughMiddlewareResultHandler
                 }
                 else if (context.User?.Identity?.IsAuthenticated == false)
                 {
-                    context.Response.Redirect("SessionExpired");
+                    context.Response.Redirect("/SessionExpired");
                     continueCalls = false;
                 }
             }
