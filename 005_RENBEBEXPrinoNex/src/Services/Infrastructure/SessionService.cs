@@ -86,7 +86,17 @@ namespace RENBEBEX.PrinoNex.Services.Infrastructure
         public int? SuperUserImpersonationId
         {
             get => _httpContextAccessor.HttpContext?.Session.GetInt32("SuperUserImpersonationId");
-            set => _httpContextAccessor.HttpContext?.Session.SetInt32("SuperUserImpersonationId", value.Value);
+            set
+            {
+                if (value.HasValue)
+                {
+                    _httpContextAccessor.HttpContext?.Session.SetInt32("SuperUserImpersonationId", value.Value);
+                }
+                else
+                {
+                    _httpContextAccessor.HttpContext?.Session.Remove("SuperUserImpersonationId");
+                }
+            }
         }
 
         public DateTimeOffset? Heartbeat
