@@ -180,7 +180,7 @@ public class Settings : ISettings
     public void Clear()
     {
         // Zero is stored rather than null, and the getters treat zero as unset, so reads fall back
-        // to the cookie value.
+        // to the cookie value, which the setters also set to zero.
         this.CurrentDatabaseID = 0;
         this.MP5UserID = 0;
     }
@@ -198,7 +198,11 @@ public class Settings : ISettings
 
             return userId;
         }
-        set => this.SaveIntSetting("MP5UserID", value);
+        set
+        {
+            this.SaveIntSetting("MP5UserID", value);
+            this._userId = value;
+        }
     }
 
     public Guid? MP5LinkGUID
