@@ -219,9 +219,9 @@ namespace RENBEBEX.PrinoNex.Services.Translations
             var overrides = _translationService.GetCoreObjectTranslations(culture, databaseId);
             foreach (var overrideItem in overrides)
             {
-                // Add throws if an override key is already a resource key, unlike
-                // AddCoreOverrides, which overwrites it.
-                resultDictionary.Add(overrideItem.Key, overrideItem.Value);
+                // An override key that is already a resource key overwrites it, as in
+                // AddCoreOverrides.
+                resultDictionary[overrideItem.Key] = overrideItem.Value;
             }
             return resultDictionary;
         }
