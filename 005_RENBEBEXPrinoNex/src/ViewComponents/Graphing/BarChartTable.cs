@@ -63,7 +63,7 @@ namespace RENBEBEX.PrinoNex.ViewComponents.Graphing
                     {
                         Name = "Heirarchy",
                         GroupingFunction = x => x.Variable.HeirarchyTree,
-                        Parents = result.SelectMany(x => x.Parents).Append(result.Last().GroupingFunction)
+                        Parents = result.Any() ? result.SelectMany(x => x.Parents).Append(result.Last().GroupingFunction) : new List<Func<BarChartTableRowData, string>>()
                     });
                 }
 
@@ -79,7 +79,7 @@ namespace RENBEBEX.PrinoNex.ViewComponents.Graphing
                     {
                         Name = (isMultiPoint ? "Sample Point" : "Location"),
                         GroupingFunction = x => (isMultiPoint ? x.SamplePoint.Name : x.ExternalID),
-                        Parents = result.SelectMany(x => x.Parents).Append(result.Last().GroupingFunction)
+                        Parents = result.Any() ? result.SelectMany(x => x.Parents).Append(result.Last().GroupingFunction) : new List<Func<BarChartTableRowData, string>>()
                     });
                 }
 
