@@ -31,12 +31,11 @@ namespace RENBEBEX.PrinoNex.admin
             if (WebHelpers.IsAuthenticated())
             {
                 IRoleManager roleManager = ServiceLocator.Current.Create<IRoleManager>();
-                // A non-admin is redirected, but execution continues in this method, so the checks
-                // below still run for that request.
+                // A non-admin is redirected and processing of the request ends there.
                 if (!roleManager.HasAdmin(principalities))
                 {
                     // Passthrough (desktop) users get a separate no-access page from web users.
-                    Response.Redirect(principalities.FromPassthrough() ? @"~/NoAccessDesktop" : @"~/noaccess", false);
+                    Response.Redirect(principalities.FromPassthrough() ? @"~/NoAccessDesktop" : @"~/noaccess", true);
                     Context.ApplicationInstance.CompleteRequest();
                 }
 
