@@ -88,10 +88,6 @@ namespace RENBEBEX.PrinoNex.js
                         res = modifiedSinceDate.ToUniversalTime() >= cacheFileDateModified.Value.ToUniversalTime();
                     }
                 }
-                else
-                {
-                    RenderContents(context, strCacheFile, sCulture, settings);
-                }
 
                 if (res)
                 {
