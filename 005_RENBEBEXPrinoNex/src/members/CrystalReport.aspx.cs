@@ -44,6 +44,7 @@ namespace RENBEBEX.PrinoNex.members
 
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
             sw.Start();
 
             int? databaseId = AppCode.aqe.CurrentDatabaseID;
@@ -190,7 +191,7 @@ namespace RENBEBEX.PrinoNex.members
 
                 if (element.ToUpperInvariant().StartsWith("PASSWORD"))
                 {
-                    pLogIn.ConnectionInfo.Password = element.Split('=')[1];
+                    pLogIn.ConnectionInfo.Password = element.Substring(element.IndexOf('=') + 1);
                 }
 
                 if (element.ToUpperInvariant().StartsWith("INTEGRATED SECURITY"))
