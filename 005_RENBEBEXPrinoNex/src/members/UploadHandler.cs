@@ -33,7 +33,7 @@ namespace RENBEBEX.PrinoNex.members
 				int schemaId = Convert.ToInt32(context.Request.Form["lAutoImportID"] == null ? int.Parse(context.Request.Params["lAutoImportID"], CultureInfo.InvariantCulture) : int.Parse(context.Request.Form["lAutoImportID"], CultureInfo.InvariantCulture));
 
 				// verify and create the upload directory
-				string webAppFolder = context.Server.MapPath("uploads");
+				string webAppFolder = context.Server.MapPath("~/App_Data/uploads");
 				if (!Directory.Exists(webAppFolder))
 				{
 					Directory.CreateDirectory(webAppFolder);
