@@ -150,6 +150,7 @@ namespace RENBEBEX.PrinoNex.members
                 // Postbacks skip all access checks and tab setup and just reuse the stored current
                 // selection; tab Enabled state comes from view state.
                 currentSelectionId = DAL.AsyncHelper.RunSync(UserConfigurationManager.GetCurrentSelectionIdAsync(_userPrincipalities));
+                areCustomFormsEnabled = !RoleManager.IsReadOnly(_userPrincipalities, GlobalSettings.CurrentDatabaseID) && _userFeatureAccess.HasAccessTo(BOL.Domain.Enums.Security.FeatureCode.ManualDataEntry, _fromPassthrough);
             }
             HiddenFieldCoreSelectionID.Value = currentSelectionId.ToString(CultureInfo.InvariantCulture);
 
@@ -349,14 +350,14 @@ namespace RENBEBEX.PrinoNex.members
                 return false;
             }
 
-            var user = MP5UsersRepository.GetUser(_userPrincipalities.GetDesktopUserId());
-
-            hf_CurrentSelectionID.Value = user.lCurrentWebSelectionID.GetValueOrDefault().ToString(CultureInfo.InvariantCulture);
-
             if (!LoadSelectionDDL())
             {
                 return false;
             }
+
+            var user = MP5UsersRepository.GetUser(_userPrincipalities.GetDesktopUserId());
+
+            hf_CurrentSelectionID.Value = user.lCurrentWebSelectionID.GetValueOrDefault().ToString(CultureInfo.InvariantCulture);
 
             using (var db = new LegacySelectionRepository(GlobalSettings.CurrentDatabaseID))
             {
