@@ -134,12 +134,12 @@ namespace RENBEBEX.PrinoNex.members.json.threshold
 						// id is a field required by the jqxgrid, it must be unique
 						Response.Write("\"id\": \"" + i.ToString() + "\",");
 
-						string strsamplepoint = sp.sSiteLongName;
+						string strsamplepoint = Server.HtmlEncode(sp.sSiteLongName);
 						strsamplepoint = strsamplepoint.Replace("\\", "\\\\");
 						strsamplepoint = strsamplepoint.Replace("\"", "\\\"");
 						strsamplepoint = strsamplepoint.Replace("\r", "").Replace("\n", "");
 
-						Response.Write("\"namesamplepoint\": \"" + Server.HtmlEncode(strsamplepoint) + "\",");
+						Response.Write("\"namesamplepoint\": \"" + strsamplepoint + "\",");
 						for (int j = 0; j <= numberOfVariables - 2; j++)
 						{
 							// First goes the lower, after the upper
@@ -161,9 +161,9 @@ namespace RENBEBEX.PrinoNex.members.json.threshold
 							// id variable
 							Response.Write(",\"namevar" + j.ToString() + "IDVARIABLE\": \"" + Server.HtmlEncode(values[i + numberOfSamplePoints, j]) + "\"");
 							// sname
-							Response.Write(",\"namevar" + j.ToString() + "SNAME\": \"" + Server.HtmlEncode(values[i, j + numberOfVariables * 5]) + "\"");
+							Response.Write(",\"namevar" + j.ToString() + "SNAME\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[i, j + numberOfVariables * 5])) + "\"");
 							// saction
-							Response.Write(",\"namevar" + j.ToString() + "SACTION\": \"" + Server.HtmlEncode(values[i, j + numberOfVariables * 6]) + "\"");
+							Response.Write(",\"namevar" + j.ToString() + "SACTION\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[i, j + numberOfVariables * 6])) + "\"");
 							// thresholdinstancecomment
 							Response.Write(",\"namevar" + j.ToString() + "SCOMMENT\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[i, j + numberOfVariables * 7])) + "\",");
 						}
@@ -178,8 +178,8 @@ namespace RENBEBEX.PrinoNex.members.json.threshold
 						Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "LTHRESHOLDLEVELID\": \"" + Server.HtmlEncode(values[i, numberOfVariables - 1 + numberOfVariables * 3]) + "\"");
 						Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "LTHRESHOLDINSTANCEID\": \"" + Server.HtmlEncode(values[i, numberOfVariables - 1 + numberOfVariables * 4]) + "\"");
 						Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "IDVARIABLE\": \"" + Server.HtmlEncode(values[i + numberOfSamplePoints, numberOfVariables - 1]) + "\"");
-						Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SNAME\": \"" + Server.HtmlEncode(values[i, numberOfVariables - 1 + numberOfVariables * 5]) + "\"");
-						Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SACTION\": \"" + Server.HtmlEncode(values[i, numberOfVariables - 1 + numberOfVariables * 6]) + "\"");
+						Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SNAME\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[i, numberOfVariables - 1 + numberOfVariables * 5])) + "\"");
+						Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SACTION\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[i, numberOfVariables - 1 + numberOfVariables * 6])) + "\"");
 						Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SCOMMENT\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[i, numberOfVariables - 1 + numberOfVariables * 7])) + "\"");
 
 						Response.Write("},");
@@ -191,12 +191,12 @@ namespace RENBEBEX.PrinoNex.members.json.threshold
 					// id is a field required by the jqxgrid, it must be unique
 					Response.Write("\"id\": \"" + (numberOfSamplePoints - 1).ToString() + "\",");
 
-					string strsamplepoint2 = samplePoints[numberOfSamplePoints - 1].sSiteLongName;
+					string strsamplepoint2 = Server.HtmlEncode(samplePoints[numberOfSamplePoints - 1].sSiteLongName);
 					strsamplepoint2 = strsamplepoint2.Replace("\\", "\\\\");
 					strsamplepoint2 = strsamplepoint2.Replace("\"", "\\\"");
 					strsamplepoint2 = strsamplepoint2.Replace("\r", "").Replace("\n", "");
 
-					Response.Write("\"namesamplepoint\": \"" + Server.HtmlEncode(strsamplepoint2) + "\",");
+					Response.Write("\"namesamplepoint\": \"" + strsamplepoint2 + "\",");
 					for (int k = 0; k <= numberOfVariables - 2; k++)
 					{
 						// First goes the lower, after the upper
@@ -214,9 +214,9 @@ namespace RENBEBEX.PrinoNex.members.json.threshold
 						// id variable
 						Response.Write(",\"namevar" + k.ToString() + "IDVARIABLE\": \"" + Server.HtmlEncode(values[numberOfSamplePoints - 1 + numberOfSamplePoints, k]) + "\"");
 						// sname
-						Response.Write(",\"namevar" + k.ToString() + "SNAME\": \"" + Server.HtmlEncode(values[numberOfSamplePoints - 1, k + numberOfVariables * 5]) + "\"");
+						Response.Write(",\"namevar" + k.ToString() + "SNAME\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[numberOfSamplePoints - 1, k + numberOfVariables * 5])) + "\"");
 						// saction
-						Response.Write(",\"namevar" + k.ToString() + "SACTION\": \"" + Server.HtmlEncode(values[numberOfSamplePoints - 1, k + numberOfVariables * 6]) + "\"");
+						Response.Write(",\"namevar" + k.ToString() + "SACTION\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[numberOfSamplePoints - 1, k + numberOfVariables * 6])) + "\"");
 						// thresholdinstancecomment
 						Response.Write(",\"namevar" + k.ToString() + "SCOMMENT\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[numberOfSamplePoints - 1, k + numberOfVariables * 7])) + "\",");
 					}
@@ -232,8 +232,8 @@ namespace RENBEBEX.PrinoNex.members.json.threshold
 					Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "LTHRESHOLDLEVELID\": \"" + Server.HtmlEncode(values[numberOfSamplePoints - 1, numberOfVariables - 1 + numberOfVariables * 3]) + "\"");
 					Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "LTHRESHOLDINSTANCEID\": \"" + Server.HtmlEncode(values[numberOfSamplePoints - 1, numberOfVariables - 1 + numberOfVariables * 4]) + "\"");
 					Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "IDVARIABLE\": \"" + Server.HtmlEncode(values[numberOfSamplePoints - 1 + numberOfSamplePoints, numberOfVariables - 1]) + "\"");
-					Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SNAME\": \"" + Server.HtmlEncode(values[numberOfSamplePoints - 1, numberOfVariables - 1 + numberOfVariables * 5]) + "\"");
-					Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SACTION\": \"" + Server.HtmlEncode(values[numberOfSamplePoints - 1, numberOfVariables - 1 + numberOfVariables * 6]) + "\"");
+					Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SNAME\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[numberOfSamplePoints - 1, numberOfVariables - 1 + numberOfVariables * 5])) + "\"");
+					Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SACTION\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[numberOfSamplePoints - 1, numberOfVariables - 1 + numberOfVariables * 6])) + "\"");
 					Response.Write(",\"namevar" + (numberOfVariables - 1).ToString() + "SCOMMENT\": \"" + HttpUtility.JavaScriptStringEncode(Server.HtmlEncode(values[numberOfSamplePoints - 1, numberOfVariables - 1 + numberOfVariables * 7])) + "\"");
 
 					Response.Write("}");
