@@ -58,6 +58,10 @@ namespace RENBEBEX.Reports
                 SetupParameters();
                 SetupExportType();
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception)
             {
                 BindReport("MSOLEDBSQL");
@@ -73,6 +77,11 @@ namespace RENBEBEX.Reports
         private void BindReport(string provider)
         {
             TableLogOnInfo logonInfo = CreateConnection();
+            if (_reportDocument != null)
+            {
+                _reportDocument.Close();
+                _reportDocument.Dispose();
+            }
             _reportDocument = new ReportDocument();
             // Culture is set before Load, on the client document of the not-yet-loaded report.
             SetupCulture();
