@@ -103,7 +103,7 @@ namespace RENBEBEX.Reports.Services
                     subReport,
                     renbebexConnectionInfo,
                     connectionInfo,
-                    existingReport,
+                    reportDocument,
                     pLogIn);
             }
 
