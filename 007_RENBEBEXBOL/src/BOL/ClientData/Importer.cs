@@ -179,7 +179,7 @@ namespace BOL.ClientData
                     case StringDelimiterType.SingleQuotes: StringDelimeter = "'"; break;
                     case StringDelimiterType.BackTick: StringDelimeter = "`"; break;
                     case StringDelimiterType.Hash: StringDelimeter = "#"; break;
-                    default: StringDelimeter = "\""; break;
+                    default: StringDelimeter = ""; break;
                 }
             }
         }
