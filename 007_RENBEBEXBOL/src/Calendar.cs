@@ -128,7 +128,7 @@ namespace RENBEBEX.BOL
         public List<long> aBreachMonths { get; set; }
         public List<long> aFileMonths { get; set; }
         /// <summary>
-        /// Created at declaration rather than in the constructor, and SelectionChanged never clears
+        /// Created at declaration rather than in the constructor, and SelectionChanged clears
         /// this month list.
         /// </summary>
         public List<long> ActionPlanTaskMonths { get; set; } = new List<long>();
@@ -152,8 +152,9 @@ namespace RENBEBEX.BOL
         {
             // Clear all the data we have been one (aka fetched from server)
             aData.Clear();
-            // CompletenessCheckers is not cleared here, so its entries survive a change of
+            // CompletenessCheckers is cleared here as well, so its entries do not survive a change of
             // selection.
+            this.CompletenessCheckers.Clear();
             aBreaches.Clear();
             aFiles.Clear();
             aMonitoringSchedules.Clear();
@@ -172,6 +173,7 @@ namespace RENBEBEX.BOL
             aDataMonths.Clear();
             aBreachMonths.Clear();
             aFileMonths.Clear();
+            this.ActionPlanTaskMonths.Clear();
         }
 
 
