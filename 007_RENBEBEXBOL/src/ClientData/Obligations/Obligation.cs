@@ -26,10 +26,9 @@ namespace RENBEBEX.BOL.ClientData.Obligations {
         /// assigned.
         /// </summary>
         public void SaveToDAL(long lMP5UserID, tblObligation pObligation) {
-            if (pObligation.dtObligationIssue != dtIssue) {
-                // dtIssue.Value throws InvalidOperationException when dtIssue is null and the
-                // stored date is not null, so the issue date must be set before saving.
-                pObligation.dtObligationIssue = Convert.ToDateTime(dtIssue.Value);
+            // The stored issue date is required, so a null issue date leaves it as it is.
+            if (dtIssue.HasValue && pObligation.dtObligationIssue != dtIssue) {
+                pObligation.dtObligationIssue = dtIssue.Value;
             }
 
             // Equals on a Nullable compares null with null as equal, so a null review date clears
