@@ -350,7 +350,7 @@ namespace RENBEBEX.BOL
             // the same parameter.
             var thresholdIdParam = DataDBContext.CreateSqlParameter("plThresholdId", 0, System.Data.SqlDbType.Int);
             thresholdIdParam.Direction = System.Data.ParameterDirection.InputOutput;
-            SaveThreshold(thresholdIdParam, thrName, thrName, settings.MP5UserID, default(DateTime?), "",
+            _mp5Db.sp_SaveThreshold(thresholdIdParam, thrName, thrName, settings.MP5UserID, default(DateTime?), "",
                 true, false, false, false, false, false);
 
             int thresholdId = (int)(thresholdIdParam.Value);
@@ -970,8 +970,8 @@ namespace RENBEBEX.BOL
         }
 
         /// <summary>
-        /// Returns a single "success" or "error". The favourite entry is removed before the rule
-        /// row is re-read. If that row, or its threshold id, is no longer there, the result is
+        /// Returns a single "success" or "error". The rule row is read before the delete procedure
+        /// runs. If that row, or its threshold id, is missing, the result is
         /// "error" even though the delete procedure already ran.
         /// </summary>
         public List<string> ThresholdRule_Delete(int? thresholdRuleId, bool? pbPermanent, int? statusId, int? updateUserId)
@@ -979,9 +979,9 @@ namespace RENBEBEX.BOL
             List<string> result = new List<string>();
             try
             {
+                var ruleWithId = _mp5Db.tblThresholdRules.Find(thresholdRuleId);
                 _mp5Db.usp_ThresholdRule_Delete(thresholdRuleId, pbPermanent, statusId, updateUserId);
                 _mp5Db.RemoveFromFavourites("THRRL", thresholdRuleId.GetValueOrDefault());
-                var ruleWithId = _mp5Db.tblThresholdRules.Find(thresholdRuleId);
                 if (ruleWithId == null || ruleWithId.lThresholdID == null)
                 {
                     result.Add("error");
