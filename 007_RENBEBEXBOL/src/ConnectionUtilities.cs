@@ -14,10 +14,10 @@ namespace RENBEBEX.BOL {
         }
 
         private static string BuildDataDBConnectionStringForEntityFramework(string dataSource, string database, string user, string password, bool isWinAuth) {
-            string _DS = dataSource;
-            string _DB = database;
-            string _User = user;
-            string _Password = password;
+            string _DS = QuoteConnectionStringValue(dataSource);
+            string _DB = QuoteConnectionStringValue(database);
+            string _User = QuoteConnectionStringValue(user);
+            string _Password = QuoteConnectionStringValue(password);
 
             // The bool is formatted as "True" or "False". For example, server S, database D and
             // Windows auth give "data source=S;initial catalog=D;integrated security=True;User
@@ -28,6 +28,12 @@ namespace RENBEBEX.BOL {
                                  isWinAuth,
                                  _User,
                                  _Password);
+        }
+
+        private static string QuoteConnectionStringValue(string value) {
+            if (string.IsNullOrEmpty(value)) return value;
+            if (value.IndexOfAny(new[] { ';', '=', '"', '\'' }) < 0 && value.Trim() == value) return value;
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
     }
 }
