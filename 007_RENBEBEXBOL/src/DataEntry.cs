@@ -140,6 +140,7 @@ namespace RENBEBEX.BOL
                 }
                 if (lUpdateUserID == 0) lUpdateUserID = _settings.MP5UserID ?? 0;
 
+                _sTag = null;
                 string valueString = sText;
                 if (sText.Length > 0)
                 {
