@@ -8,12 +8,12 @@ namespace RENBEBEX.BOL.Domain.Batch
     public class BatchAggregated
     {
         /// <summary>
-        /// Built by joining the digits, with month and day not zero-padded. For example, import 12
-        /// on 2024-01-05 gives "12202415", which is 12202415. long.Parse throws on overflow, and
+        /// Built by joining the digits, with month and day zero-padded to two digits. For example, import 12
+        /// on 2024-01-05 gives "1220240105", which is 1220240105. long.Parse throws on overflow, and
         /// the Id is recomputed on every read.
         /// </summary>
         public long Id =>
-            long.Parse($"{AutoImportId}{Date.Year}{Date.Month}{Date.Day}");
+            long.Parse($"{AutoImportId}{Date.Year}{Date.Month:D2}{Date.Day:D2}");
         public int AutoImportId { get; set; }
         public string AutoImportName { get; set; }
         public DateTime Date { get; set; }
