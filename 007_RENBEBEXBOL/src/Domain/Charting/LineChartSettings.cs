@@ -115,6 +115,14 @@ namespace RENBEBEX.BOL.Domain.Charting
                 SummaryPeriod = this.SummaryPeriod,
                 YAxisMax = this.YAxisMax,
                 YAxisMin = this.YAxisMin,
+                YAxisInvert = this.YAxisInvert,
+                YAxisLog = this.YAxisLog,
+                SecondaryYAxisInvert = this.SecondaryYAxisInvert,
+                SecondaryYAxisLog = this.SecondaryYAxisLog,
+                XAxisTitle = this.XAxisTitle,
+                YAxisTitle = this.YAxisTitle,
+                SecondaryYAxisTitle = this.SecondaryYAxisTitle,
+                MarkerType = this.MarkerType,
                 SplitBy = this.SplitBy
             };
             // The collections have private setters, so items must be added to the new instance's
