@@ -12,9 +12,9 @@ namespace RENBEBEX.BOL.Domain
         public int? EmbeddedFileId { get; set; }
         public string FileName { get; set; }
         /// <summary>
-        /// For "report.pdf" this gives "pdf"; a name with no extension makes Substring throw.
+        /// For "report.pdf" this gives "pdf"; a name with no extension gives an empty string.
         /// </summary>
-        public string FileType { get { return Path.GetExtension(FileName).Substring(1); } }
+        public string FileType { get { var ext = Path.GetExtension(FileName); return string.IsNullOrEmpty(ext) ? string.Empty : ext.Substring(1); } }
         public EmbeddedFile File { get; set; }
         public bool IsEmbeddedFile { get; set; }
 
