@@ -86,9 +86,9 @@ namespace RENBEBEX.BOL.Domain.Obligations
                     }
                 }
 
-                // If nothing is expected, the result is 100. When expected is zero but some
-                // schedules were obtained, the division yields infinity.
-                if (totalExpectedSchedules == null || ((totalObtainedSchedules ?? 0) == 0 && totalExpectedSchedules == 0))
+                // If nothing is expected, the result is 100, whether or not some schedules were
+                // obtained.
+                if (totalExpectedSchedules == null || totalExpectedSchedules == 0)
                 {
                     return 100;
                 }
