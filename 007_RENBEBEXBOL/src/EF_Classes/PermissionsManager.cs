@@ -23,9 +23,9 @@ namespace RENBEBEX.BOL.EF_Classes
                 if (e != null)
                 {
                     var dbuserlist = e.sproc_Permissions_GetUserForWebLogin(strUser).Select(user => user);
-                    // First throws when the procedure returns no rows, so an unknown login raises
-                    // instead of returning null.
-                    var dbuser = dbuserlist.First();
+                    // FirstOrDefault yields null when the procedure returns no rows, so an unknown
+                    // login returns null.
+                    var dbuser = dbuserlist.FirstOrDefault();
                     return dbuser;
 
                 }
