@@ -102,7 +102,8 @@ namespace RENBEBEX.BOL.EF_Repositories
                     autoAction.bIgnore = true;
                     autoAction.dtStart = DateTime.Now;
                 }
-                else if (!MP5DB.tblActionPlanAutoActions.Any(x => x.lSamplePointID == samplePointID && x.lVariableID == variableID && x.bIgnore == false))
+                else if (!MP5DB.tblActionPlanAutoActions.Any(x => x.lSamplePointID == samplePointID && x.lVariableID == variableID && x.bIgnore == true)
+                    && !MP5DB.tblActionPlanAutoActions.Local.Any(x => x.lSamplePointID == samplePointID && x.lVariableID == variableID && x.bIgnore == true))
                 {
                     // Rows added here are saved only at the end, so the database queries above do
                     // not see them while the loop runs.
