@@ -101,7 +101,7 @@ namespace RENBEBEX.BOL.EF_Repositories
             {
                 //Update the Task Status if it is schedule 6
                 Guid myGuid = new Guid("4CC17649-A036-4E2B-BFE0-BF51CA3B5FAF");
-                tblCustomForm customForm = MP5DB.tblCustomForms.Where(t => t.lCustomFormID == actionPlanTask.lCustomFormID && t.GUID == myGuid).First();
+                tblCustomForm customForm = MP5DB.tblCustomForms.Where(t => t.lCustomFormID == actionPlanTask.lCustomFormID && t.GUID == myGuid).FirstOrDefault();
                 if (customForm != null)
                 {
                     UpdateSchedule6Status(actionPlanTask, chkRaiseType);
