@@ -53,12 +53,11 @@ namespace RENBEBEX.BOL.EF_Repositories
         }
 
         /// <summary>
-        /// A fresh Settings object is built here, so this method uses its current database rather
-        /// than the settings passed to the constructor.
+        /// This method uses the current database of the settings passed to the constructor.
         /// </summary>
         public void AutoCreateForIssueType(int dataTableId, int issueTypeId)
         {
-            var settings = new Settings();
+            var settings = _settings;
             
             // The using block disposes this context as soon as the procedure returns; _context is
             // left untouched.
@@ -69,12 +68,12 @@ namespace RENBEBEX.BOL.EF_Repositories
         }
 
         /// <summary>
-        /// Uses a fresh Settings and a short-lived context, the same way AutoCreateForIssueType
-        /// does.
+        /// Uses the constructor's settings and a short-lived context, the same way
+        /// AutoCreateForIssueType does.
         /// </summary>
         public void IssueType_IgnoreAll(int dataTableId, int issueTypeId)
         {
-            var settings = new Settings();
+            var settings = _settings;
 
             using (var context = DalManager.MP5DAL(settings.CurrentDatabaseID))
             {
@@ -88,7 +87,7 @@ namespace RENBEBEX.BOL.EF_Repositories
         /// </summary>
         public void AutoCreateAll(int dataTableId)
         {
-            var settings = new Settings();
+            var settings = _settings;
 
             using (var context = DalManager.MP5DAL(settings.CurrentDatabaseID))
             {
