@@ -339,7 +339,7 @@ namespace RENBEBEX.BOL.EF_Repositories
             // has run.
             var batchIdOut = new ObjectParameter("plBatchId", batchId);
             var MP5DB = DalManager.MP5DAL(_settings.CurrentDatabaseID);
-            MP5DB.sp_SaveBatch(batchIdOut, userId, fileName, addedDateTime, records, discarded, isChecked, checkedDateTime, checkedBy, recordsStartDateTime, recordsEndDateTime, importStatusId, allFail, autoImportId, null, null, null, null, null, 0);
+            MP5DB.sp_SaveBatch(batchIdOut, userId, fileName, addedDateTime, records, discarded, isChecked, checkedDateTime, checkedBy, recordsStartDateTime, recordsEndDateTime, importStatusId, allFail, autoImportId, webImportId, lastProcessDateTime, processCommitted, processRejected, originalDecimalSymbol, 0);
 
             // Cast to int. The procedure must set the output, or this cast fails.
             batchId = (int)batchIdOut.Value;
