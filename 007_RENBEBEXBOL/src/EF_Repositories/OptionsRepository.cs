@@ -74,34 +74,32 @@ namespace RENBEBEX.BOL.EF_Repositories
         }
 
         /// <summary>
-        /// int.Parse never yields null, so the 50 fallback is reached only in theory; a missing row
-        /// or a non-numeric value throws instead.
+        /// A missing row or a non-numeric value gives the 50 fallback.
         /// </summary>
         public int VariableLongNameGetMaximumLength()
         {
             var len = MP5DB.tblOptions.FirstOrDefault(v => v.sDefault == "Variable Long Name Max Length");
 
-            int? result = int.Parse(len.sLocal, CultureInfo.InvariantCulture);
-            if (result.HasValue)
+            int result;
+            if (len != null && int.TryParse(len.sLocal, NumberStyles.Integer, CultureInfo.InvariantCulture, out result))
             {
-                return result.Value;
+                return result;
             }
 
             return 50;
         }
 
         /// <summary>
-        /// As with the long-name length, a missing row or a non-numeric value throws rather than
-        /// falling back to 20.
+        /// As with the long-name length, a missing row or a non-numeric value falls back to 20.
         /// </summary>
         public int VariableShortNameGetMaximumLength()
         {
             var len = MP5DB.tblOptions.FirstOrDefault(v => v.sDefault == "Variable Short Name Max Length");
 
-            int? result = int.Parse(len.sLocal, CultureInfo.InvariantCulture);
-            if (result.HasValue)
+            int result;
+            if (len != null && int.TryParse(len.sLocal, NumberStyles.Integer, CultureInfo.InvariantCulture, out result))
             {
-                return result.Value;
+                return result;
             }
 
             return 20;
