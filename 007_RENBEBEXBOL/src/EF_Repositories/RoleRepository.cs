@@ -31,7 +31,7 @@ namespace RENBEBEX.BOL.EF_Repositories
             
             // The name match ignores case and includes permissions; it returns null when no role
             // matches.
-            return Gateway.aspnet_Roles.Include(x=>x.tblPermissions).FirstOrDefault(r => r.ApplicationId == appID && r.RoleName.Equals(roleName,StringComparison.InvariantCultureIgnoreCase));
+            return Gateway.aspnet_Roles.Include(x=>x.tblPermissions).FirstOrDefault(r => r.ApplicationId == appID && r.RoleName.ToLower() == roleName.ToLower());
         }
 
         public IEnumerable<aspnet_Roles> GetRolesForUser(Guid userId)
