@@ -52,7 +52,7 @@ namespace RENBEBEX.BOL.EF_Repositories
                     Description = usergroup.Description,
                     fullDatabases = usergroup.tblDatabases,
                     fullRoles = usergroup.aspnet_Roles,
-                    fullUsers = new List<aspnet_Users>(usergroup.aspnet_Users.Where(u => u.aspnet_Membership != null))
+                    fullUsers = usergroup.aspnet_Users.Where(u => u.aspnet_Membership != null)
                 }).ToList();
             return userGroups;
         }
@@ -145,14 +145,13 @@ namespace RENBEBEX.BOL.EF_Repositories
 
         public void UnAssignRole(int userGroupID, Guid roleid)
         {
-            // The role comes from a second context while the group comes from Gateway, and only
-            // the second context is saved.
+            // The role and the group both come from Gateway, which is then saved.
             using (var roleRepository = new RoleRepository())
             {
-                var role = roleRepository.GetRole(roleid);
+                var role = _roleRepository.GetActive().Single(r => r.RoleId == roleid);
                 var userGroup = GetUserGroup(userGroupID);
                 userGroup.aspnet_Roles.Remove(role);
-                roleRepository.Gateway.SaveChanges();
+                Gateway.SaveChanges();
             }
         }
 
@@ -161,8 +160,8 @@ namespace RENBEBEX.BOL.EF_Repositories
             using (var roleRepository = new RoleRepository())
             {
                 var userGroup = GetUserGroup(userGroupID);
-                userGroup.aspnet_Roles.Add(roleRepository.GetRole(roleid));
-                roleRepository.Gateway.SaveChanges();
+                userGroup.aspnet_Roles.Add(_roleRepository.GetActive().Single(r => r.RoleId == roleid));
+                Gateway.SaveChanges();
             }
         }
 
