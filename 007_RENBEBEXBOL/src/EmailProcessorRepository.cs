@@ -562,7 +562,7 @@ namespace RENBEBEX.BOL
                     if (results != null)
                     {
                         if (results.dtDownloadFrom.HasValue)
-                            results.dtDownloadFromString = Convert.ToString(results.dtDownloadFrom.Value.ToShortDateString());
+                            results.dtDownloadFromString = Convert.ToString(results.dtDownloadFrom.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
                         else
                         {
                             results.dtDownloadFromString = "";
@@ -579,7 +579,7 @@ namespace RENBEBEX.BOL
                             dtDownloadFrom = new DateTime(presentDate.Year, presentDate.Month, presentDate.Day)
                         };
 
-                        results.dtDownloadFromString = Convert.ToString(results.dtDownloadFrom.Value.ToShortDateString());
+                        results.dtDownloadFromString = Convert.ToString(results.dtDownloadFrom.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
                     }
                 }
                 catch (EntityCommandExecutionException ex)
