@@ -260,9 +260,9 @@ namespace RENBEBEX.BOL
             var curSelID = _settings.MP5UserCurrentSelection;
             var data = selRepo.GetDataToExport(curSelID, Thread.CurrentThread.CurrentCulture.DisplayName, "sSamplePointLongName");
 
-            // Every Excel export writes this same file under ~/ExcelFiles/ before sending it,
-            // replacing the previous one.
-            var excelFilename = "SomeExcelFile.xlsx";
+            // Each Excel export writes its own uniquely named file under ~/ExcelFiles/ before
+            // sending it.
+            var excelFilename = Guid.NewGuid().ToString("N") + ".xlsx";
             string fileLocation = HttpContext.Current.Server.MapPath("~/ExcelFiles/");
             fileLocation += excelFilename;
 
@@ -332,7 +332,7 @@ namespace RENBEBEX.BOL
             if (supressColumns)
                 HideEmptyColumns(table);
 
-            var excelFilename = "SomeExcelFile.xlsx";
+            var excelFilename = Guid.NewGuid().ToString("N") + ".xlsx";
             string fileLocation = HttpContext.Current.Server.MapPath("~/ExcelFiles/");
             fileLocation += excelFilename;
 
@@ -485,17 +485,18 @@ namespace RENBEBEX.BOL
         }
 
         /// <summary>
-        /// Null becomes an empty field. A value containing a comma is wrapped in double quotes and
-        /// is not otherwise changed.
+        /// Null becomes an empty field. A value containing a comma, the UI culture's list separator
+        /// or a double quote is wrapped in double quotes, with inner double quotes doubled.
         /// </summary>
         private static string HandleCommasForCsvOutput(string item)
         {
             if (item == null)
                 return string.Empty;
 
-            if (item.Contains(","))
+            var listSep = Thread.CurrentThread.CurrentUICulture.TextInfo.ListSeparator;
+            if (item.Contains(",") || (!string.IsNullOrEmpty(listSep) && item.Contains(listSep)) || item.Contains("\""))
             {
-                item = "\"" + item + "\"";
+                item = "\"" + item.Replace("\"", "\"\"") + "\"";
             }
             return item;
         }
