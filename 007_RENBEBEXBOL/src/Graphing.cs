@@ -438,7 +438,7 @@ namespace RENBEBEX.BOL
 						prevComplianceGridName = Convert.ToString(data.sComplianceGridName);
 						prevThresholdLevelType = Convert.ToString(data.sThresholdLevelType);
 						var date = Convert.ToDateTime(data.dtDate).ToString("yyyy-MM-dd HH:mm:ss");
-						var builder = new StringBuilder("[").Append("\"").Append(date).Append("\"").Append(", ").Append(data.dLimit)
+						var builder = new StringBuilder("[").Append("\"").Append(date).Append("\"").Append(", ").Append(Convert.ToString(data.dLimit, CultureInfo.InvariantCulture))
 										.Append(",null],");
 						foundSingle = true;
 						sb.Append(builder);
