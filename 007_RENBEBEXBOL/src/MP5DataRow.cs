@@ -166,7 +166,7 @@ namespace RENBEBEX.BOL
                 return "ExceedsPhysicalMaximum";
             }
             else
-                return objReturn.ToString();
+                return Convert.ToString(objReturn.Value);
         }
 
         /// <summary>
