@@ -108,9 +108,9 @@ namespace RENBEBEX.BOL.Managers.ActionCentre
                 // costs quadratic time.
                 for (var i = 0; i < dataIds.Count(); i++)
                 {
-                    // Each pass overwrites ruleAdded, so only the result of the last pair decides
-                    // whether auto-add rules are applied.
-                    ruleAdded = await _actionPlanRepository.AddDataToAsync(planId, planTypeId, dataIds.ElementAt(i), thresholdRuleIds.ElementAt(i)).ConfigureAwait(false);
+                    // Each pass is combined into ruleAdded, so any pair that adds a rule decides
+                    // that auto-add rules are applied.
+                    ruleAdded |= await _actionPlanRepository.AddDataToAsync(planId, planTypeId, dataIds.ElementAt(i), thresholdRuleIds.ElementAt(i)).ConfigureAwait(false);
                 }
                 if (ruleAdded)
                 {
