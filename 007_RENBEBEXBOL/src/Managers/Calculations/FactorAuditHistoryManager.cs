@@ -33,8 +33,8 @@ public class FactorAuditHistoryManager : IFactorAuditHistoryManager
         // at that moment.
         var localDictionary = BuildLocalDictionary();
 
-        // Select is lazy: the relabelling runs, and mutates the repository items, each time the
-        // result is enumerated, not here.
+        // The relabelling runs once here, mutating the repository items, and the result is
+        // materialised so later enumerations see the same labelled items.
         return history.Select(x =>
         {
             var replaceKeys = false;
@@ -65,7 +65,7 @@ public class FactorAuditHistoryManager : IFactorAuditHistoryManager
             }
 
             return x;
-        });
+        }).ToList();
     }
 
     /// <summary>
