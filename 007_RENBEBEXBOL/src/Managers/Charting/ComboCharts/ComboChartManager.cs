@@ -355,7 +355,7 @@ namespace RENBEBEX.BOL.Managers.Charting.ComboCharts
             {
                 foreach (JToken element in item)
                 {
-                    if (element != null)
+                    if (element != null && element.Type != JTokenType.Null)
                     {
                         ChartCoordinate coordinate = new ChartCoordinate
                         {
