@@ -101,7 +101,7 @@ public class Schedule6FormManager(
 
             jsonData.SubmissionID = submissionId;
             jsonData.SetupData = new Schedule6SetupData();
-            jsonData.SetupData.SitePermitNumber = actionCenterRepository.GetPermitNumber(databaseId, actionPlan.lActionPlanID);
+            jsonData.SetupData.SitePermitNumber = cancellationToken ? selectedSite!.sPermitNumber : actionCenterRepository.GetPermitNumber(databaseId, actionPlan.lActionPlanID);
             jsonData.SetupData.SiteName = selectedSite == null ? "MULTIPLESITES" : selectedSite.sLongName;
             jsonData.SetupData.EmissionLocation = "";
             jsonData.SetupData.EmissionDate = jsonData.aBreaches.Any() ? jsonData.aBreaches.Min(x => x.dtDate).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : string.Empty;
