@@ -92,19 +92,18 @@ namespace RENBEBEX.BOL.Managers
                             // column 6 (6+0+4 = 10 ≤ 12).
                             if (previous.Width + previous.Column + nextWidget.Width <= 12)
                             {
-                                maxNextHeight = previous.Height > nextWidget.Height ? previous.Height : nextWidget.Height;
+                                maxNextHeight = maxNextHeight > nextWidget.Height ? maxNextHeight : nextWidget.Height;
                                 nextWidget.Row = previous.Row;
                                 nextWidget.Column = previous.Column + previous.Width;
                             }
                             else
                             {
-                                maxNextHeight = previous.Height;
+                                // A new row is pushed down by the tallest height found on the
+                                // previous row.
+                                nextWidget.Row = maxNextHeight + previous.Row;
+                                maxNextHeight = nextWidget.Height;
                                 nextWidget.Column = 0;
                             }
-
-                            // The next row is always pushed down by the tallest height found, so
-                            // even widgets that share a row go below the previous one in Row.
-                            nextWidget.Row = maxNextHeight + previous.Row;
 
                             _gatewayDashboardWidgetRepository.Update(nextWidget);
                             previous = nextWidget;
