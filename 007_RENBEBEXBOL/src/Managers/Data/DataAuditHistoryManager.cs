@@ -88,6 +88,7 @@ namespace RENBEBEX.BOL.Managers.Data
                         StatusKey => true,
                         ThresholdBreachKey => true,
                         CalculatedKey => true,
+                        ImportStatusKey => true,
                         _ => false
                     };
 
@@ -104,8 +105,8 @@ namespace RENBEBEX.BOL.Managers.Data
                     }
                     else if (shouldLookupResourceKey)
                     {
-                        // Values are looked up with the indexer, so a Status, ThresholdBreach or
-                        // Calculated value that is not in the dictionary throws
+                        // Values are looked up with the indexer, so a Status, ThresholdBreach,
+                        // Calculated or ImportStatus value that is not in the dictionary throws
                         // KeyNotFoundException. Null or empty values are left untouched.
                         if (!string.IsNullOrEmpty(x.NewValue))
                         {
