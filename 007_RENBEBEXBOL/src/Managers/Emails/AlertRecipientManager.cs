@@ -94,22 +94,25 @@ namespace RENBEBEX.BOL.Managers.Emails
 
         public async Task SaveSettingsAsync(AlertRecipientSettings settings)
         {
-            // The mode is saved before the lists. The only-respond-to list is still synchronised
-            // whatever mode is chosen.
+            // The mode is saved before the lists. The only-respond-to list is synchronised only
+            // in OnlySenders mode, the only mode in which it is loaded.
             await _optionsRepository.SaveSenderResponseModeAsync(settings.SenderResponseMode).ConfigureAwait(false);
 
-            var existingOnlyRespondTo = await _alertRecipientOnlySenderRepository.GetAllAsync().ConfigureAwait(false);
-            // Stored and submitted entries are matched on the upper-invariant form of Value, so
-            // addresses differing only in case count as the same entry. The update callback
-            // therefore does nothing. Only unmatched entries are added or deleted, and the
-            // repositories receive the raw Value. A null Value throws when the key is computed.
-            await _associatedObjectUpdateService.UpdateAsync(
-                item => item.Value.ToUpperInvariant(),
-                existingOnlyRespondTo,
-                settings.OnlyRespondTo,
-                item => _alertRecipientOnlySenderRepository.AddAsync(item.Value),
-                (item1, item2) => Task.CompletedTask,
-                item => _alertRecipientOnlySenderRepository.DeleteAsync(item.Value)).ConfigureAwait(false);
+            if (settings.SenderResponseMode == SenderResponseMode.OnlySenders)
+            {
+                var existingOnlyRespondTo = await _alertRecipientOnlySenderRepository.GetAllAsync().ConfigureAwait(false);
+                // Stored and submitted entries are matched on the upper-invariant form of Value, so
+                // addresses differing only in case count as the same entry. The update callback
+                // therefore does nothing. Only unmatched entries are added or deleted, and the
+                // repositories receive the raw Value. A null Value throws when the key is computed.
+                await _associatedObjectUpdateService.UpdateAsync(
+                    item => item.Value.ToUpperInvariant(),
+                    existingOnlyRespondTo,
+                    settings.OnlyRespondTo,
+                    item => _alertRecipientOnlySenderRepository.AddAsync(item.Value),
+                    (item1, item2) => Task.CompletedTask,
+                    item => _alertRecipientOnlySenderRepository.DeleteAsync(item.Value)).ConfigureAwait(false);
+            }
 
             // Same case-insensitive synchronisation, applied to the always-notify list.
             var existingAlwaysNotify = await _alertRecipientAlwaysNotifyRepository.GetAllAsync().ConfigureAwait(false);
