@@ -49,10 +49,9 @@ namespace RENBEBEX.BOL.Managers.Emails
                 if (translate)
                 {
                     // Unlike the other audit managers, null or empty values are not skipped here.
-                    // Every value of a translated field must form a key that exists, or the
-                    // indexer throws.
-                    x.NewValue = localDictionary[x.Field + "_" + x.NewValue];
-                    x.PreviousValue = localDictionary[x.Field + "_" + x.PreviousValue];
+                    // A value that forms no known key is kept as it is.
+                    x.NewValue = localDictionary.TryGetValue(x.Field + "_" + x.NewValue, out var newValue) ? newValue : x.NewValue;
+                    x.PreviousValue = localDictionary.TryGetValue(x.Field + "_" + x.PreviousValue, out var previousValue) ? previousValue : x.PreviousValue;
                 }
 
                 return x;
