@@ -77,6 +77,7 @@ namespace RENBEBEX.BOL.Managers.Emails
                 // When there is an inner exception, its message and HResult are logged instead of
                 // the outer one's.
                 var ex = exc;
+                id = 0;
 
                 if (exc.InnerException != null)
                 {
@@ -91,7 +92,7 @@ namespace RENBEBEX.BOL.Managers.Emails
                 }).ConfigureAwait(false);
             }
 
-            // Stays 0 if the repository call threw, even when attachments or the log entry had
+            // Is 0 if any call above threw, even when the e-mail, attachments or the log entry had
             // already been written.
             return id;
         }  
