@@ -787,7 +787,7 @@ namespace RENBEBEX.BOL.Managers.MonitoringSchedules
                     // holding the new ordering.
                     if (updated.Ordering != existing.Ordering)
                     {
-                        if (!updated.IsInherited)
+                        if (!existing.IsInherited)
                         {
                             await _monitoringScheduleSampleTemplateRepository.RemoveAsync(monitoringSchedule.Id, updated.Id, userPrincipalities).ConfigureAwait(false);
                         }
