@@ -589,37 +589,37 @@ public class VisitCheckOutManager : IVisitCheckOutManager
                 sampleData.SampleTemplates = await GetSampleTemplatesDataAsync(visitData, variableValidation, thresholds, totalColumns, samplePointId, rowItem, addHistoricData, tableSampleTemplates, variables, currentDateTime).ConfigureAwait(false);
                 existingSamplePoint.Samples.Add(sampleData);
                 visitSamplePoints.Add(existingSamplePoint);
+            }
 
-                // Completion is only calculated for the first sample of each sample point. Samples
-                // added in the branch above keep their default Completion.
-                if (sampleData.SampleTaken == _sampleNotTaken)
+            // Completion is calculated for each sample as its row is read.
+            var currentSample = existingSamplePoint.Samples.Last();
+            if (currentSample.SampleTaken == _sampleNotTaken)
+            {
+                // A sample marked as not taken (2) counts as fully complete no matter what
+                // values it has.
+                currentSample.Completion = 100;
+            }
+            else
+            {
+                // calculate how much of the sample is completed.
+                var sampleVariables = currentSample.SampleTemplates.SelectMany(x => x.Variables).ToList();
+                var numComplete = 0;
+
+                foreach (var v in sampleVariables)
                 {
-                    // A sample marked as not taken (2) counts as fully complete no matter what
-                    // values it has.
-                    sampleData.Completion = 100;
+                    if (!string.IsNullOrWhiteSpace(v.Value))
+                    {
+                        numComplete++;
+                    }
                 }
-                else
+
+                // If no values are filled, the division is skipped, and this also avoids
+                // dividing by zero when the sample has no variables. For example, 3 filled out
+                // of 7 gives Math.Round(42.857, 0) = 43.
+                if (numComplete > 0)
                 {
-                    // calculate how much of the sample is completed.
-                    var sampleVariables = sampleData.SampleTemplates.SelectMany(x => x.Variables).ToList();
-                    var numComplete = 0;
-
-                    foreach (var v in sampleVariables)
-                    {
-                        if (!string.IsNullOrWhiteSpace(v.Value))
-                        {
-                            numComplete++;
-                        }
-                    }
-
-                    // If no values are filled, the division is skipped, and this also avoids
-                    // dividing by zero when the sample has no variables. For example, 3 filled out
-                    // of 7 gives Math.Round(42.857, 0) = 43.
-                    if (numComplete > 0)
-                    {
-                        // Math.Round uses banker's rounding by default, so 12.5 rounds to 12.
-                        sampleData.Completion = Math.Round(numComplete * 100.0 / sampleVariables.Count, 0);
-                    }
+                    // Math.Round uses banker's rounding by default, so 12.5 rounds to 12.
+                    currentSample.Completion = Math.Round(numComplete * 100.0 / sampleVariables.Count, 0);
                 }
             }
 
