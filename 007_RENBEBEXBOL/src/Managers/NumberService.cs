@@ -20,7 +20,7 @@ namespace RENBEBEX.BOL.Managers
                 sign = -1;
             }
 
-            long significantFiguresModifier = -29;
+            long significantFiguresModifier = -30;
             double roundedToVal = Convert.ToDouble(1E-29);
             bool incrementSignificantFigures = false;
             long multiple = 0;
@@ -30,13 +30,6 @@ namespace RENBEBEX.BOL.Managers
             // carry tiny floating-point error.
             while (startingValue > roundedToVal)
             {
-                if (incrementSignificantFigures)
-                {
-                    // The exponent rises only when the next step starts a new decade at 1.
-                    significantFiguresModifier++;
-                    incrementSignificantFigures = false;
-                }
-
                 switch (numberFactor)
                 {
                     case NumberFactor.MultipleOfTen:
@@ -89,6 +82,12 @@ namespace RENBEBEX.BOL.Managers
                     default:
                         throw new NotImplementedException(numberFactor.ToString());
                 }
+                if (incrementSignificantFigures)
+                {
+                    // The exponent rises only when this step starts a new decade at 1.
+                    significantFiguresModifier++;
+                    incrementSignificantFigures = false;
+                }
                 roundedFromVal = roundedToVal;
                 // For example, multiple 5 with exponent 1 gives 50.
                 roundedToVal = multiple * Math.Pow(10, significantFiguresModifier);
@@ -103,11 +102,11 @@ namespace RENBEBEX.BOL.Managers
                     result = roundedFromVal;
                     break;
                 case NumberRoundingLocation.LocationNearest:
-                    // The two sides compare as signed values, not distances, so this test picks
+                    // The two sides compare as distances from startingValue, so this test picks
                     // the value below only when it is strictly closer. For example, 37 chooses 50
                     // between 20 and 50 because 20 is further away; a value exactly in the middle
                     // goes to the upper value.
-                    if ((roundedFromVal - startingValue) > (roundedToVal - startingValue))
+                    if ((startingValue - roundedFromVal) >= (roundedToVal - startingValue))
                         result = roundedToVal;
                     else
                         result = roundedFromVal;
