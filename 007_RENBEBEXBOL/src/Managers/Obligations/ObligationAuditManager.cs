@@ -50,13 +50,14 @@ namespace RENBEBEX.BOL.Managers.Obligations
                                 break;
                         }
 
-                        // A status code with no matching entry, including a null or empty value,
-                        // throws KeyNotFoundException. This differs from the condition history,
-                        // which skips empty values.
+                        // A non-empty status code with no matching entry throws KeyNotFoundException.
+                        // Null or empty values are skipped, as in the condition history.
                         if (status)
                         {
-                            x.NewValue = localDictionary[x.Field + "_" + x.NewValue];
-                            x.PreviousValue = localDictionary[x.Field + "_" + x.PreviousValue];
+                            if (!string.IsNullOrEmpty(x.NewValue))
+                                x.NewValue = localDictionary[x.Field + "_" + x.NewValue];
+                            if (!string.IsNullOrEmpty(x.PreviousValue))
+                                x.PreviousValue = localDictionary[x.Field + "_" + x.PreviousValue];
                         }
 
                         return x;
