@@ -133,11 +133,10 @@ namespace RENBEBEX.BOL.Managers.Obligations
                             break;
                         case DatePeriodPlacement.Last:
                             end = start.AddSeconds(-1);
-                            // Going back three months from 23:59:59 on the last day lands one
-                            // second before the previous quarter's start. Adding a second reaches
-                            // its first midnight, because quarter-starting months all fall on day
-                            // 1.
-                            start = end.AddMonths((-1 * _numberOfMonthsInAQuarter)).AddSeconds(1);
+                            // Going back three months from this quarter's first midnight reaches
+                            // the previous quarter's first midnight, because quarter-starting
+                            // months all fall on day 1.
+                            start = start.AddMonths((-1 * _numberOfMonthsInAQuarter));
                             break;
                         default:
                             throw new NotImplementedException("DatePeriodPlacement not known");
