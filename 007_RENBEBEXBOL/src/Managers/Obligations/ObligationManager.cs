@@ -86,10 +86,9 @@ namespace RENBEBEX.BOL.Managers.Obligations
                     userPrincipalities)
                 .ConfigureAwait(false);
 
-            // This is a deferred query over obligation.Documents. It is evaluated again on each
-            // use and reflects whatever the list holds at that moment, including items added on
-            // the next line.
-            var documentIds = obligation.Documents.Select(x => x.Id);
+            // The ids are taken from obligation.Documents once, before the fetched documents are
+            // added on the next line.
+            var documentIds = obligation.Documents.Select(x => x.Id).ToList();
             obligation.Documents.AddRange(await _documentRepository.GetByIdsAsync(documentIds).ConfigureAwait(false));
             await _documentManager.AddAssociatedDocumentsAsync(documentIds, obligation.Id, ObjectType.Obligation).ConfigureAwait(false);
 
@@ -116,7 +115,7 @@ namespace RENBEBEX.BOL.Managers.Obligations
 
             // Documents are re-associated through UpdateAssociatedDocumentsAsync. Group
             // memberships are not touched by an update.
-            var documentIds = obligation.Documents.Select(x => x.Id);
+            var documentIds = obligation.Documents.Select(x => x.Id).ToList();
             obligation.Documents.AddRange(await _documentRepository.GetByIdsAsync(documentIds).ConfigureAwait(false));
             await _documentManager.UpdateAssociatedDocumentsAsync(documentIds, obligation.Id, ObjectType.Obligation).ConfigureAwait(false);
 
