@@ -336,10 +336,14 @@ namespace RENBEBEX.MPService.Manager
                     if (System.IO.File.Exists(Path.Combine(pathupgrade, filename)))
                     {
                         mCLLocation = Path.Combine(pathupgrade, filename);
+                        ConfigFile.ConnectionFile = mCLLocation;
+                        ConfigFile.Save();
                     }
                     else if (System.IO.File.Exists(Path.Combine(@"C:\Program Files\Monitor Pro\Monitor-Pro 5\bin", filename)))
                     {
                         mCLLocation = Path.Combine(@"C:\Program Files\Monitor Pro\Monitor-Pro 5\bin", filename);
+                        ConfigFile.ConnectionFile = mCLLocation;
+                        ConfigFile.Save();
                     }
                     else
                     {
