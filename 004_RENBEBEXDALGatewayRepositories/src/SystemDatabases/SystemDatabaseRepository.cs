@@ -196,6 +196,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.SystemDatabases
                    database.Username,
                    database.Password,
                    database.IsWinAuth);
+            GatewayDatabase.InvalidateDatabaseCache();
 
             return DatabaseStatus.Saved;
         }
