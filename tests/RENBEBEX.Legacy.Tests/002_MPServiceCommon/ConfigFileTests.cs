@@ -51,6 +51,17 @@ namespace RENBEBEX.Legacy.Tests.Common
         }
 
         [Fact]
+        public void ClearedSettingIsSavedEmpty()
+        {
+            var config = Write("<ConnectionPassword value=\"secret\" />");
+
+            config.ConnectionPassword = "";
+            config.Save();
+
+            Assert.Equal("", new ConfigFile(_path).ConnectionPassword);
+        }
+
+        [Fact]
         public void WritingASettingThatIsNotInTheFileRaisesAnError()
         {
             var config = Write("");
