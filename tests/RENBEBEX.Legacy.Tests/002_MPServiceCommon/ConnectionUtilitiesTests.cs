@@ -35,5 +35,15 @@ namespace RENBEBEX.Legacy.Tests.Common
             var sql = new SqlConnectionStringBuilder(new EntityConnectionStringBuilder(ef).ProviderConnectionString);
             Assert.True(sql.IntegratedSecurity);
         }
+
+        [Fact]
+        public void YesSelectsWindowsSignIn()
+        {
+            string ef = ConnectionUtilities.BuildGatewayConnectionStringForEntityFramework(
+                "Data Source=localhost;Initial Catalog=MP_Gateway;Trusted_Connection=yes");
+
+            var sql = new SqlConnectionStringBuilder(new EntityConnectionStringBuilder(ef).ProviderConnectionString);
+            Assert.True(sql.IntegratedSecurity);
+        }
     }
 }
