@@ -425,7 +425,7 @@ namespace MonitorProServiceManager
 			this.SplitContainer1.Panel2.Controls.Add(this.btnProcessFileQ);
 			this.SplitContainer1.Panel2.Controls.Add(this.btnProcessAppQ);
 			this.SplitContainer1.Panel2.Controls.Add(this.btnReload);
-			this.SplitContainer1.Size = new System.Drawing.Size(1217, 900);
+			this.SplitContainer1.Size = new System.Drawing.Size(1217, 485);
 			this.SplitContainer1.SplitterDistance = 206;
 			this.SplitContainer1.TabIndex = 42;
 
