@@ -95,7 +95,7 @@ namespace RENBEBEX.PrinoNex.Services
             for (var i = 0; i < newReport.Subreports.Count; i++)
             {
                 ReportDocument subReport = newReport.OpenSubreport(newReport.Subreports[i].Name);
-                UpdateReportConnectionSettings(existingReport.Subreports[i].Database.Tables, subReport, crdConnectionInfoNew, connectionInfo, existingReport, pLogIn);
+                UpdateReportConnectionSettings(existingReport.Subreports[i].Database.Tables, subReport, crdConnectionInfoNew, connectionInfo, newReport, pLogIn);
             }
             return newReport;
         }
