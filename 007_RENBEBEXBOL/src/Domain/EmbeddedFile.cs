@@ -15,9 +15,9 @@ namespace RENBEBEX.BOL.Domain
         public string MD5 { get; set; }
         public string FileName { get; set; }
         /// <summary>
-        /// Same rule as Document.FileType: a name without an extension throws.
+        /// Same rule as Document.FileType: a name without an extension gives an empty string.
         /// </summary>
-        public string FileType { get { return Path.GetExtension(FileName).Substring(1); } }
+        public string FileType { get { var ext = Path.GetExtension(FileName); return string.IsNullOrEmpty(ext) ? string.Empty : ext.Substring(1); } }
 
     }
 }
