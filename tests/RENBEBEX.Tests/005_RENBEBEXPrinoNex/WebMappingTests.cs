@@ -3,10 +3,12 @@ using RENBEBEX.BOL.Domain.Batches;
 using RENBEBEX.BOL.Domain.Data;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
+using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.Thresholds;
 using RENBEBEX.PrinoNex.Models.Responses.Calendar;
 using RENBEBEX.PrinoNex.Models.Responses.Importing;
 using RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules;
+using RENBEBEX.PrinoNex.Models.Responses.Obligations;
 using RENBEBEX.PrinoNex.Models.Responses.Thresholds;
 using Xunit;
 
@@ -60,6 +62,15 @@ namespace RENBEBEX.Tests.Web
             var calendarEvent = Mapper.Map<CalendarEvent>(breach);
 
             Assert.Equal(("TB12", "2024-03-05 14:30:00", "High", ObjectType.Warning), (calendarEvent.ResourceId, calendarEvent.Start, calendarEvent.Title, calendarEvent.Type));
+        }
+
+        [Fact]
+        public void ObligationStatus_SchedulesObtainedWhereNoneWereExpectedCountAsFullyMonitored()
+        {
+            var status = new ObligationStatus();
+            status.Breakdowns.Add(new ObligationConditionBreakdown { ExpectedSchedules = 0, ObtainedSchedules = 3 });
+
+            Assert.Equal(100, Mapper.Map<ObligationStatusResponse>(status).TotalMonitoringPercentage);
         }
     }
 }
