@@ -124,11 +124,18 @@ public class ScheduledTaskAuditManager : IScheduledTaskAuditManager
             if (useDictionary)
             {
                 // The lookup key is "Field_Value", for example "Status_Active" or
-                // "ReportFormat_2". An audit value with no matching entry throws
-                // KeyNotFoundException. This includes an empty or null previous value on a newly
-                // set field, since that gives a key like "Status_".
-                x.NewValue = dictionary[$"{x.Field}_{x.NewValue}"];
-                x.PreviousValue = dictionary[$"{x.Field}_{x.PreviousValue}"];
+                // "ReportFormat_2". A non-empty audit value with no matching entry throws
+                // KeyNotFoundException. Null or empty values, such as the previous value on a
+                // newly set field, are left as they are.
+                if (!string.IsNullOrEmpty(x.NewValue))
+                {
+                    x.NewValue = dictionary[$"{x.Field}_{x.NewValue}"];
+                }
+
+                if (!string.IsNullOrEmpty(x.PreviousValue))
+                {
+                    x.PreviousValue = dictionary[$"{x.Field}_{x.PreviousValue}"];
+                }
             }
 
             return x;
