@@ -5,11 +5,13 @@ using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Importing;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.AuditHistories;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Importing;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
 using RENBEBEX.BOL.Managers.Audits;
 using RENBEBEX.BOL.Managers.Batches;
 using RENBEBEX.BOL.Managers.Calculations;
 using RENBEBEX.BOL.Managers.Contacts;
+using RENBEBEX.BOL.Managers.Obligations;
 using Xunit;
 
 namespace RENBEBEX.Tests.BOL;
@@ -73,5 +75,18 @@ public class AuditHistoryTests
 
         Assert.Same(contacts, factory.CreateManager(typeof(Contact)));
         Assert.Throws<NotImplementedException>(() => factory.CreateManager(typeof(string)));
+    }
+
+    [Fact]
+    public async Task An_obligation_history_whose_first_status_has_no_previous_value_loads()
+    {
+        var obligations = Fake<IObligationRepository>.Create();
+        obligations.Fake.Answers["GetHistoryAsync"] = _ => new[] { new AuditHistory { Field = "Status", NewValue = "Active" } }.AsEnumerable();
+        var manager = new ObligationAuditManager(Translations(), obligations.Instance);
+
+        var row = (await manager.GetHistoryAsync(4)).Single();
+
+        Assert.Equal("T:Active", row.NewValue);
+        Assert.Null(row.PreviousValue);
     }
 }
