@@ -11,6 +11,7 @@ using RENBEBEX.BOL.Managers.Audits;
 using RENBEBEX.BOL.Managers.Batches;
 using RENBEBEX.BOL.Managers.Calculations;
 using RENBEBEX.BOL.Managers.Contacts;
+using RENBEBEX.BOL.Managers.Emails;
 using RENBEBEX.BOL.Managers.Obligations;
 using Xunit;
 
@@ -85,6 +86,17 @@ public class AuditHistoryTests
         var manager = new ObligationAuditManager(Translations(), obligations.Instance);
 
         var row = (await manager.GetHistoryAsync(4)).Single();
+
+        Assert.Equal("T:Active", row.NewValue);
+        Assert.Null(row.PreviousValue);
+    }
+
+    [Fact]
+    public async Task An_email_alert_history_whose_first_status_has_no_previous_value_loads()
+    {
+        var manager = new EmailAlertAuditManager(History("GetEmailAlertHistoryAsync", new AuditHistory { Field = "Status", NewValue = "Active" }), Translations());
+
+        var row = (await manager.GetHistoryAsync(6)).Single();
 
         Assert.Equal("T:Active", row.NewValue);
         Assert.Null(row.PreviousValue);
