@@ -1,6 +1,9 @@
 using RENBEBEX.BOL.Domain.Emails;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails;
 using RENBEBEX.BOL.Managers.Emails;
+using RENBEBEX.BOL.Domain.Enums.Emails;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Options;
+using RENBEBEX.BOL.Services.AssociatedObjects;
 using Xunit;
 
 namespace RENBEBEX.Tests.BOL;
@@ -28,5 +31,26 @@ public class EmailRecipientTests
         Assert.Same(repository.Stored, repository.Saved);
         Assert.Equal(0, repository.Saved.Status);
         Assert.Equal(3, repository.Saved.Attempts);
+    }
+
+    private static (T Instance, Fake<T> Fake) Stored<T>(params string[] addresses) where T : class
+    {
+        var repository = Fake<T>.Create();
+        repository.Fake.Answers["GetAllAsync"] = _ => addresses.Select((x, i) => new KeyValuePair<int, string>(i, x));
+        return repository;
+    }
+
+    [Fact]
+    public async Task Settings_saved_unchanged_outside_only_senders_mode_keep_the_stored_only_senders()
+    {
+        var options = Fake<IOptionsRepository>.Create();
+        options.Fake.Answers["GetSenderResponseModeAsync"] = _ => SenderResponseMode.Always;
+        var onlySenders = Stored<IAlertRecipientOnlySenderRepository>("site@example.org");
+        var manager = Faked.Build<AlertRecipientManager>(options.Instance, onlySenders.Instance, Stored<IAlertRecipientAlwaysNotifyRepository>().Instance,
+            Stored<IAlertRecipientNotifyOnIssueRepository>().Instance, new AssociatedObjectUpdateService());
+
+        await manager.SaveSettingsAsync(await manager.GetSettingsAsync());
+
+        Assert.DoesNotContain("DeleteAsync", onlySenders.Fake.Calls);
     }
 }
