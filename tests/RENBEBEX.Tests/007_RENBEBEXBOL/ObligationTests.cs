@@ -7,6 +7,8 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.UserDefinedFields;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Users;
 using RENBEBEX.BOL.Managers.Obligations;
 using RENBEBEX.BOL.Services.AssociatedObjects;
+using RENBEBEX.BOL.Domain.Documents;
+using RENBEBEX.BOL.Managers.Documents;
 using Xunit;
 
 namespace RENBEBEX.Tests.BOL;
@@ -41,5 +43,21 @@ public class ObligationTests
         await manager.UpdateAsync(condition, null);
 
         Assert.Equal(new[] { "+3", "-1" }, changes.OrderBy(x => x, StringComparer.Ordinal));
+    }
+
+    [Fact]
+    public async Task Adding_an_obligation_links_each_of_its_documents_once()
+    {
+        var documents = Fake<IDocumentRepository>.Create();
+        documents.Fake.Answers["GetByIdsAsync"] = args => (ICollection<Document>)((IEnumerable<int>)args[0]).Select(id => new Document { Id = id }).ToList();
+        var obligations = Fake<IObligationRepository>.Create();
+        obligations.Fake.Answers["AddAsync"] = _ => 5;
+        var manager = Faked.Build<ObligationManager>(obligations.Instance, documents.Instance, Faked.Build<DocumentManager>(documents.Instance));
+        var obligation = new Obligation();
+        obligation.Documents.Add(new Document { Id = 3 });
+
+        await manager.AddAsync(obligation, null);
+
+        Assert.Single(documents.Fake.Calls, "AssociateAsync");
     }
 }
