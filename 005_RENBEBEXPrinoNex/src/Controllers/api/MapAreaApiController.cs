@@ -122,6 +122,11 @@ namespace RENBEBEX.PrinoNex.Controllers.api
 
             await _mapAreaRepository.UpdateMapAreaAsync(locationData).ConfigureAwait(false);
 
+            if (mapData.UserDefinedFields != null)
+            {
+                await _userDefinedValueSaveManager.UpdateAsync(id, mapData.UserDefinedFields).ConfigureAwait(false);
+            }
+
             return Ok(id);
         }
     }
