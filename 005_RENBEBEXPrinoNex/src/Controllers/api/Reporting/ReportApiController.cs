@@ -163,6 +163,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Reporting
         /// once the call completes.
         /// </summary>
         [HttpPut("api/{databaseId:int}/reports/{reportName}/selections")]
+        [RoleAuthorize(Role.Admin)]
         public async Task<IActionResult> UpdateSelectionsForReportAsync(
             int databaseId,
             string reportName,
