@@ -127,7 +127,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
 
             return this.AddToDashboardAsync(
                 request.DashboardId,
-                request.DatabaseId,
+                Convert.ToInt32(RouteData.Values["databaseId"]),
                 HttpUtility.HtmlDecode(request.Title),
                 request.ChartSettings.GraphType,
                 () =>
@@ -142,7 +142,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
                         dtEnd = request.ChartSettings.EndDate,
                         dtStart = request.ChartSettings.StartDate,
                         dtUpdate = DateTime.Now,
-                        lSelectionID = request.SelectionId,
+                        lSelectionID = Convert.ToInt32(RouteData.Values["selectionId"]),
                         lUpdateUserID = userPrincipalities.GetDesktopUserId(),
                         sSamplePoints = request.ChartSettings.SamplePoints == null
                             ? string.Empty
