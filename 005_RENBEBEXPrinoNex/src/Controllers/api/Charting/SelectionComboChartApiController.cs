@@ -113,7 +113,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
 
             return this.AddToDashboardAsync(
                 request.DashboardId,
-                request.DatabaseId,
+                Convert.ToInt32(RouteData.Values["databaseId"]),
                 HttpUtility.HtmlDecode(request.Title),
                 request.ChartSettings.GraphType,
                 () =>
@@ -128,7 +128,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
                         dtEnd = request.ChartSettings.EndDate,
                         dtStart = request.ChartSettings.StartDate,
                         dtUpdate = DateTime.Now,
-                        lSelectionID = request.SelectionId,
+                        lSelectionID = Convert.ToInt32(RouteData.Values["selectionId"]),
                         lUpdateUserID = userPrincipalities.GetDesktopUserId(),
                         sSamplePoints = string.Join(", ",
                             request.ChartSettings.BarSamplePoints.Select(s =>
