@@ -94,7 +94,7 @@ public class SelectionPolarApiController : BaseChartingApiController
         // empty.
         return AddToDashboardAsync(
             request.DashboardId,
-            request.DatabaseId,
+            Convert.ToInt32(RouteData.Values["databaseId"]),
             System.Web.HttpUtility.HtmlDecode(request.Title),
             request.ChartSettings.GraphType,
             () => new()
@@ -103,7 +103,7 @@ public class SelectionPolarApiController : BaseChartingApiController
                 dtEnd = request.ChartSettings.EndDate,
                 dtStart = request.ChartSettings.StartDate,
                 dtUpdate = DateTime.Now,
-                lSelectionID = request.SelectionId,
+                lSelectionID = Convert.ToInt32(RouteData.Values["selectionId"]),
                 lUpdateUserID = userPrincipalities.GetDesktopUserId(),
                 sSamplePoints = string.Empty,
                 sSites = request.ChartSettings.SiteId.ToString(CultureInfo.InvariantCulture),
