@@ -94,7 +94,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
         {
             var principalities = _userPrincipalityFactory.GetPrincipalities();
             return AddToDashboardAsync(request.DashboardId,
-                                       request.DatabaseId,
+                                       Convert.ToInt32(RouteData.Values["databaseId"]),
                                        System.Web.HttpUtility.HtmlDecode(request.Title),
                                        request.ChartSettings.GraphType,
                                        () =>
@@ -104,7 +104,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
                                                dtEnd = request.ChartSettings.End,
                                                dtStart = request.ChartSettings.Start,
                                                dtUpdate = DateTime.Now,
-                                               lSelectionID = request.SelectionId,
+                                               lSelectionID = Convert.ToInt32(RouteData.Values["selectionId"]),
                                                lUpdateUserID = principalities.GetDesktopUserId(),
                                                sSamplePoints = string.Empty,
                                                sSites = request.ChartSettings.SiteId.ToString(CultureInfo.InvariantCulture),
