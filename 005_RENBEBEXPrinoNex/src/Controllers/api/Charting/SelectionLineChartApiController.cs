@@ -97,7 +97,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
 
             return AddToDashboardAsync(
                 request.DashboardId,
-                request.DatabaseId,
+                Convert.ToInt32(RouteData.Values["databaseId"]),
                 HttpUtility.HtmlDecode(request.Title),
                 request.ChartSettings.GraphType,
                 () =>
@@ -112,7 +112,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
                         dtEnd = request.ChartSettings.EndDate,
                         dtStart = request.ChartSettings.StartDate,
                         dtUpdate = DateTime.Now,
-                        lSelectionID = request.SelectionId,
+                        lSelectionID = Convert.ToInt32(RouteData.Values["selectionId"]),
                         lUpdateUserID = userPrincipalities.GetDesktopUserId(),
                         sSamplePoints = request.ChartSettings.SamplePoints == null ? string.Empty : string.Join(",", request.ChartSettings.SamplePoints),
                         sSites = string.Empty,
