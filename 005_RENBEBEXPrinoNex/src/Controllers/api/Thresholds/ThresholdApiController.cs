@@ -58,6 +58,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Thresholds
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             var threshold = _mapper.Map<Threshold>(request);
+            threshold.Id = Convert.ToInt32(RouteData.Values["thresholdId"]);
             var thresholdId = await _thresholdManager.UpdateAsync(userPrincipalities, threshold).ConfigureAwait(false);
             await _thresholdFolderManager.UpdateAssociationsAsync(thresholdId, request.FolderIds)
                 .ConfigureAwait(false);
