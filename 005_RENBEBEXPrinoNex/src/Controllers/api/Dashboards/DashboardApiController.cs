@@ -173,6 +173,7 @@ public class DashboardApiController : ControllerBase
         var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
 
         var dashboard = _mapper.Map<Dashboard>(request);
+        dashboard.Id = dashboardId;
 
         var result = await _dashboardManager.UpdateAsync(userPrincipalities, dashboard).ConfigureAwait(false);
 
