@@ -153,10 +153,9 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
         public async Task<IActionResult> UpdateAsync(int id, ObligationConditionRequest obligationConditionRequest)
         {
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
-            // The route id is used for the permission check and the user-defined values, while the
-            // update itself uses whatever Id the request body maps to. The response returns that
-            // mapped Id.
+            // The route id is used for the permission check, the update and the user-defined values.
             var obligationCondition = _mapper.Map<RENBEBEX.BOL.Domain.Obligations.ObligationCondition>(obligationConditionRequest);
+            obligationCondition.Id = id;
             await _obligationConditionManager.UpdateAsync(obligationCondition, userPrincipalities).ConfigureAwait(false);
 
             if (obligationConditionRequest.UserDefinedValues != null)
