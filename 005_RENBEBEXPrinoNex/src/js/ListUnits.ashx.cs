@@ -65,7 +65,7 @@ namespace RENBEBEX.PrinoNex.js
                 }
                 else
                 {
-                    context.Response.End();
+                    RenderContents(context, iDatabaseID, sCulture);
                 }
             }
             else
