@@ -65,7 +65,7 @@ namespace RENBEBEX.PrinoNex.js
                 }
                 else
                 {
-                    HttpContext.Current.ApplicationInstance.CompleteRequest();
+                    RenderContents(context, iDatabaseID, sCulture);
                 }
             }
             else
