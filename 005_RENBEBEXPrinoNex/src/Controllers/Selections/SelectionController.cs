@@ -51,7 +51,10 @@ public class SelectionController(
         if (configuration.ParentExportId > 0 && configuration.ParentExportId != configuration.ExportId)
         {
             var parentConfiguration = await _exportManager.GetExportAsync(configuration.ParentExportId, format).ConfigureAwait(false);
-            configuration.Name = parentConfiguration.Name;
+            if (parentConfiguration != null)
+            {
+                configuration.Name = parentConfiguration.Name;
+            }
         }
 
 
