@@ -47,6 +47,7 @@ namespace RENBEBEX.PrinoNex.members
 
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
             // Check features for page permission
             if (!HasAccessTo(FeatureCode.Obligations))
             {
@@ -105,7 +106,7 @@ namespace RENBEBEX.PrinoNex.members
 
                 if (element.ToUpperInvariant().StartsWith("PASSWORD", true, CultureInfo.InvariantCulture))
                 {
-                    lLogIn.ConnectionInfo.Password = element.Split('=')[1];
+                    lLogIn.ConnectionInfo.Password = element.Substring(element.IndexOf('=') + 1);
                 }
 
                 if (element.ToUpperInvariant().StartsWith("INTEGRATED SECURITY", true, CultureInfo.InvariantCulture))
