@@ -30,7 +30,7 @@ namespace RENBEBEX.PrinoNex.Services
             try
             {
                 // Check the uploads folder or create it for rigor
-                string folder = _httpContextBase.Server.MapPath(@"~/members/uploads");
+                string folder = _httpContextBase.Server.MapPath(@"~/App_Data/uploads");
                 if (!Directory.Exists(folder))
                 {
                     try
@@ -47,7 +47,7 @@ namespace RENBEBEX.PrinoNex.Services
 
                 // Proceed to file upload check
 
-                string sFilePath = _httpContextBase.Server.MapPath(@"~/members/uploads/StatusTest.txt");
+                string sFilePath = _httpContextBase.Server.MapPath(@"~/App_Data/uploads/StatusTest.txt");
                 // Writes an empty file, overwriting any earlier test file. A lack of permission
                 // shows up as an exception, which is handled by the outer catch.
                 File.WriteAllText(sFilePath, ""); 
