@@ -72,8 +72,12 @@ namespace RENBEBEX.PrinoNex.Managers.Users
             var userRoles = await GetForUserAsync(userId).ConfigureAwait(false);
             // Only the first role the user holds sets the bar. Identity does not order roles by
             // permission, so a user with several roles may be compared on a lower one. A user with
-            // no roles makes First throw.
-            var userRole = userRoles.First();
+            // no roles gets an empty list.
+            var userRole = userRoles.FirstOrDefault();
+            if (userRole is null)
+            {
+                return new List<KeyValuePair<Guid, string>>();
+            }
             var allRoles = await GetAllAsync().ConfigureAwait(false);
             List<KeyValuePair<Guid, string>> possibleUsers = [];
             foreach (var role in allRoles)
