@@ -41,9 +41,11 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.Infrastructure
             response.ContentType = this.ContentType;
 
             // Copies from the stream's current position to its end; a stream already read to the
-            // end sends an empty body. This result does not dispose the stream, so the caller
-            // keeps ownership of it.
-            await this.Stream.CopyToAsync(response.Body).ConfigureAwait(false);
+            // end sends an empty body. The stream is disposed once it has been copied.
+            using (this.Stream)
+            {
+                await this.Stream.CopyToAsync(response.Body).ConfigureAwait(false);
+            }
         }
     }
 }
