@@ -221,7 +221,7 @@ public class CoreObjectImportManager : ICoreObjectImportManager
 
         // Saving only on change keeps the update flag, and with it the cache refresh, limited to
         // real edits.
-        if (existingVariable.displayValue != translationText)
+        if ((existingVariable.displayValue ?? string.Empty) != (translationText ?? string.Empty))
         {
             // The key is known to exist in the stored list, so parsing it as an invariant integer
             // gives the id the repository expects.
