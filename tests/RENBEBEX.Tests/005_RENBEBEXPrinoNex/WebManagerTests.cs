@@ -3,9 +3,11 @@ using RENBEBEX.BOL.Domain.Enums.Filters;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Options;
 using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Domain.ScheduledTasks;
 using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.ScheduledTasks;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Users;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
 using FeatureCheckManager = RENBEBEX.BOL.Managers.Security.FeatureCheckManager;
@@ -41,6 +43,17 @@ namespace RENBEBEX.Tests.Web
 
             Assert.False(await manager.GetUsersAccessStateAsync(ObjectType.Meter, 1, null, hasSupervisor: false));
             Assert.False(await manager.GetUsersAccessStateAsync(ObjectType.Site, 1, null, hasSupervisor: true));
+        }
+
+        [Fact]
+        public async Task ObjectAccess_ScheduledTaskFolder_IsMatchedByTheFoldersTheUserCanRead()
+        {
+            var folder = new ScheduledTaskFolder { Id = 5, ScheduledTasks = { new ScheduledTaskFolderItem { Id = 9 } } };
+            var manager = new ObjectAccessManager(null, Fake<IFeatureCheckManager>.Create((m, a) => Task.FromResult(true)), null, null, null, null,
+                Fake<IScheduledTaskFolderRepository>.Create((m, a) => Task.FromResult<IEnumerable<ScheduledTaskFolder>>([folder])));
+
+            Assert.True(await manager.GetUsersAccessStateAsync(ObjectType.ScheduledTaskFolder, 5, null, hasSupervisor: true));
+            Assert.False(await manager.GetUsersAccessStateAsync(ObjectType.ScheduledTaskFolder, 9, null, hasSupervisor: true));
         }
 
         [Fact]
