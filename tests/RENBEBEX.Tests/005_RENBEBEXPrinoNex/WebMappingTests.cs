@@ -4,11 +4,17 @@ using RENBEBEX.BOL.Domain.Data;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.BOL.Domain.Obligations;
+using RENBEBEX.BOL.Domain.SamplePoints;
+using RENBEBEX.BOL.Domain.SampleTemplates;
+using RENBEBEX.BOL.Domain.Sites;
 using RENBEBEX.BOL.Domain.Thresholds;
 using RENBEBEX.PrinoNex.Models.Responses.Calendar;
 using RENBEBEX.PrinoNex.Models.Responses.Importing;
 using RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules;
 using RENBEBEX.PrinoNex.Models.Responses.Obligations;
+using RENBEBEX.PrinoNex.Models.Responses.SamplePoints;
+using RENBEBEX.PrinoNex.Models.Responses.SampleTemplates;
+using RENBEBEX.PrinoNex.Models.Responses.Sites;
 using RENBEBEX.PrinoNex.Models.Responses.Thresholds;
 using Xunit;
 
@@ -42,6 +48,18 @@ namespace RENBEBEX.Tests.Web
             var response = Mapper.Map<MonitoringScheduleFolderResponse>(folder, o => o.Items["AllFolderName"] = "All");
 
             Assert.Equal((7, "ann", new DateTime(2024, 2, 1)), (response.UpdateInfo.UserId, response.UpdateInfo.UserName, response.UpdateInfo.Date));
+        }
+
+        [Fact]
+        public void DetailResponses_CarryTheRecordsUserValuesAndExclusions()
+        {
+            var udv = new KeyValuePair<int, string>(1, "North");
+            var schedule = new MonitoringSchedule { Exclusions = { new ExcludedObject { ObjectId = 8 } } };
+
+            Assert.Equal(udv, Assert.Single(Mapper.Map<SiteResponse>(new Site { UserDefinedValues = { udv } }).UserDefinedValues));
+            Assert.Equal(udv, Assert.Single(Mapper.Map<SamplePointResponse>(new SamplePoint { UserDefinedValues = { udv } }).UserDefinedValues));
+            Assert.Equal(udv, Assert.Single(Mapper.Map<SampleTemplateResponse>(new SampleTemplate { UserDefinedValues = { udv } }).UserDefinedValues));
+            Assert.Equal(8, Assert.Single(Mapper.Map<MonitoringScheduleResponse>(schedule).Exclusions).ObjectId);
         }
 
         [Fact]
