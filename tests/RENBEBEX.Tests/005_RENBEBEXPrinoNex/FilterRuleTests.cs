@@ -65,6 +65,17 @@ namespace RENBEBEX.Tests.Web
         }
 
         [Fact]
+        public void SavedFilter_WithAnIsNullRule_MapsToTheResponse()
+        {
+            var request = new FilterRequest { FilterRules = JsonSerializer.Deserialize<JsonNetFilterRule>(
+                """{"condition":"AND","rules":[{"id":"ReviewDate","field":"ReviewDate","type":"date","operator":"is_null"}]}""", JsonSerializerOptions.Web) };
+
+            FilterResponse response = Mapper().Map<FilterResponse>(Mapper().Map<Filter>(request));
+
+            Assert.Null(response.FilterRules.Rules.Single().Value);
+        }
+
+        [Fact]
         public void UnknownField_IsRefused()
         {
             var rule = new JsonNetFilterRule { Condition = "AND", Rules = [new JsonNetFilterRule { Field = "Nope", Operator = "equal", Value = "1" }] };
