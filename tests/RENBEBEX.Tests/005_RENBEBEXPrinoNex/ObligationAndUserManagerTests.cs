@@ -1,5 +1,7 @@
 using System.Reflection;
+using System.Text.Json;
 using AutoMapper;
+using Castle.DynamicLinqQueryBuilder;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -9,6 +11,7 @@ using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Domain.UserGroups;
+using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Filters;
 using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
@@ -85,6 +88,40 @@ namespace RENBEBEX.Tests.Web
             var option = (await manager.GetAllFilterOptionsAsync(null)).Single();
 
             Assert.Equal(("3", "EPA"), (option.Values.Single().Value, option.Values.Single().Label));
+        }
+
+        [Fact]
+        public async Task ObligationFilter_WithANestedGroup_IsSavedWithTheNestedUdfsMapping()
+        {
+            Dictionary<int, string> mapping = null;
+            var manager = new ObligationFilterManager(null, null, null, null, null, null, null, null, null,
+                Fake<IFilterService>.Create((m, a) => new Dictionary<int, string> { [4] = "UDF2" }),
+                Fake<IFilterRepository>.Create((m, a) => { mapping = (Dictionary<int, string>)a[1]; return Task.FromResult((Filter)a[0]); }),
+                null, null);
+            var filter = new Filter { FilterInfo = """{"Condition":"AND","Rules":[{"Field":"Name"},{"Condition":"OR","Rules":[{"Field":"UDF2"}]}]}""" };
+
+            await manager.SaveFilterAsync(filter, new UserPrincipalities(new GatewayUser(), [], new Dictionary<int, UserRole>(), 0, false));
+
+            Assert.Equal(4, mapping.Single().Key);
+        }
+
+        [Fact]
+        public async Task ObligationFilter_UdfsThatTradedPlaces_AreBothRenamed()
+        {
+            var filter = new Filter { FilterInfo = """{"Rules":[{"Field":"UDF1"},{"Field":"UDF2"}]}""" };
+            var manager = new ObligationFilterManager(null, null, null, null, null, null, null, null, null,
+                Fake<IFilterService>.Create((m, a) => new Dictionary<int, string> { [1] = "UDF2", [2] = "UDF1" }),
+                Fake<IFilterRepository>.Create((m, a) => m.Name switch
+                {
+                    "GetFilterAsync" => Task.FromResult(filter),
+                    "GetFilterMapping" => Task.FromResult(new Dictionary<int, string> { [1] = "UDF1", [2] = "UDF2" }),
+                    _ => Task.FromResult(true),
+                }),
+                null, null);
+
+            var (info, _) = await manager.CheckUdfMapping(0, ["UDF1", "UDF2"], null);
+
+            Assert.Equal(["UDF2", "UDF1"], JsonSerializer.Deserialize<JsonNetFilterRule>(info).Rules.Select(r => r.Field));
         }
 
         [Fact]
