@@ -46,8 +46,15 @@ namespace RENBEBEX.PrinoNex.Services.Security
                         // DateTime.Now values.
                         if (lastImpersonationTime.Add(_expiry) < DateTime.Now)
                         {
-                            await _impersonateRepository.StopImpersonatingUserAsync(impersonationId).ConfigureAwait(false);
-                            ImpersonationRecords.TryRemove(impersonationId, out DateTime _);
+                            try
+                            {
+                                await _impersonateRepository.StopImpersonatingUserAsync(impersonationId).ConfigureAwait(false);
+                                ImpersonationRecords.TryRemove(impersonationId, out DateTime _);
+                            }
+                            catch (Exception ex)
+                            {
+                                ElmahExtensions.RaiseError(ex);
+                            }
                         }
                     }
                 }
