@@ -119,8 +119,7 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Middleware
                     }
                     else if (context.User?.Identity?.IsAuthenticated == false)
                     {
-                        // A relative redirect, resolved against the current path.
-                        context.Response.Redirect("SessionExpired");
+                        context.Response.Redirect("/SessionExpired");
                         continueCalls = false;
                     }
                 }
