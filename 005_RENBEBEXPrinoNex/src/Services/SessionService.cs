@@ -107,8 +107,7 @@ namespace RENBEBEX.PrinoNex.Services
             {
                 var httpContext = _httpContextAccessor.HttpContext;
                 if (httpContext == null) { return; }
-                // Assigning null throws InvalidOperationException from value.Value; there is no
-                // way to clear this key through the setter.
+                if (value == null) { httpContext.Session.Remove("SuperUserImpersonationId"); return; }
                 httpContext.Session.SetInt32("SuperUserImpersonationId", value.Value);
             }
         }
