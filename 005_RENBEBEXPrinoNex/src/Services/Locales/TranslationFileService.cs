@@ -228,11 +228,11 @@ public class TranslationFileService : ITranslationFileService
             content.Add(resourceFileValue.Key, this._translationService.GetTranslation(resourceFileValue.Key, true, cultureInfo));
         }
 
-        // Add throws if a core object key duplicates a resource key.
+        // A core object key that is already a resource key overwrites it, as in AddCoreOverrides.
         IEnumerable<KeyValuePair<string, string>> coreObjectTranslations = this._translationService.GetCoreObjectTranslations(culture, databaseId);
         foreach (KeyValuePair<string, string> coreObjectTranslation in coreObjectTranslations)
         {
-            content.Add(coreObjectTranslation.Key, coreObjectTranslation.Value);
+            content[coreObjectTranslation.Key] = coreObjectTranslation.Value;
         }
 
         return content;
