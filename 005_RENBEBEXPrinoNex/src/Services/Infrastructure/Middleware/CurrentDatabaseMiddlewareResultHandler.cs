@@ -76,6 +76,7 @@ namespace RENBEBEX.PrinoNex.Services.Infrastructure.Middleware
             // if not setup and there's no databases, redirect to fail page for not having any data setup
             if (!databaseIsSetup)
             {
+                FailRedirectPage = "/NoDatabaseAccess";
                 var datbaseManager = context.RequestServices.GetService<IDataDatabaseRepository>();
                 if (datbaseManager != null)
                 {
@@ -83,8 +84,6 @@ namespace RENBEBEX.PrinoNex.Services.Infrastructure.Middleware
                     var databases = await datbaseManager.GetAllAsync().ConfigureAwait(false);
                     if (!databases.Any())
                     {
-                        // The fail page is changed on this shared instance. Once set, /NoDatabases
-                        // stays in place for later failing requests.
                         FailRedirectPage = "/NoDatabases";
                     }
                 }
