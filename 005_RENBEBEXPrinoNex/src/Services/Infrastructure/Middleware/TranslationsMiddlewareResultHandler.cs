@@ -20,6 +20,7 @@ namespace RENBEBEX.PrinoNex.Services.Infrastructure.Middleware
     public class TranslationsMiddlewareResultHandler
     {
         private readonly RequestDelegate _next;
+        private static readonly object _cacheFileLock = new object();
         public TranslationsMiddlewareResultHandler(RequestDelegate next)
         {
             _next = next;
@@ -100,14 +101,20 @@ namespace RENBEBEX.PrinoNex.Services.Infrastructure.Middleware
                     }
 
                     // A file holding JSON null gives an empty dictionary.
-                    translations = JsonSerializer.Deserialize<IDictionary<string, string>>(File.ReadAllText(cacheFile)) ?? new Dictionary<string, string>();
+                    lock (_cacheFileLock)
+                    {
+                        translations = JsonSerializer.Deserialize<IDictionary<string, string>>(File.ReadAllText(cacheFile)) ?? new Dictionary<string, string>();
+                    }
                 }
                 else
                 {
                     translations = await translationFileService.BuildAllTranslationsAsync(language, settings).ConfigureAwait(false);
                     // The rebuilt file is written before the response, so the next request can use
                     // it.
-                    File.WriteAllText(cacheFile, JsonSerializer.Serialize(translations));
+                    lock (_cacheFileLock)
+                    {
+                        File.WriteAllText(cacheFile, JsonSerializer.Serialize(translations));
+                    }
                 }
 
                 context.Response.Headers.ContentType = new Microsoft.Extensions.Primitives.StringValues("application/javascript");
