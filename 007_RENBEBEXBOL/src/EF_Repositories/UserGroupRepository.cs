@@ -146,23 +146,17 @@ namespace RENBEBEX.BOL.EF_Repositories
         public void UnAssignRole(int userGroupID, Guid roleid)
         {
             // The role and the group both come from Gateway, which is then saved.
-            using (var roleRepository = new RoleRepository())
-            {
-                var role = _roleRepository.GetActive().Single(r => r.RoleId == roleid);
-                var userGroup = GetUserGroup(userGroupID);
-                userGroup.aspnet_Roles.Remove(role);
-                Gateway.SaveChanges();
-            }
+            var role = _roleRepository.GetActive().Single(r => r.RoleId == roleid);
+            var userGroup = GetUserGroup(userGroupID);
+            userGroup.aspnet_Roles.Remove(role);
+            Gateway.SaveChanges();
         }
 
         public void AssignRole(int userGroupID, Guid roleid)
         {
-            using (var roleRepository = new RoleRepository())
-            {
-                var userGroup = GetUserGroup(userGroupID);
-                userGroup.aspnet_Roles.Add(_roleRepository.GetActive().Single(r => r.RoleId == roleid));
-                Gateway.SaveChanges();
-            }
+            var userGroup = GetUserGroup(userGroupID);
+            userGroup.aspnet_Roles.Add(_roleRepository.GetActive().Single(r => r.RoleId == roleid));
+            Gateway.SaveChanges();
         }
 
         public void UnAssignDatabase(int userGroupID, int databaseid)

@@ -62,11 +62,14 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Importing
             {
                 return true;
             }
+            // BooleanCondition.Or means that one enabled feature out of the list is enough.
             return await _featureCheckManager.HasAccessAsync(principalities, BooleanCondition.Or, FeatureCode.AutoImporters, FeatureCode.ImporterEvents, FeatureCode.AutomaticDataLoading, FeatureCode.Importers, FeatureCode.AutomaticBatchCreationAndValidation).ConfigureAwait(false);
         }
 
         private IActionResult FeatureNotEnabledResult()
         {
+            // A redirect is returned rather than 403, so API callers get a redirect response
+            // here and not an error status.
             return RedirectToRoute(string.Empty, new { controller = NameHelper.Controller("MessageController"), action = "FeatureNotEnabled", message = string.Empty });
         }
 
@@ -239,16 +242,9 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Importing
         [HttpGet("")]
         public async Task<IActionResult> GetImportersAsync(bool excludeInternal = false)
         {
-            var principalities = _userPrincipalityFactory.GetPrincipalities();
-            bool isAdmin = _roleChecker.HasAdmin(principalities);
-            // BooleanCondition.Or means that one enabled feature out of the list is enough.
-            bool hasAccess = await _featureCheckManager.HasAccessAsync(principalities, BooleanCondition.Or, FeatureCode.AutoImporters, FeatureCode.ImporterEvents, FeatureCode.AutomaticDataLoading, FeatureCode.Importers, FeatureCode.AutomaticBatchCreationAndValidation).ConfigureAwait(false);
-
-            if (!isAdmin && !hasAccess)
+            if (!await HasImporterAccessAsync().ConfigureAwait(false))
             {
-                // A redirect is returned rather than 403, so API callers get a redirect response
-                // here and not an error status.
-                return RedirectToRoute(string.Empty, new { controller = NameHelper.Controller("MessageController"), action = "FeatureNotEnabled", message = string.Empty });
+                return FeatureNotEnabledResult();
             }
 
             var importers = await _importerRepository.GetAllAsync().ConfigureAwait(false);
