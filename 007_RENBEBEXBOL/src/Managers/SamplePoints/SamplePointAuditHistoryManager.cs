@@ -42,8 +42,7 @@ namespace RENBEBEX.BOL.Managers.SamplePoints
 
             var localDictionary = BuildLocalDictionary();
 
-            // Select is deferred, so the rows are changed each time the result is enumerated, not
-            // when this method returns.
+            // The result is materialised, so the rows are changed once, before this method returns.
             return auditHistory.Select(x =>
             {
                 var keyHasValue= false;
@@ -89,7 +88,7 @@ namespace RENBEBEX.BOL.Managers.SamplePoints
                 }
 
                 return x;
-            });
+            }).ToList();
         }
 
         /// <summary>
