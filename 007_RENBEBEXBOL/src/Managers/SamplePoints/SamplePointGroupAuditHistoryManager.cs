@@ -34,8 +34,8 @@ public class SamplePointGroupAuditHistoryManager : ISamplePointGroupAuditHistory
     }
     
     /// <summary>
-    /// The result is lazily evaluated and mutates the repository's AuditHistory objects as it is
-    /// enumerated, so each enumeration rewrites them again.
+    /// The result is built once, mutating the repository's AuditHistory objects before it is
+    /// returned, so enumerating it again does not rewrite them.
     /// </summary>
     public async Task<IEnumerable<AuditHistory>> GetHistoryAsync(int samplePointGroupId)
     {
@@ -77,7 +77,7 @@ public class SamplePointGroupAuditHistoryManager : ISamplePointGroupAuditHistory
                 }
             }
             return x;
-        });        
+        }).ToList();
     }
 
     /// <summary>
