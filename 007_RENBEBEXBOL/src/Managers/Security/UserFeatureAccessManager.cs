@@ -182,7 +182,7 @@ namespace RENBEBEX.BOL.Managers.Security
 
             Guid userId = userPrincipalities.GetUserId();
             // A user not assigned to the feature causes no save, audit or notification.
-            if (feature.AssignedTo.Contains(userId))
+            if (feature != null && feature.AssignedTo.Contains(userId))
             {
                 feature.AssignedTo.Remove(userId);
                 await _webFeatureManager.SaveAsync(feature).ConfigureAwait(false);
@@ -208,7 +208,7 @@ namespace RENBEBEX.BOL.Managers.Security
 
             Guid userId = userPrincipalities.GetUserId();
             // A user not assigned to the package causes no save, audit or notification.
-            if (package.AssignedTo.Contains(userId))
+            if (package != null && package.AssignedTo.Contains(userId))
             {
                 package.AssignedTo.Remove(userId);
                 await _webFeatureManager.SaveAsync(package).ConfigureAwait(false);
