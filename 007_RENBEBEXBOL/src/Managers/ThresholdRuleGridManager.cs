@@ -77,8 +77,8 @@ namespace RENBEBEX.BOL.Managers
                     {
                         int? iOutputID = null;
                         // An existing row is updated here. If the instance id does not parse,
-                        // control falls to the catch, which creates a new row. The catch also runs
-                        // when any other conversion or save call throws.
+                        // control falls to the catch, which creates a new row. Any other conversion
+                        // or save failure is not caught here.
                         try
                         {
                             iThresholdInstance = Convert.ToInt32(grid.ThresholdRuleInstances[i], CultureInfo.InvariantCulture);
@@ -103,7 +103,7 @@ namespace RENBEBEX.BOL.Managers
                                     Convert.ToInt32(grid.ThresholdLevelTypes[i], CultureInfo.InvariantCulture), currentUserId, DateTime.Now, 10,
                                     grid.ThresholdRuleId);
                         }
-                        catch (Exception exc)
+                        catch (Exception exc) when (iOutputID == null)
                         {
                             iThresholdInstance = 0;
                             iOutputID = iThresholdInstance;
@@ -125,6 +125,7 @@ namespace RENBEBEX.BOL.Managers
                                 // Marks the row so the new instance id is copied to matching rows
                                 // below.
                                 isCreatedNewInField = true;
+                                grid.ThresholdRuleInstances[i] = iThresholdInstance.ToString(CultureInfo.InvariantCulture);
                             }
                             else
                             {
@@ -161,7 +162,7 @@ namespace RENBEBEX.BOL.Managers
                                     Convert.ToInt32(grid.ThresholdLevelTypes[i], CultureInfo.InvariantCulture), currentUserId, DateTime.Now, 20,
                                     grid.ThresholdRuleId);
                         }
-                        catch (Exception exc)
+                        catch (Exception exc) when (iOutputID == null)
                         {
                             iThresholdInstance = 0;
                             iOutputID = iThresholdInstance;
