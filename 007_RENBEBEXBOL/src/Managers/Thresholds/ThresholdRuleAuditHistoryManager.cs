@@ -112,17 +112,17 @@ public class ThresholdRuleAuditHistoryManager : IThresholdRuleAuditHistoryManage
             }
             // The lookup key is the field name, an underscore and the stored value, e.g.
             // ComparisonOperator with 4 gives "ComparisonOperator_4", the translation of
-            // "GreaterThan". The indexer throws KeyNotFoundException for any code without an
-            // entry, such as ExceedancePeriod 0. Null or empty values are left as they are.
+            // "GreaterThan". A code without an entry, such as ExceedancePeriod 0, keeps its raw
+            // value. Null or empty values are left as they are.
             if (process)
             {
                 if (!string.IsNullOrEmpty(x.NewValue))
                 {
-                    x.NewValue = localDictionary[x.Field + "_" + x.NewValue];
+                    x.NewValue = localDictionary.TryGetValue(x.Field + "_" + x.NewValue, out var newText) ? newText : x.NewValue;
                 }
                 if (!string.IsNullOrEmpty(x.PreviousValue))
                 {
-                    x.PreviousValue = localDictionary[x.Field + "_" + x.PreviousValue];
+                    x.PreviousValue = localDictionary.TryGetValue(x.Field + "_" + x.PreviousValue, out var previousText) ? previousText : x.PreviousValue;
                 }
             }
             else if (translate)
