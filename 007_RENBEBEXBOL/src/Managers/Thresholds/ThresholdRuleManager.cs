@@ -100,9 +100,11 @@ public class ThresholdRuleManager : IThresholdRuleManager
 
         await UpdateAssociationsAsync(thresholdRule, userPrincipalities).ConfigureAwait(false);
         // A new rule has no prior coverage, so every sample point it covers is passed to the list
-        // sync as a difference. This runs for every comparison type, while UpdateAsync only syncs
-        // for FixedList.
-        await SyncListSamplePointInstancesAsync([], thresholdRule).ConfigureAwait(false);
+        // sync as a difference. As in UpdateAsync, this only syncs for FixedList.
+        if (thresholdRule.ComparisonType == ComparisonType.FixedList)
+        {
+            await SyncListSamplePointInstancesAsync([], thresholdRule).ConfigureAwait(false);
+        }
 
         await _objectLogRepository.AddAsync(ObjectType.ThresholdRule, thresholdRule.Id, LogEntryType.CreatedManually, userPrincipalities).ConfigureAwait(false);
 
