@@ -48,19 +48,19 @@ public class UserConfigurationManager : IUserConfigurationManager
     {
         if (!_shortTermCacheService.TemporarySelectionId.HasValue)
         {
-            // Unlike the current-selection path, nothing here checks for null settings or a
-            // missing user.
-            UserPersonalSettings userPersonalSettings = await _userPersonalSettingsRepository.GetAsync(userPrincipalities.GetUpdateParameters()).ConfigureAwait(false);
-            if (userPersonalSettings.CurrentDatabaseId.HasValue)
+            // As in the current-selection path, missing settings or a missing user leave the
+            // cache empty.
+            UserPersonalSettings? userPersonalSettings = await _userPersonalSettingsRepository.GetAsync(userPrincipalities.GetUpdateParameters()).ConfigureAwait(false);
+            if (userPersonalSettings != null && userPersonalSettings.CurrentDatabaseId.HasValue)
             {
                 IUsersRepository userRepository = _usersRepositoryFactory.Invoke(userPersonalSettings.CurrentDatabaseId.Value);
                 GatewayUser gatewayUser = userPrincipalities.GetUser();
-                DatabaseUser user = await userRepository.GetUserByNameAsync(gatewayUser.Username).ConfigureAwait(false);
-                if (user.TempSelectionID.HasValue)
+                DatabaseUser? user = await userRepository.GetUserByNameAsync(gatewayUser.Username).ConfigureAwait(false);
+                if (user != null && user.TempSelectionID.HasValue)
                 {
                     _shortTermCacheService.TemporarySelectionId = user.TempSelectionID.Value;
                 }
-                else
+                else if (user != null)
                 {
                     // Falls back to the repository when the user row has no temporary selection
                     // id.
