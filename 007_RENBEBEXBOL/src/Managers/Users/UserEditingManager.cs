@@ -105,7 +105,7 @@ public class UserEditingManager : RENBEBEX.BOL.Interfaces.Managers.Users.IUserEd
 
             // Under Windows authentication the password is never touched. An empty password during
             // an edit keeps the current one.
-            if (_appSettings.AuthenticationMode != AuthenticationMode.WindowsAuthentication && !string.IsNullOrEmpty(user.Password))
+            if (_appSettings.AuthenticationMode != AuthenticationMode.WindowsAuthentication && !string.IsNullOrWhiteSpace(user.Password))
             {
                 // A locked account is unlocked first, so the new password can be used straight
                 // away.
