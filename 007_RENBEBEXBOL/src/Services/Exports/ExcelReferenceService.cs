@@ -98,7 +98,7 @@ public class ExcelReferenceService : IExcelReferenceService
         int? num = null;
         // The capture group keeps each letter as its own element. Empty entries between the
         // letters are removed on the next line.
-        string[] letters = Regex.Split(cellReference, "([A-Z])");
+        string[] letters = Regex.Split(GetColumnValue(cellReference), "([A-Z])");
         letters = letters.Where(s => !string.IsNullOrEmpty(s)).ToArray();
         int multiplier = 1;
         for (int i = 0; i < letters.Length; i++)
