@@ -72,7 +72,7 @@ public class ListCsvFormatter : CsvFormatter, IFormatter
             }
         }
 
-        string rowData = string.Join(ListSeparator, toExport);
+        string rowData = string.Join(ListSeparator, toExport, 0, x);
         rowData += System.Environment.NewLine;
 
         byte[] buffer = ExportEncoding.GetBytes(rowData);
