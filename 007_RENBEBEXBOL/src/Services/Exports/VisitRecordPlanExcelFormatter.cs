@@ -56,7 +56,7 @@ namespace RENBEBEX.BOL.Services.Exports
             _columns.Add(new ExportColumn { DataType = "text", Name = _translationService.GetTranslation("Fortnightly"), Order = order });
             var startDate = (DateTime)arguments[0];
             var endDate = (DateTime)arguments[1];
-            var date = startDate;
+            var date = new DateTime(startDate.Year, startDate.Month, 1, 0, 0, 0, startDate.Kind);
             do
             {
                 order++;
