@@ -376,7 +376,7 @@ namespace RENBEBEX.BOL
             }
             set
             {
-                SaveSetting("MP5RoleID", value.ToString());
+                SaveSetting("MP5RoleID", ((int)value).ToString(CultureInfo.InvariantCulture));
             }
         }
 
