@@ -36,7 +36,7 @@ namespace RENBEBEX.DAL
             SqlParameter paramDate = CreateSqlParameter("@pdtValue", valueDate, SqlDbType.DateTime);
             SqlParameter paramBoolean = CreateSqlParameter("@pbValue", valueBoolean, SqlDbType.Bit);
 
-            Database.ExecuteSqlRaw("dbo.usp_Calc_AddCustomCalcParameter @plCalcParameterValueID, @plCalcID, @plCustomCalculationTypeParameterID, @psValue, @plValue, @pdValue, @pdtValue, @pbValue",
+            Database.ExecuteSqlRaw("dbo.usp_Calc_AddCustomCalcParameter @plCalcParameterValueID OUTPUT, @plCalcID, @plCustomCalculationTypeParameterID, @psValue, @plValue, @pdValue, @pdtValue, @pbValue",
                 paramCalculationParameterValueId, paramCalculationId, paramCustomCalculationTypeParameterId, paramString,
                 paramNumeric, paramDecimal, paramDate, paramBoolean);
 
