@@ -16,7 +16,7 @@ namespace RENBEBEX.DAL
         /// Plain copied contact ID, not generated here.
         /// </summary>
         public int lContactID { get; set; }
-        [StringLength(50)]
+        [StringLength(250)]
         public string sContact { get; set; }
         [StringLength(100)]
         public string sAddress { get; set; }
