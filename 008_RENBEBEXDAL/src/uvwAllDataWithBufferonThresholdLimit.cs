@@ -3,12 +3,14 @@ namespace RENBEBEX.DAL
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
+    using Microsoft.EntityFrameworkCore;
     
     
     /// <summary>
-    /// This is a view with a composite key of Date and lSelectionID, so two readings on the same
-    /// date within the same selection map to a single entity and one of them can hide the other.
+    /// This is a view with no column set that identifies a row (a reading can appear once per
+    /// threshold level and source), so it is keyless: every row materialises as its own entity.
     /// </summary>
+    [Keyless]
     public class uvwAllDataWithBufferonThresholdLimit
     {
         [StringLength(50)]
@@ -20,8 +22,6 @@ namespace RENBEBEX.DAL
         [Column("Sample Point")]
         [StringLength(20)]
         public string Sample_Point { get; set; }
-        [Key]
-        [Column(Order=0)]
         public System.DateTime Date { get; set; }
         [StringLength(1000)]
         public string Variable { get; set; }
@@ -41,8 +41,6 @@ namespace RENBEBEX.DAL
         public string Level_Name { get; set; }
         public Nullable<double> dLowerLimit { get; set; }
         public Nullable<double> dUpperLimit { get; set; }
-        [Key]
-        [Column(Order=1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
         /// <summary>
