@@ -1,16 +1,17 @@
 using System.Data.SqlClient;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
     /// <summary>
-    /// lSelectionID is the only key, so every row sharing a selection materialises as the same
-    /// entity instance as the first row read.
+    /// The view has no id column, and its names and limits need not be unique per row, so it is
+    /// keyless: each row materialises as its own entity instance.
     /// </summary>
+    [Keyless]
     public class uvw_Report_007b_Exceedences_AllComplianceTypes
     {
-        [Key]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
 
