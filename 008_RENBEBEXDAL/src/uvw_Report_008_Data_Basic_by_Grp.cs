@@ -2,15 +2,15 @@ using System;
 using System.Data.SqlClient;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
     /// <summary>
-    /// This maps the by-group report view. The key is lSelectionID, Sample_Point_ID, Sample_Date,
-    /// Variable_ID, Data_Source_ID, Site_ID and the long lDataID, in the order 0 to 6. The Spt_Grp_
-    /// columns are outside the key, so a sample point that appears in several groups yields one
-    /// entity per key and loses all but one group's names.
+    /// This maps the by-group report view. It is keyless, so a sample point that appears in
+    /// several groups yields one entity per group row.
     /// </summary>
+    [Keyless]
     public class uvw_Report_008_Data_Basic_by_Grp
     {
         [StringLength(50)]
@@ -19,8 +19,6 @@ namespace RENBEBEX.DAL
         [StringLength(20)]
         public string Spt_Grp_Short_Name { get; set; }
 
-        [Key]
-        [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
 
@@ -34,8 +32,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
-        [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
 
@@ -49,12 +45,8 @@ namespace RENBEBEX.DAL
 
         public double? Northing { get; set; }
 
-        [Key]
-        [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
-        [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
 
@@ -72,8 +64,6 @@ namespace RENBEBEX.DAL
 
         public double? Data_Value { get; set; }
 
-        [Key]
-        [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
 
@@ -90,17 +80,13 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
-        [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
         /// <summary>
-        /// This key part is a long rather than an int. It must stay 64-bit to match the view
+        /// lDataID is a long rather than an int. It must stay 64-bit to match the view
         /// column.
         /// </summary>
-        [Key]
-        [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }
 
