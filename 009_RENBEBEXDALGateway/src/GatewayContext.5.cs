@@ -160,7 +160,7 @@ namespace RENBEBEX.DAL.Gateway
             var paramEmailRuleId = CreateSqlParameter("plEmailRuleId", emailRuleId, SqlDbType.Int);
             paramEmailRuleId.Direction = ParameterDirection.InputOutput;
 
-            Database.ExecuteSqlRaw(@"dbo.usp_EmailRule_Save @plEmailRuleId, @psRuleName, @plUpdateUserId, @psSenderFilter, @psSubjectFilter, @psMessageFilter, @psFileTypeFilter, @plDatabaseId, @plAutoImportId, @pbDeleted, @pbInactive, @plEmailRuleSubjectNameMatchTypeId",
+            Database.ExecuteSqlRaw(@"dbo.usp_EmailRule_Save @plEmailRuleId OUT, @psRuleName, @plUpdateUserId, @psSenderFilter, @psSubjectFilter, @psMessageFilter, @psFileTypeFilter, @plDatabaseId, @plAutoImportId, @pbDeleted, @pbInactive, @plEmailRuleSubjectNameMatchTypeId",
                 paramEmailRuleId,
                 CreateSqlParameter("psRuleName", ruleName, SqlDbType.NVarChar),
                 CreateSqlParameter("plUpdateUserId", updateParameters.UserId, SqlDbType.UniqueIdentifier),
