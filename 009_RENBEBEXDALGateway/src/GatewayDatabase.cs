@@ -17,17 +17,19 @@ public static class GatewayDatabase
     public static usp_Database_Load_Result GetMP5Database(int databaseId, IConfiguration configuration)
     {
         var cache = MemoryCache.Default;
-        if (!cache.Contains(DATABASE_CACHE_KEY))
+        var databaseList = cache[DATABASE_CACHE_KEY] as List<usp_Database_Load_Result>;
+        if (databaseList == null)
         {
             lock (cacheLock)
             {
                 // Checked again inside the lock so that threads which queued behind the first
                 // loader do not each query the database again.
-                if (!cache.Contains(DATABASE_CACHE_KEY))
+                databaseList = cache[DATABASE_CACHE_KEY] as List<usp_Database_Load_Result>;
+                if (databaseList == null)
                 {
                     using var context = new EFGatewayContextBuilder(configuration).Build(string.Empty);
 
-                    var databaseList = context.usp_Database_Load().ToList();
+                    databaseList = context.usp_Database_Load().ToList();
                     var cacheItem = new CacheItem(DATABASE_CACHE_KEY, databaseList);
                     var cachePolicy = new CacheItemPolicy
                     {
@@ -40,8 +42,8 @@ public static class GatewayDatabase
             }
         }
 
-        // Retrieve from cache and find the database
-        return ((List<usp_Database_Load_Result>)cache[DATABASE_CACHE_KEY]!)
+        // Find the database in the list
+        return databaseList
             .FirstOrDefault(x => x.lDatabaseId == databaseId)!;
     }
 
