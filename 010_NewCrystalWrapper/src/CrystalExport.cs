@@ -166,7 +166,7 @@ namespace NewCrystalWrapper
                     info.Password = password;
                 }
 
-                ReportDocument document = new ReportDocument();
+                using ReportDocument document = new ReportDocument();
                 document.Load(reportLocation);
 
                 Tables tables = document.Database.Tables;
