@@ -102,7 +102,7 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
 
             if (uniquePermits.Count == 1)
             {
-                sPermitNumber = uniquePermits.ElementAt(0);
+                sPermitNumber = uniquePermits.ElementAt(0) ?? string.Empty;
             }
             else if (uniquePermits.Count > 1)
             {
@@ -138,9 +138,8 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
             if (updateTaskStatus)
             {
                 var myGuid = new Guid("4CC17649-A036-4E2B-BFE0-BF51CA3B5FAF");
-                // First throws when the task's form is not Schedule 6, so the null check below
-                // never sees null.
-                var schedule6 = MP5DB.tblCustomForms.Where(t => t.lCustomFormID == oTask.lCustomFormID && t.GUID == myGuid).First();
+                // Null when the task's form is not Schedule 6, so the status update is skipped.
+                var schedule6 = MP5DB.tblCustomForms.Where(t => t.lCustomFormID == oTask.lCustomFormID && t.GUID == myGuid).FirstOrDefault();
                 if (schedule6 != null)
                 {
                     UpdateSchedule6Status(oTask, chkRaiseType);
