@@ -114,10 +114,9 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
                 // Attach the action plans to the breaches.
                 foreach (var breach in result)
                 {
-                    // Plans are matched on data id alone here, unlike the paged list, which also
-                    // matches the threshold rule id. A breach therefore takes its status from
-                    // every plan on the same data id.
-                    breach.ActionPlans = _mapper.Map<IEnumerable<ActionPlan>>(breachActionPlans.Where(x => x.lDataId == breach.DataId));
+                    // Plans are matched on both data id and threshold rule id, as in the paged
+                    // list. A breach therefore takes its status only from its own rule's plans.
+                    breach.ActionPlans = _mapper.Map<IEnumerable<ActionPlan>>(breachActionPlans.Where(x => x.lDataId == breach.DataId && x.lThresholdRuleId == breach.ThresholdRuleId));
                     // Min relies on the numeric order of ActionPlanTaskStatus. For example, a
                     // breach with one Open plan and one Closed plan counts under whichever of the
                     // two has the lower value.
