@@ -169,7 +169,7 @@ namespace RENBEBEX.DAL.Repositories.Calculations
                         conn.Open();
                         var calcResult = cmdCount.ExecuteScalar();
                         decimal? result = null;
-                        if (calcResult != null)
+                        if (calcResult != null && calcResult != DBNull.Value)
                             result = Convert.ToDecimal(calcResult, CultureInfo.InvariantCulture);
                         return new ValidateCalculationResult()
                         {
