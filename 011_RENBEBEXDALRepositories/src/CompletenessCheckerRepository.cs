@@ -29,7 +29,7 @@ namespace RENBEBEX.DAL.Repositories
         public Task<CompletenessChecker> Get(int checkerId)
         {
             return Context.MonitoringSchedules.FirstOrDefaultAsync(x => x.Id == checkerId)
-                .ContinueWith(monitoringschedule => this._mapper.Map<CompletenessChecker>(monitoringschedule));
+                .ContinueWith(monitoringschedule => this._mapper.Map<CompletenessChecker>(monitoringschedule.Result));
         }
 
         public Task<IEnumerable<CompletenessChecker>> GetByConditionAsync(int conditionId)
