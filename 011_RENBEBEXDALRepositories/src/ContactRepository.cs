@@ -183,7 +183,7 @@ namespace RENBEBEX.DAL.Repositories
                 Street = qry.tblContact.sAddress,
                 Town = qry.tblContact.sTown,
                 Updated = qry.tblContact.dtUpdate,
-                UpdatedUser = qry.tblUser.sName
+                UpdatedUser = (await Context.tblUsers.SingleOrDefaultAsync(x => (int?) x.lUserID == qry.tblContact.lUpdateUserID).ConfigureAwait(false))?.sName ?? ""
             };
 
             contact.Users.AddRange(qry.tblContact.Users.Where(x => x.bDeleted == 0)
