@@ -156,6 +156,10 @@ namespace RENBEBEX.DAL.Repositories.Contacts
             var tblContactDetails =
                 await Context.tblContacts.Include(x => x.Users).SingleOrDefaultAsync(x => x.lContactID == contactId).ConfigureAwait(false);
 
+            // No matching contact
+            if (tblContactDetails == null)
+                return null;
+
             // Retrieve updated user for contact
             var updatedUser = await Context.tblUsers
                 .SingleOrDefaultAsync(x => x.lUserID == tblContactDetails.lUpdateUserID).ConfigureAwait(false);
@@ -199,6 +203,10 @@ namespace RENBEBEX.DAL.Repositories.Contacts
                     await Context.tblContacts.Include(x => x.Users).Join(Context.tblUsers, contact => contact.lContactID, user => user.lContactID, (contact, user) => new { tblContact = contact, tblUser = user }).SingleOrDefaultAsync(x => x.tblUser.lUserID == userId && !x.tblContact.bDeleted && !x.tblUser.bDeleted)
                         .ConfigureAwait(false);
 
+            // No matching contact
+            if (tblContactDetails == null)
+                return null;
+
             // Create the contact
             var result = new Contact
             {
@@ -215,7 +223,7 @@ namespace RENBEBEX.DAL.Repositories.Contacts
                 Street = tblContactDetails.tblContact.sAddress,
                 Town = tblContactDetails.tblContact.sTown,
                 Updated = tblContactDetails.tblContact.dtUpdate,
-                UpdatedUser = tblContactDetails.tblUser.sName
+                UpdatedUser = (await Context.tblUsers.SingleOrDefaultAsync(x => x.lUserID == tblContactDetails.tblContact.lUpdateUserID).ConfigureAwait(false))?.sName ?? ""
             };
 
             // Check for User Associations
