@@ -169,7 +169,7 @@ namespace RENBEBEX.DAL.Repositories.CustomForms
 
             // Null is returned when the breaches span more than one site or none at all. dbID is
             // not used.
-            if (siteIds.Count == 1)
+            if (siteIds.Count == 1 && siteIds.ElementAt(0).HasValue)
             {
                 int siteID = Convert.ToInt32(siteIds.ElementAt(0).Value);
                 return new LegacySite(MP5DB.Sites.Where(s => s.lSiteID == siteID).FirstOrDefault());
