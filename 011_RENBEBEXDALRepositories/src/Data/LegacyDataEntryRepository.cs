@@ -193,6 +193,7 @@ namespace RENBEBEX.DAL.Repositories.Data
                            
             //Convert the text to a value 
             var txt = sText;
+            _sTag = null;
             // Throws NullReferenceException when sText is null. A leading "<" or ">" becomes the
             // tag and is stripped before parsing, so "<0.5" is stored as tag "<" with value 0.5
             // and text "<0.5".
