@@ -81,6 +81,10 @@ namespace RENBEBEX.DAL.Repositories.Filters
         {
             // SingleOrDefault throws if two rows share the id; a missing id yields null here.
             var tblFilter = await Context.tblFilters.Where(x => x.lFilterId == filter.Id).SingleOrDefaultAsync().ConfigureAwait(false);
+            if (tblFilter == null)
+            {
+                return false;
+            }
             _mapper.Map(filter, tblFilter);
             Context.Entry(tblFilter).State = EntityState.Modified;
 
