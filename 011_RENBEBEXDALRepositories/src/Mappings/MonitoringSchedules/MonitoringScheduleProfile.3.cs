@@ -71,7 +71,7 @@ namespace RENBEBEX.DAL.Repositories.Mappings.MonitoringSchedules
 				.ForMember(s => s.MonitoringScheduleId, s => s.MapFrom(s => s.lMonitoringScheduleID))
 				.ForMember(s => s.IsActive, s => s.MapFrom(s => !s.bInactive))
 				.ForMember(s => s.ParentMonitoringScheduleId, m => m.Ignore())
-				.ForMember(s => s.IsAdHoc, s => s.MapFrom(s => !s.bAdHoc))
+				.ForMember(s => s.IsAdHoc, s => s.MapFrom(s => s.bAdHoc))
 				.ForMember(s => s.MonitoringScheduleSamplingPlanIds, m => m.Ignore())
 				.ForMember(s => s.LastUpdated, m => m.Ignore())
 				.ForMember(s => s.IsSSIS, m => m.Ignore())
