@@ -11,7 +11,7 @@ using static RENBEBEX.DAL.Repositories.Helpers.ProcessParameters;
 
 namespace RENBEBEX.DAL.Repositories.Mappings.MonitoringSchedules
 {
-    public class MonitoringScheduleProfile : BaseAlriViobaseProfile
+    public partial class MonitoringScheduleProfile : BaseAlriViobaseProfile
     {
             /// <summary>
             /// The base constructor takes the database target these maps are registered for.
@@ -27,13 +27,13 @@ namespace RENBEBEX.DAL.Repositories.Mappings.MonitoringSchedules
         {
             // The included object is always a sample type whose id comes from lTestCostId. The
             // owning object is the sample point when lSamplePointId is positive. Otherwise
-            // lSampleTypeId is used with ObjectType.Unknown, so a zero or negative point id never
+            // lSampleTypeId is used with ObjectType.SampleType, so a zero or negative point id never
             // marks the owner as a sample point.
             CreateMap<MonitoringScheduleSampleTemplateInclusionResult, IncludedObject>()
             .ForMember(m => m.eIncludedObjectType, s => s.MapFrom(i => ObjectType.SampleType))
             .ForMember(m => m.lIncludedObjectId, s => s.MapFrom(i => i.lTestCostId))
             .ForMember(m => m.lObjectId, s => s.MapFrom(i => i.lSamplePointId > 0 ? i.lSamplePointId : i.lSampleTypeId))
-            .ForMember(m => m.eObjectType, s => s.MapFrom(i => i.lSamplePointId > 0 ? ObjectType.SamplePoint : ObjectType.Unknown))
+            .ForMember(m => m.eObjectType, s => s.MapFrom(i => i.lSamplePointId > 0 ? ObjectType.SamplePoint : ObjectType.SampleType))
             .ForMember(m => m.bInherited, s => s.MapFrom(i => i.bInherited));
         }
 
