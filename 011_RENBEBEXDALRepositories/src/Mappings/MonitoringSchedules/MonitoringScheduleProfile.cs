@@ -171,7 +171,7 @@ namespace RENBEBEX.DAL.Repositories.Mappings.MonitoringSchedules
             CreateMap<ListResult, MonitoringScheduleDomain>()
             .ForMember(d => d.Id, o => o.MapFrom(s => s.lMonitoringScheduleID))
             .ForMember(d => d.IsActive, o => o.MapFrom(s => CheckIsActive(s)))
-            .ForMember(d => d.IsAdHoc, o => o.MapFrom(s => !s.bAdHoc))
+            .ForMember(d => d.IsAdHoc, o => o.MapFrom(s => s.bAdHoc))
             .ForMember(d => d.AutoReactivation, o => o.Ignore())
             .ForMember(d => d.AutoReactivationContactId, o => o.Ignore())
             .ForMember(d => d.HasChildren, o => o.Ignore())
