@@ -194,8 +194,8 @@ namespace RENBEBEX.DAL.Repositories.Selections
 
         public async Task<IEnumerable<KeyValuePair<int, string>>> GetUnassignedForReportAsync(string reportName)
         {
-            // This runs the same query as GetForReportAsync and so returns the same set.
-            var outputFilters = await (from o in Context.tblSelectionOutputFilters where o.sReportName == reportName join s in Context.tblSelections on o.lSelectionID equals s.lSelectionID where !s.bPermanentSelection select new { selection = s, outputFilter = o }).ToListAsync().ConfigureAwait(false);
+            // This lists the temporary selections that have no output filter linking them to the report.
+            var outputFilters = await (from s in Context.tblSelections where !s.bPermanentSelection && !Context.tblSelectionOutputFilters.Any(o => o.sReportName == reportName && o.lSelectionID == s.lSelectionID) select new { selection = s }).ToListAsync().ConfigureAwait(false);
             return outputFilters.Select(x => new KeyValuePair<int, string>(x.selection.lSelectionID, x.selection.sSelectionStoreName)).OrderBy(x => x.Value);
         }
 
