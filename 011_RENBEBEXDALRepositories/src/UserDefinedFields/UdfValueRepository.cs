@@ -142,11 +142,16 @@ namespace RENBEBEX.DAL.Repositories.UserDefinedFields
 
             foreach (var item in dataValues)
             {
-                // Each item costs one query; a missing row yields null here, which the following
-                // steps do not guard.
+                // Each item costs one query; a missing row yields null here and the item is
+                // skipped.
                 var current = await Context.tblUdfValues
                     .Where(x => x.lUdfId == item.UdfId && x.lObjectId == item.ObjectId)
                     .SingleOrDefaultAsync().ConfigureAwait(false);
+
+                if (current == null)
+                {
+                    continue;
+                }
 
                 _mapper.Map(item, current, typeof(UdfValue), typeof(tblUdfValue));
                 // Marking the entry Modified writes every column, not only the ones that changed.
