@@ -48,9 +48,9 @@ public partial class MainWindow : System.Windows.Window, System.IDisposable
         string browserFolder = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData),@"Monitor-Pro\passthrough");
 
 
-        // ConfigureAwait(false) may resume off the UI thread here; the next await resumes on the
-        // UI thread, which the later webView access needs.
-        Microsoft.Web.WebView2.Core.CoreWebView2Environment environment = await Microsoft.Web.WebView2.Core.CoreWebView2Environment.CreateAsync(null, browserFolder).ConfigureAwait(false);
+        // ConfigureAwait(true) resumes on the UI thread here, which the later webView access
+        // needs.
+        Microsoft.Web.WebView2.Core.CoreWebView2Environment environment = await Microsoft.Web.WebView2.Core.CoreWebView2Environment.CreateAsync(null, browserFolder).ConfigureAwait(true);
 
         await webView.EnsureCoreWebView2Async(environment).ConfigureAwait(true);
 
