@@ -40,16 +40,23 @@ namespace RENBEBEX.MPService.ApplicationProcesses.EmailProcess
                 {
                     // A new context is opened for the log entry because the one used for
                     // downloading may be in a failed state; if this logging throws, the remaining
-                    // sites are not processed.
-                    using (GatewayContext context = this.CreateContext(gatewayConnectionString))
+                    // sites are still processed.
+                    try
                     {
-                        EmailProcessorLog entry = new EmailProcessorLog
+                        using (GatewayContext context = this.CreateContext(gatewayConnectionString))
                         {
-                            MessageType = LogMessage.Exception,
-                            Description = e.ToString(),
-                            ErrorNumber = e.HResult
-                        };
-                        this._funcEmailProcessorLogRepository(context).LogAsync(entry).GetAwaiter().GetResult();
+                            EmailProcessorLog entry = new EmailProcessorLog
+                            {
+                                MessageType = LogMessage.Exception,
+                                Description = e.ToString(),
+                                ErrorNumber = e.HResult
+                            };
+                            this._funcEmailProcessorLogRepository(context).LogAsync(entry).GetAwaiter().GetResult();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // The site's database is unreachable for logging as well; continue with the next site.
                     }
                 }
             }
