@@ -16,6 +16,7 @@ using System.Globalization;
 using System.Linq;
 using System.Management.Automation.Runspaces;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace RENBEBEX.MPService.ApplicationProcesses.ScheduledImport
@@ -148,14 +149,24 @@ namespace RENBEBEX.MPService.ApplicationProcesses.ScheduledImport
                     pipeline.Commands.AddScript(script);
                     pipeline.Input.Close();
 
+                    var finished = new ManualResetEventSlim(false);
+                    pipeline.StateChanged += (sender, e) =>
+                    {
+                        var state = e.PipelineStateInfo.State;
+                        if (state == PipelineState.Completed || state == PipelineState.Failed || state == PipelineState.Stopped)
+                        {
+                            finished.Set();
+                        }
+                    };
+
                     // Input is closed first so the script does not wait for pipeline input.
                     pipeline.InvokeAsync();
 
                     // The wait blocks this thread for up to timeoutInMinutes; for example, 15
-                    // minutes gives 15 * 60 * 1000 = 900000 ms. The output handle is signalled
-                    // once the pipeline finishes, so a false return means the script is still
+                    // minutes gives 15 * 60 * 1000 = 900000 ms. The event is set once the
+                    // pipeline finishes, so a false return means the script is still
                     // running.
-                    if (!pipeline.Output.WaitHandle.WaitOne(timeoutInMinutes * 60 * 1000))
+                    if (!finished.Wait(timeoutInMinutes * 60 * 1000))
                     {
                         // Stop and close before throwing so the runspace is not left running the
                         // script; the TimeoutException is caught in ProcessAsync and becomes a
