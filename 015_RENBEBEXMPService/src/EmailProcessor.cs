@@ -130,10 +130,14 @@ namespace RENBEBEX.MPService
 
                     // Each attachment is checked again against this rule's file types in
                     // SaveAttachment. Matching the rule only needs one attachment of a listed
-                    // type.
-                    foreach (var attachment in email.Attachments)
+                    // type. A rule without a file-type filter can match an e-mail without an
+                    // attachment list, which then has nothing to save.
+                    if (email.Attachments != null)
                     {
-                        SaveAttachment(gatewayConnectionString, _emailProcessorRepository, email, fileTypes, attachment, rule, ruleMatch);
+                        foreach (var attachment in email.Attachments)
+                        {
+                            SaveAttachment(gatewayConnectionString, _emailProcessorRepository, email, fileTypes, attachment, rule, ruleMatch);
+                        }
                     }
                 }
             }
@@ -377,13 +381,12 @@ namespace RENBEBEX.MPService
                 return true;
             }
 
-            // With a file-type filter but no attachment list, the rule still matches; the comment
-            // below describes the reverse.
+            // With a file-type filter but no attachment list, the rule does not match.
             if (email.Attachments == null)
             {
                 // Since the whitelist filter isn't null an email without attachments is 
                 // ignored by the email processor
-                return true;
+                return false;
             }
 
             // Do any have any whitelisted filetypes in it
@@ -420,8 +423,8 @@ namespace RENBEBEX.MPService
                     // equals nothing, because the filter is not empty here.
                     return string.Equals(subject?.Trim(), rule.sSubjectFilter?.Trim(), StringComparison.InvariantCultureIgnoreCase);
                 case EmailRuleSubjectNameMatchType.Contains:
-                    // Contains throws on a null subject.
-                    return subject.IndexOf(rule.sSubjectFilter?.Trim(), StringComparison.InvariantCultureIgnoreCase) >= 0;
+                    // A null subject contains nothing, because the filter is not empty here.
+                    return subject != null && subject.IndexOf(rule.sSubjectFilter?.Trim(), StringComparison.InvariantCultureIgnoreCase) >= 0;
                 default:
                     // An unknown match type accepts any subject.
                     return true;
