@@ -431,13 +431,21 @@ namespace RENBEBEX.MPService
                 // Exited processes must be cleared from MpImporterList before new ones start.
                 // Otherwise the MaxImporters limit in ImportFile counts slots that are already
                 // free.
-                ProcessManager.CleanImporterProcessList(MpImporterList, FileQueue);
+                lock (_generateNewImporterProcessOrThreadLock)
+                lock (_checkFileAlreadyInQueueLock)
+                {
+                    ProcessManager.CleanImporterProcessList(MpImporterList, FileQueue);
+                }
 
                 var filesToRemove = new List<ImportFile>();
                 var filesToMoveToBackOfQueue = new List<ImportFile>();
 
                 // Clone FileQueue to a new list before we iterate through it, so we can modify the queue within the loop
-                var fileQueue = FileQueue.ToList();
+                List<ImportFile> fileQueue;
+                lock (_checkFileAlreadyInQueueLock)
+                {
+                    fileQueue = FileQueue.ToList();
+                }
 
                 foreach (var file in fileQueue)
                     switch (file.ImportStatus)
@@ -455,9 +463,8 @@ namespace RENBEBEX.MPService
                             ImportFile(file, ref errorOccurred);
                             if (errorOccurred) continue;
                             break;
-                        // An Importing file that still exists was not moved by the importer. It is
-                        // reset to Pending and queued again. This happens on every 5-second tick
-                        // while the importer is still running.
+                        // An Importing file that still exists and has no running importer was not
+                        // moved by the importer. It is reset to Pending and queued again.
                         case MPServiceCommon.ImportFile.EImportStatus.Importing:
                             if (!File.Exists(file.FilePath))
                             {
@@ -465,6 +472,11 @@ namespace RENBEBEX.MPService
                                 // Exited event reaching ProcessEnd. This settles the entry either
                                 // way.
                                 FinishProcessingFileOrRemoveFromQueueIfNoProcessExistsInMpImporter(file, filesToRemove);
+                                continue;
+                            }
+                            else if (IsFileBeingProcessedByMpImporter(file))
+                            {
+                                // The importer is still running, so the file is left as it is.
                                 continue;
                             }
                             else
@@ -519,7 +531,7 @@ namespace RENBEBEX.MPService
 
         /// <summary>
         /// A file is removed and then re-added through AddFileToFileQueue, which puts it at the
-        /// end. The status count is not decremented here, but the re-add increments it again.
+        /// end. The status count is decremented on removal, and the re-add increments it again.
         /// </summary>
         private void MoveFilesToBackOfQueue(IReadOnlyCollection<ImportFile> filesToMoveToBackOfQueue)
         {
@@ -528,7 +540,10 @@ namespace RENBEBEX.MPService
             {
                 lock (_checkFileAlreadyInQueueLock)
                 {
-                    FileQueue.Remove(file);
+                    if (FileQueue.Remove(file))
+                    {
+                        new BOL.EF_Repositories.ServiceStatusRepository().UpdateFileImporterServiceStatusDecrementFileCount(file.Database);
+                    }
                 }
                 // The file is re-added by path, so it gets a fresh ImportFile with a new status.
                 // If its folder no longer matches any importer, it is dropped silently.
@@ -575,22 +590,28 @@ namespace RENBEBEX.MPService
         private bool IsFileBeingProcessedByMpImporter(ImportFile f)
         {
             var isFileBeingProcessed = false;
-            foreach (var o in MpImporterList)
-                if (o.Handle == f.ImporterHandle && !o.HasExited)
-                {
-                    isFileBeingProcessed = true;
-                }
+            lock (_generateNewImporterProcessOrThreadLock)
+            {
+                foreach (var o in MpImporterList)
+                    if (o.Handle == f.ImporterHandle && !o.HasExited)
+                    {
+                        isFileBeingProcessed = true;
+                    }
+            }
             return isFileBeingProcessed;
         }
 
         private Process GetExitedProcess(ImportFile file)
         {
             Process exitedProcess = null;
-            foreach (var o in MpImporterList)
-                if (o.Handle == file.ImporterHandle && o.HasExited)
-                {
-                    exitedProcess = o;
-                }
+            lock (_generateNewImporterProcessOrThreadLock)
+            {
+                foreach (var o in MpImporterList)
+                    if (o.Handle == file.ImporterHandle && o.HasExited)
+                    {
+                        exitedProcess = o;
+                    }
+            }
             return exitedProcess;
         }
 
@@ -712,10 +733,9 @@ namespace RENBEBEX.MPService
                 var thisProcess = sender as Process;
                 if (thisProcess == null) return;
 
-                var statusRepository = new BOL.EF_Repositories.ServiceStatusRepository();
-
-                // This runs on a thread-pool thread from Exited. It takes _updateListQueueLock but
-                // not _checkFileAlreadyInQueueLock, and it works on a copy of the queue.
+                // This runs on a thread-pool thread from Exited. It takes both locks in the order
+                // AddFileToFileQueue takes them, and it works on a copy of the queue.
+                lock (_checkFileAlreadyInQueueLock)
                 lock (_updateListQueueLock)
                 {
                     var files = FileQueue.ToList();
@@ -732,10 +752,8 @@ namespace RENBEBEX.MPService
                                              $"TimeTaken={(thisProcess.ExitTime - thisProcess.StartTime).TotalSeconds} seconds",
                                     LogLevel.Info);
                                 file.ImportStatus = MPServiceCommon.ImportFile.EImportStatus.Imported;
-                                // The count is decremented here when a file is Imported.
-                                // RemoveCompletedFilesFromQueue decrements it again when the same
-                                // file leaves FileQueue.
-                                statusRepository.UpdateFileImporterServiceStatusDecrementFileCount(file.Database);
+                                // The count is decremented by RemoveCompletedFilesFromQueue when
+                                // this file leaves FileQueue.
                             }
                             else
                             {
@@ -956,9 +974,9 @@ namespace RENBEBEX.MPService
                                 }
                                 catch (Exception e)
                                 {
-                                    // This deletes the partial file while the stream is still open
-                                    // inside the using block. The delete can fail on the open
-                                    // handle, and that exception is caught by the outer handler.
+                                    // The stream is closed first so that the partial file can be
+                                    // deleted inside the using block.
+                                    fs.Dispose();
                                     File.Delete(filePath);
                                     Logger.Write(
                                         $"Problem while writing to the file: {e}",
