@@ -231,7 +231,16 @@ public class DatabaseLoader : IDatabaseLoader
         {
             IDatabaseVersionRepository databaseUpgradeRepository =
                 _databaseVersionRepositoryFunc.Invoke(gateway);
-            gateway.Version = await databaseUpgradeRepository.GetDatabaseVersionAsync().ConfigureAwait(false);
+            try
+            {
+                gateway.Version = await databaseUpgradeRepository.GetDatabaseVersionAsync().ConfigureAwait(false);
+            }
+            catch (Exception exception)
+            {
+                await _logManager
+                    .ErrorAsync<DatabaseLoader>(gateway, exception, "Failed to read Gateway version")
+                    .ConfigureAwait(false);
+            }
             foreach (BOL.Domain.Databases.DatabaseDetails linkedDatabase in linkedDatabases)
             {
                 // A fresh Guid is made on every load. For a database that is already linked, only
