@@ -151,9 +151,9 @@ namespace RENBEBEX.MPService.Managers.Databases
                     fieldsUpdated = true;
                 }
 
-                // Processes are set up on the incoming object, not on existing, so the registry
-                // entry keeps its own process list.
-                if (await SetupProcessesAsync(database).ConfigureAwait(false))
+                // Processes are set up on the registry entry, so it keeps or receives its own
+                // process list.
+                if (await SetupProcessesAsync(existing).ConfigureAwait(false))
                 {
                     fieldsUpdated = true;
                 }
