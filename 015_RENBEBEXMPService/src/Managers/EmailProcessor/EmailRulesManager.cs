@@ -78,7 +78,8 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
             var emailRules = await emailRuleRepository.GetAllAsync().ConfigureAwait(false);
 
             var incomingEmail = await incomingEmailRepository.GetNextUnprocessedAsync().ConfigureAwait(false);
-            while (incomingEmail is not null)
+            var seenEmailIds = new HashSet<int>();
+            while (incomingEmail is not null && seenEmailIds.Add(incomingEmail.Id))
             {
                 // Attachments are loaded per mail before matching, because rule checks and saving
                 // both read AttachedFiles.
@@ -117,7 +118,7 @@ namespace RENBEBEX.MPService.Managers.EmailProcessor
                     await _logManager.ErrorAsync<EmailRulesManager>(database, toLog, timer, "Error processing email {0} - {1} - {2:o}", incomingEmail.UniqueId, incomingEmail.Subject, incomingEmail.Date).ConfigureAwait(false);
                 }
                 // Saved even after an exception. HasBeenProcessed then keeps its earlier value, so
-                // if GetNextUnprocessedAsync returns the same mail again the loop may not end.
+                // if GetNextUnprocessedAsync returns a mail already seen in this run the loop ends.
                 await incomingEmailRepository.SaveAsync(incomingEmail).ConfigureAwait(false);
                 incomingEmail = await incomingEmailRepository.GetNextUnprocessedAsync().ConfigureAwait(false);
             }
