@@ -66,11 +66,15 @@ namespace RENBEBEX.MPService.Managers.Importers
                             ImporterId = importer.Id
                         };
 
-                        await _logManager.InformationAsync<ImporterFileManager>(database, "Picking up file {0}", file.FilePath).ConfigureAwait(false);
-                        // The path is the key, and the TryAdd result is not checked; if the path
-                        // is already present, the existing entry stays.
-                        _activeImports.TryAdd(file.FilePath, file);
-                        return file;
+                        // The path is the key; if the path is already present, the existing entry
+                        // stays and this item is disposed instead of being returned.
+                        if (_activeImports.TryAdd(file.FilePath, file))
+                        {
+                            await _logManager.InformationAsync<ImporterFileManager>(database, "Picking up file {0}", file.FilePath).ConfigureAwait(false);
+                            return file;
+                        }
+
+                        file.Dispose();
                     }
 
                     // Save last run result back to the database if it changed
