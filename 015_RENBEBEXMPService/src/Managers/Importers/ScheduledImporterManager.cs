@@ -119,12 +119,22 @@ $importerId={1}
                     // not wait for any.
                     pipeline.Input.Close();
 
+                    var finished = new System.Threading.ManualResetEventSlim(false);
+                    pipeline.StateChanged += (sender, e) =>
+                    {
+                        var state = e.PipelineStateInfo.State;
+                        if (state == System.Management.Automation.Runspaces.PipelineState.Completed || state == System.Management.Automation.Runspaces.PipelineState.Failed || state == System.Management.Automation.Runspaces.PipelineState.Stopped)
+                        {
+                            finished.Set();
+                        }
+                    };
+
                     pipeline.InvokeAsync();
 
-                    // Blocks this thread until the output stream's wait handle signals or the
+                    // Blocks this thread until the pipeline finishes or the
                     // limit passes; the limit is in milliseconds, so 30 minutes waits 30 * 60 *
                     // 1000 = 1,800,000 ms. The int product overflows above about 35,791 minutes.
-                    var result = pipeline.Output.WaitHandle.WaitOne(timeoutInMinutes * 60 * 1000);
+                    var result = finished.Wait(timeoutInMinutes * 60 * 1000);
 
                     // On timeout the pipeline is stopped and the runspace closed before throwing,
                     // so the caller's catch records the batch with TIMEOUT status rather than
