@@ -967,6 +967,10 @@ public class MonitorProService : ServiceBase
                             {
                                 gatewayDatabaseAlreadyDownloadingEmails = true;
                             }
+                            else
+                            {
+                                threadDictionary.Add(MP5Application.eInbuiltApp.EmailProcessor.ToString() + Db.DatabaseCS, null);
+                            }
                         }
 
                         if (!gatewayDatabaseAlreadyDownloadingEmails)
@@ -975,7 +979,10 @@ public class MonitorProService : ServiceBase
                             var q = DownloadEmailsForEachDatabaseAndProcessRulesThread(gatewayConnectionStrings);
                             lock (threadDictionary)
                             {
-                                threadDictionary.Add(MP5Application.eInbuiltApp.EmailProcessor.ToString() + Db.DatabaseCS, q);
+                                if (threadDictionary.ContainsKey(MP5Application.eInbuiltApp.EmailProcessor.ToString() + Db.DatabaseCS))
+                                {
+                                    threadDictionary[MP5Application.eInbuiltApp.EmailProcessor.ToString() + Db.DatabaseCS] = q;
+                                }
                             }
                         }
 
