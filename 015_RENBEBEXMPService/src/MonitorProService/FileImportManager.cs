@@ -716,14 +716,14 @@ namespace MonitorProService
                 {
                     newP.StartInfo.Arguments = "/SERVER=" + file.Database.ServerName + " " + "/DATABASE=" +
                                                file.Database.DatabaseName + " " + "/FILE=" +
-                                               file.FilePath + " " + string.Format("/AUTOIMPORTID={0} ",
+                                               "\"" + file.FilePath + "\" " + string.Format("/AUTOIMPORTID={0} ",
                                                    file.Importer.ImportID) + "/WINAUTH";
                 }
                 else
                 {
                     newP.StartInfo.Arguments = "/SERVER=" + file.Database.ServerName + " " + "/DATABASE=" +
                                                file.Database.DatabaseName + " " + "/FILE=" +
-                                               file.FilePath + " " + string.Format("/AUTOIMPORTID={0} ",
+                                               "\"" + file.FilePath + "\" " + string.Format("/AUTOIMPORTID={0} ",
                                                    file.Importer.ImportID) + "/USER=" + file.Database.UserName + " " +
                                                "/PASSWORD=" + file.Database.Password;
                 }
@@ -733,14 +733,14 @@ namespace MonitorProService
                 if (file.Database.WinAuth)
                 {
                     newP.StartInfo.Arguments = "/CONN=" + file.Database.meiFile + " " + "/FILE=" +
-                                               file.FilePath + " " +
+                                               "\"" + file.FilePath + "\" " +
                                                string.Format("/AUTOIMPORTID={0} ", file.Importer.ImportID) +
                                                "/WINAUTH";
                 }
                 else
                 {
                     newP.StartInfo.Arguments = "/CONN=" + file.Database.meiFile + " " + "/FILE=" +
-                                               file.FilePath + " " +
+                                               "\"" + file.FilePath + "\" " +
                                                string.Format("/AUTOIMPORTID={0} ", file.Importer.ImportID) +
                                                "/USER=" + file.Database.UserName + " " +
                                                "/PASSWORD=" + file.Database.Password;
