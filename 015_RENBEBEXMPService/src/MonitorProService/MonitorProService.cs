@@ -275,9 +275,11 @@ namespace MonitorProService {
                 // commands.
                 if (ConfigFile.DebugMode) {
                     ApplicationProcessMonitor.Enabled = false;
-                    FileImportManager.FileQueueMonitor.Enabled = false;
-                    FileImportManager.ImporterCheck.Enabled = false;
-                    FileImportManager.ImporterCleanupTimer.Enabled = false;
+                    if (FileImportManager != null) {
+                        FileImportManager.FileQueueMonitor.Enabled = false;
+                        FileImportManager.ImporterCheck.Enabled = false;
+                        FileImportManager.ImporterCleanupTimer.Enabled = false;
+                    }
                 }
                 SetupDatabases();
 
