@@ -214,6 +214,9 @@ namespace MonitorProService
 
         public List<ImportFile> FileQueue()
         {
+            if (service.FileImportManager == null)
+                return new List<ImportFile>();
+
             return service.FileImportManager.FileQueue;
         }
 
@@ -252,6 +255,9 @@ namespace MonitorProService
 
         public int GetCurrentProcessCount()
         {
+            if (service.FileImportManager == null)
+                return 0;
+
             return service.FileImportManager.GetCurrentProcessCount();
         }
 
