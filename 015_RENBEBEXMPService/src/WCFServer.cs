@@ -28,6 +28,10 @@ namespace RENBEBEX.MPService
 
 		public List<ImportFile> FileQueue()
 		{
+			if (service.FileImportManager == null)
+			{
+				return new List<ImportFile>();
+			}
 			return service.FileImportManager.FileQueue;
 		}
 
@@ -69,6 +73,10 @@ namespace RENBEBEX.MPService
 
 		public int GetCurrentProcessCount()
 		{
+			if (service.FileImportManager == null)
+			{
+				return 0;
+			}
 			return service.FileImportManager.GetCurrentProcessCount();
 		}
 
