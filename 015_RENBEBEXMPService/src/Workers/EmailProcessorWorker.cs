@@ -112,6 +112,7 @@ namespace RENBEBEX.MPService.Workers
                         {
                             await _processQueueManager.AddAsync(next).ConfigureAwait(false);
                             await _logManager.DebugAsync<EmailProcessorWorker>($"Not able to take Process from Queue").ConfigureAwait(false);
+                            break;
                         }
 
                         next = await _processQueueManager.GetNextAsync([], [ProcessType.EmailProcessor]).ConfigureAwait(false);
@@ -284,22 +285,27 @@ namespace RENBEBEX.MPService.Workers
                     await applicationProcess.Lock.WaitAsync().ConfigureAwait(continueOnCapturedContext: false);
                     try
                     {
-                        applicationProcess.Status = ProcessState.Idle;
-                        applicationProcess.StartOfRun = null;
-                        applicationProcess.LastRun = DateTime.UtcNow;
-                        // A timeout or kill recorded by CleanUpQueueAsync while this run was still
-                        // going has already set LastRunResult, so it is kept. Otherwise this run's
-                        // own result is stored, which stays null when nothing threw.
-                        if (applicationProcess.LastRunResult == null)
+                        // A run cancelled by CleanUpQueueAsync already has its final state
+                        // recorded, and a newer run may own the state by now.
+                        if (queueItem.StoppingToken?.IsCancellationRequested != true)
                         {
-                            applicationProcess.LastRunResult = lastRunResult;
-                            applicationProcess.LastRunDetails = details;
-                        }
+                            applicationProcess.Status = ProcessState.Idle;
+                            applicationProcess.StartOfRun = null;
+                            applicationProcess.LastRun = DateTime.UtcNow;
+                            // A timeout or kill recorded by CleanUpQueueAsync while this run was
+                            // still going has already set LastRunResult, so it is kept. Otherwise this
+                            // run's own result is stored, which stays null when nothing threw.
+                            if (applicationProcess.LastRunResult == null)
+                            {
+                                applicationProcess.LastRunResult = lastRunResult;
+                                applicationProcess.LastRunDetails = details;
+                            }
 
-                        // The next run is scheduled from the finish time, not the start. For
-                        // example, with IntervalInMinutes = 15 and a finish at 10:07, NextRun is
-                        // 10:22.
-                        applicationProcess.NextRun = DateTime.UtcNow.AddMinutes(applicationProcess.IntervalInMinutes);
+                            // The next run is scheduled from the finish time, not the start. For
+                            // example, with IntervalInMinutes = 15 and a finish at 10:07, NextRun
+                            // is 10:22.
+                            applicationProcess.NextRun = DateTime.UtcNow.AddMinutes(applicationProcess.IntervalInMinutes);
+                        }
                     }
                     finally
                     {
@@ -307,7 +313,7 @@ namespace RENBEBEX.MPService.Workers
 
                         // Removing the entry here lets the same queue item Id be accepted again on
                         // a later cycle.
-                        ActiveProcesses.TryRemove(queueItem.Id, out _);
+                        ActiveProcesses.TryRemove(new KeyValuePair<Guid, ProcessorQueueItem>(queueItem.Id, queueItem));
 
                         await _hubContext.Clients.All.ProcessesUpdatedAsync(database.Id).ConfigureAwait(continueOnCapturedContext: false);
                     }
@@ -457,7 +463,7 @@ namespace RENBEBEX.MPService.Workers
             }
             ActiveProcesses.Clear();
 
-            return Task.CompletedTask;
+            return base.StopAsync(cancellationToken);
         }
     }
 }
