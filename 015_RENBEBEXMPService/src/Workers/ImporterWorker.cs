@@ -85,14 +85,16 @@ namespace RENBEBEX.MPService.Workers
         }
 
         /// <summary>
-        /// Disposes the file manager without waiting for running imports and does not call the base
-        /// StopAsync.
+        /// Disposes the file manager, which kills running imports, without waiting for them, then
+        /// calls the base StopAsync to end the loop. The file manager goes first: cancelling the
+        /// stopping token ends each run's wait, and the run then releases its importer without
+        /// killing it.
         /// </summary>
         public override Task StopAsync(CancellationToken cancellationToken)
         {
             _importerFileManager.Dispose();
 
-            return Task.CompletedTask;
+            return base.StopAsync(cancellationToken);
         }
 
         /// <summary>
