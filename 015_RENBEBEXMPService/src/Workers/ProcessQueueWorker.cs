@@ -388,8 +388,10 @@ namespace RENBEBEX.MPService.Workers
 		}
 
 		/// <summary>
-		/// Disposes tracked items and empties the list without waiting for their tasks. Base
-		/// StopAsync is not called.
+		/// Disposes tracked items, which kills their programs, and empties the list without
+		/// waiting for their tasks, then calls base StopAsync to end the loop. The items go first:
+		/// cancelling the stopping token ends each run's wait, and the run then releases its
+		/// program without killing it.
 		/// </summary>
 		public override Task StopAsync(CancellationToken cancellationToken)
 		{
@@ -400,7 +402,7 @@ namespace RENBEBEX.MPService.Workers
 
 			this.ActiveProcesses.Clear();
 
-			return Task.CompletedTask;
+			return base.StopAsync(cancellationToken);
 		}
 	}
 }
