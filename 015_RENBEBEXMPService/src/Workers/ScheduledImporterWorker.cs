@@ -31,8 +31,8 @@ namespace RENBEBEX.MPService.Workers
 		}
 
 		/// <summary>
-		/// There is no try around each database, so one database that throws skips the databases
-		/// after it until the next pass; the error is logged once for the pass.
+		/// Each database is processed in its own try, so one database that throws does not skip the
+		/// databases after it; its error is logged and the pass continues.
 		/// </summary>
 		protected override async Task ExecuteAsync(CancellationToken stoppingToken)
 		{
@@ -46,7 +46,14 @@ namespace RENBEBEX.MPService.Workers
 					var databases = this._databaseManager.GetAll().Where(x => x.DatabaseType == DatabaseType.Data);
 					foreach (var database in databases)
 					{
-						await this._scheduledImporterManager.ProcessAsync(database).ConfigureAwait(false);
+						try
+						{
+							await this._scheduledImporterManager.ProcessAsync(database).ConfigureAwait(false);
+						}
+						catch (Exception e) when (e is not OperationCanceledException and not TaskCanceledException)
+						{
+							await this._logManager.ErrorAsync<ScheduledImporterWorker>(e, DateTime.UtcNow, "Error Running Scheduled Importers").ConfigureAwait(false);
+						}
 					}
 
 					await this._logManager.DebugAsync<ScheduledImporterWorker>(startDateTime, "Completed running scheduled importers").ConfigureAwait(false);
