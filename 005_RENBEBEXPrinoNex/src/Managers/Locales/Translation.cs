@@ -153,14 +153,15 @@ namespace RENBEBEX.PrinoNex.Managers.Locales
         private static IReadOnlyList<LanguageItem> GetLanguages()
         {
             var cache = MemoryCache.Default;
-            if (!cache.Contains("LanguageCodes"))
+            var languageItems = cache["LanguageCodes"] as IReadOnlyList<LanguageItem>;
+            if (languageItems == null)
             {
                 // The lock does not recheck the cache, so concurrent first callers may each load
                 // the list; MemoryCache.Add keeps the first entry and ignores later ones.
                 lock (_cacheLock)
                 {
                     var legacyLanguageManager = ServiceLocator.Current.Create<ILegacyLanguageManager>();
-                    var languageItems = legacyLanguageManager.Get().ToList();
+                    languageItems = legacyLanguageManager.Get().ToList();
 
                     var policy = new CacheItemPolicy();
 
@@ -171,7 +172,7 @@ namespace RENBEBEX.PrinoNex.Managers.Locales
                 }
             }
 
-            return (IReadOnlyList<LanguageItem>)cache["LanguageCodes"];
+            return languageItems;
         }
 
         /// <summary>
@@ -373,9 +374,8 @@ namespace RENBEBEX.PrinoNex.Managers.Locales
             {
                 lock (_cacheLock)
                 {
-                    // The entry can expire between Contains and the indexer, in which case this
-                    // cast gives null and the member access throws.
-                    return ((TranslationCache)cache[cacheKey]).GeneratedOn;
+                    // The entry can expire between Contains and the indexer, which then gives null.
+                    return ((TranslationCache)cache[cacheKey])?.GeneratedOn;
                 }
             }
             else
