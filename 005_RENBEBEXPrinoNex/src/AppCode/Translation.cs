@@ -155,13 +155,14 @@ namespace RENBEBEX.PrinoNex.AppCode
             // There is no second Contains check inside the lock. Two threads that miss at once
             // both query the repository, but cache.Add keeps the first entry and does not replace
             // it.
-            if (!cache.Contains(key))
+            var data = cache[key] as IReadOnlyList<LanguageItem>;
+            if (data == null)
             {
                 lock (_cacheLock)
                 {
                     var repository = ServiceLocator.Current.Create<ILanguageRepository>();
                     // Note: Explicitly used ToList here to force the data to be fetched from the database in just one query.
-                    var data = repository.Get().ToList();
+                    data = repository.Get().ToList();
                     // Note: Language changes are extremely unlikely, so we arbitrarily chose 10 hours for this app lifetime
                     var policy = new CacheItemPolicy
                     {
@@ -170,7 +171,7 @@ namespace RENBEBEX.PrinoNex.AppCode
                     cache.Add(new CacheItem(key, data), policy);
                 }
             }
-            return (IReadOnlyList<LanguageItem>)cache[key];
+            return data;
         }
 
         /// <summary>
@@ -364,9 +365,8 @@ namespace RENBEBEX.PrinoNex.AppCode
             {
                 lock (_cacheLock)
                 {
-                    // The entry can expire between Contains and the read. The indexer then returns
-                    // null and the cast result is dereferenced.
-                    return ((TranslationCache)cache[key]).GeneratedOn;
+                    // The entry can expire between Contains and the read. The indexer then returns null.
+                    return ((TranslationCache)cache[key])?.GeneratedOn;
                 }
             }
 
