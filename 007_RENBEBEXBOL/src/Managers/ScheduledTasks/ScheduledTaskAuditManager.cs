@@ -66,9 +66,8 @@ public class ScheduledTaskAuditManager : IScheduledTaskAuditManager
 
         var dictionary = BuildLocalDictionary();
 
-        // The projection is deferred and it changes the audit objects in place. Each time the
-        // result is enumerated, the conversion runs again on values that were already converted.
-        // For example, a second pass would look up "Status_<translated text>".
+        // The projection changes the audit objects in place. It is materialised once, so
+        // enumerating the result again does not convert values that were already converted.
         return scheduledTaskAudits.Select(x =>
         {
             var useDictionary = false;
@@ -139,7 +138,7 @@ public class ScheduledTaskAuditManager : IScheduledTaskAuditManager
             }
 
             return x;
-        });
+        }).ToList();
     }
 
     /// <summary>
