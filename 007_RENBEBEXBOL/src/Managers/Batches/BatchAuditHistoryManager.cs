@@ -40,15 +40,14 @@ namespace RENBEBEX.BOL.Managers.Batches
         public const string ImportStatusKey = nameof(Domain.Batches.Batch.ImportStatus);
 
         /// <summary>
-        /// The returned sequence is lazy: rows are translated and mutated each time it is
-        /// enumerated, so enumerating twice applies the formatting again to already translated
-        /// values.
+        /// Rows are translated and mutated once, before the result is returned, so enumerating it
+        /// twice does not format already translated values again.
         /// </summary>
         public async Task<IEnumerable<AuditHistory>> GetHistoryAsync(int batchId)
         {
             var auditHistory = await _auditHistoryRepository.GetBatchHistoryAsync(batchId).ConfigureAwait(false);
             // Both dictionaries must be filled before the projection runs, because the lambda
-            // reads them when the caller enumerates the result.
+            // reads them.
             var localDictionary = BuildLocalDictionary();
             await LoadObjectNamesAsync(batchId, localDictionary).ConfigureAwait(false);
 
@@ -123,7 +122,7 @@ namespace RENBEBEX.BOL.Managers.Batches
                 }
 
                 return x;
-            });
+            }).ToList();
         }
 
         /// <summary>
