@@ -37,7 +37,7 @@ namespace RENBEBEX.BOL.Managers.Calculations
                 }
 
                 return x;
-            });
+            }).ToList();
         }
 
         private Dictionary<string, string> BuildLocalDictionary()
