@@ -36,8 +36,8 @@ namespace RENBEBEX.BOL.Managers.Data
         }
 
         /// <summary>
-        /// The returned sequence is lazy. The entries are changed in place each time it is
-        /// enumerated, and a lookup failure only surfaces during enumeration.
+        /// The entries are changed in place once, before the result is returned, so a lookup
+        /// failure surfaces here.
         /// </summary>
         public async Task<IEnumerable<AuditHistory>> GetHistoryAsync(long dataId)
         {
@@ -121,7 +121,7 @@ namespace RENBEBEX.BOL.Managers.Data
                 }
 
                 return x;
-            });
+            }).ToList();
         }
 
         /// <summary>
