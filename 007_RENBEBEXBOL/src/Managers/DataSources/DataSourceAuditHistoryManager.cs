@@ -43,8 +43,7 @@ public class DataSourceAuditHistoryManager : IDataSourceAuditHistoryManager
 
         // Translations are fetched once per call, not once per row.
         var dictionary = BuildLocalDictionary();
-        // Select runs lazily, so rows are changed when the caller enumerates them, and again on
-        // every enumeration.
+        // The rows are changed once, before the result is returned.
         return result.Select(x =>
         {
             var shouldTranslate = false;
@@ -88,7 +87,7 @@ public class DataSourceAuditHistoryManager : IDataSourceAuditHistoryManager
             }
             
             return x;
-        });
+        }).ToList();
 
     }
 
