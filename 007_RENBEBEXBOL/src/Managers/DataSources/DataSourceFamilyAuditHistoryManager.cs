@@ -30,8 +30,8 @@ public class DataSourceFamilyAuditHistoryManager : IDataSourceFamilyAuditHistory
     {
         var result = await _auditHistoryRepository.GetDataSourceFamilyHistoryAsync(dataSourceFamilyId).ConfigureAwait(false);
         var dictionary = BuildLocalDictionary();
-        // The projection is lazy and changes the repository's rows in place each time it is
-        // enumerated.
+        // The projection changes the repository's rows in place once, before the result is
+        // returned.
         return result.Select(x =>
         {
             var shouldTranslate = false;
@@ -57,7 +57,7 @@ public class DataSourceFamilyAuditHistoryManager : IDataSourceFamilyAuditHistory
             }
 
             return x;
-        });
+        }).ToList();
 
     }
     
