@@ -30,7 +30,7 @@ namespace RENBEBEX.BOL.Managers.Documents
         {
             var auditHistory = await _auditHistoryRepository.GetDocumentHistoryAsync(documentId).ConfigureAwait(false);
             var localDictionary = BuildLocalDictionary();
-            // Lazy projection: the items are changed in place each time the result is enumerated.
+            // The items are changed in place once, before the result is returned.
             return auditHistory.Select(x =>
             {
                 var translate = false;
@@ -57,7 +57,7 @@ namespace RENBEBEX.BOL.Managers.Documents
                 }
 
                 return x;
-            });
+            }).ToList();
         }
 
         private Dictionary<string, string> BuildLocalDictionary()
