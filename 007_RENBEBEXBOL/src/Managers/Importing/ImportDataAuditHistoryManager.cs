@@ -38,8 +38,8 @@ public class ImportDataAuditHistoryManager : IImportDataAuditHistoryManager
     }
 
     /// <summary>
-    /// The returned sequence is built lazily, so each row is rewritten when the caller enumerates
-    /// it, using the field list and name lookup loaded beforehand.
+    /// Each row is rewritten once, before the result is returned, using the field list and name
+    /// lookup loaded beforehand.
     /// </summary>
     public async Task<IEnumerable<AuditHistory>> GetHistoryAsync(long importDataId)
     {
@@ -123,7 +123,7 @@ public class ImportDataAuditHistoryManager : IImportDataAuditHistoryManager
             }
 
             return x;
-        });
+        }).ToList();
     }
 
     private Dictionary<string, string> BuildLocalDictionary()
