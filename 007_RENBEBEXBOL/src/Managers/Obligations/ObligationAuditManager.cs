@@ -32,8 +32,8 @@ namespace RENBEBEX.BOL.Managers.Obligations
             // Built once per call, so every row shares the same translations.
             var localDictionary = BuildLocalDictionary();
 
-            // The projection is lazy. Rows are changed each time the result is enumerated, so
-            // enumerating twice runs the conversion again on values that were already converted.
+            // Rows are changed once, before the result is returned, so enumerating it twice does
+            // not convert values that were already converted.
             return
                 history.Select(
                     x =>
@@ -61,7 +61,7 @@ namespace RENBEBEX.BOL.Managers.Obligations
                         }
 
                         return x;
-                    });
+                    }).ToList();
         }
 
         private Dictionary<string, string> BuildLocalDictionary()
