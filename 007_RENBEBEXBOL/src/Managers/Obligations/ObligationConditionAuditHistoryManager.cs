@@ -39,8 +39,8 @@ namespace RENBEBEX.BOL.Managers.Obligations
 
             var localDictionary = BuildLocalDictionary();
 
-            // The projection is lazy and writes into each row. Dashboard lookups run while the
-            // result is enumerated, not when this method returns.
+            // The projection writes into each row. Dashboard lookups run once, before this method
+            // returns.
             return
                 history.Select(
                     x => 
@@ -91,7 +91,7 @@ namespace RENBEBEX.BOL.Managers.Obligations
                         }
 
                         return x;
-                    });
+                    }).ToList();
         }
 
         /// <summary>
