@@ -36,8 +36,8 @@ namespace RENBEBEX.BOL.Managers.Sites
             var userDefinedFields = await _userDefinedFieldManager.GetActiveAsync(ObjectType.Site).ConfigureAwait(false);
             var localDictionary = BuildLocalDictionary();
 
-            // The projection is deferred and edits the repository's row objects in place, so each
-            // enumeration repeats the lookups and parsing.
+            // The projection edits the repository's row objects in place, once, before the result
+            // is returned.
             return siteAuditHistory.Select(x =>
             {
                 var isUdf = false;
@@ -58,7 +58,7 @@ namespace RENBEBEX.BOL.Managers.Sites
                 if(isUdf)
                 {
                     // "udf12" becomes "UDF12", then "12", then key 12. A suffix that is not a
-                    // plain integer makes int.Parse throw during enumeration.
+                    // plain integer makes int.Parse throw.
                     var udfKey = int.Parse(x.Field.ToUpperInvariant().Replace("UDF", ""), CultureInfo.InvariantCulture);
                     if (userDefinedFields.Any(u => u.Key == udfKey))
                     {
@@ -84,7 +84,7 @@ namespace RENBEBEX.BOL.Managers.Sites
                 }
 
                 return x;
-            });
+            }).ToList();
         }
 
         /// <summary>
