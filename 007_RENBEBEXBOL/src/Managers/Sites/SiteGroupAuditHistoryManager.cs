@@ -38,8 +38,8 @@ namespace RENBEBEX.BOL.Managers.Sites
             
             var localDictionary = BuildLocalDictionary();
 
-            // The projection is deferred and edits the repository's row objects in place, so each
-            // enumeration repeats the lookups and parsing.
+            // The projection edits the repository's row objects in place, once, before the result
+            // is returned.
             return siteGroupAuditHistory.Select(x =>
             {
                 var isUdf = false;
@@ -60,7 +60,7 @@ namespace RENBEBEX.BOL.Managers.Sites
                 if(isUdf)
                 {
                     // "udf3" becomes "UDF3", then "3", then key 3. A suffix that is not a plain
-                    // integer makes int.Parse throw during enumeration.
+                    // integer makes int.Parse throw.
                     var udfKey = int.Parse(x.Field.ToUpperInvariant().Replace("UDF", ""), CultureInfo.InvariantCulture);
                     if (userDefinedFields.Any(u => u.Key == udfKey))
                     {
@@ -85,7 +85,7 @@ namespace RENBEBEX.BOL.Managers.Sites
                 }
 
                 return x;
-            });
+            }).ToList();
         }
 
         /// <summary>
