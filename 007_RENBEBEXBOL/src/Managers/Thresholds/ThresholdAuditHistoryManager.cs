@@ -31,8 +31,8 @@ public class ThresholdAuditHistoryManager : IThresholdAuditHistoryManager
     {
         var auditHistoryResults = await _thresholdRepository.GetHistoryAsync(id).ConfigureAwait(false);
 
-        // The conversion is lazy and changes the repository's rows in place each time the result
-        // is enumerated. Name and Comment hold free text and are shown as stored.
+        // The conversion changes the repository's rows in place once, before the result is
+        // returned. Name and Comment hold free text and are shown as stored.
         return auditHistoryResults.Select(x =>
         {
             bool translate = true;
@@ -49,6 +49,6 @@ public class ThresholdAuditHistoryManager : IThresholdAuditHistoryManager
                 x.PreviousValue = _translationService.GetTranslation(x.PreviousValue);
             }
             return x;
-        });
+        }).ToList();
     }
 }
