@@ -56,8 +56,8 @@ public class ThresholdRuleAuditHistoryManager : IThresholdRuleAuditHistoryManage
     }
 
     /// <summary>
-    /// The lookup is built once per call. Select is lazy, so the rows are converted, and the
-    /// repository's objects changed in place, each time the result is enumerated.
+    /// The lookup is built once per call. The rows are converted, and the repository's objects
+    /// changed in place, once, before the result is returned.
     /// </summary>
     public async Task<IEnumerable<AuditHistory>> GetHistoryAsync(int id)
     {
@@ -131,7 +131,7 @@ public class ThresholdRuleAuditHistoryManager : IThresholdRuleAuditHistoryManage
                 x.PreviousValue = _translationService.GetTranslation(x.PreviousValue);
             }
             return x;
-        });
+        }).ToList();
     }
 
     /// <summary>
