@@ -44,8 +44,7 @@ public class VariableAuditHistoryManager : IVariableAuditHistoryManager
         var userDefinedFields = await _userDefinedFieldManager.GetActiveAsync(ObjectType.Variable)
             .ConfigureAwait(false);
 
-        // Select is deferred, so rows are changed only when the caller enumerates the result, and
-        // again on each enumeration.
+        // The rows are changed once, before the result is returned.
         return auditHistory.Select(x =>
         {
             var translate = false;
@@ -83,7 +82,7 @@ public class VariableAuditHistoryManager : IVariableAuditHistoryManager
             }
 
             return x;
-        });
+        }).ToList();
     }
 
     /// <summary>
