@@ -69,7 +69,7 @@ public class VariableSuiteAuditHistoryManager: IVariableSuiteAuditHistoryManager
                 if (!string.IsNullOrEmpty(x.NewValue))
                 {
                     // Keys take the form "Status_Active". A status outside Deleted, Active or
-                    // Unapproved throws KeyNotFoundException when the result is enumerated.
+                    // Unapproved throws KeyNotFoundException.
                     x.NewValue = dictionary[x.Field + "_" +  x.NewValue];
                 }
                 if (!string.IsNullOrEmpty(x.PreviousValue))
@@ -79,7 +79,7 @@ public class VariableSuiteAuditHistoryManager: IVariableSuiteAuditHistoryManager
             }
 
             return x;
-        });
+        }).ToList();
     }
 
     private Dictionary<string, string> BuildLocalDictionary()
