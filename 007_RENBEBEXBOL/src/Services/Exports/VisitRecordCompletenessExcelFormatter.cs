@@ -75,8 +75,8 @@ namespace RENBEBEX.BOL.Services.Exports
         /// <summary>
         /// Builds the fixed columns and then one column per month from the start date through the
         /// end date. The do-while always adds at least one month, even when the end date is before
-        /// the start date. For example, 15 Jan to 20 Mar gives Jan, Feb and Mar; 15 Jan to 10 Mar
-        /// gives only Jan and Feb, because 15 Mar is later than the end date.
+        /// the start date. Months are counted from the first of the start month, so 15 Jan to
+        /// 10 Mar gives Jan, Feb and Mar.
         /// </summary>
         public new void ExportStart(ExportConfiguration configuration, object[] arguments)
         {
@@ -95,7 +95,7 @@ namespace RENBEBEX.BOL.Services.Exports
             Columns.Add(new ExportColumn { DataType = "text", Name = _translationService.GetTranslation("Fortnightly"), Order = order });
             var startDate = (DateTime)arguments[0];
             var endDate = (DateTime)arguments[1];
-            var date = startDate;
+            var date = new DateTime(startDate.Year, startDate.Month, 1, 0, 0, 0, startDate.Kind);
             do
             {
                 order++;
