@@ -6,6 +6,7 @@ using RENBEBEX.BOL.Domain.Importing;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.AuditHistories;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Importing;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.ScheduledTasks;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
 using RENBEBEX.BOL.Managers.Audits;
 using RENBEBEX.BOL.Managers.Batches;
@@ -13,6 +14,7 @@ using RENBEBEX.BOL.Managers.Calculations;
 using RENBEBEX.BOL.Managers.Contacts;
 using RENBEBEX.BOL.Managers.Emails;
 using RENBEBEX.BOL.Managers.Obligations;
+using RENBEBEX.BOL.Managers.ScheduledTasks;
 using Xunit;
 
 namespace RENBEBEX.Tests.BOL;
@@ -100,5 +102,16 @@ public class AuditHistoryTests
 
         Assert.Equal("T:Active", row.NewValue);
         Assert.Null(row.PreviousValue);
+    }
+
+    [Fact]
+    public async Task A_scheduled_task_history_read_twice_keeps_its_translated_status()
+    {
+        var tasks = Fake<IScheduledTaskRepository>.Create();
+        tasks.Fake.Answers["GetHistoryAsync"] = _ => new[] { new AuditHistory { Field = "Status", NewValue = "Active" } }.AsEnumerable();
+        var history = await new ScheduledTaskAuditManager(Translations(), tasks.Instance).GetHistoryAsync(3);
+
+        Assert.Single(history);
+        Assert.Equal("T:Active", history.Single().NewValue);
     }
 }
