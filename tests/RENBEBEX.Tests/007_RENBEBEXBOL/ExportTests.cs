@@ -64,4 +64,26 @@ public class ExportTests
         Assert.Equal(("7.25", CellValues.Number), (value.CellValue.Text, value.DataType.Value));
         Assert.Equal("checked", worksheetPart.WorksheetCommentsPart.Comments.Descendants<Comment>().Single(x => x.Reference == "B2").InnerText);
     }
+
+    [Fact]
+    public void A_list_csv_row_has_as_many_fields_as_its_header()
+    {
+        var translations = Fake<ITranslationService>.Create();
+        translations.Fake.Answers["GetTranslation"] = args => (string)args[0];
+        var formatter = new ListCsvFormatter(translations.Instance);
+        var columns = new Collection<ExportColumn>
+        {
+            new ExportColumn { Name = "Site", Order = 0 },
+            new ExportColumn { Name = "Internal", Order = 1 },
+            new ExportColumn { Name = "Variable", Order = 2 },
+        };
+        using var output = new MemoryStream();
+
+        formatter.ExportStart(new ExportConfiguration { CultureInfo = CultureInfo.InvariantCulture }, null);
+        formatter.ExportHeader(output, columns, true);
+        formatter.ExportRow(output, new ExportData(columns, new object[] { "North", 12, "pH" }));
+
+        var lines = Encoding.UTF8.GetString(output.ToArray()).Split(Environment.NewLine);
+        Assert.Equal(("Site,Variable", "North,pH"), (lines[0], lines[1]));
+    }
 }
