@@ -1,5 +1,6 @@
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Security;
+using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Domain.Infrastructure;
 using RENBEBEX.BOL.Interfaces.Managers.Passthrough;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
@@ -52,5 +53,17 @@ public class FeatureAccessTests
 
         Assert.False(session.IsValid);
         Assert.Empty(principalities.Fake.Calls.Concat(editing.Fake.Calls).Concat(access.Fake.Calls).Concat(roles.Fake.Calls));
+    }
+
+    [Fact]
+    public async Task Revoking_a_feature_the_licence_does_not_hold_changes_nothing()
+    {
+        var features = Fake<IWebFeatureManager>.Create();
+        var manager = Faked.Build<UserFeatureAccessManager>(features.Instance);
+        var user = new UserPrincipalities(new GatewayUser { Id = Guid.NewGuid() }, [], new Dictionary<int, UserRole>(), 0, false);
+
+        await manager.RevokeAsync(user, FeatureCode.Feld, user);
+
+        Assert.Empty(features.Fake.Calls);
     }
 }
