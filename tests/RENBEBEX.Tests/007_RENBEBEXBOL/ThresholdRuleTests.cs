@@ -50,4 +50,17 @@ public class ThresholdRuleTests
         Assert.Equal((1, (int?)null, (int?)null), (fixedRow.SamplePointId, fixedRow.ComparisonSamplePointId, fixedRow.FilterSamplePointId));
         Assert.Equal((2, (int?)2, (int?)2), (variableRow.SamplePointId, variableRow.ComparisonSamplePointId, variableRow.FilterSamplePointId));
     }
+
+    [Fact]
+    public async Task A_new_rule_that_is_not_a_fixed_list_syncs_no_list_sample_points()
+    {
+        var rules = Fake<IThresholdRuleRepository>.Create();
+        var manager = Faked.Build<ThresholdRuleManager>(rules.Instance);
+        var rule = new ThresholdRule { ComparisonType = ComparisonType.FixedGrid, FilterMode = FilterMode.None };
+        rule.SamplePointIds.Add(1);
+
+        await manager.AddAsync(null, rule, null, null);
+
+        Assert.DoesNotContain("SyncSamplePointsForListThresholdRuleAsync", rules.Fake.Calls);
+    }
 }
