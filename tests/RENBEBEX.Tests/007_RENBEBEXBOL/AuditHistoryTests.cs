@@ -7,6 +7,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.AuditHistories;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Importing;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.ScheduledTasks;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Thresholds;
 using RENBEBEX.BOL.Interfaces.Services.Translations;
 using RENBEBEX.BOL.Managers.Audits;
 using RENBEBEX.BOL.Managers.Batches;
@@ -15,6 +16,7 @@ using RENBEBEX.BOL.Managers.Contacts;
 using RENBEBEX.BOL.Managers.Emails;
 using RENBEBEX.BOL.Managers.Obligations;
 using RENBEBEX.BOL.Managers.ScheduledTasks;
+using RENBEBEX.BOL.Managers.Thresholds;
 using Xunit;
 
 namespace RENBEBEX.Tests.BOL;
@@ -113,5 +115,16 @@ public class AuditHistoryTests
 
         Assert.Single(history);
         Assert.Equal("T:Active", history.Single().NewValue);
+    }
+
+    [Fact]
+    public async Task A_threshold_rule_history_with_an_exceedance_period_of_none_loads()
+    {
+        var rules = Fake<IThresholdRuleRepository>.Create();
+        rules.Fake.Answers["GetHistoryAsync"] = _ => new[] { new AuditHistory { Field = "ExceedancePeriod", PreviousValue = "0", NewValue = "2" } }.AsEnumerable();
+
+        var row = (await new ThresholdRuleAuditHistoryManager(rules.Instance, Translations()).GetHistoryAsync(8)).Single();
+
+        Assert.Equal(("0", "T:Day"), (row.PreviousValue, row.NewValue));
     }
 }
