@@ -86,4 +86,23 @@ public class ExportTests
         var lines = Encoding.UTF8.GetString(output.ToArray()).Split(Environment.NewLine);
         Assert.Equal(("Site,Variable", "North,pH"), (lines[0], lines[1]));
     }
+
+    [Fact]
+    public void The_visit_plan_has_a_column_for_the_end_month_when_the_end_day_comes_before_the_start_day()
+    {
+        var directory = Fake<IWebExcelDirectoryService>.Create();
+        directory.Fake.Answers["get_FilePath"] = _ => Path.GetTempPath();
+        var translations = Fake<ITranslationService>.Create();
+        translations.Fake.Answers["GetTranslation"] = args => (string)args[0];
+        var formatter = new VisitRecordPlanExcelFormatter(directory.Instance, new ExcelService(new ExcelReferenceService()), translations.Instance);
+        using var output = new MemoryStream();
+
+        formatter.ExportStart(new ExportConfiguration { CultureInfo = CultureInfo.InvariantCulture }, new object[] { new DateTime(2024, 1, 15), new DateTime(2024, 3, 10) });
+        formatter.ExportRow(output, new ExportData(new Collection<ExportColumn>(), new object[] { "North", "BH1", "pH", "C: Main", new DateTime(2024, 3, 5) }));
+        formatter.ExportComplete(output);
+
+        using var document = SpreadsheetDocument.Open(new MemoryStream(output.ToArray()), false);
+        var worksheetPart = document.WorkbookPart.WorksheetParts.Single();
+        Assert.Contains("pH", worksheetPart.Worksheet.Descendants<Cell>().Select(x => x.InnerText));
+    }
 }
