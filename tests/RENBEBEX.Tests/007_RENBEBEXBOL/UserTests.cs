@@ -2,6 +2,7 @@ using RENBEBEX.BOL.Domain.Security;
 using RENBEBEX.BOL.Domain.UserGroups;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Users;
 using RENBEBEX.BOL.Managers.Users;
 using Xunit;
 
@@ -31,5 +32,15 @@ public class UserTests
 
         Assert.Contains("UpdateProfileAsync", users.Fake.Calls);
         Assert.DoesNotContain("ResetPasswordAsync", users.Fake.Calls);
+    }
+
+    [Fact]
+    public async Task A_user_without_personal_settings_has_no_temporary_selection()
+    {
+        Func<int, IUsersRepository> usersRepositories = _ => null;
+        var manager = Faked.Build<UserConfigurationManager>(usersRepositories);
+        var user = new UserPrincipalities(new GatewayUser { Id = Guid.NewGuid(), Username = "ann" }, [], new Dictionary<int, UserRole>(), 0, false);
+
+        Assert.Equal(0, await manager.GetTemporarySelectionIdAsync(user));
     }
 }
