@@ -1,17 +1,13 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
+    [Keyless]
     public partial class uvw_Report_010b_Aggregates_AllComplianceTypes
     {
-        /// <summary>
-        /// lSelectionID alone is the key. With tracking on, rows that share one selection come back
-        /// as the first tracked instance, so the per-variable rows differ only when the query uses
-        /// AsNoTracking.
-        /// </summary>
-        [Key]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
 
