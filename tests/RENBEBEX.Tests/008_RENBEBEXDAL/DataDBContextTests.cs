@@ -7,6 +7,7 @@ using RENBEBEX.DAL.Entities.Sites;
 using RENBEBEX.DAL.Interfaces;
 using RENBEBEX.DAL.Results.CompletenessCheckers;
 using RENBEBEX.DAL.Results.Objects;
+using RENBEBEX.Tests.DataRepositories;
 using Xunit;
 
 namespace RENBEBEX.Tests.Data
@@ -61,6 +62,17 @@ namespace RENBEBEX.Tests.Data
             using var context = DataDBContextModelTests.Context("Server=localhost,1;Database=MP;Connect Timeout=2;TrustServerCertificate=True");
 
             Assert.ThrowsAny<SqlException>(() => context.GetAuditHistoryBatch(1));
+        }
+
+        [Fact]
+        public void AddCalculationParameter_MarksTheNewIdAsOutput_SoTheProcedureCanReturnIt()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+
+            context.AddCalculationParameter(7, 2, "x", 1, 1.5, null, null);
+
+            Assert.StartsWith("dbo.usp_Calc_AddCustomCalcParameter @plCalcParameterValueID OUTPUT,", server.Commands.Single().Text);
         }
     }
 
