@@ -3,7 +3,9 @@ using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using RENBEBEX.DAL.Gateway;
+using RENBEBEX.DAL.Gateway.Entities;
 using RENBEBEX.DAL.Gateway.Entities.Users;
+using RENBEBEX.Tests.DataRepositories;
 using Xunit;
 
 namespace RENBEBEX.Tests.Gateway
@@ -69,6 +71,17 @@ namespace RENBEBEX.Tests.Gateway
                 .Build();
 
             Assert.ThrowsAny<SqlException>(() => GatewayDatabase.GetMP5Database(1, settings));
+        }
+
+        [Fact]
+        public void SaveEmailRule_MarksTheRuleIdAsOutput_SoTheProcedureCanReturnIt()
+        {
+            var server = new ScriptedServer();
+            using var context = new GatewayContext(server.Options<GatewayContext>());
+
+            context.SaveEmailRule(0, "rule", new UpdateParameters { UserId = Guid.NewGuid() }, "", "", "", "", 1, 2, false, false, 0);
+
+            Assert.StartsWith("dbo.usp_EmailRule_Save @plEmailRuleId OUT,", server.Commands.Single().Text);
         }
     }
 }
