@@ -136,9 +136,12 @@ public class CustomUserDefinedFieldValueRepository : BaseRepository, ICustomUser
         }
         foreach (var item in dataValues)
         {
-            // Issues one query per item; each item must already have a stored row, because the
-            // mapped entity is marked Modified next.
+            // Issues one query per item; an item whose row is missing is skipped.
             var udfValue = await Context.tblUdfValues.Where(x => x.lUdfId == item.UdfId && x.lObjectId == item.ObjectId).SingleOrDefaultAsync().ConfigureAwait(false);
+            if (udfValue == null)
+            {
+                continue;
+            }
             _mapper.Map(item, udfValue);
             // Marking the whole entity Modified writes every column, not only those the mapper
             // changed.
