@@ -120,9 +120,11 @@ namespace RENBEBEX.DAL.Repositories
         public async Task<Contact> GetContactByIdAsync(int contactId)
         {
             // This lookup ignores the deleted flag, so deleted contacts are returned too; an
-            // unknown id gives null, and the next statement then throws a NullReferenceException.
+            // unknown id gives null, and no contact is returned.
             var tblContactDetails = await Context.tblContacts.Where(x => x.lContactID == contactId).Include(x => x.Users)
                 .SingleOrDefaultAsync().ConfigureAwait(false);
+            if (tblContactDetails == null)
+                return null;
             // The name of the user who last updated the contact; a missing user or a null update
             // id leaves UpdatedUser empty.
             var tblUser =
@@ -161,12 +163,14 @@ namespace RENBEBEX.DAL.Repositories
         public async Task<Contact> GetContactByUserIdAsync(int userId)
         {
             // SingleOrDefaultAsync throws if the user id matches more than one row, and a missing
-            // or deleted match gives null, which the mapping below dereferences.
+            // or deleted match gives null, and no contact is returned.
             var qry = await Context.tblContacts.Include(x => x.Users)
                 .Join(Context.tblUsers, contact => contact.lContactID, user => user.lContactID,
                     (contact, user) => new {tblContact = contact, tblUser = user})
                 .Where(x => x.tblUser.lUserID == userId && !x.tblContact.bDeleted && x.tblUser.bDeleted == 0)
                 .SingleOrDefaultAsync().ConfigureAwait(false);
+            if (qry == null)
+                return null;
 
             var contact = new Contact
             {
