@@ -209,5 +209,23 @@ namespace RENBEBEX.Tests.DataRepositories
             var values = server.Commands.Single().Values;
             Assert.Equal((suites, manualVariables, testCosts), ((bool)values[29], (bool)values[30], (bool)values[31]));
         }
+
+        // Data 5 breaches rules 1 and 2; the only plan is on rule 1, so rule 2's breach stays unassigned (as in the paged list).
+        [Fact]
+        public async Task BreachSummary_OneDataPointBreachingTwoRules_EachBreachTakesOnlyItsOwnRulesPlans()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("usp_ActionCentre_BreachList", ScriptedServer.RowsOf<RENBEBEX.DAL.Results.ActionCentre.usp_ActionCentre_BreachList_Result>(context,
+                    new() { ["lDataID"] = 5L, ["lThresholdRuleID"] = 1, ["lImportance"] = 700 },
+                    new() { ["lDataID"] = 5L, ["lThresholdRuleID"] = 2, ["lImportance"] = 700 }))
+                .Answer("usp_ActionCentre_ListPlansForBreaches", ScriptedServer.RowsOf<RENBEBEX.DAL.Results.ActionCentre.BreachActionPlanResult>(context,
+                    new Dictionary<string, object> { ["lDataId"] = 5L, ["lThresholdRuleId"] = 1, ["lActionPlanId"] = 9, ["lPlanStatusId"] = 1 }));
+
+            var summary = await new RENBEBEX.DAL.Repositories.ActionCentre.ActionPlanRepository(new Lazy<DataDBContext>(context), Mapper).GetBreachSummaryAsync(3, default);
+
+            var upper = summary.Single(x => x.Severity == RENBEBEX.BOL.Domain.Enums.Thresholds.BreachImportance.UpperLimit);
+            Assert.Equal((1, 1), (upper.Open, upper.Unassigned));
+        }
     }
 }
