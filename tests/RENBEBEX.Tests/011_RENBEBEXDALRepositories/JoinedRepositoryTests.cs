@@ -227,5 +227,15 @@ namespace RENBEBEX.Tests.DataRepositories
             var upper = summary.Single(x => x.Severity == RENBEBEX.BOL.Domain.Enums.Thresholds.BreachImportance.UpperLimit);
             Assert.Equal((1, 1), (upper.Open, upper.Unassigned));
         }
+
+        [Fact]
+        public async Task FilterUpdate_OfAFilterNoLongerStored_ReturnsFalse()
+        {
+            var server = new ScriptedServer();
+
+            var updated = await new RENBEBEX.DAL.Repositories.Filters.FilterRepository(Context(server), Mapper).UpdateFilterAsync(new RENBEBEX.BOL.Domain.Filters.Filter { Id = 8, Name = "North" });
+
+            Assert.False(updated);
+        }
     }
 }
