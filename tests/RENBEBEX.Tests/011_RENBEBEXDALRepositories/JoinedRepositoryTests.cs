@@ -237,5 +237,14 @@ namespace RENBEBEX.Tests.DataRepositories
 
             Assert.False(updated);
         }
+
+        // Schedule6FormManager looks up the signed-in user's contact and goes on without one when none is found.
+        [Fact]
+        public async Task Contact_OfAnIdOrUserWithNoContact_IsNone()
+        {
+            var repository = new RENBEBEX.DAL.Repositories.Contacts.ContactRepository(Context(new ScriptedServer()), Mapper);
+
+            Assert.Equal((null, null), (await repository.GetContactByIdAsync(9), await repository.GetContactByUserIdAsync(9)));
+        }
     }
 }
