@@ -246,5 +246,17 @@ namespace RENBEBEX.Tests.DataRepositories
 
             Assert.Equal((null, null), (await repository.GetContactByIdAsync(9), await repository.GetContactByUserIdAsync(9)));
         }
+
+        [Fact]
+        public void PermitNumber_OfAPlanWhoseBreachesHaveNoPermit_IsNoPermit()
+        {
+            var server = new ScriptedServer();
+            using var context = new DataDBContext(server.Options<DataDBContext>(), 3);
+            server.Answer("usp_ActionCentre_BreachesForActionPlan", ScriptedServer.RowsOf<RENBEBEX.DAL.Results.ActionCentre.ThresholdBreachForActionPlanResult>(context, new Dictionary<string, object> { ["lDataID"] = 5L }));
+
+            var permit = new RENBEBEX.DAL.Repositories.ActionCentre.ActionCentreRepository { _lazyEntities = new Lazy<DataDBContext>(context) }.GetPermitNumber(3, 7);
+
+            Assert.Equal("NOPERMIT", permit);
+        }
     }
 }
