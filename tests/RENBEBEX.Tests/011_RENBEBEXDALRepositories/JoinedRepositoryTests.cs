@@ -258,5 +258,16 @@ namespace RENBEBEX.Tests.DataRepositories
 
             Assert.Equal("NOPERMIT", permit);
         }
+
+        // A value read as stored may be gone by the time the batch is updated (deleted meanwhile).
+        [Fact]
+        public async Task UdfValueUpdate_OfAValueWhoseRowIsGone_SkipsIt()
+        {
+            var values = new[] { new RENBEBEX.BOL.Domain.UserDefinedFields.UdfValue { UdfId = 2, ObjectId = 40, TextValue = "x" } };
+
+            var updated = await new RENBEBEX.DAL.Repositories.UserDefinedFields.UdfValueRepository(Context(new ScriptedServer()), Mapper).UpdateUdfValuesAsync(values);
+
+            Assert.False(updated);
+        }
     }
 }
