@@ -269,5 +269,15 @@ namespace RENBEBEX.Tests.DataRepositories
 
             Assert.False(updated);
         }
+
+        [Fact]
+        public async Task CustomUdfValueUpdate_OfAValueWhoseRowIsGone_SkipsIt()
+        {
+            var values = new[] { new RENBEBEX.BOL.Domain.UserDefinedFields.CustomUserDefinedFieldValue { UdfId = 2, ObjectId = 40, TextValue = "x" } };
+
+            var updated = await new RENBEBEX.DAL.Repositories.UserDefinedFields.CustomUserDefinedFieldValueRepository(Context(new ScriptedServer()), Mapper).UpdateValuesAsync(values);
+
+            Assert.False(updated);
+        }
     }
 }
