@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using RENBEBEX.MPService.Domain.Databases;
 using RENBEBEX.MPService.Domain.Enums.Databases;
 using RENBEBEX.MPService.Domain.Enums.Processes;
@@ -65,6 +66,39 @@ public class WorkerRulesTests
     }
 
     [Fact]
+    public async Task ProcessQueueWorker_Stop_EndsTheLoopAndKillsTheRunningProgram()
+    {
+        var parts = new ServiceParts();
+        var queue = new ProcessQueueManager(parts.Hub);
+        string program = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mps-" + Guid.NewGuid().ToString("N"))).FullName, "calculator.sh");
+        File.WriteAllText(program, "#!/bin/sh\nsleep 60\n");
+        File.SetUnixFileMode(program, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+        var calculator = new ProgramProcess(program) { ProcessType = ProcessType.Calculator, IntervalInMinutes = 30, TimeOutInMinutes = 30, Status = ProcessState.Queued };
+        Database database = await parts.AddDataDatabaseAsync("Stop", calculator);
+        await queue.AddAsync(new ProcessorQueueItem { DatabaseId = database.Id, ProcessId = calculator.Id, ProcessType = ProcessType.Calculator, AddedOn = DateTimeOffset.UtcNow });
+        var worker = new ProcessQueueWorker(parts.Log, queue, parts.Databases, parts.Hub, parts.Settings, d => new RecordingServiceStatusRepository());
+
+        await worker.StartAsync(CancellationToken.None);
+        await WaitForAsync(() => worker.ActiveProcesses.Values.Any(x => x.Process != null));
+        using Process running = Process.GetProcessById(worker.ActiveProcesses.Values.Single().Process.Id);
+        try
+        {
+            await worker.StopAsync(CancellationToken.None);
+
+            Assert.True(worker.ExecuteTask.IsCompleted);
+            Assert.True(running.WaitForExit(5000));
+        }
+        finally
+        {
+            if (!running.HasExited)
+            {
+                running.Kill(true);
+            }
+            worker.Dispose();
+        }
+    }
+
+    [Fact]
     public async Task EmailProcessorWorker_RunPastItsTimeOut_IsStoppedAndRescheduled()
     {
         var parts = new ServiceParts();
@@ -112,4 +146,12 @@ public class WorkerRulesTests
         Assert.Equal(2, parts.Databases.GetById(database.Id).Importers[1].FileCount);
         Assert.Equal(0, files.NumberOfImports);
     }
+}
+
+/// <summary>
+/// A process whose program is the given file; the real ones are the MP5 executables under C:\Program Files.
+/// </summary>
+internal sealed class ProgramProcess(string program) : ApplicationProcess
+{
+    protected override string GetProcessFile() => program;
 }
