@@ -1,6 +1,11 @@
 using Microsoft.Extensions.Configuration;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Domain.FileUploader;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.FileUploader;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Infrastructure;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.SystemDatabases;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Upgrades;
 using RENBEBEX.MPService.Domain.Configuration;
 using RENBEBEX.MPService.Domain.Databases;
 using RENBEBEX.MPService.Domain.Enums.Databases;
@@ -8,9 +13,11 @@ using RENBEBEX.MPService.Domain.Enums.Processes;
 using RENBEBEX.MPService.Domain.Importers;
 using RENBEBEX.MPService.Domain.Processes;
 using RENBEBEX.MPService.Infrastructure;
+using RENBEBEX.MPService.Managers.Databases;
 using RENBEBEX.MPService.Managers.Importers;
 using RENBEBEX.MPService.Managers.Maintenance;
 using RENBEBEX.MPService.Managers.Processes;
+using RENBEBEX.Tests.BOL;
 using Xunit;
 
 namespace RENBEBEX.Tests.MPService;
@@ -143,6 +150,27 @@ public class ManagerRulesTests
 
         Assert.Equal(existing.Id, saved);
         Assert.Equal("Renamed", Assert.Single(parts.Databases.GetAll()).FriendlyName);
+    }
+
+    [Fact]
+    public async Task Databases_GatewayVersionUnreadable_StillRegistersTheGateway()
+    {
+        var parts = new ServiceParts();
+        parts.Settings.AddDatabase(new ConnectionString { Server = "localhost", DatabaseName = "Gateway", FriendlyName = "Gateway", UseWinAuth = true });
+        var check = Fake<ISystemCheckDatabaseRepository>.Create();
+        check.Fake.Answers["CheckDataDatabaseConnection"] = _ => new CheckState { Status = StatusColour.Red };
+        check.Fake.Answers["CheckGatewayDatabaseConnection"] = _ => new CheckState { Status = StatusColour.Green };
+        var linked = Fake<ISystemDatabaseRepository>.Create();
+        linked.Fake.Answers["GetDatabases"] = _ => new List<RENBEBEX.BOL.Domain.Databases.DatabaseDetails>();
+        var version = Fake<IDatabaseVersionRepository>.Create();
+        version.Fake.Answers["GetDatabaseVersionAsync"] = _ => throw new InvalidOperationException("Timeout expired");
+        var options = Fake<RENBEBEX.BOL.Interfaces.Repositories.Gateway.Options.IOptionsRepository>.Create();
+        var databases = new DatabaseManager(parts.Hub, parts.Settings, d => null, d => options.Instance);
+        var loader = new DatabaseLoader(parts.Log, parts.Settings, d => linked.Instance, check.Instance, d => version.Instance, d => null, d => null, databases, null, d => null);
+
+        await loader.InitialiseAsync();
+
+        Assert.Equal(DatabaseType.Gateway, Assert.Single(databases.GetAllRoots()).DatabaseType);
     }
 
     [Fact]
