@@ -1,9 +1,12 @@
 using Microsoft.Extensions.Configuration;
+using RENBEBEX.BOL.Domain.Emails;
 using RENBEBEX.BOL.Domain.Enums.Infrastructure;
+using RENBEBEX.BOL.Domain.Files;
 using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Domain.FileUploader;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.FileUploader;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Infrastructure;
+using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.SystemDatabases;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Upgrades;
 using RENBEBEX.MPService.Domain.Configuration;
@@ -14,6 +17,7 @@ using RENBEBEX.MPService.Domain.Importers;
 using RENBEBEX.MPService.Domain.Processes;
 using RENBEBEX.MPService.Infrastructure;
 using RENBEBEX.MPService.Managers.Databases;
+using RENBEBEX.MPService.Managers.EmailProcessor;
 using RENBEBEX.MPService.Managers.Importers;
 using RENBEBEX.MPService.Managers.Maintenance;
 using RENBEBEX.MPService.Managers.Processes;
@@ -171,6 +175,28 @@ public class ManagerRulesTests
         await loader.InitialiseAsync();
 
         Assert.Equal(DatabaseType.Gateway, Assert.Single(databases.GetAllRoots()).DatabaseType);
+    }
+
+    [Fact]
+    public async Task EmailRules_MailStillUnprocessedAfterItsTurn_IsNotTakenAgainInTheSameRun()
+    {
+        var parts = new ServiceParts();
+        var email = new IncomingEmail { Id = 7, UniqueId = "<7@mail>", Sender = "sender@example.com", Subject = "Readings" };
+        int fetched = 0;
+        var incoming = Fake<IIncomingEmailRepository>.Create();
+        incoming.Fake.Answers["GetNextUnprocessedAsync"] = _ => fetched++ < 5 ? email : null;
+        var attachments = Fake<IIncomingEmailAttachmentRepository>.Create();
+        attachments.Fake.Answers["GetAllAsync"] = _ => new List<EmailAttachedFile>();
+        var rules = Fake<IEmailRuleRepository>.Create();
+        rules.Fake.Answers["GetAllAsync"] = _ => new List<EmailRule>();
+        var log = Fake<IEmailImporterLogRepository>.Create();
+        var manager = new EmailRulesManager(parts.Log, d => incoming.Instance, d => attachments.Instance, d => rules.Instance, d => null,
+            d => throw new InvalidOperationException("Reply options unreadable"), d => null, d => null, d => null, d => null, d => null, d => null, d => log.Instance, parts.Settings);
+
+        await manager.ProcessAsync(new Database(Guid.NewGuid(), DatabaseType.Gateway, "localhost", "Gateway", true, string.Empty, string.Empty));
+
+        Assert.Single(incoming.Fake.Calls, "SaveAsync");
+        Assert.False(email.HasBeenProcessed);
     }
 
     [Fact]
