@@ -92,7 +92,18 @@ public class DatabaseLoader : IDatabaseLoader
 
             foreach (Database database in databases)
             {
-                await _databaseManager.AddOrUpdateAsync(database).ConfigureAwait(false);
+                // Caught per database, so one that fails to register (such as a gateway whose
+                // linked database cannot be reached for its process options) does not stop the
+                // databases after it from being registered.
+                try
+                {
+                    await _databaseManager.AddOrUpdateAsync(database).ConfigureAwait(false);
+                }
+                catch (Exception exception)
+                {
+                    await _logManager.ErrorAsync<DatabaseLoader>(database, exception, "Failed to register Database")
+                        .ConfigureAwait(false);
+                }
             }
 
             // GetAll is read after the roots are added so that it can include the Data databases
