@@ -178,6 +178,35 @@ public class ManagerRulesTests
     }
 
     [Fact]
+    public async Task Databases_GatewayWithAnUnreachableLinkedDatabase_DoesNotStopTheNextGatewayRegistering()
+    {
+        var parts = new ServiceParts();
+        parts.Settings.AddDatabase(new ConnectionString { Server = "localhost", DatabaseName = "GatewayA", FriendlyName = "A", UseWinAuth = true });
+        parts.Settings.AddDatabase(new ConnectionString { Server = "localhost", DatabaseName = "GatewayB", FriendlyName = "B", UseWinAuth = true });
+        var check = Fake<ISystemCheckDatabaseRepository>.Create();
+        check.Fake.Answers["CheckDataDatabaseConnection"] = _ => new CheckState { Status = StatusColour.Red };
+        check.Fake.Answers["CheckGatewayDatabaseConnection"] = args => new CheckState
+        {
+            Status = ((RENBEBEX.BOL.Domain.Databases.DatabaseDetails)args[0]).Database == "Offline" ? StatusColour.Red : StatusColour.Green
+        };
+        var linked = Fake<ISystemDatabaseRepository>.Create();
+        linked.Fake.Answers["GetDatabases"] = _ => new List<RENBEBEX.BOL.Domain.Databases.DatabaseDetails>
+        {
+            new() { Id = 1, Server = "localhost", Database = "Offline", DisplayName = "Offline", IsWinAuth = true }
+        };
+        var version = Fake<IDatabaseVersionRepository>.Create();
+        var gatewayOptions = Fake<RENBEBEX.BOL.Interfaces.Repositories.Gateway.Options.IOptionsRepository>.Create();
+        var dataOptions = Fake<RENBEBEX.BOL.Interfaces.Repositories.Data.Options.IOptionsRepository>.Create();
+        dataOptions.Fake.Answers["GetIntValueAsync"] = _ => throw new InvalidOperationException("A network-related error occurred");
+        var databases = new DatabaseManager(parts.Hub, parts.Settings, d => dataOptions.Instance, d => gatewayOptions.Instance);
+        var loader = new DatabaseLoader(parts.Log, parts.Settings, d => linked.Instance, check.Instance, d => version.Instance, d => null, d => null, databases, null, d => null);
+
+        await loader.InitialiseAsync();
+
+        Assert.Equal(["GatewayA", "GatewayB"], databases.GetAllRoots().Select(x => x.DatabaseName).Order());
+    }
+
+    [Fact]
     public async Task EmailRules_MailStillUnprocessedAfterItsTurn_IsNotTakenAgainInTheSameRun()
     {
         var parts = new ServiceParts();
