@@ -58,7 +58,16 @@ namespace RENBEBEX.MPService.Workers
                         foreach (var database in allDatabases.OrderBy(x => x.DatabaseType))
                         {
                             await _logManager.DebugAsync<DatabaseWorker>(database, "Updating changes").ConfigureAwait(false);
-                            await _databaseManager.AddOrUpdateAsync(database).ConfigureAwait(false);
+                            // Caught per database, so one that fails to update does not skip the
+                            // databases after it on every cycle.
+                            try
+                            {
+                                await _databaseManager.AddOrUpdateAsync(database).ConfigureAwait(false);
+                            }
+                            catch (Exception ex) when (ex is not (TaskCanceledException or OperationCanceledException))
+                            {
+                                await _logManager.ErrorAsync<DatabaseWorker>(database, ex, startDateTime, "Error Updating Database").ConfigureAwait(false);
+                            }
                         }
 
                         await _logManager.DebugAsync<DatabaseWorker>(startDateTime, "Finished checking changes in Databases").ConfigureAwait(false);
