@@ -306,7 +306,11 @@ namespace MonitorProService
                 // If we're using a Desktop Importer.
                 if (_configFile.UseDesktopImporter)
                 {
-                    ProcessManager.CleanImporterProcessList(MpImporterList, FileQueue);
+                    lock (_generateNewImporterProcessOrThreadLock)
+                    lock (_checkFileAlreadyInQueueLock)
+                    {
+                        ProcessManager.CleanImporterProcessList(MpImporterList, FileQueue);
+                    }
                 }
                 else
                 {
@@ -316,7 +320,11 @@ namespace MonitorProService
 
                 var filesToRemove = new List<ImportFile>();
                 var filesToMoveToBackOfQueue = new List<ImportFile>();
-                List<ImportFile> fileQueue = FileQueue.ToList();
+                List<ImportFile> fileQueue;
+                lock (_checkFileAlreadyInQueueLock)
+                {
+                    fileQueue = FileQueue.ToList();
+                }
                 // fileQueue may be being added to, so just cos i enumerate over fileQueue, it doesn't mean everything from fileQueue is transferred to filesToRemove and filesToMoveToBackOfQueue
 
                 foreach (var file in fileQueue)
@@ -357,6 +365,10 @@ namespace MonitorProService
                                 {
                                     ScheduleRemovalFromFileQueueIfNoThreadExistsForSqlImporter(file, filesToRemove);
                                 }
+                            }
+                            else if (_configFile.UseDesktopImporter ? IsFileBeingProcessedByMpImporter(file) : IsFileBeingProcessedBySqlImporter(file))
+                            {
+                                // The importer is still running, so the file is left as it is.
                             }
                             else
                             {
@@ -412,7 +424,15 @@ namespace MonitorProService
             {
                 lock (_checkFileAlreadyInQueueLock)
                 {
-                    FileQueue.Remove(file);
+                    // The re-add below counts the file again. A SQL importer thread has already
+                    // taken the count down when it ended; a desktop importer's has not.
+                    if (FileQueue.Remove(file) && _configFile.UseDesktopImporter)
+                    {
+                        lock (_updateListQueueLock)
+                        {
+                            new ServiceStatusRepository().UpdateFileImporterServiceStatusDecrementFileCount(file.Database);
+                        }
+                    }
                 }
                 AddFileToFileQueue(file.FilePath);
             }
@@ -466,12 +486,15 @@ namespace MonitorProService
         private bool IsFileBeingProcessedByMpImporter(ImportFile f)
         {
             bool isFileBeingProcessed = false;
-            foreach (Process process in MpImporterList)
+            lock (_generateNewImporterProcessOrThreadLock)
             {
-                if (process.Handle == f.ImporterHandle &&
-                    process.HasExited == false)
+                foreach (Process process in MpImporterList)
                 {
-                    isFileBeingProcessed = true;
+                    if (process.Handle == f.ImporterHandle &&
+                        process.HasExited == false)
+                    {
+                        isFileBeingProcessed = true;
+                    }
                 }
             }
             return isFileBeingProcessed;
@@ -501,12 +524,15 @@ namespace MonitorProService
         private Process GetExitedProcess(ImportFile file)
         {
             var p = new Process();
-            foreach (Process process in MpImporterList)
+            lock (_generateNewImporterProcessOrThreadLock)
             {
-                if (process.Handle == file.ImporterHandle &&
-                    process.HasExited)
+                foreach (Process process in MpImporterList)
                 {
-                    p = process;
+                    if (process.Handle == file.ImporterHandle &&
+                        process.HasExited)
+                    {
+                        p = process;
+                    }
                 }
             }
             return p;
@@ -791,6 +817,7 @@ namespace MonitorProService
                 var serviceStatusRepository = new ServiceStatusRepository();
                 // this is where the async stuff needs be wrapped in a lock, as there's only 1 threaded service
                 // timer doesn't get called untiil this method has completed
+                lock (_checkFileAlreadyInQueueLock)
                 lock (_updateListQueueLock)
                 {
                     // Get Files.
@@ -1035,6 +1062,9 @@ namespace MonitorProService
                                 }
                                 catch (Exception e)
                                 {
+                                    // The stream is closed first so that the partial file can
+                                    // be deleted.
+                                    fs.Close();
                                     File.Delete(fullFilePath);
                                     Logger.Write(String.Format("Problem while writing to the file: {0}", e),
                                         LogLevel.Error);
