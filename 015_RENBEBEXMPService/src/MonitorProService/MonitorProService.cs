@@ -681,6 +681,10 @@ namespace MonitorProService {
                             // check never matches.
                             if (threadDictionary.ContainsKey(MP5Application.eInbuiltApp.EmailProcessor + database.DatabaseCS)) {
                                 isDuplicate = true;
+                            } else {
+                                // The key is taken before the thread starts, so a thread that
+                                // ends at once removes it rather than leaving it behind.
+                                threadDictionary.Add(MP5Application.eInbuiltApp.EmailProcessor + database.DatabaseCS, null);
                             }
                         }
 
@@ -696,8 +700,10 @@ namespace MonitorProService {
                                 // This entry is what stops a second email processor thread
                                 // starting for the same gateway connection string.
                                 // InbuiltAppThreadEnd removes it in its finally block when the
-                                // thread finishes.
-                                threadDictionary.Add(MP5Application.eInbuiltApp.EmailProcessor + database.DatabaseCS, TheDownloadEmailsForEachDatabaseAndProcessRulesThread);
+                                // thread finishes, which may already have happened.
+                                if (threadDictionary.ContainsKey(MP5Application.eInbuiltApp.EmailProcessor + database.DatabaseCS)) {
+                                    threadDictionary[MP5Application.eInbuiltApp.EmailProcessor + database.DatabaseCS] = TheDownloadEmailsForEachDatabaseAndProcessRulesThread;
+                                }
                             }
                         }
                     }
