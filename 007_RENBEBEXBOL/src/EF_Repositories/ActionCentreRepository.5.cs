@@ -62,7 +62,7 @@ namespace RENBEBEX.BOL.EF_Repositories
             // One distinct permit number is returned as it is, more than one gives
             // "MULTIPLESITES", and no breaches or an empty permit number gives "NOPERMIT".
             if (sites.Count == 1)
-                site = sites.ElementAt(0);
+                site = sites.ElementAt(0) ?? string.Empty;
             else if (sites.Count > 1)
                 site = "MULTIPLESITES";
 
