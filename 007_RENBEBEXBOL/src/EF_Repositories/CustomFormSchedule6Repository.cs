@@ -131,7 +131,7 @@ namespace RENBEBEX.BOL.EF_Repositories
             var siteIDs = GetBreachesForActionPlan(actionPlanID).Select(breach => breach.lSiteID).Distinct().ToList();
 
             // Returns a site only when every breach shares one site id; otherwise it returns null.
-            if (siteIDs.Count == 1)
+            if (siteIDs.Count == 1 && siteIDs.ElementAt(0).HasValue)
             {
                 var siteID = Convert.ToInt32(siteIDs.ElementAt(0).Value);
                 return new LegacySite(MP5DB.Sites.Where(s => s.lSiteID == siteID).FirstOrDefault());
