@@ -34,10 +34,10 @@ namespace RENBEBEX.Tests.Web
         }
 
         /// <summary>
-        /// Controllers the kernel cannot build yet, each with the gap behind it. Any other controller that
-        /// cannot be built fails the test, and so does a listed one that is built now.
+        /// Controllers the kernel cannot build on these machines, each with the reason. Any other controller
+        /// that cannot be built fails the test, and so does a listed one that is built now.
         /// </summary>
-        private static readonly Dictionary<string, string> KnownGaps = new()
+        private static readonly Dictionary<string, string> UnbuildableControllers = new()
         {
             ["SystemStatusApiController"] = "WindowsIdentity.GetCurrent() (SystemCheckExcelDirectory): Windows is a host these machines lack",
         };
@@ -64,8 +64,8 @@ namespace RENBEBEX.Tests.Web
             // connection) meets the missing SQL Server: that is the host, not an unbuildable controller.
             var failures = typeof(Program).Assembly.GetTypes()
                 .Where(t => !t.IsAbstract && t.GetConstructors().Length > 0 && typeof(Microsoft.AspNetCore.Mvc.ControllerBase).IsAssignableFrom(t))
-                .Select(t => { try { kernel.Get(t); return KnownGaps.ContainsKey(t.Name) ? t.Name + ": is built now, drop it from KnownGaps" : null; }
-                               catch (Exception e) { return MeetsNoSqlServer(e) || KnownGaps.ContainsKey(t.Name) ? null : t.Name + ": " + e.GetBaseException(); } })
+                .Select(t => { try { kernel.Get(t); return UnbuildableControllers.ContainsKey(t.Name) ? t.Name + ": is built now, drop it from UnbuildableControllers" : null; }
+                               catch (Exception e) { return MeetsNoSqlServer(e) || UnbuildableControllers.ContainsKey(t.Name) ? null : t.Name + ": " + e.GetBaseException(); } })
                 .Where(f => f != null).ToList();
 
             Assert.True(failures.Count == 0, string.Join("\n", failures));
