@@ -48,7 +48,7 @@ using Ninject.Parameters;
 using Ninject.Syntax;
 using Ninject.Web.Common;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
-// 007 also builds older copies of these in RENBEBEX.BOL.Interfaces; the repositories and managers bound here use these.
+// RENBEBEX.BOL.Interfaces also holds older copies of these; the repositories and managers bound here use these.
 using ICustomFormSchedule6Repository = RENBEBEX.BOL.Interfaces.Repositories.Data.CustomForms.ICustomFormSchedule6Repository;
 using IImpersonateRepository = RENBEBEX.BOL.Interfaces.Repositories.Gateway.Security.IImpersonateRepository;
 using IPictureLayerRepository = RENBEBEX.BOL.Interfaces.Repositories.Data.Mapping.IPictureLayerRepository;

@@ -13,12 +13,12 @@ using Microsoft.Net.Http.Headers;
 namespace RENBEBEX.PrinoNex.Managers.Exporting;
 
 /// <summary>
-/// The table-builder export to a file (TableBuilderApiController, BatchApiController), written from its callers: the
-/// export manager loads the configuration in the requested format and runs it with the object id and the optional
-/// summary and interim ids, the arguments 011 ExportDataRepository reads for a table-builder export (Multiple, Summary).
+/// The table-builder export to a file (TableBuilderApiController, BatchApiController): the export manager loads
+/// the configuration in the requested format and runs it with the object id and the optional summary and interim ids,
+/// the arguments ExportDataRepository reads for a table-builder export (Multiple, Summary).
 /// The file name (the translated export name) goes on the response's Content-Disposition header, the file is the
-/// returned result, as in VisitRecordApiController.ExportAsync. The callers' objectType, rootObjectId and
-/// userPrincipalities are taken but not used: no caller or repository says what they would add to the export.
+/// returned result, as in VisitRecordApiController.ExportAsync. objectType, rootObjectId and userPrincipalities
+/// are taken but not used.
 /// </summary>
 public class ExportResponseManager : IExportResponseManager
 {
