@@ -21,7 +21,7 @@ using Xunit;
 namespace RENBEBEX.Tests.Web
 {
     /// <summary>
-    /// The web's AutoMapper profiles, loaded from the 005 assembly as its Startup loads them (AddAutoMapper over the assemblies).
+    /// The web's AutoMapper profiles, loaded from the RENBEBEX.PrinoNex assembly as its Startup loads them (AddAutoMapper over the assemblies).
     /// </summary>
     public class WebMappingTests
     {
