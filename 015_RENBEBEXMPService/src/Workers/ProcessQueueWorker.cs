@@ -27,7 +27,7 @@ namespace RENBEBEX.MPService.Workers
 	public class ProcessQueueWorker : BackgroundService
 	{
 		/// <summary>
-		/// Not read anywhere; the floor in ExecuteAsync uses a literal 5 instead.
+		/// The fewest process slots ExecuteAsync allows before MaximumConcurrentProcesses caps them.
 		/// </summary>
 		private const int _minimumProcesses = 5;
 		private readonly ILogManager _logManager;
@@ -71,7 +71,7 @@ namespace RENBEBEX.MPService.Workers
 					// At least 5 slots, or one per configured database if there are more, then
 					// capped by MaximumConcurrentProcesses. Example: 8 databases with a cap of 6
 					// gives 6 slots, and a cap below 5 wins over the floor.
-					int maximumNumberOfProcesses = Math.Max(5, this._databaseManager.GetAll().Count());
+					int maximumNumberOfProcesses = Math.Max(_minimumProcesses, this._databaseManager.GetAll().Count());
 					maximumNumberOfProcesses = Math.Min(maximumNumberOfProcesses, this._configurationSettings.MaximumConcurrentProcesses);
 
 					bool hasNext = true;
