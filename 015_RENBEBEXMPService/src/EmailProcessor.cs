@@ -166,8 +166,8 @@ namespace RENBEBEX.MPService
                 case ResponseToEmailSenderType.All:
                     return email.EmailDetails.sSender;
                 case ResponseToEmailSenderType.Whitelist:
-                    var statex = emailResponseWhitelist.FirstOrDefault(x => x.sEmailAddress == email.EmailDetails.sSender);
-                    return statex != null ? statex.sEmailAddress : null;
+                    var whitelistEntry = emailResponseWhitelist.FirstOrDefault(x => x.sEmailAddress == email.EmailDetails.sSender);
+                    return whitelistEntry != null ? whitelistEntry.sEmailAddress : null;
                 default:
                     return null;         
             }

@@ -1098,12 +1098,12 @@ namespace RENBEBEX.MPService.Manager
                                             Name = "Importer"
                                         };
 
-                                        var valafolder = new TreeNode((Directory.Exists(importer.ImportFolder) ? "Import Folder: " : "Invalid Folder: ") + importer.ImportFolder)
+                                        var folderNode = new TreeNode((Directory.Exists(importer.ImportFolder) ? "Import Folder: " : "Invalid Folder: ") + importer.ImportFolder)
                                         {
                                             Name = "FolderPath"
                                         };
 
-                                        importerNode.Nodes.Add(valafolder);
+                                        importerNode.Nodes.Add(folderNode);
 
                                         // The folder is checked on this machine, so the marker is
                                         // about paths seen from where the manager runs.
