@@ -14,6 +14,7 @@ using System.Globalization;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Language;
+using System.Management.Automation.Runspaces;
 using System.Text;
 using System.Threading.Tasks;
 
@@ -119,11 +120,11 @@ $importerId={1}
                     // not wait for any.
                     pipeline.Input.Close();
 
-                    var finished = new System.Threading.ManualResetEventSlim(false);
+                    var finished = new ManualResetEventSlim(false);
                     pipeline.StateChanged += (sender, e) =>
                     {
                         var state = e.PipelineStateInfo.State;
-                        if (state == System.Management.Automation.Runspaces.PipelineState.Completed || state == System.Management.Automation.Runspaces.PipelineState.Failed || state == System.Management.Automation.Runspaces.PipelineState.Stopped)
+                        if (state == PipelineState.Completed || state == PipelineState.Failed || state == PipelineState.Stopped)
                         {
                             finished.Set();
                         }
