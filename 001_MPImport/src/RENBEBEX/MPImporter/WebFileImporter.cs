@@ -421,16 +421,16 @@ namespace RENBEBEX.MPImporter
             try
             {
                 // Generic query to db, using linq, select first based on this linq query
-                var amt4P = DalManager.MP5DAL(_settings).tblAutoImports.First(x => x.lAutoImportID == autoImportId);
+                var autoImport = DalManager.MP5DAL(_settings).tblAutoImports.First(x => x.lAutoImportID == autoImportId);
 
                 // Check for preprocess script and run it first
-                string macroScript = string.IsNullOrEmpty(amt4P.sPreProcessScript) ? null : amt4P.sPreProcessScript;
+                string macroScript = string.IsNullOrEmpty(autoImport.sPreProcessScript) ? null : autoImport.sPreProcessScript;
 
                 // A script that does not succeed aborts the import; a pending status is treated as
                 // failure too.
                 if (macroScript != null && macroScript.Trim().Length > 0)
                 {
-                    PreProcessScript preProcessScript = new PreProcessScript(macroScript, strFilePath, amt4P.sName, _dbLogger, _logger);
+                    PreProcessScript preProcessScript = new PreProcessScript(macroScript, strFilePath, autoImport.sName, _dbLogger, _logger);
 
                     MacroStatus status = preProcessScript.Run();
 
@@ -451,21 +451,21 @@ namespace RENBEBEX.MPImporter
                 char Seperator = ',', Quote = '\"', Escape = '"', Comment = '#';
                 // Concatenating with "" turns a null setting into an empty string so the default
                 // is kept; a value of more than one character makes Convert.ToChar throw.
-                if ("" + amt4P.sSeperator != string.Empty)
+                if ("" + autoImport.sSeperator != string.Empty)
                 {
-                    Seperator = Convert.ToChar(amt4P.sSeperator, CultureInfo.InvariantCulture);
+                    Seperator = Convert.ToChar(autoImport.sSeperator, CultureInfo.InvariantCulture);
                 }
-                if ("" + amt4P.sStringIndicator != string.Empty)
+                if ("" + autoImport.sStringIndicator != string.Empty)
                 {
-                    Quote = Convert.ToChar(amt4P.sStringIndicator, CultureInfo.InvariantCulture);
+                    Quote = Convert.ToChar(autoImport.sStringIndicator, CultureInfo.InvariantCulture);
                 }
                 // The escape character always follows the quote character, so quotes inside fields
                 // are escaped by doubling them.
-                if ("" + amt4P.sStringIndicator != string.Empty)
+                if ("" + autoImport.sStringIndicator != string.Empty)
                 {
-                    Escape = Convert.ToChar(amt4P.sStringIndicator, CultureInfo.InvariantCulture);                    
+                    Escape = Convert.ToChar(autoImport.sStringIndicator, CultureInfo.InvariantCulture);                    
                 }
-                var options = amt4P.bTrim == 1 ? ValueTrimmingOptions.All : ValueTrimmingOptions.None;
+                var options = autoImport.bTrim == 1 ? ValueTrimmingOptions.All : ValueTrimmingOptions.None;
 
                 string format = null;
 
@@ -489,7 +489,7 @@ namespace RENBEBEX.MPImporter
 
                 // Only this base style passes the detected format on to the data table; the others
                 // pass null.
-                if (amt4P.sBaseStyle == "MTYPE470")
+                if (autoImport.sBaseStyle == "MTYPE470")
                 {
                     format = fileFormat;
                 }
