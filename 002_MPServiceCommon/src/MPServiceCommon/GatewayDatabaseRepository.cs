@@ -42,16 +42,16 @@ namespace MPServiceCommon
                 // The match is case-sensitive and by substring, so keys spelled "server", "Data
                 // Source" or "User ID" are not found.
                 if (connectionStringProperty[0].Contains("Server"))
-                    dataSource = Convert.ToString(connectionStringProperty[1].Trim());
+                    dataSource = connectionStringProperty[1].Trim();
 
                 if (connectionStringProperty[0].Contains("Database"))
-                    database = Convert.ToString(connectionStringProperty[1].Trim());
+                    database = connectionStringProperty[1].Trim();
 
                 if (connectionStringProperty[0].Contains("User id"))
-                    user = Convert.ToString(connectionStringProperty[1].Trim());
+                    user = connectionStringProperty[1].Trim();
 
                 if (connectionStringProperty[0].Contains("Password"))
-                    password = Convert.ToString(connectionStringProperty[1].Trim());
+                    password = connectionStringProperty[1].Trim();
             }
 
             return BuildConnectionStringForEntityFramework(dataSource, database, user, password);

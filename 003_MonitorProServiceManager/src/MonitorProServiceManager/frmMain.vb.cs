@@ -478,13 +478,13 @@ namespace MonitorProServiceManager
 		}
 		public void mnuEditApplication_Click(System.Object sender, System.EventArgs e)
 		{
-			manageApps.AppToLoad = Convert.ToString(tvwDatabaseDetails.SelectedNode.Text);
+			manageApps.AppToLoad = tvwDatabaseDetails.SelectedNode.Text;
 			manageApps.ShowDialog();
 		}
 		public void mnuRemoveApplication_Click(System.Object sender, System.EventArgs e)
 		{
 			// Removal is by name and affects every connection.
-			string name = Convert.ToString(tvwDatabaseDetails.SelectedNode.Text);
+			string name = tvwDatabaseDetails.SelectedNode.Text;
 			if (Interaction.MsgBox(string.Format("Are you sure you want to remove '{0}'. This will remove the application from all your connections.", name), MsgBoxStyle.Critical | MsgBoxStyle.Question | MsgBoxStyle.YesNo) == MsgBoxResult.Yes)
 			{
 				ConfigFile.RemoveApp(name);
@@ -962,7 +962,7 @@ namespace MonitorProServiceManager
 						// Gives text such as "File Queue (2 in progress of 5)". The node is built
 						// off the UI thread and attached later by
 						// UpdatingTreeviewListOfFilesToImport.
-						tn.Text = Convert.ToString("File Queue (" + serverService.GetCurrentProcessCount() + " in progress of " + (allFiles?.Count ?? 0) + ")");
+						tn.Text = "File Queue (" + serverService.GetCurrentProcessCount() + " in progress of " + (allFiles?.Count ?? 0) + ")";
 						foreach (var mes in allFiles)
 						{
 							newTreeNode = new TreeNode { Text = mes.FileName.ToString() + "(Database: " + mes.Database.DatabaseName.ToString() + ", Importer: " + mes.Importer.ImporterName.ToString() + ")" };
@@ -1019,7 +1019,7 @@ namespace MonitorProServiceManager
 									dbNode.Nodes.Add(tn);
 									foreach (MP5Database.ImporterDetails importer in database.ImporterList)
 									{
-										TreeNode ti = new TreeNode(Convert.ToString(importer.ImporterName)) { Name = "Importer" };
+										TreeNode ti = new TreeNode(importer.ImporterName) { Name = "Importer" };
 										ti.Nodes.Add(new TreeNode((System.IO.Directory.Exists(importer.ImportFolder) == true ? "Import Folder: " : "Invalid Folder: ") + importer.ImportFolder) { Name = "FolderPath" });
 										ti.Text += System.IO.Directory.Exists(importer.ImportFolder) == false ? " (Invalid Folder)" : "";
 										tn.Nodes.Add(ti);
@@ -1036,7 +1036,7 @@ namespace MonitorProServiceManager
 									// Child rows go in a fixed order: Last Run, Next Run, optional
 									// Timeout, optional App Path. ProcessDatabaseTreeNode writes
 									// them back by position.
-									TreeNode ti = new TreeNode(Convert.ToString(app.Name + " | " + Convert.ToString(app.Status == MP5Application.eAppStatus.Waiting ? "Ready" : "Running"))) { Name = "Application" };
+									TreeNode ti = new TreeNode(app.Name + " | " + (app.Status == MP5Application.eAppStatus.Waiting ? "Ready" : "Running")) { Name = "Application" };
 									ti.Nodes.Add(new TreeNode("Last Run: " + Strings.FormatDateTime(Convert.ToDateTime(app.LastRun), DateFormat.GeneralDate)));
 									ti.Nodes.Add(new TreeNode("Next Run: " + Strings.FormatDateTime(Convert.ToDateTime(app.NextRun), DateFormat.GeneralDate)));
 									if (app.TimeOut > 0)
@@ -1122,7 +1122,7 @@ namespace MonitorProServiceManager
 								if (n.Parent.Parent.Text == serverService.Databases()[n.Parent.Parent.Index].DatabaseName && (n.Text.StartsWith(o.Name)))
 								{
 
-									n.Text = Convert.ToString(o.Name + " | " + Convert.ToString(o.Status == MP5Application.eAppStatus.Waiting ? "Ready" : "Running"));
+									n.Text = o.Name + " | " + (o.Status == MP5Application.eAppStatus.Waiting ? "Ready" : "Running");
 									n.Nodes[0].Text = "Last Run: " + Strings.FormatDateTime(o.LastRun, DateFormat.GeneralDate);
 									n.Nodes[1].Text = "Next Run: " + Strings.FormatDateTime(o.NextRun, DateFormat.GeneralDate);
 									if (o.TimeOut > 0)
@@ -1149,9 +1149,9 @@ namespace MonitorProServiceManager
 						{
 							var databases = serverService.Databases();
 							MP5Database.ImporterDetails o = databases[n.Parent.Parent.Index].ImporterList[n.Index];
-							if (databases[n.Parent.Parent.Index].ImporterList.Any() && n.Parent.Parent.Text == databases[n.Parent.Parent.Index].DatabaseName && n.Text.StartsWith(Convert.ToString(o.ImporterName)))
+							if (databases[n.Parent.Parent.Index].ImporterList.Any() && n.Parent.Parent.Text == databases[n.Parent.Parent.Index].DatabaseName && n.Text.StartsWith(o.ImporterName))
 							{
-								n.Text = Convert.ToString(o.ImporterName);
+								n.Text = o.ImporterName;
 								n.Nodes[0].Text = (System.IO.Directory.Exists(o.ImportFolder) == true ? "Import Folder: " : "Invalid Folder: ") + o.ImportFolder;
 								n.Text += System.IO.Directory.Exists(o.ImportFolder) == false ? " (Invalid Folder)" : "";
 							}

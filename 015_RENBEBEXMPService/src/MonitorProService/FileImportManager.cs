@@ -109,11 +109,11 @@ namespace MonitorProService
             Logger.Write("RecheckImporters fired", LogLevel.Trace);
             if (ConnectionFile != null)
             {
-                Logger.Write("myConnections contains " + Convert.ToString(ConnectionFile?.Count + " entries"),
+                Logger.Write("myConnections contains " + ConnectionFile?.Count + " entries",
                     LogLevel.Trace);
             }
 
-            Logger.Write("myDatabaseList contains " + Convert.ToString(Databases.Count + " entries"), LogLevel.Trace);
+            Logger.Write("myDatabaseList contains " + Databases.Count + " entries", LogLevel.Trace);
             if (ConnectionFile == null || ConnectionFile.Count <= 0) return;
             // Loop through Databases for active auto imports.
 
@@ -158,7 +158,7 @@ namespace MonitorProService
                         }
 
                         // Create new watcher.
-                        var watcher = new FileSystemWatcher(Convert.ToString(importer.ImportFolder));
+                        var watcher = new FileSystemWatcher(importer.ImportFolder);
                         watcher.Created += FileCreatedEvent;
                         watcher.EnableRaisingEvents = true;
                         Logger.Write("Started watching folder '" + folderPath + "'");
@@ -404,7 +404,7 @@ namespace MonitorProService
         private void RemoveCompletedFilesFromQueue(List<ImportFile> filesToRemove)
         {
             Logger.Write(
-                Convert.ToString("FilesToRemove contains " + filesToRemove.Count), LogLevel.Trace);
+                "FilesToRemove contains " + filesToRemove.Count, LogLevel.Trace);
             foreach (var file in filesToRemove)
             {
                 Logger.Write("Removing from queue file: " + file.FilePath, LogLevel.Trace);
@@ -418,7 +418,7 @@ namespace MonitorProService
         private void MoveFilesToBackOfQueue(IReadOnlyCollection<ImportFile> filesToMoveToBackOfQueue)
         {
             Logger.Write(
-                Convert.ToString("FilesToMoveToBackOfQueue contains " + filesToMoveToBackOfQueue.Count),
+                "FilesToMoveToBackOfQueue contains " + filesToMoveToBackOfQueue.Count,
                 LogLevel.Trace);
             foreach (var file in filesToMoveToBackOfQueue)
             {
@@ -615,7 +615,7 @@ namespace MonitorProService
             settings.CurrentConnectionString = connectionString;
             MD5 md5 = MD5.Create();
             byte[] fileBytesCopy = buffer.ToArray();
-            string fileHash = Convert.ToString(EmbeddedFileRepository.GenerateMD5Hash(md5, ref fileBytesCopy));
+            string fileHash = EmbeddedFileRepository.GenerateMD5Hash(md5, ref fileBytesCopy);
             const int codePage = 1252;
             var sqlFileImporter = new WebFileImporter(settings);
             sqlFileImporter.KeepOriginalFile = true;
@@ -928,10 +928,10 @@ namespace MonitorProService
                         // Get the files in a folder.
                         var computer = new Microsoft.VisualBasic.Devices.ServerComputer();
                         // N.B. Sub-Directories Not Searched
-                        ReadOnlyCollection<string> files = computer.FileSystem.GetFiles(Convert.ToString(import.ImportFolder),
+                        ReadOnlyCollection<string> files = computer.FileSystem.GetFiles(import.ImportFolder,
                             Microsoft.VisualBasic.FileIO.SearchOption.SearchTopLevelOnly, "*.*");
                         filesToProcess.AddRange(from string f in files
-                                                select new ImportFile(db, import, Path.Combine(Convert.ToString(import.ImportFolder), Convert.ToString(f))));
+                                                select new ImportFile(db, import, Path.Combine(import.ImportFolder, f)));
                     }
                 }
             }
@@ -995,7 +995,7 @@ namespace MonitorProService
                         Password = database.Password,
                         IsWinAuth = database.WinAuth
                     };
-                    string connectionString = Convert.ToString(database.DatabaseCS);
+                    string connectionString = database.DatabaseCS;
                     settings.CurrentConnectionString = connectionString;
                     dataTable = DalManager.MP5DAL(settings);
                 }
@@ -1023,11 +1023,11 @@ namespace MonitorProService
             foreach (tblWebFileUpload file in individualFolderFiles)
             {
                 var folderPath = !string.IsNullOrEmpty(testFolder) ? testFolder : importerDetails.ImportFolder;
-                if (!Microsoft.VisualBasic.FileIO.FileSystem.DirectoryExists(Convert.ToString(folderPath)))
+                if (!Microsoft.VisualBasic.FileIO.FileSystem.DirectoryExists(folderPath))
                 {
                     try
                     {
-                        Microsoft.VisualBasic.FileIO.FileSystem.CreateDirectory(Convert.ToString(folderPath));
+                        Microsoft.VisualBasic.FileIO.FileSystem.CreateDirectory(folderPath);
                     }
                     catch (Exception e)
                     {
@@ -1041,9 +1041,9 @@ namespace MonitorProService
                 {
                     string[] filenameparts = file.FileName.Split('.');
 
-                    string fullFilePath = folderPath + "\\" + Convert.ToString(filenameparts[0]) + "[" +
+                    string fullFilePath = folderPath + "\\" + filenameparts[0] + "[" +
                                           DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + "]." +
-                                          Convert.ToString(filenameparts[filenameparts.Length - 1]);
+                                          filenameparts[filenameparts.Length - 1];
 
                     if (!File.Exists(folderPath + "\\" + file.FileName))
                     {
@@ -1108,7 +1108,7 @@ namespace MonitorProService
             }
             int outdateTime = _configFile.RemoveWebFileUploadsOlderThanInDays;
 
-            Logger.Write(Convert.ToString(String.Format("Removing outdated files older than {0} days", outdateTime)),
+            Logger.Write(String.Format("Removing outdated files older than {0} days", outdateTime),
                 LogLevel.Trace);
 
             foreach (MP5Database database in Databases)
@@ -1130,7 +1130,7 @@ namespace MonitorProService
                         Password = database.Password,
                         IsWinAuth = database.WinAuth
                     };
-                    string connectionString = Convert.ToString(database.DatabaseCS);
+                    string connectionString = database.DatabaseCS;
                     settings.CurrentConnectionString = connectionString;
                     dataTable = DalManager.MP5DAL(settings);
                 }

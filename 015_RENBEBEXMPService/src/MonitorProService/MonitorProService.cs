@@ -743,8 +743,8 @@ namespace MonitorProService {
             startIndex2 = gatewayConnectionStrings[0].IndexOf(catalogString) + 1 + catalogString.Length - 1;
             endIndex2 = gatewayConnectionStrings[0].IndexOf(";", (startIndex2 - 1));
             length2 = (endIndex2 - startIndex2);
-            serverName = Convert.ToString(gatewayConnectionStrings[0].Substring(startIndex, length));
-            databaseName = Convert.ToString(gatewayConnectionStrings[0].Substring(startIndex2, length2));
+            serverName = gatewayConnectionStrings[0].Substring(startIndex, length);
+            databaseName = gatewayConnectionStrings[0].Substring(startIndex2, length2);
 
             Logger.Write(string.Format("MPEmailProcessor started for {0} on {1}", databaseName, serverName), LogLevel.Debug);
 
@@ -830,7 +830,7 @@ namespace MonitorProService {
                         // handler or thread end sets them back to Idle.
                         if (mp5App.Status == MP5Application.eAppStatus.Idle) {
                             if (DateTime.Now > mp5App.NextRun) {
-                                RunApplication(Convert.ToString(mp5App.Name), Convert.ToString(mp5Database.DatabaseName));
+                                RunApplication(mp5App.Name, mp5Database.DatabaseName);
                             }
                         }
                     }

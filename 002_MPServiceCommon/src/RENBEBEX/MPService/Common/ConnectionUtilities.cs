@@ -83,22 +83,22 @@ namespace RENBEBEX.MPService.Common
                 // set the server. If both appear, whichever comes later in the string wins.
                 if (keyValue[0].ToLower().Contains("data source"))
                 {
-                    server = Convert.ToString(keyValue[1].Trim());
+                    server = keyValue[1].Trim();
                 }
                 else if (keyValue[0].ToLower().Contains("server"))
                 {
-                    server = Convert.ToString(keyValue[1].Trim());
+                    server = keyValue[1].Trim();
                 }
 
                 // "Initial Catalog" and "Database" are synonyms. As with the server, the last one
                 // present wins.
                 if (keyValue[0].ToLower().Contains("initial catalog"))
                 {
-                    database = Convert.ToString(keyValue[1].Trim());
+                    database = keyValue[1].Trim();
                 }
                 else if (keyValue[0].ToLower().Contains("database"))
                 {
-                    database = Convert.ToString(keyValue[1].Trim());
+                    database = keyValue[1].Trim();
                 }
 
                 // Either keyword enables Windows sign-in. If the keyword is absent, winAuth stays
@@ -114,12 +114,12 @@ namespace RENBEBEX.MPService.Common
 
                 if (keyValue[0].ToLower().Contains("user id"))
                 {
-                    username = Convert.ToString(keyValue[1].Trim());
+                    username = keyValue[1].Trim();
                 }
 
                 if (keyValue[0].ToLower().Contains("password"))
                 {
-                    password = Convert.ToString(keyValue[1].Trim());
+                    password = keyValue[1].Trim();
                 }
             }
 
