@@ -16,10 +16,10 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Security
             return Async(() =>
             {
                 // The current gateway model holds the permission level on the role row itself.
-                var rolePermission = Context.Roles.FirstOrDefault(x => x.Id == roleId);
+                var role = Context.Roles.FirstOrDefault(x => x.Id == roleId);
 
-                // A role with no permission row gets level 0.
-                return (int?)rolePermission?.yPermissionLevel ?? 0;
+                // A role that is not found gets level 0.
+                return (int?)role?.yPermissionLevel ?? 0;
             });
         }
     }
