@@ -10,10 +10,10 @@ using SecurityRole = RENBEBEX.BOL.Domain.Enums.Security.Role;
 namespace RENBEBEX.Tests.GatewayRepositories
 {
     /// <summary>
-    /// The gateway repositories that joined the build this session, run through the real gateway context
-    /// against a scripted server (no SQL Server).
+    /// Gateway repositories run through the real gateway context against a scripted server (no SQL
+    /// Server).
     /// </summary>
-    public class JoinedGatewayRepositoryTests
+    public class ScriptedGatewayRepositoryTests
     {
         private static Lazy<GatewayContext> Context(ScriptedServer server) => new(() => new GatewayContext(server.Options<GatewayContext>()));
 
