@@ -225,11 +225,11 @@ public class Schedule6FormManager(
                 Subject = CreateSubject(databaseId, formData, siteId),
                 CreatedOn = DateTime.Now,
             };
-            var emailIdw = _funcEmailRepository(databaseId).CreateAsync(email, Domain.Enums.Objects.ObjectType.ActionPlan, formData.actionPlanID.GetValueOrDefault(), true, null).GetAwaiter().GetResult();
+            var emailId = _funcEmailRepository(databaseId).CreateAsync(email, Domain.Enums.Objects.ObjectType.ActionPlan, formData.actionPlanID.GetValueOrDefault(), true, null).GetAwaiter().GetResult();
 
             foreach (var iRecipientContactID in lEmailIDs)
             {
-                AddRecipient(databaseId, emailIdw, iRecipientContactID);
+                AddRecipient(databaseId, emailId, iRecipientContactID);
             }
             return String.Empty;
         }

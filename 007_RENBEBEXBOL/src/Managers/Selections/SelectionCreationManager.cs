@@ -151,20 +151,20 @@ namespace RENBEBEX.BOL.Managers.Selections
             await _samplePointGroupRepository.SaveForSelectionAsync(selection.Id, selection.SamplePointGroupIds, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             IEnumerable<int> currentSamplePointTypes = await _samplePointTypeRepository.GetForSelectionAsync(selection.Id).ConfigureAwait(continueOnCapturedContext: false);
             await _associatedObjectUpdateService.UpdateAsync((int id) => id, currentSamplePointTypes, selection.SamplePointTypeIds, (int id) => _samplePointTypeRepository.LinkToSelectionAsync(selection.Id, id, userPrincipalities), (int id, int other) => Task.CompletedTask, (int id) => _samplePointTypeRepository.UnlinkFromSelectionAsync(selection.Id, id, userPrincipalities)).ConfigureAwait(continueOnCapturedContext: false);
-            List<int> variableIds2 = (from x in selection.Variables
-                                      orderby x.Ordering, x.Id
-                                      select x.Id).ToList();
-            await _variableRepository.SaveForSelectionAsync(selection.Id, variableIds2, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
+            List<int> variableIds = (from x in selection.Variables
+                                     orderby x.Ordering, x.Id
+                                     select x.Id).ToList();
+            await _variableRepository.SaveForSelectionAsync(selection.Id, variableIds, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             await _variableSuiteRepository.SaveForSelectionAsync(selection.Id, selection.VariableSuiteIds, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
-            List<int> dataSourceIds2 = (from x in selection.DataSources
-                                        orderby x.Ordering, x.Id
-                                        select x.Id).ToList();
-            await _dataSourceRepository.SaveForSelectionAsync(selection.Id, dataSourceIds2, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
+            List<int> dataSourceIds = (from x in selection.DataSources
+                                       orderby x.Ordering, x.Id
+                                       select x.Id).ToList();
+            await _dataSourceRepository.SaveForSelectionAsync(selection.Id, dataSourceIds, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             await _dataSourceFamilyRepository.SaveForSelectionAsync(selection.Id, selection.DataSourceFamilyIds, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
-            List<int> sampleTypeIds2 = (from x in selection.SampleTypes
-                                        orderby x.Ordering, x.Id
-                                        select x.Id).ToList();
-            await _sampleTypeRepository.SaveForSelectionAsync(selection.Id, sampleTypeIds2, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
+            List<int> sampleTypeIds = (from x in selection.SampleTypes
+                                       orderby x.Ordering, x.Id
+                                       select x.Id).ToList();
+            await _sampleTypeRepository.SaveForSelectionAsync(selection.Id, sampleTypeIds, true, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             await _dataQualifierRepository.SaveForSelectionAsync(selection.Id, selection.DataQualifierIds, userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
             await _selectionReportManager.UpdateReportsAsync(selection.Id, selection.Reports).ConfigureAwait(continueOnCapturedContext: false);
             await UpdateFoldersAsync(selection.Id, selection.Folders.Select((KeyValuePair<int, string> x) => x.Key), userPrincipalities).ConfigureAwait(continueOnCapturedContext: false);
