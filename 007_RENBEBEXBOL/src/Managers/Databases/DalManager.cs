@@ -56,11 +56,11 @@ namespace RENBEBEX.BOL.Managers.Databases
 
             try
             {
-                var td1 = new DbContextOptionsBuilder()
+                var options = new DbContextOptionsBuilder()
                     .UseSqlServer(connectionString).Options;
                 // A null CurrentDatabaseID becomes 0 in the context even when explicit database
                 // details built the connection.
-                return new DataDBContext(td1, settings.CurrentDatabaseID.GetValueOrDefault());
+                return new DataDBContext(options, settings.CurrentDatabaseID.GetValueOrDefault());
             }
             catch (Microsoft.Data.SqlClient.SqlException)
             {
@@ -102,7 +102,7 @@ namespace RENBEBEX.BOL.Managers.Databases
 
             try
             {
-                var td1 = new DbContextOptionsBuilder()
+                var options = new DbContextOptionsBuilder()
                     .UseSqlServer(connectionString, config =>
                     {
                         // 900 seconds allows long queries, against the provider default used by
@@ -110,7 +110,7 @@ namespace RENBEBEX.BOL.Managers.Databases
                         config.CommandTimeout(900); // Timeout in 15 minutes
                     })
                     .Options;
-                return new DataDBContextLongRunning(td1, settings.CurrentDatabaseID.GetValueOrDefault());
+                return new DataDBContextLongRunning(options, settings.CurrentDatabaseID.GetValueOrDefault());
             }
             catch (Microsoft.Data.SqlClient.SqlException)
             {
@@ -130,10 +130,10 @@ namespace RENBEBEX.BOL.Managers.Databases
                 // The value 30 is passed to CreateSqlConnectionString, while queries on this
                 // context get a 360-second command timeout.
                 var connectionString = MPDatabase.CreateSqlConnectionString(dataBaseDetails.Server, dataBaseDetails.Database, dataBaseDetails.Username, dataBaseDetails.Password, 30, dataBaseDetails.IsWinAuth);
-                var td1 = new DbContextOptionsBuilder()
+                var options = new DbContextOptionsBuilder()
                     .UseSqlServer(connectionString, x => x.CommandTimeout(360))
                     .Options;
-                dataDBContext = new DataDBContext(td1, databaseId);
+                dataDBContext = new DataDBContext(options, databaseId);
             }
             return dataDBContext;
         }
@@ -147,13 +147,13 @@ namespace RENBEBEX.BOL.Managers.Databases
                 // Same lookup as MP5DAL(int), but with a 900-second command timeout for
                 // long-running work.
                 var connectionString = MPDatabase.CreateSqlConnectionString(dataBaseDetails.Server, dataBaseDetails.Database, dataBaseDetails.Username, dataBaseDetails.Password, 30, dataBaseDetails.IsWinAuth);
-                var td1 = new DbContextOptionsBuilder()
+                var options = new DbContextOptionsBuilder()
                     .UseSqlServer(connectionString, config =>
                     {
                         config.CommandTimeout(900); // Timeout in 15 minutes
                     })
                     .Options;
-                dataDBContext = new DataDBContextLongRunning(td1, databaseId);
+                dataDBContext = new DataDBContextLongRunning(options, databaseId);
             }
             return dataDBContext;
         }
