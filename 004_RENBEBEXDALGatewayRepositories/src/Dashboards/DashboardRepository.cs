@@ -31,8 +31,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
             {
                 // An id of 0 makes a new dashboard. The name is trimmed, the description starts
                 // empty and the default flag starts off.
-                int id = Context.SaveDashboard(0, name.Trim(), string.Empty, userPrincipalities.GetUserId(), userPrincipalities.GetUpdateParameters(), false);
-                return id;
+                return Context.SaveDashboard(0, name.Trim(), string.Empty, userPrincipalities.GetUserId(), userPrincipalities.GetUpdateParameters(), false);
             });
         }
 
@@ -41,8 +40,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
             return AsyncHelper.Async(() =>
             {
                 // The name and description are trimmed; a null description would throw here.
-                int id = Context.SaveDashboard(dashboard.Id, dashboard.Name.Trim(), dashboard.Description.Trim(), dashboard.OwnerId, userPrincipalities.GetUpdateParameters(), dashboard.Default);
-                return id;
+                return Context.SaveDashboard(dashboard.Id, dashboard.Name.Trim(), dashboard.Description.Trim(), dashboard.OwnerId, userPrincipalities.GetUpdateParameters(), dashboard.Default);
             });
         }
 

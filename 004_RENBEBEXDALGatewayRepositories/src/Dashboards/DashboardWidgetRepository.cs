@@ -34,8 +34,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
             return AsyncHelper.Async(() =>
             {
                 var results = Context.GetWidgets(dashboardId);
-                var widgets = _mapper.Map<System.Collections.Generic.IEnumerable<DashboardWidget>>(results);
-                return widgets;
+                return _mapper.Map<System.Collections.Generic.IEnumerable<DashboardWidget>>(results);
             });
         }
 
@@ -44,8 +43,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
             return AsyncHelper.Async(() =>
             {
                 var result = Context.GetWidget(widgetId);
-                var widget = _mapper.Map<DashboardWidget>(result);
-                return widget;
+                return _mapper.Map<DashboardWidget>(result);
             });
         }
 

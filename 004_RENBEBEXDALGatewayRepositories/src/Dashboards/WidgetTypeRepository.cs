@@ -67,9 +67,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
                 .Include(x => x.AspNetRole)
                 .FirstOrDefault(w => w.lStatus == (int)BOL.Domain.Enums.Objects.Status.Active && w.lWidgetTypeId == id);
 
-            var widget = FromDb(db);
-
-            return widget;
+            return FromDb(db);
         }
 
         /// <summary>
@@ -80,8 +78,7 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Dashboards
             var db = Context.tblWidgetTypes
                 .Include(x => x.AspNetRole)
                 .SingleOrDefault(w => w.lStatus == (int)BOL.Domain.Enums.Objects.Status.Active && w.sWidgetRenderer == id);
-            var widget = FromDb(db);
-            return widget;
+            return FromDb(db);
         }
 
         /// <summary>

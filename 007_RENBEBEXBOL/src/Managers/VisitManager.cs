@@ -39,8 +39,7 @@ namespace RENBEBEX.BOL.Managers
             // an error.
             var user = await _usersRepository.GetOrCreateUserAsync(username).ConfigureAwait(false);
             var culture = Thread.CurrentThread.CurrentUICulture.Name;
-            var visitsList = await _visitRepository.GetCurrentVisitsAsync(culture, user.Id).ConfigureAwait(false);
-            return visitsList;
+            return await _visitRepository.GetCurrentVisitsAsync(culture, user.Id).ConfigureAwait(false);
         }
 
         public async Task<IEnumerable<CheckedOutVisitInfo>> GetCheckedOutVisitInfoAsync(int visitId)

@@ -53,8 +53,7 @@ namespace RENBEBEX.BOL.Domain.Obligations
             {
                 return null;
             }
-            var percent = 100.0 * number.Value / divisor.Value;
-            return percent;
+            return 100.0 * number.Value / divisor.Value;
         }
 
         /// <summary>
@@ -77,8 +76,7 @@ namespace RENBEBEX.BOL.Domain.Obligations
                 return null;
             }
             // Goes negative when breaches exceed data points.
-            var percent = 100.0 * (1.0 - ((double)number.Value / (double)divisor.Value));
-            return percent;
+            return 100.0 * (1.0 - ((double)number.Value / (double)divisor.Value));
         }
     }
 }
