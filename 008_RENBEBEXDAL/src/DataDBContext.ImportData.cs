@@ -198,9 +198,8 @@ using RENBEBEX.DAL.Enums;
 
             public IEnumerable<AuditHistoryResult> GetAuditHistoryImportData(long importDataId, string cultureCode)
             {
-                var result = AuditHistory.FromSqlRaw("dbo.usp_ImportData_ListHistoryAudit @p0, @p1", importDataId, cultureCode)
+                return AuditHistory.FromSqlRaw("dbo.usp_ImportData_ListHistoryAudit @p0, @p1", importDataId, cultureCode)
                     .ToList();
-                return result;
             }
 
             #endregion
@@ -219,10 +218,8 @@ using RENBEBEX.DAL.Enums;
                 var p_unitID = CreateSqlParameter("plUnitID", unitId, SqlDbType.Int);
                 var p_ignoreGlobalMatch = CreateSqlParameter("pbIgnoreGlobalMatch", ignoreGlobalMatch, SqlDbType.Bit);
 
-                var result = ValidateVariable.FromSqlRaw("dbo.usp_Resolve_Variable @psName, @plAutoImportID, @plUnitID, @pbIgnoreGlobalMatch"
+                return ValidateVariable.FromSqlRaw("dbo.usp_Resolve_Variable @psName, @plAutoImportID, @plUnitID, @pbIgnoreGlobalMatch"
                     , p_name, p_autoImportID, p_unitID, p_ignoreGlobalMatch).ToList();
-
-                return result;
             }
 
             /// <summary>
@@ -236,10 +233,8 @@ using RENBEBEX.DAL.Enums;
                 var p_autoImportID = CreateSqlParameter("plAutoImportID", autoImportId, SqlDbType.Int);
                 var p_ignoreGlobalMatch = CreateSqlParameter("pbIgnoreGlobalMatch", ignoreGlobalMatch, SqlDbType.Bit);
 
-                var result = ValidateSite.FromSqlRaw("dbo.usp_Resolve_Site @psName, @plAutoImportID, @pbIgnoreGlobalMatch"
+                return ValidateSite.FromSqlRaw("dbo.usp_Resolve_Site @psName, @plAutoImportID, @pbIgnoreGlobalMatch"
                     , p_name, p_autoImportID, p_ignoreGlobalMatch).ToList();
-
-                return result;
             }
 
             /// <summary>
@@ -253,9 +248,8 @@ using RENBEBEX.DAL.Enums;
                 var p_siteID = CreateSqlParameter("plSiteID", siteId, SqlDbType.Int);
                 var p_ignoreGlobalMatch = CreateSqlParameter("pbIgnoreGlobalMatch", ignoreGlobalMatch, SqlDbType.Bit);
 
-                var result = ValidateSamplePoint.FromSqlRaw("dbo.usp_Resolve_SamplePoint @psName, @plAutoImportID, @plSiteID, @pbIgnoreGlobalMatch"
+                return ValidateSamplePoint.FromSqlRaw("dbo.usp_Resolve_SamplePoint @psName, @plAutoImportID, @plSiteID, @pbIgnoreGlobalMatch"
                         , p_name, p_autoImportID, p_siteID, p_ignoreGlobalMatch).ToList();
-                return result;
             }
 
             public IEnumerable<ValidateSampleTypeResolutionResult> ValidateSampleTypeResolution(string name, int? autoImportId,
@@ -265,10 +259,8 @@ using RENBEBEX.DAL.Enums;
                 var p_autoImportID = CreateSqlParameter("plAutoImportID", autoImportId, SqlDbType.Int);
                 var p_ignoreGlobalMatch = CreateSqlParameter("pbIgnoreGlobalMatch", ignoreGlobalMatch, SqlDbType.Bit);
 
-                var result = ValidateSampleType.FromSqlRaw("dbo.usp_Resolve_SampleType @psName, @plAutoImportID, @pbIgnoreGlobalMatch"
+                return ValidateSampleType.FromSqlRaw("dbo.usp_Resolve_SampleType @psName, @plAutoImportID, @pbIgnoreGlobalMatch"
                     , p_name, p_autoImportID, p_ignoreGlobalMatch).ToList();
-
-                return result;
             }
 
             public IEnumerable<ValidateDataSourceResolutionResult> ValidateDataSourceResolution(string name, int? autoImportId
@@ -278,10 +270,8 @@ using RENBEBEX.DAL.Enums;
                 var p_autoImportID = CreateSqlParameter("plAutoImportID", autoImportId, SqlDbType.Int);
                 var p_ignoreGlobalMatch = CreateSqlParameter("pbIgnoreGlobalMatch", ignoreGlobalMatch, SqlDbType.Bit);
 
-                var result = ValidateDataSource.FromSqlRaw("dbo.usp_Resolve_Source @psName, @plAutoImportID, @pbIgnoreGlobalMatch"
+                return ValidateDataSource.FromSqlRaw("dbo.usp_Resolve_Source @psName, @plAutoImportID, @pbIgnoreGlobalMatch"
                     , p_name, p_autoImportID, p_ignoreGlobalMatch).ToList();
-
-                return result;
             }
 
             #endregion

@@ -198,10 +198,9 @@ public partial class DataDBContext : DbContext
         // A null condition identifier is passed on to the procedure, which decides whether that
         // lists links for every condition.
         SqlParameter conditionIdParameter = CreateSqlParameter("plConditionId", plConditionId, SqlDbType.Int);
-        IEnumerable<sproc_Obligation_Condition_ListLinks_Result> result = this.ObligationConditionLinks.FromSqlRaw(
+        return this.ObligationConditionLinks.FromSqlRaw(
                 "dbo.sproc_Obligation_Condition_ListLinks @plConditionId", conditionIdParameter)
             .ToList();
-        return result;
     }
 
     public IEnumerable<sproc_Obligation_IssueAuthority_List_Result> sproc_Obligation_IssueAuthority_List(
@@ -210,10 +209,9 @@ public partial class DataDBContext : DbContext
         SqlParameter showDeletedParameter = CreateSqlParameter("bShowDeleted", bShowDeleted, SqlDbType.Bit);
         // This command text has no dbo schema prefix, unlike the others, so it resolves against
         // the connection's default schema.
-        IEnumerable<sproc_Obligation_IssueAuthority_List_Result> result = this.ObligationIssueAuthority.FromSqlRaw(
+        return this.ObligationIssueAuthority.FromSqlRaw(
                 "sproc_Obligation_IssueAuthority_List @bShowDeleted", showDeletedParameter)
             .ToList();
-        return result;
     }
 
     /// <summary>
@@ -239,12 +237,10 @@ public partial class DataDBContext : DbContext
         // values fail at execution.
         SqlParameter startParameter = CreateSqlParameter("pdtStart", pdtStart, SqlDbType.DateTime);
         SqlParameter endParameter = CreateSqlParameter("pdtEnd", pdtEnd, SqlDbType.DateTime);
-        IEnumerable<usp_Report_ObligationConditionBreakdown_Result> result =
+        return
             this.ReportObligationConditionBreakdown.FromSqlRaw("dbo.usp_Report_ObligationConditionBreakdown @plObligationID, @pdtStart, @pdtEnd",
                     obligationIdParameter, startParameter, endParameter)
                 .ToList();
-
-        return result;
     }
 
     /// <summary>

@@ -19,12 +19,10 @@ public partial class DataDBContext
     {
         // The stored procedure's result is read in full here, so the caller gets a materialised
         // list and the query runs once.
-        var result = tblUdfs.FromSqlRaw(
+        return tblUdfs.FromSqlRaw(
                 "dbo.usp_UserDefinedField_ListForGroup @p0",
                 groupId)
             .ToList();
-
-        return result;
     }
 
     /// <summary>
@@ -34,13 +32,11 @@ public partial class DataDBContext
     {
         // ToList runs the procedure before FirstOrDefault is applied, because EF Core cannot
         // compose LINQ over a stored procedure call. The result is null when no row matches.
-        var result = tblUdfs.FromSqlRaw(
+        return tblUdfs.FromSqlRaw(
                 "dbo.usp_UserDefinedField_Load @p0",
                 id)
             .ToList()
             .FirstOrDefault();
-
-        return result;
     }
 
     /// <summary>
@@ -48,12 +44,10 @@ public partial class DataDBContext
     /// </summary>
     public IEnumerable<tblUdf> GetUdfsForObjectType(int objectTypeId)
     {
-        var result = tblUdfs.FromSqlRaw(
+        return tblUdfs.FromSqlRaw(
                 "dbo.usp_UserDefinedField_ListForObjectType @p0",
                 objectTypeId)
             .ToList();
-
-        return result;
     }
 
     /// <summary>
@@ -62,14 +56,12 @@ public partial class DataDBContext
     public tblUdf GetUdfByName(int objectType, string name)
     {
         // Null is returned when no udf of this object type has the given name.
-        var result = tblUdfs.FromSqlRaw(
+        return tblUdfs.FromSqlRaw(
                 "dbo.usp_UserDefinedField_LoadByName @p0, @p1",
                 objectType,
                 name)
             .ToList()
             .FirstOrDefault();
-
-        return result;
     }
 
     /// <summary>
@@ -138,12 +130,10 @@ public partial class DataDBContext
     /// </summary>
     public IEnumerable<tblUdfGroup> GetUdfGroupsForObjectType(int objectTypeId)
     {
-        var result = tblUdfGroups.FromSqlRaw(
+        return tblUdfGroups.FromSqlRaw(
                 "dbo.usp_UserDefinedFieldGroup_ListForObjectType @p0",
                 objectTypeId)
             .ToList();
-
-        return result;
     }
 
     /// <summary>
@@ -151,13 +141,11 @@ public partial class DataDBContext
     /// </summary>
     public tblUdfGroup GetUdfGroup(int id)
     {
-        var result = tblUdfGroups.FromSqlRaw(
+        return tblUdfGroups.FromSqlRaw(
                 "dbo.usp_UserDefinedFieldGroup_Load @p0",
                 id)
             .ToList()
             .FirstOrDefault();
-
-        return result;
     }
 
     /// <summary>
@@ -165,12 +153,10 @@ public partial class DataDBContext
     /// </summary>
     public IEnumerable<tblUdfGroup> GetUdfGroupsForUdf(int udfId)
     {
-        var result = tblUdfGroups.FromSqlRaw(
+        return tblUdfGroups.FromSqlRaw(
                 "dbo.usp_UserDefinedFieldGroup_ListForUserDefinedField @p0",
                 udfId)
             .ToList();
-
-        return result;
     }
 
     /// <summary>
@@ -178,12 +164,10 @@ public partial class DataDBContext
     /// </summary>
     public IEnumerable<tblUdfChoice> GetChoicesForUdf(int udfId)
     {
-        var result = tblUdfChoices.FromSqlRaw(
+        return tblUdfChoices.FromSqlRaw(
                 "dbo.usp_UserDefinedFieldChoice_ListForUserDefinedField @p0",
                 udfId)
             .ToList();
-
-        return result;
     }
 
     /// <summary>
@@ -212,14 +196,12 @@ public partial class DataDBContext
     /// </summary>
     public tblUdfGroup GetUdfGroupByName(int objectType, string name)
     {
-        var result = tblUdfGroups.FromSqlRaw(
+        return tblUdfGroups.FromSqlRaw(
                 "dbo.usp_UserDefinedFieldGroup_LoadByName @p0, @p1",
                 objectType,
                 name)
             .ToList()
             .FirstOrDefault();
-
-        return result;
     }
 
     /// <summary>
@@ -272,12 +254,10 @@ public partial class DataDBContext
     /// </summary>
     public IEnumerable<tblUdf> GetUngroupedUdfs(int objectType)
     {
-        var result = tblUdfs.FromSqlRaw(
+        return tblUdfs.FromSqlRaw(
             "dbo.usp_UserDefinedField_ListUngrouped @p0",
             objectType)
             .ToList();
-
-        return result;
     }
 
     /// <summary>

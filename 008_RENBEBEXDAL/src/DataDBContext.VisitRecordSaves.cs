@@ -233,11 +233,9 @@ namespace RENBEBEX.DAL
             // ToList runs the procedure here, so the rows are fully read before the method
             // returns. EF Core cannot add further query operators to a stored procedure call, so
             // the result must not be composed over before materialising.
-            var res = VisitRecordVariablesValidationResult.FromSqlRaw(
+            return VisitRecordVariablesValidationResult.FromSqlRaw(
                 "dbo.usp_VisitRecord_Variables_Validation @plVisitRecordID, @sCulture, @dtDate",
                 visitId, culture, date).ToList();
-
-            return res;
         }
 
         public void PopulateDataVisitRecordByBatch(int visitRecordId, int batchId)

@@ -214,8 +214,7 @@ namespace RENBEBEX.DAL
 
             // The output value is read only after ExecuteSqlRaw returns. If the procedure leaves
             // it as DBNull, this cast throws instead of returning 0.
-            var result = (int)plActionPlanId.Value;
-            return result;
+            return (int)plActionPlanId.Value;
         }
 
         /// <summary>
@@ -242,8 +241,7 @@ namespace RENBEBEX.DAL
 
             // The return value is true when the procedure reports that other auto-add plans match
             // this data row.
-            var result = (bool)pbAutoAddMatchingData.Value;
-            return result;
+            return (bool)pbAutoAddMatchingData.Value;
         }
 
         public IEnumerable<ActionPlanTaskForUserResult> GetActionPlanTasksForUser(int userId)

@@ -104,9 +104,7 @@ namespace RENBEBEX.DAL
             sqlConnectionStringBuilder.Encrypt = SqlConnectionEncryptOption.Optional;      // Equivalent to Encrypt = False
 
             // Format the connection string
-            var connectionString = sqlConnectionStringBuilder.ToString();
-
-            return connectionString;
+            return sqlConnectionStringBuilder.ToString();
 
         }
 
