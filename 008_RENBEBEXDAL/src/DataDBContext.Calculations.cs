@@ -210,7 +210,7 @@ public partial class DataDBContext : Microsoft.EntityFrameworkCore.DbContext
         // Cycle, cycle from and cycle to are TinyInt, so each must be in 0 to 255. A value such as
         // 300 fails when the parameter is converted, before the procedure runs.
         SqlParameter cyc = CreateSqlParameter(@"@pyCycle", cycle, System.Data.SqlDbType.TinyInt);
-        SqlParameter cycfrom = CreateSqlParameter(@"@pyCycleFrom", cycleFrom, System.Data.SqlDbType.TinyInt);
+        SqlParameter cycFrom = CreateSqlParameter(@"@pyCycleFrom", cycleFrom, System.Data.SqlDbType.TinyInt);
         SqlParameter cycTo = CreateSqlParameter(@"@pyCycleTo", cycleTo, System.Data.SqlDbType.TinyInt);
         SqlParameter sourceID = CreateSqlParameter(@"@plSourceID", sourceId, System.Data.SqlDbType.Int);
         // The user id is always sent as 0, so only updateUserId identifies who made the change.
@@ -257,7 +257,7 @@ public partial class DataDBContext : Microsoft.EntityFrameworkCore.DbContext
         // below and the procedure together.
         Database.ExecuteSqlRaw(
             @"dbo.usp_Calc_Save @plCalcID OUT, @psCalcName, @psDisplayText, @psEncodedText, @plVariableResultID, @pbActive, @pdtDateFrom, @pdtDateTo, @pyCycle, @pyCycleFrom, @pyCycleTo, @plSourceID, @plUserID, @plUpdateUserID, @plResultLocationID, @psDescription, @pyCalcType, @pbDeleted, @plDecimalPlaces, @pbAddPrefix, @pdDetectionLimit, @pbCustomAllSamplePoints, @pbCustomAllVariables, @plCustomCalculationTypeID, @plTargetSampleTypeID, @plKeyVariable, @pbCustomAllSampleTypes, @pbCustomAllSources, @pbCopyAnalysisDate, @pbCopyChanged, @pbCopyComment, @pbCopyCoordinates, @pbCopyDataQualifier, @pbCopyDetectionLimit, @pbCopyLabRef, @pbCopySampleRef, @pbCopyTestMethod, @pbCopyUncertainty, @pbCopyUserDefinedFields, @pbCopyUpdateUser, @pyNonNumericBehaviour, @psNonNumericReplacement",
-            calcId, calcName, calcDisplayText, calcEncodedText, variableId, active, from, to, cyc, cycfrom, cycTo, sourceID, userId, updateUserID, resultLocationID, calcDescription, calcCalcType, deleted, decPlaces, prefix, detLimit, allSPoints, allVars, customCalcType, trgSampleTypId, keyVar,
+            calcId, calcName, calcDisplayText, calcEncodedText, variableId, active, from, to, cyc, cycFrom, cycTo, sourceID, userId, updateUserID, resultLocationID, calcDescription, calcCalcType, deleted, decPlaces, prefix, detLimit, allSPoints, allVars, customCalcType, trgSampleTypId, keyVar,
             allSampleTypes, allSources, copyAnalDt, copyChgd, copyCmnt, copyCoordinates1, copyDQ, copyDL, copyLRef, copySRef, copyTM, copyUnc, copyUDFs, copyUpdUser, nonNumeric, nonNumRepl);
 
         // This is read only after ExecuteSqlRaw returns, because output values are filled in when

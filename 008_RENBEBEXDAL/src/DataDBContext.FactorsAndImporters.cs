@@ -272,7 +272,7 @@ namespace RENBEBEX.DAL
             var paramEmbedSamplePoint = CreateSqlParameter("@pbEmbedSamplePoint", embedSamplePoint, SqlDbType.Bit);
             var paramEmbedSampleReference = CreateSqlParameter("@pbEmbedSampleReference", embedSampleReference, SqlDbType.Bit);
             var paramEmbedLabReference = CreateSqlParameter("@pbEmbedLabReference", embedLabReference, SqlDbType.Bit);
-            var paramdropDown = CreateSqlParameter("@pbDropDown", dropDown, SqlDbType.Bit);
+            var paramDropDown = CreateSqlParameter("@pbDropDown", dropDown, SqlDbType.Bit);
             var paramClearDuplicates = CreateSqlParameter("@pbClearDuplicates", clearDuplicates, SqlDbType.Bit);
             var paramImporterCulture = CreateSqlParameter("@psImporterCulture", importerCulture, SqlDbType.NVarChar);
             var paramEmbeddedFileLinkingSplitCharacters = CreateSqlParameter("@psEmbeddedFileLinkingSplitCharacters", embeddedFileLinkingSplitCharacters, SqlDbType.NVarChar);
@@ -304,7 +304,7 @@ namespace RENBEBEX.DAL
                                    paramCommit, paramAllFail, paramClearAll, paramForceResolveColumn, paramRecordComment, paramConnectionString, paramDataSourceProgId, paramDataFormatProgId,
                                    paramDataSourceSettings, paramDataFormatSettings, paramImportWizard, paramHorizontal, paramTypeOfData, paramFieldsAssigned, paramLinesToRemove,
                                    paramHeaderRows, paramPreProcessScript, paramSampleTypeId, paramDoNotOverwrite, paramDateFormat, paramAutoApproved, paramEmbedFilter,
-                                   paramEmbedBatch, paramEmbedSamplePoint, paramEmbedSampleReference, paramEmbedLabReference, paramdropDown, paramClearDuplicates, paramImporterCulture,
+                                   paramEmbedBatch, paramEmbedSamplePoint, paramEmbedSampleReference, paramEmbedLabReference, paramDropDown, paramClearDuplicates, paramImporterCulture,
                                    paramEmbeddedFileLinkingSplitCharacters, paramEmbeddedFileLinkingSplitOnSpace, paramEmbeddedFileLinkingMinimumCharacters,
                                    paramEnableSampleReconciliation, paramCloneID, paramCommitPartialDuplicate
                                     );

@@ -126,10 +126,10 @@ namespace RENBEBEX.DAL
 
         public IEnumerable<sp_CheckForName_Result> sp_CheckForName(string psName)
         {
-            var parameterpsName = CreateSqlParameter("psName", psName, SqlDbType.NVarChar);
+            var psNameParameter = CreateSqlParameter("psName", psName, SqlDbType.NVarChar);
             // ToList runs the procedure straight away. EF Core cannot compose further LINQ over an
             // EXEC statement, so the results must be materialised before any filtering.
-            return CheckForName.FromSqlRaw<sp_CheckForName_Result>("dbo.sp_CheckForName @psName", parameterpsName).ToList();
+            return CheckForName.FromSqlRaw<sp_CheckForName_Result>("dbo.sp_CheckForName @psName", psNameParameter).ToList();
         }
 
         /// <summary>

@@ -196,7 +196,7 @@ namespace RENBEBEX.DAL
         /// Saves a scheduled task through named parameters and returns the id the procedure writes
         /// back; each name in the command text must match one created below.
         /// </summary>
-        public int ScheduledTaskSave(int scheduledTaskId, string taskName, UpdateUserId updateUserId, string comment, bool start, bool stop, DateTime? startDate, DateTime? stopDate, int? frequency, int? frequencyUnit, int? destinationType, string baseLocation, int? overwriteMode, int contentType, int? reportFormat, string report, string contentKey, int? selectionId, string emailSubject, string emailBody, DateTime? lastRunDate, bool? skipifNoData, bool? skipIfNoThresholds, DateTime? latestDate, bool? skipIfNoNewData, double? labExportRange, int? labExportRangeUnit, int? monitoringScheduleId, bool? taskTracking, double? taskDelay, int? taskDelayUnits, int? assignedContactId, string exportFileName, int? escalationContactId, string taskEscalationSubject, string taskEscalationMessage, bool bNonRecurring, int? linkedScheduledTaskId, double linkedTaskOffset, int linkedTaskOffsetUnitId, byte linkedTaskOffsetType)
+        public int ScheduledTaskSave(int scheduledTaskId, string taskName, UpdateUserId updateUserId, string comment, bool start, bool stop, DateTime? startDate, DateTime? stopDate, int? frequency, int? frequencyUnit, int? destinationType, string baseLocation, int? overwriteMode, int contentType, int? reportFormat, string report, string contentKey, int? selectionId, string emailSubject, string emailBody, DateTime? lastRunDate, bool? skipIfNoData, bool? skipIfNoThresholds, DateTime? latestDate, bool? skipIfNoNewData, double? labExportRange, int? labExportRangeUnit, int? monitoringScheduleId, bool? taskTracking, double? taskDelay, int? taskDelayUnits, int? assignedContactId, string exportFileName, int? escalationContactId, string taskEscalationSubject, string taskEscalationMessage, bool bNonRecurring, int? linkedScheduledTaskId, double linkedTaskOffset, int linkedTaskOffsetUnitId, byte linkedTaskOffsetType)
         {
             var scheduledTaskIdParam = CreateSqlParameter("@plScheduledTaskID", scheduledTaskId, System.Data.SqlDbType.Int);
             // InputOutput is required for the OUT marker in the command to return the saved id.
@@ -232,7 +232,7 @@ namespace RENBEBEX.DAL
                 CreateSqlParameter("@psEmailSubject", emailSubject, System.Data.SqlDbType.VarChar),
                 CreateSqlParameter("@psEmailBody", emailBody, System.Data.SqlDbType.VarChar),
                 CreateSqlParameter("@pdtLastRun", lastRunDate, System.Data.SqlDbType.DateTime),
-                CreateSqlParameter("@pbSkipIfNoData", skipifNoData, System.Data.SqlDbType.Bit),
+                CreateSqlParameter("@pbSkipIfNoData", skipIfNoData, System.Data.SqlDbType.Bit),
                 CreateSqlParameter("@pbSkipIfNoThresholds", skipIfNoThresholds, System.Data.SqlDbType.Bit),
                 CreateSqlParameter("@pdtLatestData", latestDate, System.Data.SqlDbType.DateTime),
                 CreateSqlParameter("@pbSkipIfNoNewData", skipIfNoNewData, System.Data.SqlDbType.Bit),

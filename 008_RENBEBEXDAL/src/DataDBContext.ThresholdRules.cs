@@ -317,12 +317,12 @@ public partial class DataDBContext : DbContext
     /// Start and end dates are passed as given, with no time zone conversion. The culture code is
     /// passed on to the procedure together with them.
     /// </summary>
-    public IEnumerable<sproc_WEB_ThresholdLimitsForGraphing_Result> GetThresholdLimitsForGraphing(int samplePointId, int varaibleId,
+    public IEnumerable<sproc_WEB_ThresholdLimitsForGraphing_Result> GetThresholdLimitsForGraphing(int samplePointId, int variableId,
           DateTime startDate, DateTime endDate, int selectionId, string cultureCode)
     {
         return ThresholdLimitsForGraphing.FromSqlRaw(
             "dbo.sproc_WEB_ThresholdLimitsForGraphing @p0, @p1, @p2, @p3, @p4, @p5", 
-            samplePointId, varaibleId, startDate, endDate, selectionId, cultureCode).ToList();
+            samplePointId, variableId, startDate, endDate, selectionId, cultureCode).ToList();
     }
 
     public IEnumerable<CheckThresholdLevelTypeNameResult> CheckThresholdLevelTypeName(int thresholdLevelTypeId, string name)

@@ -245,7 +245,7 @@ namespace RENBEBEX.DAL
             // the parameter is sent.
             var numericMatchingOptionParam = CreateSqlParameter("@pyNumericMatchingOption", numericMatchingOption, System.Data.SqlDbType.TinyInt);
             var objectTypeIdParam = CreateSqlParameter("@plObjectTypeID", objectTypeId, System.Data.SqlDbType.Int);
-            var allSampleTypecParam = CreateSqlParameter("@pbAllSampleTypes", allSampleTypes, System.Data.SqlDbType.Bit);
+            var allSampleTypesParam = CreateSqlParameter("@pbAllSampleTypes", allSampleTypes, System.Data.SqlDbType.Bit);
             var allDataSourcesParam = CreateSqlParameter("@pbAllSources", allDataSources, System.Data.SqlDbType.Bit);
             var copyAnalysisDateParam = CreateSqlParameter("@pbCopyAnalysisDate", copyAnalysisDate, System.Data.SqlDbType.Bit);
             var copyChangedParam = CreateSqlParameter("@pbCopyChanged", copyChanged, System.Data.SqlDbType.Bit);
@@ -273,7 +273,7 @@ namespace RENBEBEX.DAL
                                    targetSampleTypeIdParam,
                                    numericMatchingOptionParam,
                                    objectTypeIdParam,
-                                   allSampleTypecParam,
+                                   allSampleTypesParam,
                                    allDataSourcesParam,
                                    copyAnalysisDateParam,
                                    copyChangedParam,

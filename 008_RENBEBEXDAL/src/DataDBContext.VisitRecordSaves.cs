@@ -38,11 +38,11 @@ namespace RENBEBEX.DAL
             SqlParameter sampleDelayUnitInt = CreateSqlParameter("plSampleDelayUnits", sampleDelayUnit, SqlDbType.Int);
             SqlParameter analysisDelayDouble = CreateSqlParameter("pdAnalysisDelay", analysisDelay, SqlDbType.Float);
             SqlParameter analysisDelayUnitInt = CreateSqlParameter("plAnalysisDelayUnits", analysisDelayUnit, SqlDbType.Int);
-            SqlParameter sampleReferencebool = CreateSqlParameter("pbSampleReference", sampleReferenceRequired, SqlDbType.Bit);
+            SqlParameter sampleReferenceBool = CreateSqlParameter("pbSampleReference", sampleReferenceRequired, SqlDbType.Bit);
             SqlParameter statusInt = CreateSqlParameter("plStatus", status, SqlDbType.Int);
             SqlParameter percentageCompleteDouble = CreateSqlParameter("pdPercentageComplete", percentageComplete, SqlDbType.Float);
             SqlParameter plSendReminder = CreateSqlParameter("plSendReminder", sendReminder, SqlDbType.Int);
-            SqlParameter reminderDelayInt = CreateSqlParameter("pdReminderDelay", reminderDelay, SqlDbType.Float);
+            SqlParameter reminderDelayDouble = CreateSqlParameter("pdReminderDelay", reminderDelay, SqlDbType.Float);
             SqlParameter reminderDelayUnitInt = CreateSqlParameter("plReminderDelayUnits", reminderDelayUnit, SqlDbType.Int);
             SqlParameter sendStatusReportInt = CreateSqlParameter("plSendStatusReport", sendStatusReport, SqlDbType.Int);
             SqlParameter statusReportDelayDouble = CreateSqlParameter("pdStatusReportDelay", statusReportDelay, SqlDbType.Float);
@@ -79,7 +79,7 @@ namespace RENBEBEX.DAL
             // UpdateUserId is an enum, and its underlying integer is what the procedure receives.
             SqlParameter pUpdateUserId = CreateSqlParameter("plUpdateUserID", (int)updateUserId, SqlDbType.Int);
             SqlParameter pSendSamplingComplete = CreateSqlParameter("plSendSamplingComplete", sendSamplingComplete, SqlDbType.Int);
-            SqlParameter pPercentageCompleteIncudingUnapproved = CreateSqlParameter("pdPercentageCompleteIncludingUnapproved", percentageCompleteIncludeUnapproved, SqlDbType.Float);
+            SqlParameter pPercentageCompleteIncludingUnapproved = CreateSqlParameter("pdPercentageCompleteIncludingUnapproved", percentageCompleteIncludeUnapproved, SqlDbType.Float);
 
 
             // The procedure is called without "@name =" labels, so the placeholders in this string
@@ -105,11 +105,11 @@ namespace RENBEBEX.DAL
                 sampleDelayUnitInt,
                 analysisDelayDouble,
                 analysisDelayUnitInt,
-                sampleReferencebool,
+                sampleReferenceBool,
                 statusInt,
                 percentageCompleteDouble,
                 plSendReminder,
-                reminderDelayInt,
+                reminderDelayDouble,
                 reminderDelayUnitInt,
                 sendStatusReportInt,
                 statusReportDelayDouble,
@@ -141,7 +141,7 @@ namespace RENBEBEX.DAL
                 pImportDelayUnit,
                 pUpdateUserId,
                 pSendSamplingComplete,
-                pPercentageCompleteIncudingUnapproved
+                pPercentageCompleteIncludingUnapproved
             );
 
             // The value is read only after ExecuteSqlRaw has run. If the procedure leaves the

@@ -19,12 +19,12 @@ namespace RENBEBEX.DAL
         /// </summary>
         /// <param name="serverName"></param>
         /// <param name="strUserID"></param>
-        /// <param name="strPAssword"></param>
+        /// <param name="strPassword"></param>
         /// <returns></returns>        
-        public static string CreateConnectionStringEF(string serverName, string databaseName, string strUserID = "", string strPAssword = "", bool IsWinAuth = false)
+        public static string CreateConnectionStringEF(string serverName, string databaseName, string strUserID = "", string strPassword = "", bool IsWinAuth = false)
         {
             // Uses a fixed 30-second connect timeout.
-            return CreateSqlConnectionString(serverName, databaseName, strUserID, strPAssword, 30, IsWinAuth); 
+            return CreateSqlConnectionString(serverName, databaseName, strUserID, strPassword, 30, IsWinAuth); 
         }
 
         /// <summary>
