@@ -12,6 +12,7 @@ using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Domain.DataSources;
 using RENBEBEX.BOL.ClientData;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.DataSources;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 
 namespace RENBEBEX.DAL.Repositories.DataSources;
 
@@ -83,7 +84,7 @@ public class DataSourceRepository : BaseRepository, IDataSourceRepository
         {
             // Status 2 is what ArchiveAsync passes to RemoveDataSource. This lists the sources
             // that were archived that way.
-            IEnumerable<DataSourcesListResult> results = Context.DataSourcesListForStatus(2);
+            IEnumerable<DataSourcesListResult> results = Context.DataSourcesListForStatus((int)StatusState.Archived);
             return _mapper.Map<IEnumerable<KeyValuePair<int, string>>>(results);
         });
     }
@@ -94,7 +95,7 @@ public class DataSourceRepository : BaseRepository, IDataSourceRepository
         {
             // Status 1 is what DeleteAsync passes to RemoveDataSource. This lists the sources that
             // were deleted that way.
-            IEnumerable<DataSourcesListResult> results = Context.DataSourcesListForStatus(1);
+            IEnumerable<DataSourcesListResult> results = Context.DataSourcesListForStatus((int)StatusState.Deleted);
             return _mapper.Map<IEnumerable<KeyValuePair<int, string>>>(results);
         });
     }
@@ -213,7 +214,7 @@ public class DataSourceRepository : BaseRepository, IDataSourceRepository
         {
             // Status 2 archives the source. The row is not removed, and GetArchivedAsync lists it
             // afterwards.
-            Context.RemoveDataSource(dataSourceId, userPrincipalities.GetUpdateDesktopUserId(), 2);
+            Context.RemoveDataSource(dataSourceId, userPrincipalities.GetUpdateDesktopUserId(), (int)StatusState.Archived);
             // The source is taken off favourites as well, so they no longer offer it. The two
             // calls are not wrapped in one transaction.
             Context.RemoveFromFavourites("SOURC", dataSourceId);
@@ -226,7 +227,7 @@ public class DataSourceRepository : BaseRepository, IDataSourceRepository
         {
             // Status 1 deletes the source. It stays listable through GetDeletedAsync and can be
             // brought back with RestoreAsync.
-            Context.RemoveDataSource(dataSourceId, userPrincipalities.GetUpdateDesktopUserId(), 1);
+            Context.RemoveDataSource(dataSourceId, userPrincipalities.GetUpdateDesktopUserId(), (int)StatusState.Deleted);
             Context.RemoveFromFavourites("SOURC", dataSourceId);
         });
     }

@@ -2,6 +2,7 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;
@@ -40,7 +41,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
         {
             return AsyncHelper.Async(() =>
             {
-                var results = Context.GetObligationIssuingAuthoritiesWithStatus(0);
+                var results = Context.GetObligationIssuingAuthoritiesWithStatus((int)StatusState.Active);
                 return _mapper.Map<IEnumerable<ObligationIssuingAuthority>>(results);
             });
         }
@@ -52,7 +53,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
         {
             return AsyncHelper.Async(() =>
             {
-                var results = Context.GetObligationIssuingAuthoritiesWithStatus(1);
+                var results = Context.GetObligationIssuingAuthoritiesWithStatus((int)StatusState.Deleted);
                 return _mapper.Map<IEnumerable<ObligationIssuingAuthority>>(results);
             });
         }
@@ -118,7 +119,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
                 var desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
                 // Delete is a status change to 1, not a row removal, so RestoreAsync can bring the
                 // authority back with status 0.
-                Context.UpdateObligationIssuingAuthorityStatus(authorityId, desktopProHeaderUserId, 1);
+                Context.UpdateObligationIssuingAuthorityStatus(authorityId, desktopProHeaderUserId, (int)StatusState.Deleted);
             });
         }
 
@@ -132,7 +133,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
             return AsyncHelper.Async(() =>
             {
                 var desktopProHeaderUserId = userPrincipalities.GetUpdateDesktopUserId();
-                Context.UpdateObligationIssuingAuthorityStatus(authorityId, desktopProHeaderUserId, 0);
+                Context.UpdateObligationIssuingAuthorityStatus(authorityId, desktopProHeaderUserId, (int)StatusState.Active);
             });
         }
 

@@ -3,6 +3,7 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 
 
 namespace RENBEBEX.DAL.Repositories.Obligations
@@ -25,7 +26,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
             return AsyncHelper.Async(() =>
             {
                 // Status 0 selects active condition types only.
-                var dalItems = Context.GetObligationConditionTypesWithStatus(0);
+                var dalItems = Context.GetObligationConditionTypesWithStatus((int)StatusState.Active);
                 return _mapper.Map<IEnumerable<ObligationConditionType>>(dalItems);
             });
         }
@@ -35,7 +36,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
             return AsyncHelper.Async(() =>
             {
                 // Active condition types (status 0) whose business area is the one asked for.
-                var dalItems = Context.GetObligationConditionTypesWithStatus(0).Where(x => x.lBusinessAreaID == businessAreaId);
+                var dalItems = Context.GetObligationConditionTypesWithStatus((int)StatusState.Active).Where(x => x.lBusinessAreaID == businessAreaId);
                 return _mapper.Map<IEnumerable<ObligationConditionType>>(dalItems);
             });
         }
@@ -45,7 +46,7 @@ namespace RENBEBEX.DAL.Repositories.Obligations
             return AsyncHelper.Async(() =>
             {
                 // Status 1 selects deleted condition types only.
-                var dalItems = Context.GetObligationConditionTypesWithStatus(1);
+                var dalItems = Context.GetObligationConditionTypesWithStatus((int)StatusState.Deleted);
                 return _mapper.Map<IEnumerable<ObligationConditionType>>(dalItems);
             });
         }

@@ -5,6 +5,7 @@ using RENBEBEX.BOL.Domain.Enums.Obligations;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using RENBEBEX.DAL.Entities.Obligations;
 using RENBEBEX.DAL.Results.Objects;
 using RENBEBEX.DAL.Results.Obligations;
@@ -44,7 +45,7 @@ public class ObligationRepository : BaseRepository, IObligationRepository
         return AsyncHelper.Async(() =>
         {
             // Status 0 selects active condition types only.
-            var dalItems = Context.GetObligationConditionTypesWithStatus(0);
+            var dalItems = Context.GetObligationConditionTypesWithStatus((int)StatusState.Active);
             return _mapper.Map<IEnumerable<ObligationConditionType>>(dalItems);
         });
     }

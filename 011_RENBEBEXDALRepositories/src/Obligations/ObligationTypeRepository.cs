@@ -2,6 +2,7 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -22,7 +23,7 @@ public class ObligationTypeRepository : BaseRepository, IObligationTypeRepositor
         return AsyncHelper.Async(() =>
         {
             // Status 0 returns the active types, while GetDeletedAsync asks for status 1.
-            var obligationTypeList = Context.GetObligationTypesWithStatus(0);
+            var obligationTypeList = Context.GetObligationTypesWithStatus((int)StatusState.Active);
             return _mapper.Map<IEnumerable<Entities.Obligations.tblObligation_Type>, IEnumerable<ObligationType>>(obligationTypeList);
         });
     }
@@ -31,7 +32,7 @@ public class ObligationTypeRepository : BaseRepository, IObligationTypeRepositor
     {
         return AsyncHelper.Async(() =>
         {
-            var obligationTypeList = Context.GetObligationTypesWithStatus(1);
+            var obligationTypeList = Context.GetObligationTypesWithStatus((int)StatusState.Deleted);
             return _mapper.Map<IEnumerable<Entities.Obligations.tblObligation_Type>, IEnumerable<ObligationType>>(obligationTypeList);
         });
     }

@@ -7,6 +7,7 @@ using RENBEBEX.BOL.Domain.Objects;
 using RENBEBEX.BOL.Domain.SamplePoints;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.SamplePoints;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using RENBEBEX.DAL.Results.Objects;
 using RENBEBEX.DAL.Results.SamplePoints;
 using RENBEBEX.DAL.Results.Selections;
@@ -57,7 +58,7 @@ namespace RENBEBEX.DAL.Repositories.SamplePoints
             return AsyncHelper.Async(() =>
             {
                 // 2 is the same status code ArchiveAsync writes.
-                var entities = Context.GetSamplePointsByStatus(2);
+                var entities = Context.GetSamplePointsByStatus((byte)StatusState.Archived);
                 var items = _mapper.Map<IEnumerable<TreeNodeItem>>(entities);
                 return items;
             });
@@ -68,7 +69,7 @@ namespace RENBEBEX.DAL.Repositories.SamplePoints
             return AsyncHelper.Async(() =>
             {
                 // 1 is the same status code DeleteAsync writes.
-                var entities = Context.GetSamplePointsByStatus(1);
+                var entities = Context.GetSamplePointsByStatus((byte)StatusState.Deleted);
                 var items = _mapper.Map<IEnumerable<TreeNodeItem>>(entities);
                 return items;
             });
