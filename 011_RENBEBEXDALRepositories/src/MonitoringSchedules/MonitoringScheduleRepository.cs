@@ -229,7 +229,7 @@ namespace RENBEBEX.DAL.Repositories.MonitoringSchedules
                 // query, one round trip per link. A link whose schedule row no longer exists maps
                 // to null, and that null is passed to the mapper rather than dropped.
                 var q = Context.sproc_Obligation_Condition_ListLinks(conditionId)
-                    .Where(x => x.lTypeID == 2).ToList()
+                    .Where(x => x.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.MonitoringSchedule).ToList()
                     .Select(x => Context.MonitoringSchedules.FirstOrDefault(y => y.Id == x.ObjectID)).ToList();
 
                 return _mapper.Map<IEnumerable<BOL.Domain.MonitoringSchedules.MonitoringSchedule>>(q);
@@ -248,7 +248,7 @@ namespace RENBEBEX.DAL.Repositories.MonitoringSchedules
             {
                 // Uses the same lTypeID 2 filter as GetByConditionAsync, so the two methods split
                 // the same set of links between them.
-                var linked = Context.sproc_Obligation_Condition_ListLinks(conditionId).Where(y => y.lTypeID == 2).Select(x => x.ObjectID).ToList();
+                var linked = Context.sproc_Obligation_Condition_ListLinks(conditionId).Where(y => y.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.MonitoringSchedule).Select(x => x.ObjectID).ToList();
                 var inUse = Context.MonitoringSchedules.Where(x => x.StatusId == 0 && x.Deleted == false && x.CompletenessChecker == false).Select(x => x.Id).ToList();
 
                 // Except also removes duplicate IDs, so each remaining schedule appears once.

@@ -141,7 +141,7 @@ namespace RENBEBEX.DAL.Repositories.Thresholds {
            // Only links with type 1 are treated as threshold rules. Each link's rule is looked up
            // one at a time, so this issues one query per link, and a link whose rule row is
            // missing yields a null entry in the list passed to the mapper.
-           var rules = (from l in Context.sproc_Obligation_Condition_ListLinks(obligationConditionId).ToList() where l.lTypeID == 1 select Context.tblThresholdRules.FirstOrDefault(t => t.lThresholdRuleID == l.SubID)).ToList();
+           var rules = (from l in Context.sproc_Obligation_Condition_ListLinks(obligationConditionId).ToList() where l.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.Threshold select Context.tblThresholdRules.FirstOrDefault(t => t.lThresholdRuleID == l.SubID)).ToList();
            // Rules are mapped from the raw table rows here, not from the stored procedure result
            // used by GetAsync.
            return _mapper.Map<IEnumerable<ThresholdRule>>(rules);
