@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Enums.Calculations;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Calculations;
 using System;
 using System.Collections.Generic;
@@ -21,7 +22,7 @@ namespace RENBEBEX.DAL.Repositories.Calculations
                 // Lists only calculations of type 4, as id and name pairs (the context lists all
                 // calculations with their type). The Select is deferred, so the pairs are built
                 // when the caller enumerates them.
-                return Context.GetCalculations(false).Where(x => x.yCalcType == 4).Select(x => new KeyValuePair<int, string>(x.lCalcID, x.sCalcName));
+                return Context.GetCalculations(false).Where(x => x.yCalcType == (byte)CalculationType.Custom).Select(x => new KeyValuePair<int, string>(x.lCalcID, x.sCalcName));
             });
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Filters;
 using Microsoft.EntityFrameworkCore;
@@ -22,7 +23,7 @@ namespace RENBEBEX.DAL.Repositories.Filters
         {
             // Returns the user's own filters plus every public filter; a filter that is both
             // appears once.
-            var tblFilterForObligations = await Context.tblFilters.Where(x => x.lObjectTypeId == 160 && (x.lOwnerId == userId || x.bIsPublic == true)).ToListAsync().ConfigureAwait(false);
+            var tblFilterForObligations = await Context.tblFilters.Where(x => x.lObjectTypeId == (int)ObjectType.Obligation && (x.lOwnerId == userId || x.bIsPublic == true)).ToListAsync().ConfigureAwait(false);
 
             return _mapper.Map<IEnumerable<Filter>>(tblFilterForObligations);
         }
@@ -54,7 +55,7 @@ namespace RENBEBEX.DAL.Repositories.Filters
             var tblFilter = _mapper.Map<RENBEBEX.DAL.Entities.CustomFiltering.tblFilter>(filter);
             // Always overwritten so the filter is listed by GetFiltersForObligationsAsync, which
             // selects on this object type.
-            tblFilter.lObjectTypeId = 160;
+            tblFilter.lObjectTypeId = (int)ObjectType.Obligation;
             Context.tblFilters.Add(tblFilter);
             var tblMappings = _mapper.Map<IEnumerable<tblFilterUdfMapping>>(currentMapping);
             // The filter is saved first so the database assigns lFilterId, which the mapping rows
