@@ -96,8 +96,8 @@ namespace NewCrystalWrapper
                     providerName = "MSOLEDBSQL19;Encrypt=Optional;Use Encryption for Data=Optional";
                 }
 
-                string str2 = GetConnectionString(providerName, database, server, useWinAuth, user, password);
-                OleDbConnection connection = new OleDbConnection(str2);
+                string connectionString = GetConnectionString(providerName, database, server, useWinAuth, user, password);
+                OleDbConnection connection = new OleDbConnection(connectionString);
                 connection.Open();
                 // A trivial query proves the login and provider actually work before the report is
                 // touched; a failure here throws into the catch and triggers the fallback
@@ -214,8 +214,8 @@ namespace NewCrystalWrapper
                             reportParamEnum = document.ParameterFields.GetEnumerator();
                             while (reportParamEnum.MoveNext())
                             {
-                                object[] objArray;
-                                bool[] flagArray;
+                                object[] addArguments;
+                                bool[] copyBack;
                                 object current = RuntimeHelpers.GetObjectValue(reportParamEnum.Current);
                                 // Matches by name ignoring case, and only main-report parameters,
                                 // whose ReportName is empty; a parameter with the same name in a
@@ -225,10 +225,10 @@ namespace NewCrystalWrapper
                                     // The late-bound call passes item by reference; if the call
                                     // writes it back, item is replaced with the converted result
                                     // below.
-                                    NewLateBinding.LateCall(NewLateBinding.LateGet(current, null, "CurrentValues", new object[0], null, null, null), null, "Add", objArray = new object[] { item }, null, null, flagArray = new bool[] { true }, true);
-                                    if (flagArray[0])
+                                    NewLateBinding.LateCall(NewLateBinding.LateGet(current, null, "CurrentValues", new object[0], null, null, null), null, "Add", addArguments = new object[] { item }, null, null, copyBack = new bool[] { true }, true);
+                                    if (copyBack[0])
                                     {
-                                        item = (ParameterDiscreteValue)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(objArray[0]), typeof(ParameterDiscreteValue));
+                                        item = (ParameterDiscreteValue)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(addArguments[0]), typeof(ParameterDiscreteValue));
                                     }
                                 }
                             }

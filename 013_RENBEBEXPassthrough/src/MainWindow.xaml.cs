@@ -117,12 +117,12 @@ public partial class MainWindow : System.Windows.Window, System.IDisposable
             {
                 // The culture is found only when another parameter follows it; a trailing
                 // "&culture=x" with no closing ampersand never matches.
-                var matchUsername = System.Text.RegularExpressions.Regex.Match(commandLineArgs[i + 1], @"&culture=(.*?)&");
-                if (matchUsername.Success)
+                var cultureMatch = System.Text.RegularExpressions.Regex.Match(commandLineArgs[i + 1], @"&culture=(.*?)&");
+                if (cultureMatch.Success)
                 {
                     // For "?a=1&culture=fr-FR&b=2" this stores "fr-FR", stripping the literal
                     // delimiters from the whole match.
-                    result.Add("culture", matchUsername.Captures.First().Value.Replace("&culture=", string.Empty).Replace("&", string.Empty));
+                    result.Add("culture", cultureMatch.Captures.First().Value.Replace("&culture=", string.Empty).Replace("&", string.Empty));
                 }
             }
         }

@@ -50,8 +50,8 @@ namespace RENBEBEX.MP5Email
             {
                 // Any failure aborts the whole run; recipients already processed keep their saved
                 // status.
-                string execptionMessage = string.Join("\r\n", ex.Message, ex.StackTrace);
-                db.LogError(execptionMessage);
+                string exceptionMessage = string.Join("\r\n", ex.Message, ex.StackTrace);
+                db.LogError(exceptionMessage);
                 return -1;
             }
 
