@@ -256,7 +256,6 @@ namespace NewCrystalWrapper
             catch (Exception exception)
             {
                 ProjectData.SetProjectError(exception);
-                Exception exception2 = exception;
                 if (!altProvider)
                 {
                     // Retry using the alternate provider
@@ -266,7 +265,7 @@ namespace NewCrystalWrapper
                 {
                     // The alternate attempt is the last one, so its innermost exception is
                     // rethrown to the COM caller; errors from the first attempt are discarded.
-                    throw exception2.GetBaseException().GetBaseException().GetBaseException();
+                    throw exception.GetBaseException().GetBaseException().GetBaseException();
                 }
                 // Reached only when the retry succeeded, because the other branch always throws.
                 ProjectData.ClearProjectError();

@@ -15,8 +15,7 @@ public static class WebView2Install
     {
         try
         {
-            string installedVersion = Microsoft.Web.WebView2.Core.CoreWebView2Environment.GetAvailableBrowserVersionString();
-            return installedVersion;
+            return Microsoft.Web.WebView2.Core.CoreWebView2Environment.GetAvailableBrowserVersionString();
         }
         catch (System.Exception)
         {
