@@ -18,10 +18,10 @@ using Xunit;
 namespace RENBEBEX.Tests.DataRepositories
 {
     /// <summary>
-    /// The repositories that joined the build this session, run through their real context against a
-    /// scripted server (no SQL Server): what they send and what they make of the rows.
+    /// Repositories run through their real context against a scripted server (no SQL Server): what
+    /// they send and what they make of the rows.
     /// </summary>
-    public class JoinedRepositoryTests
+    public class ScriptedServerRepositoryTests
     {
         private static readonly AutoMapper.IMapper Mapper = DataMappingProfileTests.Configuration.CreateMapper();
 
