@@ -35,36 +35,36 @@ public class VisitRecordAlertRecipientRepository : BaseRepository, IVisitRecordA
             // Each row holds one contact with a flag for each alert type, and each set flag
             // becomes a separate pair. For example, a row with bReminder and bStatusReport set
             // yields two pairs for the same contact.
-            foreach (var recepient in recipients)
+            foreach (var recipient in recipients)
             {
                 // The flags are checked one by one, so a row with no flags set adds nothing.
-                if (recepient.bMissingResults)
+                if (recipient.bMissingResults)
                 {
-                    list.Add(new KeyValuePair<AlertType, int>(AlertType.MissingResults, recepient.lContactId));
+                    list.Add(new KeyValuePair<AlertType, int>(AlertType.MissingResults, recipient.lContactId));
                 }
-                if (recepient.bMissingSamples)
+                if (recipient.bMissingSamples)
                 {
-                    list.Add(new KeyValuePair<AlertType, int>(AlertType.MissingSamples, recepient.lContactId));
-                }
-                
-                if (recepient.bReminder)
-                {
-                    list.Add(new KeyValuePair<AlertType, int>(AlertType.Reminder, recepient.lContactId));
+                    list.Add(new KeyValuePair<AlertType, int>(AlertType.MissingSamples, recipient.lContactId));
                 }
                 
-                if (recepient.bSamplingComplete)
+                if (recipient.bReminder)
                 {
-                    list.Add(new KeyValuePair<AlertType, int>(AlertType.SamplingComplete, recepient.lContactId));
+                    list.Add(new KeyValuePair<AlertType, int>(AlertType.Reminder, recipient.lContactId));
                 }
                 
-                if (recepient.bStatusReport)
+                if (recipient.bSamplingComplete)
                 {
-                    list.Add(new KeyValuePair<AlertType, int>(AlertType.StatusReport, recepient.lContactId));
+                    list.Add(new KeyValuePair<AlertType, int>(AlertType.SamplingComplete, recipient.lContactId));
                 }
                 
-                if (recepient.bSendFieldReport)
+                if (recipient.bStatusReport)
                 {
-                    list.Add(new KeyValuePair<AlertType, int>(AlertType.FieldReport, recepient.lContactId));
+                    list.Add(new KeyValuePair<AlertType, int>(AlertType.StatusReport, recipient.lContactId));
+                }
+                
+                if (recipient.bSendFieldReport)
+                {
+                    list.Add(new KeyValuePair<AlertType, int>(AlertType.FieldReport, recipient.lContactId));
                 }
             }
             
