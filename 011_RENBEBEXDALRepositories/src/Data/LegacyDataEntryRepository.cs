@@ -273,7 +273,7 @@ namespace RENBEBEX.DAL.Repositories.Data
                     break;
             }            
 
-            //Fix for bug 16 for sampletypes
+            // A sample type id of -1 is saved as 0.
             if (lSampleTypeID == -1)
                 lSampleTypeID = 0;
 
