@@ -35,7 +35,7 @@ namespace RENBEBEX.DAL.Repositories.Security
                 if (userSession is not null)
                 {
                     response.UserId = userSession.lMP5UserID;
-                    response.RoleId = (int)userSession.lRoleId;
+                    response.RoleId = userSession.lRoleId;
                     response.UserName = userSession.sName;
                     response.IsValid = true;
                 }

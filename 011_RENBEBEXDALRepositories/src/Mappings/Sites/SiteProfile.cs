@@ -51,8 +51,8 @@ namespace RENBEBEX.DAL.Repositories.Mappings.Sites
                     // if it is missing, the lookup throws, and if it is not a bool, the cast
                     // throws.
                     return new KeyValuePair<int, string>(
-                        (int)s.lSiteID,
-                        (bool)context.Items[UseShortName] ? (string)s.sShortName : (string)s.sLongName);
+                        s.lSiteID,
+                        (bool)context.Items[UseShortName] ? s.sShortName : s.sLongName);
                 });
 
             CreateMap<GetSiteResult, TreeNodeItem>()

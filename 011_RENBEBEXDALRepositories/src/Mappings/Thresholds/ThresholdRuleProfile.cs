@@ -80,7 +80,7 @@ namespace RENBEBEX.DAL.Repositories.Mappings.Thresholds
                 .ForMember(d => d.ExceedanceCount, o => o.MapFrom(s => s.lConsecutiveBreaches))
                 .ForMember(d => d.FilterMode, o => o.MapEnum(s => s.yNumericFilter))
                 .ForMember(d => d.FilterObjectId, o => o.MapFrom(s => s.lNumericFilterObjectID == 0 ? null : s.lNumericFilterObjectID))
-                .ForMember(d => d.FilterConstraint, o => o.MapFrom(s => s.dFilterLow == null && (int?)s.yNumericFilterType == 0 ? null : (FilterConstraint?)s.yNumericFilterType))
+                .ForMember(d => d.FilterConstraint, o => o.MapFrom(s => s.dFilterLow == null && s.yNumericFilterType == 0 ? null : (FilterConstraint?)s.yNumericFilterType))
                 .ForMember(d => d.FilterLowerValue, o => o.MapFrom(s => s.dFilterLow))
                 .ForMember(d => d.FilterUpperValue, o => o.MapFrom(s => s.dFilterHigh))
                 .ForMember(d => d.FilterInterpolationRule, o => o.MapFrom(s => (InterpolationRule?)s.yNumericFilterInterpolation))
