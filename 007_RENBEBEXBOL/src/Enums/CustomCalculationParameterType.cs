@@ -25,7 +25,7 @@ namespace RENBEBEX.BOL.Enums
         Date,
 
         Boolean,
-        // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+        // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
         Integer
     }
 }

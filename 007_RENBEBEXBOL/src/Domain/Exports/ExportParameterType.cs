@@ -11,7 +11,7 @@ namespace RENBEBEX.BOL.Domain.Exports
 		VisitRecord,
 		VisitRecordPlan,
 		VisitRecordCompleteness,
-		// The names the current 011 ExportDataRepository (procedure parameter shapes) and ExportsProfile (row limit codes
+		// The names ExportDataRepository (procedure parameter shapes) and ExportsProfile (row limit codes
 		// O, V, H of a saved export) use; numbered after the existing ones (Batch as in Domain.Enums.Exports).
 		Batch = 6,
 		Multiple = 7,
@@ -23,7 +23,7 @@ namespace RENBEBEX.BOL.Domain.Exports
 		ALL = 13,
 		VISIBLE = 14,
 		HIGHLIGHTED = 15,
-		// The type the web app's selection export check (005 Selections/SelectionController) lets through beside Selection
+		// The type the web app's selection export check (Selections/SelectionController) lets through beside Selection
 		// (Selection | Other); stored value unknown, numbered after the existing ones.
 		Other = 16
 	}

@@ -14,7 +14,7 @@ namespace RENBEBEX.BOL.Domain.Enums.ActionCentre
     ///   Ignored mode.
     /// </summary>
     IgnoredMode,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     AllBreaches
   }
 }

@@ -29,7 +29,7 @@ namespace RENBEBEX.BOL.Domain.Enums.ActionCentre
     ///   Open, with no task in progress yet (the name new tasks and the action plan mapping use).
     /// </summary>
     NotStarted = Open,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     Unassigned = 4,
     Completed = 5
   }

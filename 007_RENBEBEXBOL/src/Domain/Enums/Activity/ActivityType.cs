@@ -13,7 +13,7 @@ namespace RENBEBEX.BOL.Domain.Enums.Activity
 
     LoggedInReporting = 3,
 
-    // The names the current web middleware logs sign-ins under; the pass-through one is LoggedInPassthrough.
+    // The names the web middleware logs sign-ins under; the pass-through one is LoggedInPassthrough.
     PassThroughLogin = LoggedInPassthrough,
 
     RoboticLogin = 4

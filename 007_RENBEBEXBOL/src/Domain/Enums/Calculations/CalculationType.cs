@@ -11,7 +11,7 @@ public enum CalculationType
     Specific,
     TranslationGrid,
     Custom,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     DesktopDataExchange,
     None
 }

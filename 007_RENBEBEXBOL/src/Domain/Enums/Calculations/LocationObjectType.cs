@@ -9,7 +9,7 @@ public enum LocationObjectType
     SamplePoint,
     Site,
     SamplePointGroup,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     Database,
     Group,
     Location,

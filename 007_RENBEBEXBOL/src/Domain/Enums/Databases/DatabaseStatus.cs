@@ -11,11 +11,11 @@ public enum DatabaseStatus
     addednew,
     restored,
 
-    // The names the current service (015) reports an add or update under.
+    // The names the service (RENBEBEX.MPService) reports an add or update under.
     Failed = noconnection,
     Updated = okconnection,
     Added = addednew,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     DatabaseExists = restored + 1,
     SaveError,
     Saved,

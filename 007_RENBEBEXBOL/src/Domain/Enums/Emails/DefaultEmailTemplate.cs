@@ -24,7 +24,7 @@ public enum DefaultEmailTemplate
     ScheduledTaskEscalationEmailBody = 16,
     FieldReportSubject = 17,
     FieldReportBody = 18,
-    // The names the current 011 DefaultEmailTemplateRepository uses; stored values unknown, numbered after the existing ones.
+    // The names DefaultEmailTemplateRepository uses; stored values unknown, numbered after the existing ones.
     MonitoringScheduleEscalationDefaultSubject = 19,
     MonitoringScheduleEscalationDefaultBody = 20,
     MonitoringScheduleExpiredDefaultSubject = 21,

@@ -23,7 +23,7 @@ public enum LogMessage
     AttachmentSavedToImporter,
     StartingEmailProcessor,
 
-    // The names the current service (015) logs under; each is the stored message above with the
+    // The names the service (RENBEBEX.MPService) logs under; each is the stored message above with the
     // same meaning, so no new number is taken.
     NotAuthorized = CouldNotSaveInRequestedLocationNoPermission,
     FileNotFound = CouldNotSaveInRequestedLocationNotFound,

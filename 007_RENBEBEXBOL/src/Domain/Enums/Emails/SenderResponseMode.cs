@@ -9,10 +9,10 @@ public enum SenderResponseMode
     Always,
     OnlySenders,
 
-    // The names the current service (015) reads the option under.
+    // The names the service (RENBEBEX.MPService) reads the option under.
     NoResponse = None,
     ReplyToSender = Always,
     NotifyIfOnList = OnlySenders,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     Disabled = OnlySenders + 1
 }

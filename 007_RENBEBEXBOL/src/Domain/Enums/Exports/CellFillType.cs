@@ -9,7 +9,7 @@ public enum CellFillType
     Grey,
     Yellow,
     Disabled,
-    // The fills the web app's spreadsheet managers (005) name: header cells, editable and locked cells; numbered after the existing ones.
+    // The fills the web app's spreadsheet managers name: header cells, editable and locked cells; numbered after the existing ones.
     HeaderText,
     Colour,
     Password

@@ -8,9 +8,9 @@ public enum ExportGrouping
     Standard,
     Custom,
     TableBuilder,
-    // The grouping the web app's scheduled-task export list (005 ScheduledTaskApiController) leaves out; stored value unknown, numbered after the existing ones.
+    // The grouping the web app's scheduled-task export list (ScheduledTaskApiController) leaves out; stored value unknown, numbered after the existing ones.
     Assessment,
-    // The grouping whose export the web app (005 Selections/SelectionController) writes in the caller's culture, with the culture
+    // The grouping whose export the web app (Selections/SelectionController) writes in the caller's culture, with the culture
     // in the file name; stored value unknown, numbered after the existing ones.
     Cultural
 }

@@ -16,11 +16,11 @@ public enum FormatType
     ListExcel = 6,
     VisitRecordPlan = 7,
     VisitRecordCompletenessReport = 8,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     APPLICATION = 9,
     DEFAULT = 10,
     MPREXCEL = 11,
-    // The list-table exports of the web app (005 TableSelectionApiController: list to CSV, list to Excel) name these; stored
+    // The list-table exports of the web app (TableSelectionApiController: list to CSV, list to Excel) name these; stored
     // values unknown, numbered after the existing ones. No formatter or media type names them, so they take the factory's default.
     TabbedText = 12,
     MergedTabbedText = 13

@@ -22,7 +22,7 @@ namespace RENBEBEX.BOL.Domain.Enums.Filters
         ObligationName = 11,
         ObligationConditionName = 12,
         ObligationConditionComment = 13,
-        // The yes/no filters the web app's ObligationFilterManager (005) offers; numbered after the stored ones.
+        // The yes/no filters the web app's ObligationFilterManager offers; numbered after the stored ones.
         RevieweeRequired = 14,
         NotifyWhenAllConditionsReviewed = 15,
     }

@@ -16,6 +16,6 @@ public enum GraphType
     CrossSection = 8,
     Gauge = 9,
     WindRose = 10,
-    // The map chart the web app's charting API (005 BaseChartingApiController) sizes 6 by 6; stored value unknown, numbered after the existing ones.
+    // The map chart the web app's charting API (BaseChartingApiController) sizes 6 by 6; stored value unknown, numbered after the existing ones.
     Map = 11
 }

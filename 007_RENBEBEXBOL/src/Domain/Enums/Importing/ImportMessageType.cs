@@ -7,6 +7,6 @@ public enum ImportMessageType
 {
     PreProcessorError = 68,
 
-    // The name the current service (015) writes a scheduled pre-processor error under.
+    // The name the service (RENBEBEX.MPService) writes a scheduled pre-processor error under.
     ERROR = PreProcessorError
 }

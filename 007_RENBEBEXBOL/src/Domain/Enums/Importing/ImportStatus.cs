@@ -62,7 +62,7 @@ public enum ImportStatus
     FailedToCommit = 47,
     DuplicateOfPreviousFile = 48,
 
-    // The names the current service (015) marks a failed scheduled pre-processor run with.
+    // The names the service (RENBEBEX.MPService) marks a failed scheduled pre-processor run with.
     TIMEOUT = PreProcessorAborted,
     ERRORED = PreProcessUnknownError,
 

@@ -10,7 +10,7 @@ public enum ImporterDuplicateHandling
     DoNotOverwrite = 2,
     Discard = 3,
     DoNotOverwritePartialDuplicates = 4,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     AllowDuplicate = 5,
     Fail = 6,
     ReplaceExisting = 7,

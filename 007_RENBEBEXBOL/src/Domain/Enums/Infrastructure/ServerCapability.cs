@@ -6,6 +6,6 @@ namespace RENBEBEX.BOL.Domain.Enums.Infrastructure;
 public enum ServerCapability
 {
     Excel = 1,
-    // The 'Output to One Document' export the web app (005 ScheduledTaskApiController) offers only where the server has it; numbered after the existing one.
+    // The 'Output to One Document' export the web app (ScheduledTaskApiController) offers only where the server has it; numbered after the existing one.
     OutputDocument = 2
 }

@@ -9,8 +9,8 @@ public enum StatusState
     Deleted,
     Archived,
     Unapproved,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     NA,
-    // The state the web app's sample point group name check (005 SamplePointGroupApiController) reports as deleted; stored value unknown, numbered after the existing ones.
+    // The state the web app's sample point group name check (SamplePointGroupApiController) reports as deleted; stored value unknown, numbered after the existing ones.
     Hidden
 }

@@ -13,7 +13,7 @@ public enum AlertType
     SamplingComplete = 5,
     StatusReport = 4,
     FieldReport = 6,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     DataStatusReport = 7,
     FieldStatusReport = 8,
     MissedQuantity = 9,

@@ -11,6 +11,6 @@ public enum FrequencyUnit
     Weeks,
     Months,
     Years,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     Hours
 }

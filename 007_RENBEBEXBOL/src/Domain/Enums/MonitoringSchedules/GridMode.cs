@@ -10,7 +10,7 @@ public enum GridMode
     ManageBySuites = 2,
     ManageBySuitesAndVariables = 3,
     ManageBySampleTemplates = 4,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     Variables = ManageByVariables,
     Suites = ManageBySuites,
     SuitesAndVariables = ManageBySuitesAndVariables,

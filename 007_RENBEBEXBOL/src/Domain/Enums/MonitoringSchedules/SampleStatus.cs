@@ -9,7 +9,7 @@ public enum SampleStatus
     SampleTaken,
     SampleNotTaken,
     NotRequired,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     Required,
     Incomplete,
     NotScheduled

@@ -34,6 +34,6 @@ public enum LogEntryType
     UnresolvedObjects,
     ValidationErrorOrWarning,
     ProgramError,
-    // The entry the web app (005 ScheduledTaskApiController) writes when a scheduled task is paused or resumed; stored value unknown, numbered after the existing ones.
+    // The entry the web app (ScheduledTaskApiController) writes when a scheduled task is paused or resumed; stored value unknown, numbered after the existing ones.
     ActionClick
 }

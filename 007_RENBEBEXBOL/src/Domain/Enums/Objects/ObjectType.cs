@@ -96,13 +96,13 @@ public enum ObjectType
     /// The last value is 187; a new type needs a number not yet used, not the next line's place.
     /// </summary>
     CalculationRun = 187,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     Department = 188,
     Location = 189,
     MonitoringProject = 190,
     SampleGauging = 191,
     EnvironmentalDataType = 192,
-    // The names the web app (005) uses: calendar event types (CalendarProfile), redirect targets (ObjectRedirectFactory) and the
+    // The names the web app uses: calendar event types (CalendarProfile), redirect targets (ObjectRedirectFactory) and the
     // types its ObjectAccessManager gates by feature and supervisor role; stored values unknown, numbered after the existing ones.
     ActionPlanTask = 193,
     BatchImporterSampleCalendar = 194,
@@ -142,7 +142,7 @@ public enum ObjectType
     DataSourceFile = 228,
     WorkflowTaskItem = 229,
     PublishingSection = 230,
-    // The names the current 011 ObjectLogRepository uses for the types it queries and reports together. Their stored values
+    // The names ObjectLogRepository uses for the types it queries and reports together. Their stored values
     // are unknown but for the two groups: it reports the stored 117 rows as StatisticalInstance and the 109 rows as Location,
     // which it queries with StatisticalGroup and LocationGroup. The others are numbered after the existing ones.
     SamplingPlan = 231,
@@ -152,11 +152,11 @@ public enum ObjectType
     StatisticalInstance = 235,
     LocationGroup = 109,
     StatisticalGroup = 117,
-    // Also named by the web app (005): the map areas whose user-defined fields SelectionMapAreasApiController loads and the
+    // Also named by the web app: the map areas whose user-defined fields SelectionMapAreasApiController loads and the
     // obligation items UserDefinedFieldController offers fields for; stored values unknown, numbered after the existing ones.
     MapArea = 236,
     ObligationItems = 237,
-    // The photo types the web app's (005) PhotoApiController looks up by type and date, with no object; stored values unknown,
+    // The photo types the web app's PhotoApiController looks up by type and date, with no object; stored values unknown,
     // numbered after the existing ones.
     Property = 238,
     Asset = 239

@@ -9,7 +9,7 @@ public enum ObligationComplianceStatus
     NonCompliant = 0,
     NonCompliantButNotSignificant = 1,
     Compliant = 2,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     FullyCompliant = 3,
     PartiallyCompliant = 4,
     Unknown = 5

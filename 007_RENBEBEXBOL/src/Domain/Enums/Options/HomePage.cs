@@ -11,7 +11,7 @@ public enum HomePage
     CurrentDataSet = 3,
     Favourites = 4,
     DataEntry = 5,
-    // The home pages the web app's UserProfileManager (005) offers; stored values unknown, numbered after the existing ones.
+    // The home pages the web app's UserProfileManager offers; stored values unknown, numbered after the existing ones.
     Main = 6,
     Tasks = 7,
     QuickView = 8,

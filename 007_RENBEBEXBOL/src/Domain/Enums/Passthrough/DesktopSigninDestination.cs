@@ -18,7 +18,7 @@ public enum DesktopSigninDestination
     [Display(Name = "Action Centre Breaches")] Breaches = 4,
     [Display(Name = "Action Centre Site Plans")] SiteActionPlans = 5,
     [Display(Name = "Email Logs")] EmailProcessor = 6,
-    // The policy pages the web app's desktop sign-in (005 DesktopSigninController) also opens; stored values unknown, numbered after the existing ones.
+    // The policy pages the web app's desktop sign-in (DesktopSigninController) also opens; stored values unknown, numbered after the existing ones.
     PolicyDashboard = 7,
     PolicyById = 8
 }

@@ -7,7 +7,7 @@ public enum DateType
 {
     Sampled = 0,
     ImportedUpdated = 2,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     Indexed = 1,
     LastUpdate = 3
 }

@@ -12,7 +12,7 @@ public enum BreachImportance
     Warning = 200, 
     InternalBreach = 100,  
     None = 0,
-    // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones.
+    // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones.
     Concern = 500,
     Do_Not_Use = 600,
     UpperLimit = 700

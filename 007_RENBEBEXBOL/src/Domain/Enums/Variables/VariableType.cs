@@ -25,7 +25,7 @@ namespace RENBEBEX.BOL.Domain.Enums.Variables
         Containers = 16,
         Multiselect = 17,
         SamplePointInstructions = 18,
-        // The names the current repositories (004/011) use; stored values unknown, numbered after the existing ones. (On/off, true/false and yes/no are the Check* types; the _Event forms are the Change* types.)
+        // The names the gateway and data repositories use; stored values unknown, numbered after the existing ones. (On/off, true/false and yes/no are the Check* types; the _Event forms are the Change* types.)
         OnOff = CheckOnOff,
         OnOff_Event = ChangeOnOff,
         TrueFalse = CheckTrueFalse,

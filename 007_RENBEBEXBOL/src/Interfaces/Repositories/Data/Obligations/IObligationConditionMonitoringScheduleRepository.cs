@@ -2,7 +2,7 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.Obligations;
 
 /// <summary>
 /// The monitoring schedules linked to an obligation condition (read, link, unlink), as ObligationConditionManager
-/// reads them and the 011 repository implements them.
+/// reads them and ObligationConditionMonitoringScheduleRepository (RENBEBEX.DAL.Repositories) implements them.
 /// </summary>
 public interface IObligationConditionMonitoringScheduleRepository : IObligationConditionAssociationRepository
 {
