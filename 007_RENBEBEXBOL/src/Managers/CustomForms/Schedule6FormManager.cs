@@ -86,9 +86,9 @@ public class Schedule6FormManager(
             jsonData.sGUID = Guid.NewGuid().ToString();
 
             var repo = _funcCustomFormSchedule6Repository(databaseId);
-            var cancellationToken = _funcActionPlanTypeRepository(databaseId).IsSitePlanAsync(actionPlan.lActionPlanTypeID).GetAwaiter().GetResult();
+            var isSitePlan = _funcActionPlanTypeRepository(databaseId).IsSitePlanAsync(actionPlan.lActionPlanTypeID).GetAwaiter().GetResult();
             LegacySite? selectedSite = null;
-            if (cancellationToken)
+            if (isSitePlan)
             {
                 selectedSite = repo.GetNonBreachSite(actionPlan.lSiteID.Value);
                 _ = selectedSite.sPermitNumber;
@@ -101,7 +101,7 @@ public class Schedule6FormManager(
 
             jsonData.SubmissionID = submissionId;
             jsonData.SetupData = new Schedule6SetupData();
-            jsonData.SetupData.SitePermitNumber = cancellationToken ? selectedSite!.sPermitNumber : actionCenterRepository.GetPermitNumber(databaseId, actionPlan.lActionPlanID);
+            jsonData.SetupData.SitePermitNumber = isSitePlan ? selectedSite!.sPermitNumber : actionCenterRepository.GetPermitNumber(databaseId, actionPlan.lActionPlanID);
             jsonData.SetupData.SiteName = selectedSite == null ? "MULTIPLESITES" : selectedSite.sLongName;
             jsonData.SetupData.EmissionLocation = "";
             jsonData.SetupData.EmissionDate = jsonData.aBreaches.Any() ? jsonData.aBreaches.Min(x => x.dtDate).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : string.Empty;
