@@ -14,20 +14,20 @@ namespace RENBEBEX.BOL {
         }
 
         private static string BuildDataDBConnectionStringForEntityFramework(string dataSource, string database, string user, string password, bool isWinAuth) {
-            string _DS = QuoteConnectionStringValue(dataSource);
-            string _DB = QuoteConnectionStringValue(database);
-            string _User = QuoteConnectionStringValue(user);
-            string _Password = QuoteConnectionStringValue(password);
+            string quotedDataSource = QuoteConnectionStringValue(dataSource);
+            string quotedDatabase = QuoteConnectionStringValue(database);
+            string quotedUser = QuoteConnectionStringValue(user);
+            string quotedPassword = QuoteConnectionStringValue(password);
 
             // The bool is formatted as "True" or "False". For example, server S, database D and
             // Windows auth give "data source=S;initial catalog=D;integrated security=True;User
             // id=;Password=;...".
             return string.Format("data source={0};initial catalog={1};integrated security={2};User id={3};Password={4};MultipleActiveResultSets=True;App=EntityFramework",
-                                 _DS,
-                                 _DB,
+                                 quotedDataSource,
+                                 quotedDatabase,
                                  isWinAuth,
-                                 _User,
-                                 _Password);
+                                 quotedUser,
+                                 quotedPassword);
         }
 
         private static string QuoteConnectionStringValue(string value) {
