@@ -202,7 +202,7 @@ namespace RENBEBEX.PrinoNex.Managers
         }
 
         /// <summary>
-        /// The current map API's shape of <see cref="GetSamplePointDataAsync"/>: the same pins
+        /// The shape MapApiController sends of <see cref="GetSamplePointDataAsync"/>: the same pins
         /// from the same rows, with one summary per variable instead of parallel columns.
         /// </summary>
         async Task<Models.Responses.Mapping.SamplePointDataDetailsResponse> Interfaces.Managers.Mapping.IMapPinManager.GetSamplePointDataAsync(int selectionId, int databaseId)
@@ -246,7 +246,7 @@ namespace RENBEBEX.PrinoNex.Managers
         }
 
         /// <summary>
-        /// The current map API's shape of <see cref="GetDataPointData"/>: readings grouped into
+        /// The shape MapApiController sends of <see cref="GetDataPointData"/>: readings grouped into
         /// pins by the same coordinate text, one summary per reading.
         /// </summary>
         Models.Responses.Mapping.DataPointDataDetailsResponse Interfaces.Managers.Mapping.IMapPinManager.GetDataPointData(int selectionId, int databaseId)

@@ -113,7 +113,7 @@ namespace RENBEBEX.BOL.EF_Repositories
         /// </summary>
         public IEnumerable<Database> ListDatabasesForUser(string username)
         {
-            // The current context lists a user's databases by user id, so the name is looked up first.
+            // GatewayContext lists a user's databases by user id, so the name is looked up first.
             return ForUser(_context.Users.Where(x => x.UserName == username).Select(x => x.Id).FirstOrDefault());
         }
 

@@ -3,8 +3,8 @@ using RENBEBEX.PrinoNex.Models.Responses.Objects;
 namespace RENBEBEX.PrinoNex.Models.Responses.SamplePoints
 {
     /// <summary>
-    /// Sample point type as the current layout sends it (SamplePointTypeProfile, SamplePointTypeApiController): the
-    /// members of the older Models.Api.Response.SamplePoints.SamplePointTypeResponse, with the last change in UpdateInfo.
+    /// Sample point type as SamplePointTypeApiController sends it (SamplePointTypeProfile), with the last change in
+    /// UpdateInfo.
     /// Deleted types are included so older points can still show theirs.
     /// </summary>
     public class SamplePointTypeResponse : StandardEntityResponse
