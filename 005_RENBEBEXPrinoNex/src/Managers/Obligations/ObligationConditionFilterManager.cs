@@ -80,7 +80,7 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
 
                     UdfGroupId = filterObligation.ConditionUdfGroupId,
                     TypeId = filterObligation.ConditionTypeId,
-                    Status = (BOL.Domain.Enums.Infrastructure.StatusState)filterObligation.ConditionStatus.GetValueOrDefault(),
+                    Status = filterObligation.ConditionStatus.GetValueOrDefault(),
                     SelectionId = filterObligation.ConditionSelectionId,
                     ResponsibleContact = filterObligation.ConditionResponsibleContact,
                     ObligationId = filterObligation.Id,

@@ -198,7 +198,7 @@ namespace RENBEBEX.BOL.Managers.Obligations
                 IssuingBodyId = obligation.IssuingBodyId,
                 IssuingBodyName = obligation.IssuingBodyName,
                 Comment = obligation.Comment,
-                ComplianceStatus = (BOL.Domain.Enums.Obligations.ObligationComplianceStatus)complianceStatus,
+                ComplianceStatus = complianceStatus,
                 Deleted = obligation.Deleted,
                 StatusId = obligation.StatusId,
                 LastUserUpdatedId = obligation.UpdateUserId,
@@ -216,7 +216,7 @@ namespace RENBEBEX.BOL.Managers.Obligations
                 row.ConditionId = condition.Id;
                 row.ConditionName = condition.Name;
                 row.ConditionComment = condition.Comment;
-                row.ConditionStatus = (Domain.Enums.Infrastructure.StatusState)condition.Status;
+                row.ConditionStatus = condition.Status;
                 row.ConditionTypeId = condition.TypeId;
                 row.ConditionSelectionId = condition.SelectionId;
                 row.ConditionResponsibleContact = condition.ResponsibleContact;
