@@ -135,12 +135,12 @@ $importerId={1}
                     // Blocks this thread until the pipeline finishes or the
                     // limit passes; the limit is in milliseconds, so 30 minutes waits 30 * 60 *
                     // 1000 = 1,800,000 ms. The int product overflows above about 35,791 minutes.
-                    var result = finished.Wait(timeoutInMinutes * 60 * 1000);
+                    var finishedInTime = finished.Wait(timeoutInMinutes * 60 * 1000);
 
                     // On timeout the pipeline is stopped and the runspace closed before throwing,
                     // so the caller's catch records the batch with TIMEOUT status rather than
                     // ERRORED.
-                    if (!result)
+                    if (!finishedInTime)
                     {
                         pipeline.Stop();
 
