@@ -254,16 +254,16 @@ namespace RENBEBEX.PrinoNex.Managers
             var details = new Models.Responses.Mapping.DataPointDataDetailsResponse();
             var groups = this._dataRepositoryFactory.Invoke(databaseId).GetDataWithCoordinates(selectionId)
                 .GroupBy(x => $"{Translation.TranslateAndFill("Latitude")} {x.Coordinate.Y} : {Translation.TranslateAndFill("Longitude")} {x.Coordinate.X}");
-            foreach (var d in groups)
+            foreach (var grouping in groups)
             {
-                var first = d.First();
+                var first = grouping.First();
                 var point = new Models.Responses.Mapping.DataPointDataResponse
                 {
                     Position = new Models.Responses.Mapping.CoordinateResponse { X = first.Coordinate.X, Y = first.Coordinate.Y, Z = first.Coordinate.Z },
-                    Name = d.Key,
+                    Name = grouping.Key,
                     HasData = true
                 };
-                foreach (var value in d)
+                foreach (var value in grouping)
                 {
                     point.Summary.Add(new Models.Responses.Mapping.DataPointSummaryResponse
                     {
