@@ -189,8 +189,8 @@ namespace RENBEBEX.BOL.Managers.Objects
 				{
 					// An empty ID cell counts as 0, which means a new record. A non-numeric or
 					// non-string cell throws and aborts the whole import.
-					int samplePointId = int.Parse((string)(row.ElementAt(0).Value ?? "0"), CultureInfo.InvariantCulture);
-					string? longName = (string?)row.ElementAt(2).Value;
+					int samplePointId = int.Parse((string)(row.ElementAt((int)ObjectImportSamplePointFileColumn.SamplePointId).Value ?? "0"), CultureInfo.InvariantCulture);
+					string? longName = (string?)row.ElementAt((int)ObjectImportSamplePointFileColumn.LongName).Value;
 					// Rows without a long name are dropped silently and are not counted anywhere,
 					// although rowNumber is not advanced for them.
 					if (string.IsNullOrWhiteSpace(longName))
@@ -335,10 +335,10 @@ namespace RENBEBEX.BOL.Managers.Objects
 				int rowNumber = importData.RowOffset + 1;
 				foreach (IEnumerable<ExcelCell> row in importData.Rows.Skip(1))
 				{
-					int variableId = int.Parse((string)(row.ElementAt(0).Value ?? "0"), CultureInfo.InvariantCulture);
+					int variableId = int.Parse((string)(row.ElementAt((int)ObjectImportVariableFileColumn.VariableId).Value ?? "0"), CultureInfo.InvariantCulture);
 					// For variables the long name is in the second column. For sample points it is
 					// in the third column.
-					string? longName = (string?)row.ElementAt(1).Value;
+					string? longName = (string?)row.ElementAt((int)ObjectImportVariableFileColumn.LongName).Value;
 					if (string.IsNullOrWhiteSpace(longName))
 					{
 						continue;

@@ -63,30 +63,30 @@ namespace RENBEBEX.BOL.Services.Objects
             // Blank coordinate cells stay at 0 rather than null. A blank cell and a typed 0
             // therefore give the same value.
             double x = 0;
-            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(4).Value))
-                invalidRow.Add(!TryParseDouble(row.ElementAt(4), userCulture, log, longName, out x));
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.MainLocX).Value))
+                invalidRow.Add(!TryParseDouble(row.ElementAt((int)ObjectImportSamplePointFileColumn.MainLocX), userCulture, log, longName, out x));
 
             double y = 0;
-            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(5).Value))
-                invalidRow.Add(!TryParseDouble(row.ElementAt(5), userCulture, log, longName, out y));
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.MainLocY).Value))
+                invalidRow.Add(!TryParseDouble(row.ElementAt((int)ObjectImportSamplePointFileColumn.MainLocY), userCulture, log, longName, out y));
 
             double z = 0;
-            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(6).Value))
-                invalidRow.Add(!TryParseDouble(row.ElementAt(6), userCulture, log, longName, out z));
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.MainLocZ).Value))
+                invalidRow.Add(!TryParseDouble(row.ElementAt((int)ObjectImportSamplePointFileColumn.MainLocZ), userCulture, log, longName, out z));
 
             double secondaryX = 0;
-            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(7).Value))
-                invalidRow.Add(!TryParseDouble(row.ElementAt(7), userCulture, log, longName, out secondaryX));
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.SecLocX).Value))
+                invalidRow.Add(!TryParseDouble(row.ElementAt((int)ObjectImportSamplePointFileColumn.SecLocX), userCulture, log, longName, out secondaryX));
 
             double secondaryY = 0;
-            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(8).Value))
-                invalidRow.Add(!TryParseDouble(row.ElementAt(8), userCulture, log, longName, out secondaryY));
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.SecLocY).Value))
+                invalidRow.Add(!TryParseDouble(row.ElementAt((int)ObjectImportSamplePointFileColumn.SecLocY), userCulture, log, longName, out secondaryY));
 
             double secondaryZ = 0;
-            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(9).Value))
-                invalidRow.Add(!TryParseDouble(row.ElementAt(9), userCulture, log, longName, out secondaryZ));
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.SecLocZ).Value))
+                invalidRow.Add(!TryParseDouble(row.ElementAt((int)ObjectImportSamplePointFileColumn.SecLocZ), userCulture, log, longName, out secondaryZ));
 
-            string samplePointTypeName = (string)row.ElementAt(10).Value;
+            string samplePointTypeName = (string)row.ElementAt((int)ObjectImportSamplePointFileColumn.SamplePointCategory).Value;
             int? samplePointTypeId = null;
             if (!string.IsNullOrWhiteSpace(samplePointTypeName))
             {
@@ -102,7 +102,7 @@ namespace RENBEBEX.BOL.Services.Objects
             }
 
             int? contactId = null;
-            string contactName = (string)row.ElementAt(12).Value;
+            string contactName = (string)row.ElementAt((int)ObjectImportSamplePointFileColumn.ContactName).Value;
             if (!string.IsNullOrWhiteSpace(contactName))
             {
                 contactId = !contacts.Any(x => x.Value == contactName)
@@ -120,7 +120,7 @@ namespace RENBEBEX.BOL.Services.Objects
                 invalidRow.Add(true);
             }
 
-            string shortName = (string)row.ElementAt(3).Value;
+            string shortName = (string)row.ElementAt((int)ObjectImportSamplePointFileColumn.ShortName).Value;
             // A blank short name is derived from the long name. For example, a 30-character long
             // name gives its first 20 characters and a log line. A supplied short name over 20
             // characters rejects the row instead.
@@ -132,17 +132,17 @@ namespace RENBEBEX.BOL.Services.Objects
                 invalidRow.Add(true);
             }
 
-            string comment = Truncate((string)row.ElementAt(11).Value, 1000, log);
-            string projection = Truncate((string)row.ElementAt(13).Value, 50, log);
-            string datum = Truncate((string)row.ElementAt(14).Value, 50, log);
-            string fieldInstruction = Truncate((string)row.ElementAt(15).Value, 1000, log);
+            string comment = Truncate((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.Comment).Value, 1000, log);
+            string projection = Truncate((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.Projection).Value, 50, log);
+            string datum = Truncate((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.Datum).Value, 50, log);
+            string fieldInstruction = Truncate((string)row.ElementAt((int)ObjectImportSamplePointFileColumn.FieldInstruction).Value, 1000, log);
 
             if (!invalidRow.Any(x => x))
             {
                 ObjectImportSamplePoint samplePoint = new()
                 {
                     SamplePointId = samplePointId,
-                    SiteLongName = (string)row.ElementAt(1).Value,
+                    SiteLongName = (string)row.ElementAt((int)ObjectImportSamplePointFileColumn.SiteLongName).Value,
                     LongName = longName,
                     ShortName = shortName,
                     MainLocX = x,
@@ -154,7 +154,7 @@ namespace RENBEBEX.BOL.Services.Objects
                     SamplePointTypeName = samplePointTypeName,
                     SamplePointTypeId = samplePointTypeId,
                     Comment = comment,
-                    ContactName = (string)row.ElementAt(12).Value,
+                    ContactName = (string)row.ElementAt((int)ObjectImportSamplePointFileColumn.ContactName).Value,
                     ContactId = contactId,
                     Projection = projection,
                     Datum = datum,

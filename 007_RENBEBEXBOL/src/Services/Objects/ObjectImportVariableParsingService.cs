@@ -66,22 +66,22 @@ namespace RENBEBEX.BOL.Services.Objects
 
             List<bool> invalidRow = [];
 
-            string variableTypeName = (string)row.ElementAt(10).Value;
+            string variableTypeName = (string)row.ElementAt((int)ObjectImportVariableFileColumn.VariableType).Value;
             VariableType variableType = VariableType.General;
             // A blank type falls back to General and the row is kept. An unknown type name rejects
             // the row.
             invalidRow.Add(!TryParseVariableType(variableTypeName, longName, variableTypes, log, out variableType));
 
             double? lessThanMultiplier = null;
-            invalidRow.Add(!TryParseLessThanMultiplier(row.ElementAt(3), userCulture, existingVariable, log, longName, out lessThanMultiplier));
+            invalidRow.Add(!TryParseLessThanMultiplier(row.ElementAt((int)ObjectImportVariableFileColumn.LessThanMultiplier), userCulture, existingVariable, log, longName, out lessThanMultiplier));
 
             double? physicalMinimum = null;
-            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(4).Value))
-                invalidRow.Add(!TryParseDouble(row.ElementAt(4), userCulture, log, longName, out physicalMinimum));
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt((int)ObjectImportVariableFileColumn.PhysicalMin).Value))
+                invalidRow.Add(!TryParseDouble(row.ElementAt((int)ObjectImportVariableFileColumn.PhysicalMin), userCulture, log, longName, out physicalMinimum));
 
             double? physicalMaximum = null;
-            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(5).Value))
-                invalidRow.Add(!TryParseDouble(row.ElementAt(5), userCulture, log, longName, out physicalMaximum));
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt((int)ObjectImportVariableFileColumn.PhysicalMax).Value))
+                invalidRow.Add(!TryParseDouble(row.ElementAt((int)ObjectImportVariableFileColumn.PhysicalMax), userCulture, log, longName, out physicalMaximum));
 
             // Equal values also fail this check. The bounds then revert to the existing variable's
             // values, or to null for a new variable, and the row is kept.
@@ -92,7 +92,7 @@ namespace RENBEBEX.BOL.Services.Objects
                 physicalMaximum = existingVariable?.PhysicalMax;
             }
 
-            string colour = (string)row.ElementAt(11).Value;
+            string colour = (string)row.ElementAt((int)ObjectImportVariableFileColumn.Colour).Value;
             if (string.IsNullOrWhiteSpace(colour))
                 colour = null;
             else if (!Regex.IsMatch(colour, _colourValidationExpression))
@@ -104,8 +104,8 @@ namespace RENBEBEX.BOL.Services.Objects
             }
 
             int? decimalPlaces = null;
-            if (!string.IsNullOrWhiteSpace((string)row.ElementAt(7).Value))
-                invalidRow.Add(!TryParseInt(row.ElementAt(7), userCulture, log, longName, out decimalPlaces));
+            if (!string.IsNullOrWhiteSpace((string)row.ElementAt((int)ObjectImportVariableFileColumn.DecimalPlaces).Value))
+                invalidRow.Add(!TryParseInt(row.ElementAt((int)ObjectImportVariableFileColumn.DecimalPlaces), userCulture, log, longName, out decimalPlaces));
 
             bool newVariableWithLongName = existingVariable == null;
             // The length limit applies only to new names or changed names. An existing record
@@ -119,7 +119,7 @@ namespace RENBEBEX.BOL.Services.Objects
                 invalidRow.Add(true);
             }
 
-            string shortName = (string)row.ElementAt(2).Value;
+            string shortName = (string)row.ElementAt((int)ObjectImportVariableFileColumn.ShortName).Value;
             // A blank short name is derived by truncating the long name. Because of this, the
             // length check below can only fail for a short name that was supplied directly.
             if (string.IsNullOrWhiteSpace(shortName))
@@ -133,9 +133,9 @@ namespace RENBEBEX.BOL.Services.Objects
                 invalidRow.Add(true);
             }
 
-            string comment = Truncate((string)row.ElementAt(8).Value, 1000, log);
-            string casNumber = Truncate((string)row.ElementAt(9).Value, 100, log);
-            string fieldInstruction = Truncate((string)row.ElementAt(12).Value, 1000, log);
+            string comment = Truncate((string)row.ElementAt((int)ObjectImportVariableFileColumn.Comment).Value, 1000, log);
+            string casNumber = Truncate((string)row.ElementAt((int)ObjectImportVariableFileColumn.CASNumber).Value, 100, log);
+            string fieldInstruction = Truncate((string)row.ElementAt((int)ObjectImportVariableFileColumn.FieldInstruction).Value, 1000, log);
 
             if (!invalidRow.Any(x => x))
             {
@@ -147,7 +147,7 @@ namespace RENBEBEX.BOL.Services.Objects
                     LessThanMultiplier = lessThanMultiplier,
                     PhysicalMinimum = physicalMinimum,
                     PhysicalMaximum = physicalMaximum,
-                    UnitName = (string)row.ElementAt(6).Value,
+                    UnitName = (string)row.ElementAt((int)ObjectImportVariableFileColumn.Unit).Value,
                     DecimalPlaces = decimalPlaces,
                     Comment = comment,
                     CasNumber = casNumber,
