@@ -8,6 +8,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Services.Infrastructure;
 using RENBEBEX.PrinoNex.Models.ViewModels.Infrastructure;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using System.Globalization;
@@ -66,7 +67,7 @@ public class SelectionController(
             return RedirectToAction("Error", "Error");
         }
 
-        Response.StatusCode = 200; // OK
+        Response.StatusCode = StatusCodes.Status200OK;
         var fileName = $"{selection.Name}-{configuration.Name}.{configuration.FileExtension}";
 
         if (configuration.Grouping == ExportGrouping.Cultural)

@@ -35,7 +35,7 @@ public class ExportResponseManager : IExportResponseManager
         int? summaryId, int? interimId, long rootObjectId, UserPrincipalities userPrincipalities)
     {
         var configuration = await _exportManager.GetExportAsync(exportId, format).ConfigureAwait(false);
-        response.StatusCode = 200;
+        response.StatusCode = StatusCodes.Status200OK;
 
         var filename = $"{_translationService.GetTranslation(configuration.Name)}.{configuration.FileExtension}";
         response.Headers.Append(HeaderNames.ContentDisposition, "attachment; filename=\"" + WebUtility.UrlEncode(filename).Replace('+', ' ') + "\"");

@@ -195,7 +195,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         {
             UserPrincipalities principalities = _userPrincipalityFactory.GetPrincipalities();
             var exportConfiguration = new ExportConfiguration { Format = FormatType.Excel, FileExtension = "xlsx", StoredProcedure = "dbo.usp_Report_ExportMonthlySchedule", Name = "VisitRecordPlan", IncludeHeader = false, ExportParameters = ExportParameterType.NoDomain, UpdateHeaderNames = true };
-            Response.StatusCode = 200;
+            Response.StatusCode = StatusCodes.Status200OK;
             var filename = $"{_translationService.GetTranslation("VisitRecordPlan")} {fromDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}-{toDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}.{exportConfiguration.FileExtension}";
             Response.Headers.Append(HeaderNames.ContentDisposition, "attachment; filename=\"" + EncodeFilename(filename) + "\"");
             var outputStream = new MemoryStream();
@@ -215,7 +215,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         {
             UserPrincipalities principalities = _userPrincipalityFactory.GetPrincipalities();
             var exportConfiguration = new ExportConfiguration { Format = FormatType.VisitRecordCompletenessReport, FileExtension = "xlsx", StoredProcedure = "dbo.usp_Report_DetailedCompletenessReport", Name = "VisitRecordCompletenessReport", IncludeHeader = false, ExportParameters = ExportParameterType.DomainHeader, UpdateHeaderNames = true };
-            Response.StatusCode = 200;
+            Response.StatusCode = StatusCodes.Status200OK;
             var filename = $"{_translationService.GetTranslation("CompletenessReport")} {fromDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}-{toDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}.{exportConfiguration.FileExtension}";
             Response.Headers.Append(HeaderNames.ContentDisposition, "attachment; filename=\"" + EncodeFilename(filename) + "\"");
             var outputStream = new MemoryStream();
@@ -236,7 +236,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         {
             UserPrincipalities principalities = _userPrincipalityFactory.GetPrincipalities();
             var visitRecord = await _visitRepository.GetAsync(visitRecordId).ConfigureAwait(false);
-            Response.StatusCode = 200;
+            Response.StatusCode = StatusCodes.Status200OK;
             var filename =
                 $"{_translationService.GetTranslation("LabExport")} {visitRecord.Name} - {visitRecord.PlannedDate.ToString("F", CultureInfo.CurrentCulture)}.xml";
             Response.Headers.Append(HeaderNames.ContentDisposition,
@@ -257,7 +257,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         public async Task<IActionResult> ExportAsync(int visitRecordId, int exportId)
         {
             var exportConfiguration = await _exportManager.GetExportAsync(exportId, null).ConfigureAwait(false);
-            Response.StatusCode = 200;
+            Response.StatusCode = StatusCodes.Status200OK;
 
             var visitRecord = await _visitRepository.GetAsync(visitRecordId).ConfigureAwait(false);
 
@@ -288,7 +288,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
                 }
             }
 
-            Response.StatusCode = 200;
+            Response.StatusCode = StatusCodes.Status200OK;
             var filename =
                 $"{_translationService.GetTranslation("LabExport")} {fromDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}-{toDate.ToString("MMM-yy", CultureInfo.CurrentCulture)}.xml";
             Response.Headers.Append(HeaderNames.ContentDisposition,

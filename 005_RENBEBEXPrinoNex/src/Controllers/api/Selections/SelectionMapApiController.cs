@@ -7,6 +7,7 @@ using RENBEBEX.BOL.Interfaces.Managers.Dashboards;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Mapping;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Models.Requests.Dashboards;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.StaticFiles;
 using Newtonsoft.Json;
@@ -47,7 +48,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
                 var contents = Encoding.ASCII.GetBytes(kmlString);
                 return File(contents, contentType, "googleearthkmlfile.kml");
             }
-            return StatusCode(204);
+            return StatusCode(StatusCodes.Status204NoContent);
 
         }
         #region map related dashboard widgets

@@ -202,7 +202,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
 
             Selection selection = await _selectionRepository.GetAsync(selectionId).ConfigureAwait(false);
 
-            Response.StatusCode = 200;
+            Response.StatusCode = StatusCodes.Status200OK;
             // Double quotes are removed so the name fits inside the quoted Content-Disposition
             // filename. For example, My "A" gives My A-MP5_GridViewExport.csv. A selection that is
             // not found throws here.
@@ -273,7 +273,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             // A null count becomes 1, so the export requests at least one row.
             int? totalCount = _selectionRepository.GetDataCount(selectionId) ?? 1;
 
-            Response.StatusCode = 200;
+            Response.StatusCode = StatusCodes.Status200OK;
             selection.Name = ToHeaderSafeName(selection.Name);
             string outputFilename = $"{selection.Name}-{exportConfiguration.Name}.{exportConfiguration.FileExtension}";
             Response.Headers.Append("Content-Disposition", "attachment; filename=\"" + outputFilename + "\"");
@@ -350,7 +350,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
 
             Selection selection = await _selectionRepository.GetAsync(selectionId).ConfigureAwait(false);
 
-            Response.StatusCode = 200;
+            Response.StatusCode = StatusCodes.Status200OK;
             selection.Name = ToHeaderSafeName(selection.Name);
             string outputFilename = $"{selection.Name}-{exportConfiguration.Name}.{exportConfiguration.FileExtension}";
             Response.Headers.Append("Content-Disposition", "attachment; filename=\"" + outputFilename + "\"");
@@ -414,7 +414,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Selections
             // As in the CSV list export, a null count falls back to 1.
             int? totalCount = _selectionRepository.GetDataCount(selectionId) ?? 1;
             
-            Response.StatusCode = 200;
+            Response.StatusCode = StatusCodes.Status200OK;
             selection.Name = ToHeaderSafeName(selection.Name);
             string outputFilename = $"{selection.Name}-{exportConfiguration.Name}.{exportConfiguration.FileExtension}";
             Response.Headers.Append("Content-Disposition", "attachment; filename=\"" + outputFilename + "\"");
