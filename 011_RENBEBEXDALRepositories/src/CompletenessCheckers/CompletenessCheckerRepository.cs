@@ -1,4 +1,5 @@
 using AutoMapper;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.CompletenessCheckers;
 using RENBEBEX.DAL.Results.CompletenessCheckers;
@@ -61,7 +62,7 @@ namespace RENBEBEX.DAL.Repositories.CompletenessCheckers
 
                 // Only schedules with StatusId 0 that are not deleted and are flagged as
                 // completeness checkers can be offered.
-                var monitoringSchedIds = Context.MonitoringSchedules.Where(x => x.StatusId == 0 && x.Deleted == false && x.CompletenessChecker == true).Select(x => x.Id).ToList();
+                var monitoringSchedIds = Context.MonitoringSchedules.Where(x => x.StatusId == (int)StatusState.Active && x.Deleted == false && x.CompletenessChecker == true).Select(x => x.Id).ToList();
 
                 // Except also drops duplicate ids. For example, candidates {3, 5, 7} with links
                 // {5} leave {3, 7}.

@@ -1,4 +1,5 @@
 using AutoMapper;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Domain.MonitoringSchedules;
@@ -249,7 +250,7 @@ namespace RENBEBEX.DAL.Repositories.MonitoringSchedules
                 // Uses the same lTypeID 2 filter as GetByConditionAsync, so the two methods split
                 // the same set of links between them.
                 var linked = Context.sproc_Obligation_Condition_ListLinks(conditionId).Where(y => y.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.MonitoringSchedule).Select(x => x.ObjectID).ToList();
-                var inUse = Context.MonitoringSchedules.Where(x => x.StatusId == 0 && x.Deleted == false && x.CompletenessChecker == false).Select(x => x.Id).ToList();
+                var inUse = Context.MonitoringSchedules.Where(x => x.StatusId == (int)StatusState.Active && x.Deleted == false && x.CompletenessChecker == false).Select(x => x.Id).ToList();
 
                 // Except also removes duplicate IDs, so each remaining schedule appears once.
                 var unusedIds = inUse.Except(linked);

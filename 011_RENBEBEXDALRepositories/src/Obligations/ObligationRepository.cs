@@ -32,7 +32,7 @@ public class ObligationRepository : BaseRepository, IObligationRepository
     public async Task<ICollection<ObligationType>> GetObligationTypesAsync()
     {
         var obligationTypeList = await Context.tblObligation_Type
-            .Where(x => x.lStatusID != 1)
+            .Where(x => x.lStatusID != (int)StatusState.Deleted)
             .OrderBy(x => x.sObligationTypeName)
             .ToListAsync()
             .ConfigureAwait(false);
@@ -126,7 +126,7 @@ public class ObligationRepository : BaseRepository, IObligationRepository
     public async Task<ObligationComplianceStatus> GetComplianceStatusAsync(int obligationId)
     {
         var conditionsList = await Context.tblObligationCondition
-            .Where(x => x.lObligationID == obligationId && x.lStatusID == 0)
+            .Where(x => x.lObligationID == obligationId && x.lStatusID == (int)StatusState.Active)
             .ToListAsync()
             .ConfigureAwait(false);
         // One failed condition that is marked significant makes the whole obligation
@@ -170,12 +170,12 @@ public class ObligationRepository : BaseRepository, IObligationRepository
                 .Include(x => x.tblObligation_Type)
                 .Include(x => x.tblIssuingAuthority)
                 .Include(x => x.tblObligationCondition)
-                .Where(y => y.lStatusID == 0);
+                .Where(y => y.lStatusID == (int)StatusState.Active);
         // Only obligations linked to this group that are at status 0 are returned, ordered by
         // name. A group with no links gives an empty list.
         var obligationsList = await links
             .Join(obligations, go => go.lObligationId, obs => obs.lObligationID, (go, obs) => new { go, obs })
-            .Where(h => h.obs.lStatusID != 1)
+            .Where(h => h.obs.lStatusID != (int)StatusState.Deleted)
             .Select(h => h.obs)
             .OrderBy(x => x.sObligationName)
             .ToListAsync()
@@ -198,8 +198,8 @@ public class ObligationRepository : BaseRepository, IObligationRepository
             .Include(x => x.tblObligation_Type)
             .Include(x => x.tblIssuingAuthority)
             .Include(x => x.tblObligationCondition)
-            .Where(y => y.lStatusID == 0)
-            .Where(x => !ids.Contains(x.lObligationID) &&  x.lStatusID != 1)
+            .Where(y => y.lStatusID == (int)StatusState.Active)
+            .Where(x => !ids.Contains(x.lObligationID) &&  x.lStatusID != (int)StatusState.Deleted)
             .OrderBy(x => x.sObligationName)
             .ToListAsync()
             .ConfigureAwait(false);

@@ -1,4 +1,5 @@
 using AutoMapper;
+using RENBEBEX.BOL.Domain.Enums.Infrastructure;
 using RENBEBEX.BOL.Domain.Infrastructure;
 using RENBEBEX.BOL.Domain.SampleTemplates;
 using RENBEBEX.BOL.Domain.Samples;
@@ -91,7 +92,7 @@ namespace RENBEBEX.DAL.Repositories.SampleTemplates
             return AsyncHelper.Async<IEnumerable<SampleTemplate>>(() =>
             {
                 // Status 2 selects archived templates, sorted by name for display.
-                var results = Context.SampleTemplates.Where(x => x.StatusId == 2).OrderBy(x => x.Name).ToList();
+                var results = Context.SampleTemplates.Where(x => x.StatusId == (int)StatusState.Archived).OrderBy(x => x.Name).ToList();
                 return _mapper.Map<IEnumerable<SampleTemplate>>(results);
             });
         }
@@ -101,7 +102,7 @@ namespace RENBEBEX.DAL.Repositories.SampleTemplates
             return AsyncHelper.Async<IEnumerable<SampleTemplate>>(() =>
             {
                 // Status 1 selects deleted templates, sorted by name for display.
-                var results = Context.SampleTemplates.Where(x => x.StatusId == 1).OrderBy(x => x.Name).ToList();
+                var results = Context.SampleTemplates.Where(x => x.StatusId == (int)StatusState.Deleted).OrderBy(x => x.Name).ToList();
                 return _mapper.Map<IEnumerable<SampleTemplate>>(results);
             });
         }
