@@ -42,7 +42,7 @@ namespace RENBEBEX.BOL.EF_Repositories
 
         public WidgetType Get(int id)
         {
-            return FromDb(Gateway.tblWidgetTypes.FirstOrDefault(w=>w.lStatus == 0 && w.lWidgetTypeId == id));
+            return FromDb(Gateway.tblWidgetTypes.FirstOrDefault(w=>w.lStatus == (int)Domain.Enums.Objects.Status.Active && w.lWidgetTypeId == id));
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace RENBEBEX.BOL.EF_Repositories
         /// </summary>
         public WidgetType Get(string id)
         {
-            return FromDb(Gateway.tblWidgetTypes.SingleOrDefault(w => w.lStatus == 0 && w.sWidgetRenderer == id));
+            return FromDb(Gateway.tblWidgetTypes.SingleOrDefault(w => w.lStatus == (int)Domain.Enums.Objects.Status.Active && w.sWidgetRenderer == id));
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace RENBEBEX.BOL.EF_Repositories
         /// </summary>
         public IEnumerable<WidgetType> GetList()
         {
-            return Gateway.tblWidgetTypes.Where(w => w.lStatus == 0).Select(FromDb);
+            return Gateway.tblWidgetTypes.Where(w => w.lStatus == (int)Domain.Enums.Objects.Status.Active).Select(FromDb);
         }
     }
 }

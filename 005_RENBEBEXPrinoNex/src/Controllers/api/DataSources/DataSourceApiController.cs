@@ -252,13 +252,13 @@ namespace RENBEBEX.PrinoNex.Controllers.api.DataSources
             else
             {
                 // A clash is reported either way, and IsDeleted is set when the match is flagged
-                // deleted or its status id is 2, so the client can tell a live clash from one with
-                // a deleted or status-2 match.
+                // deleted or its status is Archived, so the client can tell a live clash from one with
+                // a deleted or archived match.
                 response = new ObjectExistsResponse
                 {
                     ExistingObjectId = substance.ID,
                     Exists = true,
-                    IsDeleted = substance.bDeleted || substance.lStatusID == 2
+                    IsDeleted = substance.bDeleted || substance.lStatusID == (int)Status.Archived
                 };
             }
 

@@ -199,13 +199,13 @@ public class SamplePointApiController : ControllerBase
             });
         }
 
-        // IsDeleted is true for a soft-deleted row or one whose status ID is 2; a duplicate with no
+        // IsDeleted is true for a soft-deleted row or one whose status is Archived; a duplicate with no
         // status ID is treated as not deleted by status.
         return Ok(new ObjectExistsResponse
         {
             ExistingObjectId = duplicateEntity.ID,
             Exists = true,
-            IsDeleted = duplicateEntity.bDeleted || duplicateEntity.lStatusID == 2
+            IsDeleted = duplicateEntity.bDeleted || duplicateEntity.lStatusID == (int)Domain.Enums.Objects.Status.Archived
         });
     }
 

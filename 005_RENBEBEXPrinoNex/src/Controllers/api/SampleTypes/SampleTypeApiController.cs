@@ -116,10 +116,10 @@ namespace RENBEBEX.PrinoNex.Controllers.api.SampleTypes
             // Passing the sample type's own id lets an update keep its own name without being
             // reported as a duplicate.
             DuplicateEntity sampleTypeDuplicateEntity = await _sampleTypeManager.ValidateNameAsync(request.Name, request.SampleTypeId).ConfigureAwait(false);
-            // A match counts as deleted when flagged deleted or when its status id is 2.
+            // A match counts as deleted when flagged deleted or when its status is Archived.
             ObjectExistsResponse objectExists = sampleTypeDuplicateEntity == null
                                                 ? new ObjectExistsResponse() { Exists = false }
-                                                : new ObjectExistsResponse() { ExistingObjectId = sampleTypeDuplicateEntity.ID, Exists = true, IsDeleted = (sampleTypeDuplicateEntity.bDeleted || sampleTypeDuplicateEntity.lStatusID == 2) };
+                                                : new ObjectExistsResponse() { ExistingObjectId = sampleTypeDuplicateEntity.ID, Exists = true, IsDeleted = (sampleTypeDuplicateEntity.bDeleted || sampleTypeDuplicateEntity.lStatusID == (int)Status.Archived) };
             return Ok(objectExists);
         }
 

@@ -165,7 +165,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Sites
             {
                 ExistingObjectId = duplicateEntity?.ID,
                 Exists = duplicateEntity != null,
-                IsDeleted = duplicateEntity != null && (duplicateEntity.bDeleted || duplicateEntity.lStatusID!.Value == 2)
+                IsDeleted = duplicateEntity != null && (duplicateEntity.bDeleted || duplicateEntity.lStatusID!.Value == (int)Status.Archived)
             };
 
             return Ok(response);

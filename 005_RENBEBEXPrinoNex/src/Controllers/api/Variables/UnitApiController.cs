@@ -110,7 +110,7 @@ public class UnitApiController : ControllerBase
             {
                 ExistingObjectId = duplicate.ID,
                 Exists = true,
-                IsDeleted = duplicate.bDeleted || duplicate.lStatusID == 2
+                IsDeleted = duplicate.bDeleted || duplicate.lStatusID == (int)Status.Archived
             };
 
         return Ok(result);
