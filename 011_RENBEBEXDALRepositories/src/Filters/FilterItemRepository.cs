@@ -1,4 +1,5 @@
 using AutoMapper;
+using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Filters;
 using Microsoft.EntityFrameworkCore;
@@ -21,8 +22,8 @@ namespace RENBEBEX.DAL.Repositories.Filters
 
         public async Task<IEnumerable<FilterItem>> GetObligationFilterOptionsAsync()
         {
-            // Obligation filter options are the filter items of object types 160 and 175.
-            var items = await Context.tblFilterItems.Where(x=>x.lObjectTypeID == 160 || x.lObjectTypeID == 175).ToListAsync().ConfigureAwait(false);
+            // Obligation filter options are the filter items of the obligation and obligation condition object types.
+            var items = await Context.tblFilterItems.Where(x=>x.lObjectTypeID == (int)ObjectType.Obligation || x.lObjectTypeID == (int)ObjectType.ObligationCondition).ToListAsync().ConfigureAwait(false);
             return _mapper.Map<IEnumerable<FilterItem>>(items);
         }
     }
