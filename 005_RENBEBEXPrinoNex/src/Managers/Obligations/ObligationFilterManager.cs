@@ -7,6 +7,7 @@ using AutoMapper;
 using Castle.DynamicLinqQueryBuilder;
 using RENBEBEX.BOL.Domain.Enums.Filters;
 using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.UserDefinedFields;
 using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.UserDefinedFields;
@@ -168,21 +169,21 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
                         {
                             switch (chosenUdf.TypeId)
                             {
-                                case 1:
-                                case 2:
+                                case (int)UserDefinedFieldType.Radio:
+                                case (int)UserDefinedFieldType.Dropdown:
                                     obligation.GetType().GetProperty(item.Value)
                                         .SetValue(obligation, udfValue.UdfChoice);
                                     break;
-                                case 3:
-                                case 4:
+                                case (int)UserDefinedFieldType.Text:
+                                case (int)UserDefinedFieldType.ParagraphOfText:
                                     obligation.GetType().GetProperty(item.Value)
                                         .SetValue(obligation, udfValue.TextValue);
                                     break;
-                                case 5:
+                                case (int)UserDefinedFieldType.Date:
                                     obligation.GetType().GetProperty(item.Value)
                                         .SetValue(obligation, udfValue.DateValue);
                                     break;
-                                case 6:
+                                case (int)UserDefinedFieldType.Number:
                                     obligation.GetType().GetProperty(item.Value)
                                         .SetValue(obligation, udfValue.NumberValue);
                                     break;
