@@ -90,11 +90,11 @@ namespace RENBEBEX.DAL.Repositories.Objects
                     {
                         // Rows are rewritten to the parent type so the mapped log shows one type
                         // per group.
-                        case 117:
+                        case (int)ObjectType.StatisticalGroup:
                             result.lObjectTypeId = (int)ObjectType.StatisticalInstance;
                             break;
 
-                        case 109:
+                        case (int)ObjectType.LocationGroup:
                             result.lObjectTypeId = (int)ObjectType.Location;
                             break;
 
