@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using RENBEBEX.BOL.ClientData.Selections;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Selections;
+using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Objects;
 using RENBEBEX.BOL.Domain.Users;
 using RENBEBEX.BOL.Interfaces.Managers.Selections;
@@ -115,7 +116,7 @@ public sealed class SelectionDeletionManager : ISelectionDeletionManager
         {
             switch (item.PrincipalityType)
             {
-                case 2: //Usergroup
+                case (int)Principality.UserGroup:
                     if (Guid.TryParse(item.Reference, out var userGroupGuid))
                     {
                         var userGroup = await _userGroupRepository.GetAsync(userGroupGuid).ConfigureAwait(false);
@@ -125,7 +126,7 @@ public sealed class SelectionDeletionManager : ISelectionDeletionManager
                         }
                     }
                     break;
-                case 0: //User
+                case (int)Principality.User:
                     if (Guid.TryParse(item.Reference, out var userGuid))
                     {
                         var user = await _userManager.GetUserAsync(userGuid).ConfigureAwait(false);
