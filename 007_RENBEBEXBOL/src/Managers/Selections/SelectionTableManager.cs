@@ -5,6 +5,7 @@ using System.Dynamic;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
+using RENBEBEX.BOL.Domain.Enums.Thresholds;
 using RENBEBEX.BOL.Domain.Selections;
 using RENBEBEX.BOL.Interfaces.Managers.Selections;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Selections;
@@ -201,13 +202,13 @@ namespace RENBEBEX.BOL.Managers.Selections
             {
                 switch (breachValue)
                 {
-                    case var d when d >= 400:
+                    case var d when d >= (int)BreachImportance.HighPriorityBreach:
                         result = "keyHighPriorityBreach";
                         break;
-                    case var d when d >= 300:
+                    case var d when d >= (int)BreachImportance.Breach:
                         result = "keyBreach";
                         break;
-                    case var d when d >= 200:
+                    case var d when d >= (int)BreachImportance.Warning:
                         result = "keyWarning";
                         break;
                     case var d when d >= 0:

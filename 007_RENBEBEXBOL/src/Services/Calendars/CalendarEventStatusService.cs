@@ -4,6 +4,7 @@ using RENBEBEX.BOL.Domain.Data;
 using RENBEBEX.BOL.Domain.Enums.Calendar;
 using RENBEBEX.BOL.Domain.Enums.Importing;
 using RENBEBEX.BOL.Domain.Enums.TaskRecords;
+using RENBEBEX.BOL.Domain.Enums.Thresholds;
 using RENBEBEX.BOL.Domain.MonitoringSchedules.Visits;
 using RENBEBEX.BOL.Domain.ScheduledTasks;
 using System;
@@ -175,10 +176,10 @@ namespace RENBEBEX.BOL.Services.Calendars
             // 99 or null gives Breach_0.
             var statusCode =
                 !importance.HasValue ? EventStatus.Breach_0 :
-                importance.Value >= 400 ? EventStatus.Breach_400 :
-                importance.Value >= 300 ? EventStatus.Breach_300 :
-                importance.Value >= 200 ? EventStatus.Breach_200 :
-                importance.Value >= 100 ? EventStatus.Breach_100 :
+                importance.Value >= (int)BreachImportance.HighPriorityBreach ? EventStatus.Breach_400 :
+                importance.Value >= (int)BreachImportance.Breach ? EventStatus.Breach_300 :
+                importance.Value >= (int)BreachImportance.Warning ? EventStatus.Breach_200 :
+                importance.Value >= (int)BreachImportance.InternalBreach ? EventStatus.Breach_100 :
                 EventStatus.Breach_0;
 
             return (int)statusCode;
