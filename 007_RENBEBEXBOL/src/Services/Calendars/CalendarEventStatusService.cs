@@ -190,7 +190,7 @@ namespace RENBEBEX.BOL.Services.Calendars
 
         public static ImportStatus GetBatchImportStatus(ImportStatus importStatus, int embeddedFileId)
         {
-            if (importStatus == ImportStatus.Unknown || importStatus == 0)
+            if (importStatus == ImportStatus.Unknown || importStatus == ImportStatus.Initial)
                 return ImportStatus.Unknown;
 
             if (importStatus == ImportStatus.PartialCommitted)
