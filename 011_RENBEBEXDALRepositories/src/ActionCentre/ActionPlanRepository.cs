@@ -258,7 +258,7 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
         }
 
         /// <summary>
-        /// Link type 5 selects action plan links. Each plan is then fetched with its own query; a
+        /// The action plan link type selects action plan links. Each plan is then fetched with its own query; a
         /// link whose plan row no longer exists maps from null.
         /// </summary>
         public Task<IEnumerable<ActionPlan>> GetNonDataBoundByConditionAsync(int conditionId)
@@ -266,7 +266,7 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
             return AsyncHelper.Async(() =>
             {
                 var actionPlans = Context.sproc_Obligation_Condition_ListLinks(conditionId)
-                    .Where(x => x.lTypeID == 5)
+                    .Where(x => x.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.ActionPlan)
                     .ToList()
                     .Select(x => Context.tblActionPlans.FirstOrDefault(y => y.lActionPlanID == x.ObjectID))
                     .ToList();
@@ -278,7 +278,7 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
         /// <summary>
         /// Candidate plans for linking to a condition: site plans that are not deleted, have at
         /// least one task that is not Closed, and are not already linked to the condition through a
-        /// type 5 link.
+        /// action plan link.
         /// </summary>
         public Task<IEnumerable<ActionPlan>> GetNonDataBoundNotInConditionAsync(int conditionId)
         {
@@ -286,7 +286,7 @@ namespace RENBEBEX.DAL.Repositories.ActionCentre
             {
                 // Get all action plan ids that are related to this condition.
                 var conditionActionPlanIds = Context.sproc_Obligation_Condition_ListLinks(conditionId)
-                    .Where(y => y.lTypeID == 5)
+                    .Where(y => y.lTypeID == (int)BOL.ClientData.Obligations.ObligationConditionType.ActionPlan)
                     .Select(x => x.ObjectID)
                     .ToList();
 
