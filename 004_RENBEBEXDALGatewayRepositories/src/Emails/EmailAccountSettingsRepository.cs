@@ -1,6 +1,7 @@
 using AutoMapper;
 using RENBEBEX.BOL.Attributes;
 using RENBEBEX.BOL.Domain.Emails;
+using RENBEBEX.BOL.Domain.Enums.Emails;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails;
 using RENBEBEX.DAL.Gateway.Entities.Emails;
 using System;
@@ -117,9 +118,9 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Emails
         {
             return new List<KeyValuePair<int, string>>
             {
-                new KeyValuePair<int, string>(0, "None"),
-                new KeyValuePair<int, string>(1, "PlainText"),
-                new KeyValuePair<int, string>(3, "Exchange Online")
+                new KeyValuePair<int, string>((int)EmailAuthentication.None, "None"),
+                new KeyValuePair<int, string>((int)EmailAuthentication.PlainText, "PlainText"),
+                new KeyValuePair<int, string>((int)EmailAuthentication.ExchangeOnline, "Exchange Online")
             };
         }
         /// <summary>
@@ -129,9 +130,9 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Emails
         {
             return new List<KeyValuePair<byte, string>>
             {
-                new KeyValuePair<byte, string>(0, "None"),
-                new KeyValuePair<byte, string>(1, "SSL"),
-                new KeyValuePair<byte, string>(2, "TLS")
+                new KeyValuePair<byte, string>((byte)EmailEncryption.None, "None"),
+                new KeyValuePair<byte, string>((byte)EmailEncryption.SSL, "SSL"),
+                new KeyValuePair<byte, string>((byte)EmailEncryption.TLS, "TLS")
             };
         }
         /// <summary>
@@ -141,8 +142,8 @@ namespace RENBEBEX.DAL.Gateway.Repositories.Emails
         {
             return new List<KeyValuePair<byte, string>>
             {
-                new KeyValuePair<byte, string>(0, "POP"),
-                new KeyValuePair<byte, string>(1, "IMAP")
+                new KeyValuePair<byte, string>((byte)IncomingProtocol.POP, "POP"),
+                new KeyValuePair<byte, string>((byte)IncomingProtocol.IMAP, "IMAP")
             };
         }
     }

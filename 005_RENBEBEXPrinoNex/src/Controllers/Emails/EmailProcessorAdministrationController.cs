@@ -1,4 +1,5 @@
 using RENBEBEX.BOL.Domain.Emails;
+using RENBEBEX.BOL.Domain.Enums.Emails;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Options;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.Emails;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway.SystemDatabases;
@@ -57,9 +58,9 @@ public class EmailProcessorAdministrationController : BaseLayoutController
         model.IncomingAuthenticationTypes = encryptionTypes;
         model.OutgoingAuthenticationTypes = encryptionTypes;
         model.IncomingEncryptionTypes = _emailAccountSettingsRepository.GetEncryptionTypes();
-        // For outgoing mail, encryption key 2 is shown as STARTTLS. The stored key stays the same
+        // For outgoing mail, TLS encryption is shown as STARTTLS. The stored key stays the same
         // and only the label changes.
-        model.OutgoingEncryptionTypes = _emailAccountSettingsRepository.GetEncryptionTypes().Select(x => x.Key == 2 ? new KeyValuePair<byte, string>(x.Key, "STARTTLS") : x);
+        model.OutgoingEncryptionTypes = _emailAccountSettingsRepository.GetEncryptionTypes().Select(x => x.Key == (byte)EmailEncryption.TLS ? new KeyValuePair<byte, string>(x.Key, "STARTTLS") : x);
         model.IncomingProtocols = _emailAccountSettingsRepository.GetIncomingProtocols();
         model.AccountSettings = await _emailAccountSettingsRepository.GetAsync().ConfigureAwait(false);
         // DownloadFrom is stored as an offset value. It is shown in server local time and turned
