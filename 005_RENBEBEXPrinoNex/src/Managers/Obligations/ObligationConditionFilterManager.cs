@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Castle.DynamicLinqQueryBuilder;
 using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Obligations;
 using RENBEBEX.BOL.Domain.Filters;
 using RENBEBEX.BOL.Domain.Obligations;
 using RENBEBEX.BOL.Domain.Users;
@@ -122,15 +123,15 @@ namespace RENBEBEX.PrinoNex.Managers.Obligations
                 }
                 else if (item.IsCompliant.Value)
                 {
-                    item.ObligationComplianceStatus = 2;
+                    item.ObligationComplianceStatus = (int)ObligationComplianceStatus.Compliant;
                 }
                 else if (!item.IsSignificant)
                 {
-                    item.ObligationComplianceStatus = 1;
+                    item.ObligationComplianceStatus = (int)ObligationComplianceStatus.NonCompliantButNotSignificant;
                 }
                 else
                 {
-                    item.ObligationComplianceStatus = 0;
+                    item.ObligationComplianceStatus = (int)ObligationComplianceStatus.NonCompliant;
                 }
 
                 // Links, dashboard access, selection access and the obligation name are each

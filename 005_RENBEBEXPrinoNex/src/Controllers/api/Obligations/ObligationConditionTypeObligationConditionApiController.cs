@@ -1,6 +1,7 @@
 using AutoMapper;
 
 using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Obligations;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Extensions;
 using RENBEBEX.BOL.Interfaces.Managers.Obligations;
@@ -79,15 +80,15 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
                 }
                 else if (item.IsCompliant.Value)
                 {
-                    item.ObligationComplianceStatus = 2;
+                    item.ObligationComplianceStatus = (int)ObligationComplianceStatus.Compliant;
                 }
                 else if (!item.IsSignificant)
                 {
-                    item.ObligationComplianceStatus = 1;
+                    item.ObligationComplianceStatus = (int)ObligationComplianceStatus.NonCompliantButNotSignificant;
                 }
                 else
                 {
-                    item.ObligationComplianceStatus = 0;
+                    item.ObligationComplianceStatus = (int)ObligationComplianceStatus.NonCompliant;
                 }
             }
 

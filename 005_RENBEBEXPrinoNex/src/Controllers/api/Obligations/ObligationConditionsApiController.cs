@@ -1,6 +1,7 @@
 using AutoMapper;
 
 using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.Enums.Obligations;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Obligations;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
@@ -74,15 +75,15 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Obligations
                 }
                 else if (condition.IsCompliant.Value)
                 {
-                    condition.ObligationComplianceStatus = 2;
+                    condition.ObligationComplianceStatus = (int)ObligationComplianceStatus.Compliant;
                 }
                 else if (!condition.IsSignificant)
                 {
-                    condition.ObligationComplianceStatus = 1;
+                    condition.ObligationComplianceStatus = (int)ObligationComplianceStatus.NonCompliantButNotSignificant;
                 }
                 else
                 {
-                    condition.ObligationComplianceStatus = 0;
+                    condition.ObligationComplianceStatus = (int)ObligationComplianceStatus.NonCompliant;
                 }
 
                 // Dashboard and selection access are resolved per condition for the calling user,
