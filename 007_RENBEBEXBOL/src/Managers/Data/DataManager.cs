@@ -329,8 +329,8 @@ namespace RENBEBEX.BOL.Managers.Data
 
         /// <summary>
         /// Import ids -7 and -6 keep the incoming status unless the matching option is "No",
-        /// compared case-insensitively, in which case the status becomes 3. Any other id forces
-        /// status 0. An unset or blank option leaves the status unchanged.
+        /// compared case-insensitively, in which case the status becomes Unapproved. Any other id forces
+        /// status Active. An unset or blank option leaves the status unchanged.
         /// </summary>
         private async Task AssignCorrectStatusIdAsync(Datum dataEntry, int autoImportId)
         {
@@ -341,7 +341,7 @@ namespace RENBEBEX.BOL.Managers.Data
                         var autoApproveFieldData = await _optionsRepository.GetLocalValueByDefaultAsync("Automatically Approve MP Field Data Entry").ConfigureAwait(false);
                         if (!string.IsNullOrWhiteSpace(autoApproveFieldData) && autoApproveFieldData.ToUpperInvariant() == "NO")
                         {
-                            dataEntry.StatusId = 3;
+                            dataEntry.StatusId = (byte)Status.Unapproved;
                         }
 
                         break;
@@ -352,7 +352,7 @@ namespace RENBEBEX.BOL.Managers.Data
                         var autoApproveWebData = await _optionsRepository.GetLocalValueByDefaultAsync("Automatically Approve MP Web Data Entry").ConfigureAwait(false);
                         if (!string.IsNullOrWhiteSpace(autoApproveWebData) && autoApproveWebData.ToUpperInvariant() == "NO")
                         {
-                            dataEntry.StatusId = 3;
+                            dataEntry.StatusId = (byte)Status.Unapproved;
                         }
 
                         break;
@@ -360,7 +360,7 @@ namespace RENBEBEX.BOL.Managers.Data
 
                 default:
                     {
-                        dataEntry.StatusId = 0;
+                        dataEntry.StatusId = (byte)Status.Active;
                         break;
                     }
             }
