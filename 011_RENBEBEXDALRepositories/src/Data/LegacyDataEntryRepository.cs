@@ -350,7 +350,7 @@ namespace RENBEBEX.DAL.Repositories.Data
             
             string sName = "MP-Web MDE " + strName;
             //-6 = Legacy Data Entry Form t_auto_import_automap
-            int autoImportAutomapId = -6;
+            int autoImportAutomapId = (int)InternalAutoImportType.PrinoNexDataEntry;
             
             var batch = new BOL.Domain.Batches.Batch
             {
@@ -376,7 +376,7 @@ namespace RENBEBEX.DAL.Repositories.Data
                 sFileName = "Custom Form Data Entry";
             }
             //-6 = Legacy Data Entry Form t_auto_import_automap
-            int autoImportAutomapId = -6;
+            int autoImportAutomapId = (int)InternalAutoImportType.PrinoNexDataEntry;
 
             // Unlike CreateMDEBatch, ImportStatus is left at its default.
             var batch = new BOL.Domain.Batches.Batch

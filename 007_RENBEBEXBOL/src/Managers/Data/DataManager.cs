@@ -336,7 +336,7 @@ namespace RENBEBEX.BOL.Managers.Data
         {
             switch (autoImportId)
             {
-                case -7:
+                case (int)InternalAutoImportType.MPFieldDataEntry:
                     {
                         var autoApproveFieldData = await _optionsRepository.GetLocalValueByDefaultAsync("Automatically Approve MP Field Data Entry").ConfigureAwait(false);
                         if (!string.IsNullOrWhiteSpace(autoApproveFieldData) && autoApproveFieldData.ToUpperInvariant() == "NO")
@@ -347,7 +347,7 @@ namespace RENBEBEX.BOL.Managers.Data
                         break;
                     }
 
-                case -6:
+                case (int)InternalAutoImportType.PrinoNexDataEntry:
                     {
                         var autoApproveWebData = await _optionsRepository.GetLocalValueByDefaultAsync("Automatically Approve MP Web Data Entry").ConfigureAwait(false);
                         if (!string.IsNullOrWhiteSpace(autoApproveWebData) && autoApproveWebData.ToUpperInvariant() == "NO")

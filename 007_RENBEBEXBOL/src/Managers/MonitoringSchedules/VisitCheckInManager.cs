@@ -165,7 +165,7 @@ public class VisitCheckInManager(
 
         var batch = new Batch
         {
-            AutoImportId = -7,
+            AutoImportId = (int)InternalAutoImportType.MPFieldDataEntry,
             AllFail = 1,
             ImportStatus = ImportStatus.Unknown,
             DateAdded = DateTime.Now
