@@ -28,7 +28,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Emails
         public async Task RetryEmailAsync(int recipientId)
         {
             var recipient = await _emailRecipientRepository.GetAsync(recipientId).ConfigureAwait(false);
-            recipient.Status = 0;
+            recipient.Status = OutgoingEmailStatus.NotSent;
             await _emailRecipientRepository.SaveAsync(recipient).ConfigureAwait(false);
         }
 
