@@ -35,7 +35,7 @@ namespace RENBEBEX.Tests.Reports
         }
 
         private static string SiteFolder([CallerFilePath] string here = "") =>
-            Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "006_RENBEBEXReports"));
+            Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "RENBEBEX.Reports"));
 
         private HttpWebResponse Get(string path)
         {

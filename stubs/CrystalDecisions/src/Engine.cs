@@ -1,5 +1,5 @@
 // Stand-in for SAP Crystal Reports' CrystalDecisions.CrystalReports.Engine (not served; the real runtime
-// is Windows-only). Only the types and members that 006_RENBEBEXReports and 010_NewCrystalWrapper call.
+// is Windows-only). Only the types and members that RENBEBEX.Reports and NewCrystalWrapper call.
 // It reads no report design: a loaded report has the file's name, one data source connection and no
 // tables, parameters or subreports until a caller adds them. An export writes a plain document that
 // lists the report, its connection and its parameter values (a one-page PDF for PDF, text otherwise).

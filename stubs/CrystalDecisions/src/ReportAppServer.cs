@@ -1,5 +1,5 @@
 // Stand-in for SAP Crystal Reports' CrystalDecisions.ReportAppServer.* (not served; the real runtime is
-// Windows-only). Only the types and members that 006_RENBEBEXReports calls: the client document of a
+// Windows-only). Only the types and members that RENBEBEX.Reports calls: the client document of a
 // report, its database and subreport controllers, and the table/procedure and connection objects.
 using System.Collections.Generic;
 

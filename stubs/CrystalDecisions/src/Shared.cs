@@ -1,5 +1,5 @@
 // Stand-in for SAP Crystal Reports' CrystalDecisions.Shared (not served; the real runtime is Windows-only).
-// Only the types and members that 006_RENBEBEXReports and 010_NewCrystalWrapper call.
+// Only the types and members that RENBEBEX.Reports and NewCrystalWrapper call.
 using System.Collections;
 
 namespace CrystalDecisions.Shared

@@ -1,5 +1,5 @@
 // Stand-in for SAP Crystal Reports' CrystalDecisions.Web (not served; the real viewer is Windows-only).
-// Only the members 006_RENBEBEXReports calls. The viewer renders the report's own lines as plain HTML.
+// Only the members RENBEBEX.Reports calls. The viewer renders the report's own lines as plain HTML.
 using System.Web;
 using System.Web.UI;
 using CrystalDecisions.CrystalReports.Engine;

@@ -1,5 +1,5 @@
 // Stand-in for classic ELMAH (Elmah.ErrorLog, Elmah.Error): not served, and the served ElmahCore is for
-// ASP.NET Core only. Only the members 006_RENBEBEXReports calls. It writes each error to the server's
+// ASP.NET Core only. Only the members RENBEBEX.Reports calls. It writes each error to the server's
 // error output (xsp4's console).
 using System;
 using System.Web;

@@ -4,7 +4,7 @@
 using RENBEBEX.MPService.Configuration;
 using WixToolset.Dtf.WindowsInstaller;
 
-string source = args.Length > 0 ? args[0] : "015_RENBEBEXMPService/appsettings.json";
+string source = args.Length > 0 ? args[0] : "RENBEBEX.MPService/appsettings.json";
 string port = args.Length > 1 ? args[1] : "5123";
 
 string installFolder = Path.Combine(Path.GetTempPath(), "RENBEBEX.MPService.Install");

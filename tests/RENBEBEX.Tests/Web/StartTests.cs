@@ -100,7 +100,7 @@ namespace RENBEBEX.Tests.Web
             // The web application's own appsettings.json (the test output holds the service's one), in a
             // content root of its own, where the error log is written.
             string contentRoot = Directory.CreateTempSubdirectory("prinonex").FullName;
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "005_RENBEBEXPrinoNex", "appsettings.json"),
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "RENBEBEX.PrinoNex", "appsettings.json"),
                 Path.Combine(contentRoot, "appsettings.json"));
             var server = new TestServer(Program.CreateWebHostBuilder()
                 .UseContentRoot(contentRoot)

@@ -12,7 +12,7 @@ public class CustomActionsTests
 
     /// <summary>The service's own settings file, the one the installer configures.</summary>
     private static string ServiceSettings([CallerFilePath] string here = "") =>
-        Path.Combine(Path.GetDirectoryName(here), "..", "..", "..", "015_RENBEBEXMPService", "appsettings.json");
+        Path.Combine(Path.GetDirectoryName(here), "..", "..", "..", "RENBEBEX.MPService", "appsettings.json");
 
     [Fact]
     public void ConfigureService_SetsPortInServiceSettings()

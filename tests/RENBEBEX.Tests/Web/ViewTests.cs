@@ -25,7 +25,7 @@ namespace RENBEBEX.Tests.Web
     /// </summary>
     public class ViewStartTests
     {
-        private static readonly string Part = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "005_RENBEBEXPrinoNex"));
+        private static readonly string Part = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "RENBEBEX.PrinoNex"));
 
         // View("Name"), View(nameof(Name)), View($"{nameof(Name)}"), View(variable, ...), View(model) and View().
         private static readonly Regex ViewCall = new(@"\b(?<kind>PartialView|View)\(\s*(?:""(?<name>[^""]+)""|\$?""?\{?nameof\((?<name>\w+)\)|(?<variable>\w+)\s*[,)])?");
@@ -107,7 +107,7 @@ namespace RENBEBEX.Tests.Web
             var points = pdb.GetMethodDebugInformation(MetadataTokens.MethodDefinitionHandle(body.MetadataToken)).GetSequencePoints().Where(p => !p.IsHidden).ToList();
             if (points.Count == 0) return "";
             string document = pdb.GetString(pdb.GetDocument(points[0].Document).Name).Replace('\\', '/');
-            string file = Path.Combine(Part, document[(document.IndexOf("005_RENBEBEXPrinoNex/src/") + "005_RENBEBEXPrinoNex/".Length)..]);
+            string file = Path.Combine(Part, document[(document.IndexOf("RENBEBEX.PrinoNex/src/") + "RENBEBEX.PrinoNex/".Length)..]);
             return string.Join("\n", File.ReadLines(file).Skip(points.Min(p => p.StartLine) - 1).Take(points.Max(p => p.EndLine) - points.Min(p => p.StartLine) + 1));
         }
     }

@@ -10,7 +10,7 @@ public class PageResourceTests
 {
     /// <summary>The WPF program's built assembly (net10.0-windows, so read from its output folder rather than referenced).</summary>
     private static string Built([CallerFilePath] string here = "") =>
-        Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "..", "013_RENBEBEXPassthrough", "bin", "Debug", "net10.0-windows", "RENBEBEX.Passthrough.dll"));
+        Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "..", "RENBEBEX.Passthrough", "bin", "Debug", "net10.0-windows", "RENBEBEX.Passthrough.dll"));
 
     [Fact]
     public void StartupUri_NamesPageAtRootOfGResources()
