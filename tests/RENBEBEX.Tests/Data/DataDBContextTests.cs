@@ -59,7 +59,7 @@ namespace RENBEBEX.Tests.Data
         [Fact]
         public void ProcedureCall_WithoutServer_ReportsTheMissingServer()
         {
-            using var context = DataDBContextModelTests.Context("Server=localhost,1;Database=MP;Connect Timeout=2;TrustServerCertificate=True");
+            using var context = DataDBContextModelTests.Context("Server=localhost,1;Database=MP;Connect Timeout=2;TrustServerCertificate=True;Pooling=false");
 
             Assert.ThrowsAny<SqlException>(() => context.GetAuditHistoryBatch(1));
         }
