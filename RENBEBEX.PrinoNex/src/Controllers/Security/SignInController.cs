@@ -165,8 +165,16 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
                 return View("IndexAsync", model);
             }
 
-            // The token is written to the cookie and saved before the password check, so a failed
-            // login still replaces the stored token.
+            var login = await _authenticationManager.SignIntoWebAsync(model.Username, model.Password).ConfigureAwait(false);
+            if (!login.LoggedIn)
+            {
+                model = await LoadViewModelAsync().ConfigureAwait(false);
+                ModelState.AddModelError("", _translationService.GetTranslation("LoginError"));
+                return View("IndexAsync", model);
+            }
+
+            // The token is written to the cookie and saved only after the password check, so a
+            // failed login leaves the stored token as it was.
             user.UniqueLoginGUID = Guid.NewGuid();
             Response.Cookies.Append("LOGIN-TOKEN", $"{user.UniqueLoginGUID}", new CookieOptions()
             {
@@ -178,13 +186,6 @@ namespace RENBEBEX.PrinoNex.Controllers.Security
             });
 
             await _userManager.UpdateAsync(user).ConfigureAwait(false);
-            var login = await _authenticationManager.SignIntoWebAsync(model.Username, model.Password).ConfigureAwait(false);
-            if (!login.LoggedIn)
-            {
-                model = await LoadViewModelAsync().ConfigureAwait(false);
-                ModelState.AddModelError("", _translationService.GetTranslation("LoginError"));
-                return View("IndexAsync", model);
-            }
 
             await _userManager.AddSignInAsync(user.Id).ConfigureAwait(false);
 
