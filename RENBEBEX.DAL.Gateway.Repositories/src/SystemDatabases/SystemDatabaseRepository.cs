@@ -61,8 +61,8 @@ namespace RENBEBEX.DAL.Gateway.Repositories.SystemDatabases
                                 && x.DatabaseName == details.Database);
 
             var cleanUpManager = ServiceLocator.Current.Create<DashboardDeletedDataCleanUpManager>();
-            // Starts as "recovered"; it stays that way only if a new row is inserted.
-            var status = DatabaseStatus.PreviousDatabaseRecovered;
+            // Starts as "saved"; it stays that way only if a new row is inserted.
+            var status = DatabaseStatus.Saved;
             if (existingDb == null)
             {
                 // Id 0 asks the procedure to insert a new row; the new id is read back by querying
@@ -100,8 +100,8 @@ namespace RENBEBEX.DAL.Gateway.Repositories.SystemDatabases
                     details.Password,
                     details.IsWinAuth);
 
-                // Database exists at Gateway.
-                status = DatabaseStatus.DatabaseExists;
+                // A deleted row at the Gateway is recovered; any other database exists there.
+                status = existingDb.bDeleted == true ? DatabaseStatus.PreviousDatabaseRecovered : DatabaseStatus.DatabaseExists;
             }
 
             // Invalidated before the clean-up so later reads see the saved row.
