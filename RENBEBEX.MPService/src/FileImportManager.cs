@@ -679,8 +679,8 @@ namespace RENBEBEX.MPService
                     newP.StartInfo.Arguments = "/SERVER=" + file.Database.ServerName +
                                                " /DATABASE=" + file.Database.DatabaseName + " /FILE=" +
                                                quotedFilePath + $" /AUTOIMPORTID={file.Importer.ImportID} " +
-                                               "/USER=" + file.Database.UserName +
-                                               " /PASSWORD=" + file.Database.Password;
+                                               "/USER=" + QuoteArgument(file.Database.UserName) +
+                                               " /PASSWORD=" + QuoteArgument(file.Database.Password);
                 }
 
             }
@@ -696,8 +696,8 @@ namespace RENBEBEX.MPService
                 {
                     newP.StartInfo.Arguments = "/CONN=" + file.Database.meiFile +
                                                " /FILE=" + quotedFilePath + $" /AUTOIMPORTID={file.Importer.ImportID} " +
-                                               "/USER=" + file.Database.UserName +
-                                               " /PASSWORD=" + file.Database.Password;
+                                               "/USER=" + QuoteArgument(file.Database.UserName) +
+                                               " /PASSWORD=" + QuoteArgument(file.Database.Password);
                 }
             }
 

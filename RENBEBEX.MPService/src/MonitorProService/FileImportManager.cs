@@ -750,8 +750,8 @@ namespace MonitorProService
                     newP.StartInfo.Arguments = "/SERVER=" + file.Database.ServerName + " " + "/DATABASE=" +
                                                file.Database.DatabaseName + " " + "/FILE=" +
                                                "\"" + file.FilePath + "\" " + string.Format("/AUTOIMPORTID={0} ",
-                                                   file.Importer.ImportID) + "/USER=" + file.Database.UserName + " " +
-                                               "/PASSWORD=" + file.Database.Password;
+                                                   file.Importer.ImportID) + "/USER=\"" + file.Database.UserName + "\" " +
+                                               "/PASSWORD=\"" + file.Database.Password + "\"";
                 }
             }
             else
@@ -768,8 +768,8 @@ namespace MonitorProService
                     newP.StartInfo.Arguments = "/CONN=" + file.Database.meiFile + " " + "/FILE=" +
                                                "\"" + file.FilePath + "\" " +
                                                string.Format("/AUTOIMPORTID={0} ", file.Importer.ImportID) +
-                                               "/USER=" + file.Database.UserName + " " +
-                                               "/PASSWORD=" + file.Database.Password;
+                                               "/USER=\"" + file.Database.UserName + "\" " +
+                                               "/PASSWORD=\"" + file.Database.Password + "\"";
                 }
             }
 

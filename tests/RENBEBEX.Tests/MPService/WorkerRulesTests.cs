@@ -146,6 +146,18 @@ public class WorkerRulesTests
         Assert.Equal(2, parts.Databases.GetById(database.Id).Importers[1].FileCount);
         Assert.Equal(0, files.NumberOfImports);
     }
+
+    [Fact]
+    public void Importer_SqlLoginPasswordWithASpace_ReachesTheImporterAsOneArgument()
+    {
+        var database = new Database(Guid.NewGuid(), DatabaseType.Data, "localhost", "Imports", false, "ann", "pass word");
+        ProcessStartInfo start = new Importer { Id = 3, Name = "Folder" }.CreateStartArguments(database);
+
+        // printf shows the arguments as a started program receives them, one a line.
+        using Process printf = Process.Start(new ProcessStartInfo("printf", "\"%s\\n\" " + start.Arguments) { RedirectStandardOutput = true })!;
+
+        Assert.Contains("/PASSWORD=pass word", printf.StandardOutput.ReadToEnd().Split('\n'));
+    }
 }
 
 /// <summary>

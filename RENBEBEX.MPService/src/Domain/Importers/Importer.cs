@@ -89,8 +89,8 @@ public class Importer : ICloneable
         }
         else
         {
-            arguments.Append(" /USER=" + database.Username);
-            arguments.Append(" /PASSWORD=" + database.Password);
+            arguments.Append(" /USER=\"" + database.Username + "\"");
+            arguments.Append(" /PASSWORD=\"" + database.Password + "\"");
         }
 
         // The importer identifies which import to run from this Id, so the Id must match the
