@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text;
 using System.Web;
+using System.Web.Security;
 using RENBEBEX.BOL.Enums;
 using RENBEBEX.BOL.Interfaces;
 using RENBEBEX.BOL.Interfaces.Managers.Users;
@@ -56,7 +58,7 @@ namespace RENBEBEX.BOL
             {
                 LoadLanguage();
 
-                _Cookie = System.Web.HttpContext.Current?.Request.Cookies["MP5WebSettings"];
+                _Cookie = ReadCookie();
 
                 if (_Cookie != null && _Cookie.HasKeys)
                 {
@@ -111,11 +113,8 @@ namespace RENBEBEX.BOL
         {
             if (_Cookie == null)
             {
-                if (System.Web.HttpContext.Current?.Request.Cookies["MP5WebSettings"] != null)
-                {
-                    _Cookie = System.Web.HttpContext.Current?.Request.Cookies["MP5WebSettings"];
-                }
-                else
+                _Cookie = ReadCookie();
+                if (_Cookie == null)
                 {
                     return null;
                 }
@@ -123,6 +122,23 @@ namespace RENBEBEX.BOL
 
             return _Cookie[key];
         }
+        /// <summary>
+        /// The request's settings cookie, its value unprotected with the machine key as SaveCookie protects it. A value that
+        /// does not unprotect (edited by the client, or written unprotected) counts as no cookie.
+        /// </summary>
+        HttpCookie ReadCookie()
+        {
+            var cookie = System.Web.HttpContext.Current?.Request.Cookies["MP5WebSettings"];
+            try
+            {
+                return cookie == null ? null : new HttpCookie(cookie.Name, Encoding.UTF8.GetString(MachineKey.Unprotect(HttpServerUtility.UrlTokenDecode(cookie.Value), "MP5WebSettings")));
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
         /// <summary>
         /// Frequently used to control the currently selected database on the web site
         /// </summary>
@@ -153,11 +169,8 @@ namespace RENBEBEX.BOL
         {
             if (_Cookie == null)
             {
-                if (System.Web.HttpContext.Current?.Request.Cookies["MP5WebSettings"] != null)
-                {
-                    _Cookie = System.Web.HttpContext.Current?.Request.Cookies["MP5WebSettings"];
-                }
-                else
+                _Cookie = ReadCookie();
+                if (_Cookie == null)
                 {
                     return 0;
                 }
@@ -255,7 +268,7 @@ namespace RENBEBEX.BOL
                     System.Web.HttpContext.Current?.Response.Cookies.Remove(_Cookie.Name);
                 }
 
-                System.Web.HttpContext.Current?.Response.Cookies.Add(_Cookie);
+                System.Web.HttpContext.Current?.Response.Cookies.Add(new HttpCookie(_Cookie.Name, HttpServerUtility.UrlTokenEncode(MachineKey.Protect(Encoding.UTF8.GetBytes(_Cookie.Value), "MP5WebSettings"))) { HttpOnly = true, Expires = _Cookie.Expires });
                 System.Web.HttpContext.Current.Session["SESSIONCHANGED"] = false;
             }
             System.Web.HttpContext.Current?.Response.Cookies.Add(_LanguageCookie);

@@ -1,4 +1,6 @@
+using System.Text;
 using System.Web;
+using System.Web.Security;
 
 namespace RENBEBEX.PrinoNex.Services
 {
@@ -7,11 +9,20 @@ namespace RENBEBEX.PrinoNex.Services
         public int DatabaseId { get; private set; }
 
         /// <summary>
-        /// A missing HTTP context, a missing cookie or a non-numeric value all give 0.
+        /// A missing HTTP context, a missing cookie, a cookie value that does not unprotect with the machine key (as the
+        /// settings protect it) or a non-numeric value all give 0.
         /// </summary>
         public HttpSettingsCookieWrapper()
         {
             var cookie = HttpContext.Current?.Request.Cookies["MP5WebSettings"];
+            try
+            {
+                cookie = cookie == null ? null : new HttpCookie(cookie.Name, Encoding.UTF8.GetString(MachineKey.Unprotect(HttpServerUtility.UrlTokenDecode(cookie.Value), "MP5WebSettings")));
+            }
+            catch
+            {
+                cookie = null;
+            }
 
             DatabaseId = GetCookieIntSetting(cookie, "CurrentDatabaseID");
         }
