@@ -86,7 +86,7 @@ public class PolicyTreeController : BaseController
 
     [Route("conditiontypes/{conditionTypeId}/conditions/{conditionId:int}/associations")]
     [HttpGet]
-    [ObjectAuthorize(ObjectType.ObligationConditionType, "conditionId", RedirectToHome = false, RedirectPath="/Policies")]
+    [ObjectAuthorize(ObjectType.ObligationCondition, "conditionId", RedirectToHome = false, RedirectPath="/Policies")]
     public async Task<ActionResult> Associations(int conditionTypeId, int conditionId)
     {
         var userPrincipal = UserPrincipalityFactory.GetPrincipalities();
