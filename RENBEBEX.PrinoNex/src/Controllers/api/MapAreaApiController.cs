@@ -2,6 +2,7 @@ using AutoMapper;
 using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.PrinoNex.Attributes;
 using RENBEBEX.PrinoNex.Interfaces.Managers;
 using RENBEBEX.PrinoNex.Models.Api.Request.Mapping;
@@ -29,6 +30,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
         private readonly IMapper _mapper;
         private readonly IUserDefinedValueSaveManager _userDefinedValueSaveManager;
         private readonly IUserPrincipalityFactory _userPrincipalityFactory;
+        private readonly IObjectAccessRepository _objectAccessRepository;
 
         /// <summary>
         /// constructor
@@ -37,12 +39,14 @@ namespace RENBEBEX.PrinoNex.Controllers.api
         /// <param name="mapper"></param>
         /// <param name="userDefinedValueSaveManager"></param>
         /// <param name="userPrincipalityFactory"></param>
-        public MapAreaApiController(IMapAreaRepository mapAreaRepository, IMapper mapper, IUserDefinedValueSaveManager userDefinedValueSaveManager, IUserPrincipalityFactory userPrincipalityFactory)
+        /// <param name="objectAccessRepository"></param>
+        public MapAreaApiController(IMapAreaRepository mapAreaRepository, IMapper mapper, IUserDefinedValueSaveManager userDefinedValueSaveManager, IUserPrincipalityFactory userPrincipalityFactory, IObjectAccessRepository objectAccessRepository)
         {
             _mapAreaRepository = mapAreaRepository;
             _mapper = mapper;
             _userDefinedValueSaveManager = userDefinedValueSaveManager;
             _userPrincipalityFactory = userPrincipalityFactory;
+            _objectAccessRepository = objectAccessRepository;
         }
 
         /// <summary>
@@ -69,6 +73,11 @@ namespace RENBEBEX.PrinoNex.Controllers.api
         public async Task<IActionResult> Post([FromBody] MapAreaRequest mapData)
         {
             var principalities = _userPrincipalityFactory.GetPrincipalities();
+            if (!await _objectAccessRepository.CheckPermissionAsync(principalities, ObjectType.Selection, mapData.SelectionId).ConfigureAwait(false))
+            {
+                return Unauthorized();
+            }
+
             var location = _mapper.Map<BOL.Domain.Mapping.MapArea>(mapData);
             location.OwnerId = principalities.GetDesktopUserId();
 

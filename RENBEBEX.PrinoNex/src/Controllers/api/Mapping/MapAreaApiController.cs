@@ -11,6 +11,7 @@ using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Domain.Mapping;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.Mapping;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 
 namespace RENBEBEX.PrinoNex.Controllers.api.Mapping
 {
@@ -24,14 +25,17 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Mapping
         private readonly IMapper _mapper;
         private readonly IUserDefinedValueSaveManager _userDefinedValueSaveManager;
         private readonly IUserPrincipalityFactory _userPrincipalityFactory;
+        private readonly IObjectAccessRepository _objectAccessRepository;
 
         public MapAreaApiController(IMapAreaRepository mapAreaRepository, IMapper mapper,
-                                    IUserDefinedValueSaveManager userDefinedValueSaveManager, IUserPrincipalityFactory userPrincipalityFactory)
+                                    IUserDefinedValueSaveManager userDefinedValueSaveManager, IUserPrincipalityFactory userPrincipalityFactory,
+                                    IObjectAccessRepository objectAccessRepository)
         {
             _mapAreaRepository = mapAreaRepository;
             _mapper = mapper;
             _userDefinedValueSaveManager = userDefinedValueSaveManager;
             _userPrincipalityFactory = userPrincipalityFactory;
+            _objectAccessRepository = objectAccessRepository;
         }
 
         [HttpGet]
@@ -52,6 +56,11 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Mapping
         public async Task<IActionResult> PostAsync([FromBody] MapAreaRequest mapData)
         {
             var UserPrincipalities = _userPrincipalityFactory.GetPrincipalities();
+
+            if (!await _objectAccessRepository.CheckPermissionAsync(UserPrincipalities, ObjectType.Selection, mapData.SelectionId).ConfigureAwait(false))
+            {
+                return Unauthorized();
+            }
 
             var mapArea = _mapper.Map<MapArea>(mapData);
             mapArea.OwnerId = UserPrincipalities.GetDesktopUserId();
