@@ -13,6 +13,7 @@ using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
 using RENBEBEX.BOL.Interfaces.Services.Security;
 using RENBEBEX.BOL.Managers.Security;
 using RENBEBEX.PrinoNex.Attributes;
+using RENBEBEX.PrinoNex.Controllers.api.Users;
 using RENBEBEX.PrinoNex.Infrastructure.AuthorizationPolicies;
 using RENBEBEX.PrinoNex.Infrastructure.Middleware;
 using RENBEBEX.PrinoNex.Services.Roles;
@@ -103,6 +104,20 @@ namespace RENBEBEX.Tests.Web
             Assert.True((await AuthorizeAsync(attribute, objectAccess: true, selectionId: "12")).Succeeded);
             Assert.False((await AuthorizeAsync(attribute, objectAccess: false, selectionId: "12")).Succeeded);
             Assert.False((await AuthorizeAsync(attribute, objectAccess: true)).Succeeded);
+        }
+
+        [Theory]
+        [InlineData(nameof(UserDatabasesApiController.GetAssignedDatabasesAsync))]
+        [InlineData(nameof(UserDatabasesApiController.GetUnassignedDatabasesAsync))]
+        public async Task UserDatabaseLists_AreRefusedToANonAdministrator(string action)
+        {
+            Type controller = typeof(UserDatabasesApiController);
+            IEnumerable<AuthorizeAttribute> attributes = controller.GetCustomAttributes(typeof(AuthorizeAttribute), true)
+                .Concat(controller.GetMethod(action).GetCustomAttributes(typeof(AuthorizeAttribute), true)).Cast<AuthorizeAttribute>();
+
+            AuthorizationResult[] results = await Task.WhenAll(attributes.Select(a => AuthorizeAsync(a)));
+
+            Assert.Contains(results, r => !r.Succeeded);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using RENBEBEX.BOL.Domain.Enums.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Gateway;
 using RENBEBEX.PrinoNex.Attributes;
 using Microsoft.AspNetCore.Mvc;
@@ -7,6 +8,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api
     [Route("api/user/{userId:Guid}/databases")]
     [ApiController]
     [UnchangedCase]
+    [RoleAuthorize(Role.Administrator)]
     public class UserDatabasesApiController : ControllerBase
     {
         private readonly IUserDatabaseRepository _userDatabaseRepository;
