@@ -7,7 +7,7 @@ using Microsoft.AspNetCore.Mvc;
 namespace RENBEBEX.PrinoNex.Controllers.api.Emails
 {
     [Route("api/emailimporter")]
-    [RoleAuthorize(Role.Authenticated)]
+    [RoleAuthorize(Role.SystemSetup)]
     [ApiController]
     [UnchangedCase]
     [IgnoreDatabaseValidation]
