@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
+using Microsoft.EntityFrameworkCore;
 using RENBEBEX.BOL.Domain.MonitoringSchedules.Visits;
 using RENBEBEX.BOL.Interfaces.Repositories;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules;
@@ -83,5 +84,10 @@ public class VisitRecordCheckoutRepository : BaseRepository, IVisitRecordCheckou
             //Need to really map through the chain as the results are inherited
             return _mapper.Map<IEnumerable<CheckedOutVisitInfo>>(checkouts);
         });
+    }
+
+    public Task<int?> GetVisitRecordIdAsync(int checkoutId)
+    {
+        return Context.tblVisitRecord_Checkouts.Where(x => x.lVisitRecordCheckOutID == checkoutId).Select(x => (int?)x.lVisitRecordID).SingleOrDefaultAsync();
     }
 }

@@ -65,6 +65,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         private readonly ITableBuilderManager _tableBuilderManager;
         private readonly IFilenameSanitiserService _filenameSanitiserService;
         private readonly IObjectPermissionsAccessManager _objectPermissionsAccessManager;
+        private readonly IVisitRecordCheckoutRepository _visitRecordCheckoutRepository;
 
         public VisitRecordApiController(IVisitRecordManager visitManager, IVisitRecordRepository visitRepository,
             IMapper mapper, IVisitCheckInManager visitCheckInManager,
@@ -73,7 +74,8 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
             IUserPrincipalityFactory userPrincipalityFactory, IDocumentRepository documentRepository,
             IExportManager exportManager, ITranslationService translationService, IVisitRecordLabExportManager visitRecordLabExportManager,
             IReportManager reportManager, IServerReportManager serverReportManager, ITableBuilderManager tableBuilderManager,
-            IFilenameSanitiserService filenameSanitiserService, IObjectPermissionsAccessManager objectPermissionsAccessManager)
+            IFilenameSanitiserService filenameSanitiserService, IObjectPermissionsAccessManager objectPermissionsAccessManager,
+            IVisitRecordCheckoutRepository visitRecordCheckoutRepository)
         {
             _visitManager = visitManager;
             _visitRepository = visitRepository;
@@ -93,6 +95,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
             _tableBuilderManager = tableBuilderManager;
             _filenameSanitiserService = filenameSanitiserService;
             _objectPermissionsAccessManager = objectPermissionsAccessManager;
+            _visitRecordCheckoutRepository = visitRecordCheckoutRepository;
         }
 
         /// <summary>
@@ -145,6 +148,12 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
         [FeatureAuthorize(FeatureCode.FieldDataCapture)]
         public async Task<IActionResult> CancelVisitAsync(int checkoutId)
         {
+            int? visitRecordId = await _visitRecordCheckoutRepository.GetVisitRecordIdAsync(checkoutId).ConfigureAwait(false);
+            if (visitRecordId.HasValue && !await _objectPermissionsAccessManager.CheckUserHasObjectPermissionAsync(ObjectType.VisitRecord, visitRecordId.Value, _userPrincipalityFactory.GetPrincipalities()).ConfigureAwait(false))
+            {
+                return new UnauthorizedResult();
+            }
+
             if (await _visitManager.CancelVisitAsync(checkoutId).ConfigureAwait(false))
             {
                 return Ok();

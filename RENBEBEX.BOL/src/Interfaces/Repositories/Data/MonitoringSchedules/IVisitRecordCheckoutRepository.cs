@@ -20,5 +20,9 @@ namespace RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules
         /// </summary>
         Task<int> CheckoutVisitAsync(int visitRecordId, int userId, string deviceName);
         Task<IEnumerable<CheckedOutVisitInfo>> GetCheckedOutVisitInfoAsync(int visitRecordId);
+        /// <summary>
+        /// The visit record of the checkout with this id; null when there is no such checkout.
+        /// </summary>
+        Task<int?> GetVisitRecordIdAsync(int checkoutId);
     }
 }
