@@ -99,8 +99,8 @@ namespace RENBEBEX.PrinoNex.Controllers
                     data = _obligationConditionReportManager.ReportDataAsync(databaseId, obligationStatusWidgetSettings, dates).GetAwaiter().GetResult().OrderBy(x => x.Name);
 
                     var config = _reportManager.GetConfigurationAsync(databaseId).GetAwaiter().GetResult();
-                    // The HealthCheck report for the database is attached for the view to use.
-                    reportFile = _reportManager.GetReportAsync(databaseId, config, StandardReport.HealthCheck).GetAwaiter().GetResult();
+                    // The obligation status report for the database is attached for the view to use.
+                    reportFile = _reportManager.GetReportAsync(databaseId, config, StandardReport.ObligationStatusReport).GetAwaiter().GetResult();
                 }
 
                 viewModel = new ObligationConditionStatusWidgetViewModel(data);
