@@ -1,6 +1,7 @@
 using RENBEBEX.BOL.Domain.Enums.Dashboards;
 using RENBEBEX.BOL.Domain.Enums.Objects;
 using RENBEBEX.BOL.Domain.Enums.Security;
+using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Managers.Dashboards;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.PrinoNex.Attributes;
@@ -18,15 +19,18 @@ public class DashboardWidgetApiController : ControllerBase
     private readonly IDashboardManager _dashboardManager;
     private readonly IMapper           _mapper;
     private readonly IUserPrincipalityFactory _userPrincipalityFactory;
+    private readonly IDashboardPermissionManager _dashboardPermissionManager;
 
     public DashboardWidgetApiController(
         IDashboardManager dashboardManager,
         IMapper           mapper,
-        IUserPrincipalityFactory userPrincipalityFactory)
+        IUserPrincipalityFactory userPrincipalityFactory,
+        IDashboardPermissionManager dashboardPermissionManager)
     {
         _dashboardManager   = dashboardManager;
         _mapper             = mapper;
         _userPrincipalityFactory = userPrincipalityFactory;
+        _dashboardPermissionManager = dashboardPermissionManager;
     }
 
     [HttpDelete("{widgetId:int}")]
@@ -68,6 +72,9 @@ public class DashboardWidgetApiController : ControllerBase
 
         if (widget is not null && !IsRouteDashboard(widget.DashboardId))
             return NotFound();
+
+        if (request.DashboardId != null && !await _dashboardPermissionManager.CanEditAsync(_userPrincipalityFactory.GetPrincipalities(), request.DashboardId.Value).ConfigureAwait(false))
+            return Forbid();
 
         widget = _mapper.Map(request, widget);
 
