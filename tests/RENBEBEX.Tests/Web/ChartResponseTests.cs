@@ -4,7 +4,9 @@ using RENBEBEX.BOL.Domain.Dashboards;
 using RENBEBEX.BOL.Domain.Enums.Graphing;
 using RENBEBEX.BOL.Domain.Graphing;
 using RENBEBEX.BOL.Interfaces;
+using RENBEBEX.BOL.Interfaces.Managers;
 using RENBEBEX.BOL.Interfaces.Managers.Charting;
+using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Managers.Charting;
 using RENBEBEX.PrinoNex.Controllers.api.Charting;
 using RENBEBEX.PrinoNex.Models.Responses.Charting;
@@ -29,8 +31,10 @@ namespace RENBEBEX.Tests.Web
                 _ => Task.FromResult<ChartTitle>(null),
             });
             var managers = Fake<IChartManagerFactory>.Create((m, a) => manager);
-            var generator = new GraphWidgetGenerator(Fake<IGetEntity<int, DashboardWidget>>.Create((m, a) => widget), managers, new ChartGenerator(managers));
-            return new DashboardGraphWidgetApiController(generator, new ChartResponseFactory(), null, null, null, null);
+            var widgets = Fake<IGetEntity<int, DashboardWidget>>.Create((m, a) => widget);
+            var generator = new GraphWidgetGenerator(widgets, managers, new ChartGenerator(managers));
+            return new DashboardGraphWidgetApiController(generator, new ChartResponseFactory(), null,
+                Fake<IDashboardPermissionManager>.Create((m, a) => true), widgets, Fake<IUserPrincipalityFactory>.Create((m, a) => null));
         }
 
         [Fact]
@@ -42,9 +46,9 @@ namespace RENBEBEX.Tests.Web
             data.LineSeries.Add(new LineChartSeries { Name = "Flow", Colour = "#f00" });
             data.LineSeries[0].Points.Add(new ChartCoordinate { Date = new DateTime(2024, 5, 1), IsEmpty = true });
             data.BarYAxis.Max = 20;
-            var widget = new DashboardWidget { Id = 466, Title = "Rain and flow", Settings = "{\"ChartType\":5}" };
+            var widget = new DashboardWidget { Id = 466, DashboardId = 1, Title = "Rain and flow", Settings = "{\"ChartType\":5}" };
 
-            var result = await Controller(widget, data).GetGraphWidgetDataAsync(466);
+            var result = await Controller(widget, data).GetGraphWidgetDataAsync(1, 466);
 
             var response = Assert.IsType<GenerateComboChartResponse>(Assert.IsType<OkObjectResult>(result).Value);
             Assert.Equal(("Rain and flow", 7, 1, true), (response.PlotTitle, response.SelectionId, response.DatabaseId, response.HasData));
@@ -56,7 +60,7 @@ namespace RENBEBEX.Tests.Web
         [Fact]
         public async Task WidgetWithoutSettings_IsABadRequest()
         {
-            var result = await Controller(new DashboardWidget { Id = 466 }, null).GetGraphWidgetDataAsync(466);
+            var result = await Controller(new DashboardWidget { Id = 466, DashboardId = 1 }, null).GetGraphWidgetDataAsync(1, 466);
 
             Assert.IsType<BadRequestResult>(result);
         }

@@ -40,5 +40,40 @@ namespace RENBEBEX.Tests.Web
             Assert.IsType<ForbidResult>(await controller.SaveSettingsAsync(466, new WidgetSettingsRequest { Title = "Flow", DashboardId = 3 }));
             Assert.Empty(calls);
         }
+
+        [Fact]
+        public async Task Delete_OfAWidgetOnAnotherDashboard_IsNotFoundAndKept()
+        {
+            var calls = new List<string>();
+            var controller = new DashboardWidgetApiController(Manager(calls), null, null, null);
+
+            Assert.IsType<NotFoundResult>(await controller.DeleteAsync(1, 466));
+            Assert.Empty(calls);
+        }
+
+        [Fact]
+        public async Task ImportSummary_OfAWidgetOnAnotherDashboard_IsNotFoundUnread()
+        {
+            var read = false;
+            var controller = new DashboardImportSummaryApiController(Fake<IImportSummaryManager>.Create((m, a) => { read = true; return null; }), null, Manager([]));
+
+            Assert.IsType<NotFoundResult>(await controller.GetDataAsync(1, 466));
+            Assert.False(read);
+        }
+
+        [Fact]
+        public async Task ListObligationStatusAndReports_OfAWidgetOnAnotherDashboard_AreNotFoundUnread()
+        {
+            var read = false;
+            var list = new DashboardListApiController(Fake<IDashboardListWidgetManager>.Create((m, a) => { read = true; return null; }), Manager([]));
+            var obligationStatus = new DashboardObligationStatusApiController(
+                Fake<IDashboardObligationStatusWidgetManager>.Create((m, a) => { read = true; return null; }), null, null, Manager([]));
+            var reports = new DashboardReportApiController(Fake<IDashboardReportWidgetManager>.Create((m, a) => { read = true; return null; }), null, null, Manager([]));
+
+            Assert.IsType<NotFoundResult>(await list.GetDataAsync(1, 466));
+            Assert.IsType<NotFoundResult>(await obligationStatus.GetDataAsync(1, 466));
+            Assert.IsType<NotFoundResult>(await reports.GetDataAsync(1, 466));
+            Assert.False(read);
+        }
     }
 }

@@ -58,8 +58,13 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
 
         [HttpGet]
         [Route("")]
-        public async Task<IActionResult> GetGraphWidgetDataAsync(int widgetId)
+        public async Task<IActionResult> GetGraphWidgetDataAsync(int dashboardId, int widgetId)
         {
+            if (!_dashboardPermissionManager.HasAccess(_userPrincipalityFactory.GetPrincipalities(), dashboardId) || _getDashboardWidget.Get(widgetId)?.DashboardId != dashboardId)
+            {
+                return BadRequest();
+            }
+
             var data = await _graphWidgetGenerator.GenerateAsync(widgetId).ConfigureAwait(false);
             if (data != null)
             {
@@ -107,13 +112,19 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Charting
         /// Retrieves the drill down data for the desired widget of a dashboard.
         /// /api/dashboards/1/widgets/466/chart/drilldown
         /// </summary>
+        /// <param name="dashboardId"></param>
         /// <param name="widgetId"></param>
         /// <param name="drillDownRequest"></param>
         /// <returns></returns>
         [HttpPost]
         [Route("drilldown")]
-        public async Task<IActionResult> GetGraphDrillDownDataAsync(int widgetId, [FromBody] WidgetDrillDownRequest drillDownRequest)
+        public async Task<IActionResult> GetGraphDrillDownDataAsync(int dashboardId, int widgetId, [FromBody] WidgetDrillDownRequest drillDownRequest)
         {
+            if (!_dashboardPermissionManager.HasAccess(_userPrincipalityFactory.GetPrincipalities(), dashboardId) || _getDashboardWidget.Get(widgetId)?.DashboardId != dashboardId)
+            {
+                return BadRequest();
+            }
+
             var drillDownDetails = new BOL.Domain.Charting.SummaryDrillDownDetails
             {
                 CategoryId = drillDownRequest.CategoryId,

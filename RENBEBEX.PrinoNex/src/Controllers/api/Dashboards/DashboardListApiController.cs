@@ -14,16 +14,23 @@ namespace RENBEBEX.PrinoNex.Controllers.api.Dashboards;
 public class DashboardListApiController : ControllerBase
 {
     private readonly IDashboardListWidgetManager _dashboardListWidgetManager;
+    private readonly IDashboardManager _dashboardManager;
 
-    public DashboardListApiController(IDashboardListWidgetManager dashboardListWidgetManager)
+    public DashboardListApiController(IDashboardListWidgetManager dashboardListWidgetManager, IDashboardManager dashboardManager)
     {
         _dashboardListWidgetManager = dashboardListWidgetManager;
+        _dashboardManager = dashboardManager;
     }
 
     [HttpGet]
     [Route("")]
-    public async Task<IActionResult> GetDataAsync(int widgetId)
+    public async Task<IActionResult> GetDataAsync(int dashboardId, int widgetId)
     {
+        var widget = await _dashboardManager.GetWidgetAsync(widgetId).ConfigureAwait(false);
+
+        if (widget is not null && widget.DashboardId != dashboardId)
+            return NotFound();
+
         var list = await _dashboardListWidgetManager.GetAsync(widgetId).ConfigureAwait(false);
 
         return Ok(list);

@@ -19,18 +19,25 @@ public class DashboardObligationStatusApiController : ControllerBase
     private readonly IDashboardObligationStatusWidgetManager _dashboardObligationStatusWidgetManager;
     private readonly IUserPrincipalityFactory _userPrincipalityFactory;
     private readonly IMapper _mapper;
+    private readonly IDashboardManager _dashboardManager;
 
-    public DashboardObligationStatusApiController(IDashboardObligationStatusWidgetManager dashboardObligationStatusWidgetManager, IUserPrincipalityFactory userPrincipalityFactory, IMapper mapper)
+    public DashboardObligationStatusApiController(IDashboardObligationStatusWidgetManager dashboardObligationStatusWidgetManager, IUserPrincipalityFactory userPrincipalityFactory, IMapper mapper, IDashboardManager dashboardManager)
     {
         _dashboardObligationStatusWidgetManager = dashboardObligationStatusWidgetManager;
         _userPrincipalityFactory = userPrincipalityFactory;
         _mapper = mapper;
+        _dashboardManager = dashboardManager;
     }
 
     [HttpGet]
     [Route("")]
-    public async Task<IActionResult> GetDataAsync(int widgetId)
+    public async Task<IActionResult> GetDataAsync(int dashboardId, int widgetId)
     {
+        var widget = await _dashboardManager.GetWidgetAsync(widgetId).ConfigureAwait(false);
+
+        if (widget is not null && widget.DashboardId != dashboardId)
+            return NotFound();
+
         var principalities = _userPrincipalityFactory.GetPrincipalities();
 
         var obligationStatus = await _dashboardObligationStatusWidgetManager.GetAsync(widgetId, principalities).ConfigureAwait(false);

@@ -21,18 +21,25 @@ public class DashboardReportApiController : ControllerBase
     private readonly IDashboardReportWidgetManager _dashboardReportWidgetManager;
     private readonly IUserPrincipalityFactory _userPrincipalityFactory;
     private readonly IMapper _mapper;
+    private readonly IDashboardManager _dashboardManager;
 
-    public DashboardReportApiController(IDashboardReportWidgetManager dashboardReportWidgetManager, IUserPrincipalityFactory userPrincipalityFactory, IMapper mapper)
+    public DashboardReportApiController(IDashboardReportWidgetManager dashboardReportWidgetManager, IUserPrincipalityFactory userPrincipalityFactory, IMapper mapper, IDashboardManager dashboardManager)
     {
         _dashboardReportWidgetManager = dashboardReportWidgetManager;
         _userPrincipalityFactory = userPrincipalityFactory;
         _mapper = mapper;
+        _dashboardManager = dashboardManager;
     }
 
     [HttpGet]
     [Route("")]
-    public async Task<IActionResult> GetDataAsync(int widgetId)
+    public async Task<IActionResult> GetDataAsync(int dashboardId, int widgetId)
     {
+        var widget = await _dashboardManager.GetWidgetAsync(widgetId).ConfigureAwait(false);
+
+        if (widget is not null && widget.DashboardId != dashboardId)
+            return NotFound();
+
         var principalities = _userPrincipalityFactory.GetPrincipalities();
 
         var reportWidget = await _dashboardReportWidgetManager.GetAsync(widgetId, principalities).ConfigureAwait(false);

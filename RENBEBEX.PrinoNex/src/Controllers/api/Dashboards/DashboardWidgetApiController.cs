@@ -36,6 +36,11 @@ public class DashboardWidgetApiController : ControllerBase
     [HttpDelete("{widgetId:int}")]
     public async Task<IActionResult> DeleteAsync(int dashboardId, int widgetId)
     {
+        var widget = await _dashboardManager.GetWidgetAsync(widgetId).ConfigureAwait(false);
+
+        if (widget is not null && widget.DashboardId != dashboardId)
+            return NotFound();
+
         await _dashboardManager.DeleteAsync(dashboardId, widgetId).ConfigureAwait(false);
 
         return Ok();
