@@ -75,5 +75,23 @@ namespace RENBEBEX.Tests.Web
             Assert.IsType<NotFoundResult>(await reports.GetDataAsync(1, 466));
             Assert.False(read);
         }
+
+        [Fact]
+        public async Task ReportUpdate_OfABodyWidgetOnAnotherDashboard_IsNotFoundUnchanged()
+        {
+            var updated = false;
+            var controller = new DashboardReportApiController(Fake<IDashboardReportWidgetManager>.Create((m, a) => { updated = true; return null; }), null, null, Manager([]));
+
+            Assert.IsType<NotFoundResult>(await controller.UpdateAsync(1, new ReportWidgetDataRequest { Id = 466, Title = "Reports" }));
+            Assert.False(updated);
+        }
+
+        [Fact]
+        public void ReportUpdate_NeedsEditRightsOnTheRouteDashboard()
+        {
+            var attributes = typeof(DashboardReportApiController).GetMethod(nameof(DashboardReportApiController.UpdateAsync)).GetCustomAttributes<ObjectAuthorizeAttribute>();
+
+            Assert.Contains(attributes, x => x.RouteParameterName == "dashboardId" && x.Mode == PermissionType.Edit);
+        }
     }
 }

@@ -49,8 +49,14 @@ public class DashboardReportApiController : ControllerBase
 
     [HttpPut]
     [Route("")]
-    public async Task<IActionResult> UpdateAsync(ReportWidgetDataRequest request)
+    [ObjectAuthorize(GatewayObjectType.Dashboard, "dashboardId", RedirectPath = "/NoAccess", Mode = PermissionType.Edit)]
+    public async Task<IActionResult> UpdateAsync(int dashboardId, ReportWidgetDataRequest request)
     {
+        var widget = await _dashboardManager.GetWidgetAsync(request.Id).ConfigureAwait(false);
+
+        if (widget is not null && widget.DashboardId != dashboardId)
+            return NotFound();
+
         var reportItems = _mapper.Map<IEnumerable<BOL.ClientData.Dashboards.ReportWidget.ReportWidgetItem>>(request.Reports);
 
         await _dashboardReportWidgetManager.UpdateAsync(request.Id, request.Title, reportItems).ConfigureAwait(false);
