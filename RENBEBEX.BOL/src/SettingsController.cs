@@ -126,7 +126,7 @@ namespace RENBEBEX.BOL
         /// The request's settings cookie, its value unprotected with the machine key as SaveCookie protects it. A value that
         /// does not unprotect (edited by the client, or written unprotected) counts as no cookie.
         /// </summary>
-        HttpCookie ReadCookie()
+        public static HttpCookie ReadCookie()
         {
             var cookie = System.Web.HttpContext.Current?.Request.Cookies["MP5WebSettings"];
             try

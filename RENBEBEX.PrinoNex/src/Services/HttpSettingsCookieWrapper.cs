@@ -1,6 +1,4 @@
-using System.Text;
 using System.Web;
-using System.Web.Security;
 
 namespace RENBEBEX.PrinoNex.Services
 {
@@ -9,20 +7,11 @@ namespace RENBEBEX.PrinoNex.Services
         public int DatabaseId { get; private set; }
 
         /// <summary>
-        /// A missing HTTP context, a missing cookie, a cookie value that does not unprotect with the machine key (as the
-        /// settings protect it) or a non-numeric value all give 0.
+        /// A missing HTTP context, a missing cookie, a cookie value that does not unprotect (Settings.ReadCookie) or a non-numeric value all give 0.
         /// </summary>
         public HttpSettingsCookieWrapper()
         {
-            var cookie = HttpContext.Current?.Request.Cookies["MP5WebSettings"];
-            try
-            {
-                cookie = cookie == null ? null : new HttpCookie(cookie.Name, Encoding.UTF8.GetString(MachineKey.Unprotect(HttpServerUtility.UrlTokenDecode(cookie.Value), "MP5WebSettings")));
-            }
-            catch
-            {
-                cookie = null;
-            }
+            var cookie = RENBEBEX.BOL.Settings.ReadCookie();
 
             DatabaseId = GetCookieIntSetting(cookie, "CurrentDatabaseID");
         }

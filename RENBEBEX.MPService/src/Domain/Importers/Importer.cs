@@ -76,7 +76,7 @@ public class Importer : ICloneable
 
         StringBuilder arguments = new();
 
-        // Switches are joined with single spaces and values are appended unquoted, so a server or
+        // Switches are joined with single spaces and these two values are appended unquoted, so a server or
         // database name containing a space splits into extra arguments.
         arguments.Append("/SERVER=" + database.Server);
         arguments.Append(" /DATABASE=" + database.DatabaseName);
