@@ -29,6 +29,9 @@ namespace RENBEBEX.PrinoNex.Infrastructure.Middleware
         protected override async Task<bool> ValidateAsync(HttpContext context)
         {
             var result = false;
+            // One handler serves every request, so each request starts from the default failure.
+            FailedStatusCode = HttpStatusCode.NotFound;
+            FailRedirectPage = $"/Pages/Selections";
 
             var factory = context.RequestServices.GetService<IUserPrincipalityFactory>();
             if (context.User.Identity?.Name == null || factory == null)

@@ -28,6 +28,8 @@ public class CurrentSelectionMiddlewareResultHandler : BaseUserSetupMiddlewareRe
     protected override async Task<bool> ValidateAsync(HttpContext context)
     {
         bool isValid = false;
+        // One handler serves every request, so each request starts from the default page.
+        FailRedirectPage = "/Pages/Selections";
         IUserPrincipalityFactory userPrincipalityFactory = context.RequestServices.GetService<IUserPrincipalityFactory>();
 
         if (context.User.Identity?.Name != null && userPrincipalityFactory != null)
