@@ -1,4 +1,9 @@
+using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
+using RENBEBEX.BOL.Domain.Enums.Objects;
+using RENBEBEX.BOL.Domain.MonitoringSchedules.Visits;
+using RENBEBEX.BOL.Interfaces.Repositories.Data.Security;
+using RENBEBEX.PrinoNex.Models.Responses.MonitoringSchedules;
 using RENBEBEX.BOL.Interfaces.Managers.MonitoringSchedules;
 using RENBEBEX.BOL.Interfaces.Managers.Security;
 using RENBEBEX.BOL.Interfaces.Repositories.Data.MonitoringSchedules;
@@ -26,5 +31,22 @@ namespace RENBEBEX.Tests.Web
             Assert.IsType<OkResult>(await controller.CancelVisitAsync(2));
             Assert.Equal([2], cancelled);
         }
-    }
+    
+
+        [Fact]
+        public async Task CalendarVisitDetails_ShowTheRightsOnTheVisitsSchedule()
+        {
+            var checkedObjects = new List<(ObjectType, int)>();
+            var controller = new CalendarVisitRecordApiController(
+                Fake<IVisitRecordManager>.Create((m, a) => Task.FromResult(new Visit { Id = 40, MonitoringScheduleId = 7 })),
+                Fake<IMapper>.Create((m, a) => new CalendarVisitResponse()),
+                null,
+                Fake<IUserPrincipalityFactory>.Create((m, a) => null),
+                _ => Fake<IObjectAccessRepository>.Create((m, a) => { checkedObjects.Add(((ObjectType)a[1], (int)a[2])); return Task.FromResult(true); }));
+
+            await controller.VisitDetailsAsync(1, 40);
+
+            Assert.Equal([(ObjectType.MonitoringSchedule, 7)], checkedObjects);
+        }
+}
 }

@@ -46,7 +46,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             var visit = await _visitManager.GetVisitByIdAsync(visitId).ConfigureAwait(false);
             var response = _mapper.Map<CalendarVisitResponse>(visit);
-            response.UserHasViewPermission = await _funcObjectAccessRepository(databaseId).CheckPermissionAsync(userPrincipalities, BOL.Domain.Enums.Objects.ObjectType.MonitoringSchedule, visit.Id).ConfigureAwait(false);
+            response.UserHasViewPermission = await _funcObjectAccessRepository(databaseId).CheckPermissionAsync(userPrincipalities, BOL.Domain.Enums.Objects.ObjectType.MonitoringSchedule, visit.MonitoringScheduleId.GetValueOrDefault()).ConfigureAwait(false);
 
             return Ok(response);
         }
@@ -59,7 +59,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             var visit = await _visitManager.GetVisitByIdAsync(visitId).ConfigureAwait(false);
             var response = _mapper.Map<CalendarVisitResponse>(visit);
-            response.UserHasViewPermission = await _funcObjectAccessRepository(databaseId).CheckPermissionAsync(userPrincipalities, BOL.Domain.Enums.Objects.ObjectType.MonitoringSchedule, visit.Id).ConfigureAwait(false);
+            response.UserHasViewPermission = await _funcObjectAccessRepository(databaseId).CheckPermissionAsync(userPrincipalities, BOL.Domain.Enums.Objects.ObjectType.MonitoringSchedule, visit.MonitoringScheduleId.GetValueOrDefault()).ConfigureAwait(false);
 
             return Ok(response);
         }
@@ -72,7 +72,7 @@ namespace RENBEBEX.PrinoNex.Controllers.api.MonitoringSchedules
             var userPrincipalities = _userPrincipalityFactory.GetPrincipalities();
             var visit = await _visitManager.CreateAndLoadAsync(userPrincipalities, request.MonitoringScheduleId, request.VisitDate).ConfigureAwait(false);
             var response = _mapper.Map<CalendarVisitResponse>(visit);
-            response.UserHasViewPermission = await _funcObjectAccessRepository(databaseId).CheckPermissionAsync(userPrincipalities, BOL.Domain.Enums.Objects.ObjectType.MonitoringSchedule, visit.Id).ConfigureAwait(false);
+            response.UserHasViewPermission = await _funcObjectAccessRepository(databaseId).CheckPermissionAsync(userPrincipalities, BOL.Domain.Enums.Objects.ObjectType.MonitoringSchedule, visit.MonitoringScheduleId.GetValueOrDefault()).ConfigureAwait(false);
 
             return Ok(response);
         }
