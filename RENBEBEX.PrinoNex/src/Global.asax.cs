@@ -58,8 +58,16 @@ namespace RENBEBEX.PrinoNex
                 var languageSettingCookie = languageSettingCookieValue;
                 if (!CultureInfo.CurrentUICulture.Name.Equals(languageSettingCookie, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(languageSettingCookie);
-                    Thread.CurrentThread.CurrentCulture = new CultureInfo(languageSettingCookie);
+                    // A cookie naming no known culture leaves the culture as it stands (the saved
+                    // setting's, set above) instead of failing every request.
+                    try
+                    {
+                        Thread.CurrentThread.CurrentUICulture = new CultureInfo(languageSettingCookie);
+                        Thread.CurrentThread.CurrentCulture = new CultureInfo(languageSettingCookie);
+                    }
+                    catch (CultureNotFoundException)
+                    {
+                    }
                     // Session is null for handlers without session state; in that case the
                     // settings value is left unchanged too.
                     if (HttpContext.Current.Session != null)
