@@ -146,8 +146,9 @@ public class AutoImporterRepository : BaseRepository, IAutoImporterRepository
             var allowDuplicates = false;
             var markDuplicates = false;
 
-            // Turns the duplicate-handling choice into three stored flags. Fail, UpdateExisting
-            // and any unknown value all give the same flags, unlike UpdateAsync.
+            // Turns the duplicate-handling choice into three stored flags. UpdateExisting and
+            // any unknown value give the same flags; UpdateAsync leaves all three false for an
+            // unknown value.
             switch (importer.DuplicateHandling)
             {
                 case ImporterDuplicateHandling.AllowDuplicate:
@@ -155,7 +156,7 @@ public class AutoImporterRepository : BaseRepository, IAutoImporterRepository
                     allowDuplicates = true;
                     markDuplicates = false;
                     break;
-                // DoNotOverwrite is the only choice that sets allowDuplicates to false.
+                // DoNotOverwrite and Fail are the only choices that leave allowDuplicates false.
                 case ImporterDuplicateHandling.DoNotOverwrite:
                     applyColumnNameToAll = true;
                     allowDuplicates = false;
@@ -166,7 +167,9 @@ public class AutoImporterRepository : BaseRepository, IAutoImporterRepository
                     allowDuplicates = true;
                     markDuplicates = true;
                     break;
+                // Fail leaves all three flags false, as in UpdateAsync.
                 case ImporterDuplicateHandling.Fail:
+                    break;
                 case ImporterDuplicateHandling.UpdateExisting:
                 default:
                     applyColumnNameToAll = false;
@@ -263,8 +266,7 @@ public class AutoImporterRepository : BaseRepository, IAutoImporterRepository
 
             switch (importer.DuplicateHandling)
             {
-                // Fail leaves all three flags false. In AddAsync the same choice sets
-                // allowDuplicates to true.
+                // Fail leaves all three flags false, as in AddAsync.
                 case ImporterDuplicateHandling.Fail:
                     break;
                 case ImporterDuplicateHandling.UpdateExisting:

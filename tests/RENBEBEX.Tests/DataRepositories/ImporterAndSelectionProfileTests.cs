@@ -23,6 +23,24 @@ namespace RENBEBEX.Tests.DataRepositories
             Assert.Equal(expected, importer.DuplicateHandling);
         }
 
+        // A new importer set to Fail is stored with the flags an update stores for it, and is read back as Fail.
+        [Fact]
+        public async Task AutoImport_AddedWithFail_StoresTheUpdateFlags_AndReadsBackAsFail()
+        {
+            var server = new ScriptedServer();
+            using var context = new RENBEBEX.DAL.DataDBContext(server.Options<RENBEBEX.DAL.DataDBContext>(), 3);
+            server.Answer("usp_AutoImport_Load", ScriptedServer.RowsOf<AutoImportResult>(context, new Dictionary<string, object> { ["lAutoImportID"] = 4 }));
+            var repository = new RENBEBEX.DAL.Repositories.Importers.AutoImporterRepository(new Lazy<RENBEBEX.DAL.DataDBContext>(context), Mapper);
+            var user = new RENBEBEX.BOL.Domain.Users.UserPrincipalities(new RENBEBEX.BOL.Domain.Users.GatewayUser { Id = Guid.NewGuid(), Username = "anna" }, [], new Dictionary<int, RENBEBEX.BOL.Domain.Security.UserRole> { [3] = new() { RoleName = "Admin" } }, 12, false);
+
+            await repository.AddAsync(new AutoImport { Name = "Flow", DuplicateHandling = ImporterDuplicateHandling.Fail }, null, user);
+            await repository.UpdateAsync(new AutoImport { Id = 4, Name = "Flow", DuplicateHandling = ImporterDuplicateHandling.Fail }, user);
+
+            var saves = server.Commands.Where(x => x.Text.StartsWith("dbo.usp_AutoImport_Save")).Select(x => ((bool)x.Values[36], (bool)x.Values[45], (bool)x.Values[52])).ToList();
+            var added = Mapper.Map<AutoImport>(new AutoImportResult { lDateFormat = 0, bDoNotOverwrite = saves[0].Item1, bClearDuplicates = saves[0].Item2, bCommitPartialDuplicate = saves[0].Item3 });
+            Assert.Equal((saves[1], ImporterDuplicateHandling.Fail), (saves[0], added.DuplicateHandling));
+        }
+
         // FactorRepository stores a database-wide factor as "DBASE"; FactorManager adds its all-locations row only for Database.
         [Fact]
         public void Factor_StoredDatabaseCode_ReadsBackAsDatabase()
