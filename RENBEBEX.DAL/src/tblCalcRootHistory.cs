@@ -8,16 +8,15 @@ namespace RENBEBEX.DAL
     public partial class tblCalcRootHistory
     {
         /// <summary>
-        /// Identity without Key: the database fills this number, but it does not identify the row
-        /// to Entity Framework.
+        /// Each history row has its own key, filled by the database, so one root can appear many
+        /// times here.
         /// </summary>
+        [Key]
         [DatabaseGenerated(DatabaseGeneratedOption.Identity)]
         public int lCalcRootHistoryID { get; set; }
         /// <summary>
-        /// The key is the copied root ID with no database generation, so Entity Framework tracks at
-        /// most one history row per root within a context.
+        /// Plain copy of the root ID with no database generation; many history rows may share it.
         /// </summary>
-        [Key]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lCalcRootID { get; set; }
         public Nullable<int> lCalcAggID { get; set; }

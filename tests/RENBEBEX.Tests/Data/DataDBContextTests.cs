@@ -39,6 +39,27 @@ namespace RENBEBEX.Tests.Data
         }
     }
 
+    public class DataTableEntityKeyTests
+    {
+        /// <summary>Maps the src-root table classes that DataDBContext leaves out, under their table names.</summary>
+        private sealed class TableContext(DbContextOptions<TableContext> options) : DbContext(options)
+        {
+            public DbSet<tblCalcRootHistory> tblCalcRootHistory { get; set; }
+        }
+
+        [Fact]
+        public void CalcRootHistory_TwoRowsOfOneRoot_LoadAsTwoRows()
+        {
+            var server = new ScriptedServer();
+            using var context = new TableContext(server.Options<TableContext>());
+            server.Answer("tblCalcRootHistory", ScriptedServer.RowsOf<tblCalcRootHistory>(context,
+                new Dictionary<string, object> { ["lCalcRootHistoryID"] = 1, ["lCalcRootID"] = 5, ["lRootDataID"] = 10 },
+                new Dictionary<string, object> { ["lCalcRootHistoryID"] = 2, ["lCalcRootID"] = 5, ["lRootDataID"] = 11 }));
+
+            Assert.Equal(new int?[] { 10, 11 }, context.tblCalcRootHistory.ToList().Select(h => h.lRootDataID));
+        }
+    }
+
     public class DataDBContextProcedureTests
     {
         [Fact]
