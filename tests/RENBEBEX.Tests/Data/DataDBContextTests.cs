@@ -45,6 +45,7 @@ namespace RENBEBEX.Tests.Data
         private sealed class TableContext(DbContextOptions<TableContext> options) : DbContext(options)
         {
             public DbSet<tblCalcRootHistory> tblCalcRootHistory { get; set; }
+            public DbSet<tblEmailAlert_EmailAddress> tblEmailAlert_EmailAddress { get; set; }
         }
 
         [Fact]
@@ -57,6 +58,19 @@ namespace RENBEBEX.Tests.Data
                 new Dictionary<string, object> { ["lCalcRootHistoryID"] = 2, ["lCalcRootID"] = 5, ["lRootDataID"] = 11 }));
 
             Assert.Equal(new int?[] { 10, 11 }, context.tblCalcRootHistory.ToList().Select(h => h.lRootDataID));
+        }
+
+        [Fact]
+        public void EmailAlertAddresses_ThreeRowsWithoutSms_LoadAsThreeRows()
+        {
+            var server = new ScriptedServer();
+            using var context = new TableContext(server.Options<TableContext>());
+            server.Answer("tblEmailAlert_EmailAddress", ScriptedServer.RowsOf<tblEmailAlert_EmailAddress>(context,
+                new Dictionary<string, object> { ["lEmailAlertID"] = 1, ["sEmailAddress"] = "a@x.com", ["lContactID"] = 7 },
+                new Dictionary<string, object> { ["lEmailAlertID"] = 1, ["sEmailAddress"] = "b@x.com", ["lContactID"] = 8 },
+                new Dictionary<string, object> { ["lEmailAlertID"] = 2, ["sEmailAddress"] = "c@x.com", ["lContactID"] = 9 }));
+
+            Assert.Equal(new[] { "a@x.com", "b@x.com", "c@x.com" }, context.tblEmailAlert_EmailAddress.ToList().Select(a => a.sEmailAddress));
         }
     }
 
