@@ -2,16 +2,18 @@ namespace RENBEBEX.DAL
 {
     using System.ComponentModel.DataAnnotations.Schema;
     using System.ComponentModel.DataAnnotations;
+    using Microsoft.EntityFrameworkCore;
 
     /// <summary>
-    /// lReportID is the only key, so EF tracks at most one structure row per report per context.
+    /// A report has several layout rows under one lReportID and the other columns are nullable,
+    /// so no column set identifies a row; it is keyless: every row materialises as its own entity.
     /// </summary>
+    [Keyless]
     public class tblHTMLReportStructure
     {
         /// <summary>
         /// Not database-generated: the caller must supply the ID of an existing report.
         /// </summary>
-        [Key]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lReportID { get; set; }
 

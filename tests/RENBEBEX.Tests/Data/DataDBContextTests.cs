@@ -46,6 +46,7 @@ namespace RENBEBEX.Tests.Data
         {
             public DbSet<tblCalcRootHistory> tblCalcRootHistory { get; set; }
             public DbSet<tblEmailAlert_EmailAddress> tblEmailAlert_EmailAddress { get; set; }
+            public DbSet<tblHTMLReportStructure> tblHTMLReportStructure { get; set; }
         }
 
         [Fact]
@@ -71,6 +72,19 @@ namespace RENBEBEX.Tests.Data
                 new Dictionary<string, object> { ["lEmailAlertID"] = 2, ["sEmailAddress"] = "c@x.com", ["lContactID"] = 9 }));
 
             Assert.Equal(new[] { "a@x.com", "b@x.com", "c@x.com" }, context.tblEmailAlert_EmailAddress.ToList().Select(a => a.sEmailAddress));
+        }
+
+        [Fact]
+        public void HtmlReportStructure_SeveralRowsOfOneReport_LoadAsSeveralRows()
+        {
+            var server = new ScriptedServer();
+            using var context = new TableContext(server.Options<TableContext>());
+            server.Answer("tblHTMLReportStructure", ScriptedServer.RowsOf<tblHTMLReportStructure>(context,
+                new Dictionary<string, object> { ["lReportID"] = 4, ["lSectionID"] = 1, ["sSectionName"] = "Site" },
+                new Dictionary<string, object> { ["lReportID"] = 4, ["lGroupID"] = 2, ["sGroupName"] = "Suite" },
+                new Dictionary<string, object> { ["lReportID"] = 4, ["lPartID"] = 3 }));
+
+            Assert.Equal(new int?[] { null, 2, null }, context.tblHTMLReportStructure.ToList().Select(r => r.lGroupID));
         }
     }
 
