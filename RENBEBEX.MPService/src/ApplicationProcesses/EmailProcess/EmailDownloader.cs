@@ -134,8 +134,8 @@ namespace RENBEBEX.MPService.ApplicationProcesses.EmailProcess
                         continue;
                     }
 
-                    // A false result means the message was older than DownloadFrom; it stays on
-                    // the server and is fetched again on every run.
+                    // A false result means the message was older than DownloadFrom or failed to
+                    // save; it stays on the server and is fetched again on every run.
                     if (_incomingEmailHandler.Process(context, settings, email))
                     {
                         if (settings.RemoveFromServer)

@@ -48,8 +48,8 @@ namespace RENBEBEX.MPService.ApplicationProcesses.EmailProcess
         }
 
         /// <summary>
-        /// Returns true whenever the date check passes, including when saving fails, so a failed
-        /// message may still be deleted from the server.
+        /// Returns true only when the date check passes and the message is saved, so a message that
+        /// fails to save stays on the server.
         /// </summary>
         public bool Process(GatewayContext context, AccountSettings settings, IncomingEmail email)
         {
@@ -68,6 +68,7 @@ namespace RENBEBEX.MPService.ApplicationProcesses.EmailProcess
                     this._logger.Debug("Email added " + id.ToString());
                     EmailProcessorLog log = new EmailProcessorLog {MessageType = LogMessage.EmailSaved, IncomingEmailId = id};
                     processorLogRepository.LogAsync(log).GetAwaiter().GetResult();
+                    hasSaved = true;
                 }
                 catch (Exception e)
                 {
@@ -80,8 +81,6 @@ namespace RENBEBEX.MPService.ApplicationProcesses.EmailProcess
                     } catch (Exception) { /* best effort */ }
 
                 }
-
-                hasSaved = true;
             }
 
             return hasSaved;
