@@ -109,7 +109,7 @@ namespace RENBEBEX.MPService.ApplicationProcesses.EmailProcess
                 EmailProcessorLog entry = new EmailProcessorLog
                 {
                     MessageType = LogMessage.Exception,
-                    Description = message = "See following log entry for more details",
+                    Description = message + "See following log entry for more details",
                     ErrorNumber = e.HResult
                 };
                 IEmailProcessorLogRepository processorLogRepository = this._funcEmailProcessorLogRepository(context);
