@@ -90,5 +90,15 @@ namespace RENBEBEX.Tests.Web
 
             Assert.Equal(100, Mapper.Map<ObligationStatusResponse>(status).TotalMonitoringPercentage);
         }
+
+        [Fact]
+        public void OptionsProfile_DeclaresEachMapOnce()
+        {
+            var configuration = new MapperConfiguration(c => c.AddProfile<RENBEBEX.PrinoNex.Mappings.Options.OptionsProfile>());
+
+            var failures = RENBEBEX.Tests.GatewayRepositories.MappingValidation.FailuresOtherThanUnmappedMembers(configuration);
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+        }
     }
 }

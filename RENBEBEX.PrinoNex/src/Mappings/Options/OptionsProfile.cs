@@ -33,10 +33,6 @@ namespace RENBEBEX.PrinoNex.Mappings.Options
             #endregion
 
             #region Email Account Options
-            // A second map for this same request and domain pair is declared further down with
-            // extra member rules.
-            CreateMap<Models.Requests.Options.EmailAccountOptionsRequest, BOL.Domain.Options.EmailAccountOptions>();
-
             CreateMap<BOL.Domain.Options.EmailAccountOptions, Models.Responses.Options.EmailAccountOptionsResponse>();
             #endregion
 
