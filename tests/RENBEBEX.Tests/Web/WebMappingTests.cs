@@ -92,6 +92,17 @@ namespace RENBEBEX.Tests.Web
         }
 
         [Fact]
+        public void ObligationStatus_TasksCompletedWhereNoneWereRunCountAsFullyMet()
+        {
+            var breakdown = new ObligationConditionBreakdown { TasksRun = 0, TasksCompleted = 2 };
+            var status = new ObligationStatus();
+            status.Breakdowns.Add(breakdown);
+
+            Assert.Equal(100, Mapper.Map<ObligationStatusResponse>(status).TotalTasksPercentage);
+            Assert.Equal(100, new RENBEBEX.PrinoNex.Models.ViewModels.Obligations.ObligationConditionStatusWidgetViewModel(new[] { breakdown }).TotalTasksPercentage);
+        }
+
+        [Fact]
         public void OptionsProfile_DeclaresEachMapOnce()
         {
             var configuration = new MapperConfiguration(c => c.AddProfile<RENBEBEX.PrinoNex.Mappings.Options.OptionsProfile>());

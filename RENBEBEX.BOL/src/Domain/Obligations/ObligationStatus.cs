@@ -120,8 +120,8 @@ namespace RENBEBEX.BOL.Domain.Obligations
                     }
                 }
 
-                // No tasks run, with none completed, reads as 100 rather than 0.
-                if (totalTasksRun == null || (totalTasksRun == 0 && (totalTasksComplete ?? 0) == 0))
+                // No tasks run reads as 100 rather than 0, whether or not some tasks were completed.
+                if (totalTasksRun == null || totalTasksRun == 0)
                 {
                     return 100;
                 }

@@ -128,8 +128,8 @@ namespace RENBEBEX.PrinoNex.Models.ViewModels.Obligations
                     }
                 }
 
-                // No run tasks reported, or zero of both, counts as fully met.
-                if (runTasks == null || (runTasks.Value == 0 && (completedTasks ?? 0) == 0))
+                // No run tasks reported, or zero run, counts as fully met.
+                if (runTasks == null || runTasks.Value == 0)
                 {
                     // No types, set to met (100%)
                     return 100;
