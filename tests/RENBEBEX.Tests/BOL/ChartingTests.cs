@@ -1,11 +1,13 @@
+using RENBEBEX.BOL.Domain.Charting;
 using RENBEBEX.BOL.Domain.Enums.Graphing;
+using RENBEBEX.BOL.Interfaces.Managers.Charting;
 using RENBEBEX.BOL.Interfaces.Managers.Charting.LineCharts;
 using RENBEBEX.BOL.Managers.Charting;
 using Xunit;
 
 namespace RENBEBEX.Tests.BOL;
 
-/// <summary>Choosing chart managers by graph type.</summary>
+/// <summary>Choosing chart managers by graph type, and generating a chart through them.</summary>
 public class ChartingTests
 {
     [Fact]
@@ -16,5 +18,18 @@ public class ChartingTests
 
         Assert.Same(lineList, factory.GetListManager(GraphType.Line));
         Assert.Throws<NotImplementedException>(() => factory.GetListManager(GraphType.Pie));
+    }
+
+    [Fact]
+    public async Task A_chart_manager_that_makes_no_data_gives_no_chart_and_no_title()
+    {
+        var (manager, fake) = Fake<IChartManager>.Create();
+        var factory = Fake<IChartManagerFactory>.Create();
+        factory.Fake.Answers[nameof(IChartManagerFactory.GetManager)] = _ => manager;
+
+        var chart = await new ChartGenerator(factory.Instance).GenerateChartAsync(new LineChartSettings { GraphType = GraphType.Line, DatabaseId = 2, SelectionId = 5 });
+
+        Assert.Null(chart);
+        Assert.DoesNotContain(nameof(IChartManager.GenerateChartTitleAsync), fake.Calls);
     }
 }

@@ -23,13 +23,12 @@ namespace RENBEBEX.BOL.Managers.Charting
 
             var result = await chartManager.GenerateChartDataAsync(chartSettings).ConfigureAwait(false);
 
-            // These assignments come before the null check below, so a null result from the
-            // manager throws here rather than being returned.
-            result.SelectionId = chartSettings.SelectionId;
-            result.DatabaseId = chartSettings.DatabaseId;
-
+            // A manager that makes no data gives a null result, which is returned as it is.
             if (result is not null)
             {
+                result.SelectionId = chartSettings.SelectionId;
+                result.DatabaseId = chartSettings.DatabaseId;
+
                 // The title is built after the data, because GenerateChartTitleAsync receives the
                 // generated result.
                 var title = await chartManager.GenerateChartTitleAsync(chartSettings, result).ConfigureAwait(false);
