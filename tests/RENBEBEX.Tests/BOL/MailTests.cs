@@ -10,8 +10,8 @@ using Xunit;
 namespace RENBEBEX.Tests.BOL;
 
 /// <summary>
-/// Message building and parsing through SMTPService and LimilabsMailConverter, which stand on the
-/// Limilabs stand-in (MailKit/MimeKit).
+/// Message building and parsing through SMTPService and LimilabsMailConverter, and the POP3 and IMAP
+/// sign-in of Pop3Service and ImapService, which stand on the Limilabs stand-in (MailKit/MimeKit).
 /// </summary>
 public class MailTests
 {
@@ -127,6 +127,92 @@ public class MailTests
         Assert.IsType<ExchangeOnlineService>(incoming.GetServer(new AccountSettings { IncomingProtocol = 1, IncomingAuthentication = EmailAuthentication.ExchangeOnline }));
         Assert.Throws<NotImplementedException>(() => incoming.GetServer(new AccountSettings { IncomingProtocol = 2 }));
         Assert.IsType<SMTPService>(new OutgoingEmailServerFactory().GetServer(new AccountSettings { OutgoingAuthentication = EmailAuthentication.PlainText }));
+    }
+
+    [Fact]
+    public async Task Pop3Service_and_ImapService_log_in_on_an_unencrypted_connection()
+    {
+        var pop3Listener = new TcpListener(IPAddress.Loopback, 0);
+        pop3Listener.Start();
+        var pop3Server = ServeOneSessionAsync(pop3Listener, "+OK ready", line => line.Split(' ')[0].ToUpperInvariant() switch
+        {
+            "CAPA" => "+OK\r\nUSER\r\nUIDL\r\n.",
+            "STAT" => "+OK 1 120",
+            "UIDL" => "+OK\r\n1 msg-1\r\n.",
+            _ => "+OK",
+        });
+        var imapListener = new TcpListener(IPAddress.Loopback, 0);
+        imapListener.Start();
+        var imapServer = ServeOneSessionAsync(imapListener, "* OK ready", line =>
+        {
+            var tag = line.Split(' ')[0];
+            var command = line.Substring(tag.Length + 1);
+            return command.Split(' ')[0].ToUpperInvariant() switch
+            {
+                "CAPABILITY" => "* CAPABILITY IMAP4rev1\r\n" + tag + " OK done",
+                "LIST" => (command.Contains("INBOX") ? "* LIST (\\HasNoChildren) \"/\" INBOX\r\n" : "* LIST (\\Noselect) \"/\" \"\"\r\n") + tag + " OK done",
+                "SELECT" => "* 1 EXISTS\r\n* 0 RECENT\r\n* OK [UIDVALIDITY 1] ok\r\n" + tag + " OK [READ-WRITE] done",
+                "UID" => "* SEARCH 7\r\n" + tag + " OK done",
+                "LOGOUT" => "* BYE\r\n" + tag + " OK done",
+                _ => tag + " OK done",
+            };
+        });
+        var settings = new AccountSettings
+        {
+            IncomingServer = "localhost",
+            IncomingEncryption = (byte)EmailEncryption.NotEncrypted,
+            IncomingAuthentication = EmailAuthentication.PlainText,
+            IncomingAccountName = "inbox@example.org",
+            IncomingPassword = "secret",
+        };
+
+        IEnumerable<string> pop3Ids, imapIds;
+        using (var pop3 = new Pop3Service(new LimilabsMailConverter()))
+        {
+            settings.IncomingPort = ((IPEndPoint)pop3Listener.LocalEndpoint).Port;
+            pop3.Connect(settings);
+            pop3Ids = pop3.GetIds().ToList();
+            pop3.Disconnect();
+        }
+        using (var imap = new ImapService(new LimilabsMailConverter()))
+        {
+            settings.IncomingPort = ((IPEndPoint)imapListener.LocalEndpoint).Port;
+            imap.Connect(settings);
+            imapIds = imap.GetIds().ToList();
+            imap.Disconnect();
+        }
+        var pop3Commands = await pop3Server;
+        var imapCommands = await imapServer;
+        pop3Listener.Stop();
+        imapListener.Stop();
+
+        Assert.Equal(new[] { "msg-1" }, pop3Ids);
+        Assert.Contains("USER inbox@example.org", pop3Commands);
+        Assert.Equal(new[] { "7" }, imapIds);
+        Assert.Contains(imapCommands, c => c.Contains("LOGIN inbox@example.org secret"));
+    }
+
+    /// <summary>
+    /// A minimal line-based mail server on this machine for one session: greets, answers each command
+    /// line with the given reply until QUIT or LOGOUT, and returns the lines received.
+    /// </summary>
+    private static async Task<List<string>> ServeOneSessionAsync(TcpListener listener, string greeting, Func<string, string> reply)
+    {
+        using var client = await listener.AcceptTcpClientAsync();
+        using var stream = client.GetStream();
+        var reader = new StreamReader(stream, Encoding.ASCII);
+        var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+        var lines = new List<string>();
+        await writer.WriteLineAsync(greeting);
+        string line;
+        while ((line = await reader.ReadLineAsync()) != null)
+        {
+            lines.Add(line);
+            await writer.WriteLineAsync(reply(line));
+            if (line.ToUpperInvariant() == "QUIT" || line.ToUpperInvariant().EndsWith(" LOGOUT"))
+                break;
+        }
+        return lines;
     }
 
     /// <summary>A minimal SMTP server on this machine that accepts one message.</summary>

@@ -41,9 +41,9 @@ namespace RENBEBEX.BOL.Services.Emails.Protocols
             var useSSL = (EmailEncryption)settings.IncomingEncryption != EmailEncryption.NotEncrypted;
 
             Connect(settings.IncomingServer, settings.IncomingPort, useSSL);
-            // Login happens only on the SSL path; an unencrypted connection is left
-            // unauthenticated.
-            if (useSSL)
+            // Login is skipped only when authentication is None, independent of the encryption
+            // choice.
+            if (settings.IncomingAuthentication != EmailAuthentication.None)
                 UseBestLogin(settings.IncomingAccountName, settings.IncomingPassword);
 
             // The inbox must be selected before Search or UID fetches, which act on the selected

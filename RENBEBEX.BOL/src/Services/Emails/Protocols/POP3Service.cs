@@ -38,9 +38,9 @@ namespace RENBEBEX.BOL.Services.Emails.Protocols
             var useSSL = (Domain.Enums.Emails.EmailEncryption)settings.IncomingEncryption != Domain.Enums.Emails.EmailEncryption.NotEncrypted;
 
             Connect(settings.IncomingServer, settings.IncomingPort, useSSL);
-            // Login happens only on the SSL path; an unencrypted connection is left
-            // unauthenticated.
-            if (useSSL)
+            // Login is skipped only when authentication is None, independent of the encryption
+            // choice.
+            if (settings.IncomingAuthentication != Domain.Enums.Emails.EmailAuthentication.None)
                 UseBestLogin(settings.IncomingAccountName, settings.IncomingPassword);
 
             if (!Connected)
