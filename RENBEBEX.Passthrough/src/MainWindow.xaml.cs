@@ -106,18 +106,20 @@ public partial class MainWindow : System.Windows.Window, System.IDisposable
 
         var commandLineArgs = System.Environment.GetCommandLineArgs();
 
-        for (var i = 1; i < commandLineArgs.Length; i += 2)
+        for (var i = 1; i < commandLineArgs.Length; i++)
         {
-            // Arguments are read as flag/value pairs, so a dangling last flag makes
-            // commandLineArgs[i + 1] throw, and a repeated flag makes Add throw.
-            result.Add(commandLineArgs[i].TrimStart('-'), commandLineArgs[i + 1]);
+            // A flag takes the next argument as its value unless there is none or it is another flag
+            // (a plain switch such as --version gets an empty value); a repeated flag makes Add throw.
+            var flag = commandLineArgs[i].TrimStart('-');
+            var value = i + 1 < commandLineArgs.Length && !commandLineArgs[i + 1].StartsWith('-') ? commandLineArgs[++i] : string.Empty;
+            result.Add(flag, value);
 
             // parse out culture from query string
-            if (commandLineArgs[i].TrimStart('-') == "url")
+            if (flag == "url")
             {
                 // The culture is found only when another parameter follows it; a trailing
                 // "&culture=x" with no closing ampersand never matches.
-                var cultureMatch = System.Text.RegularExpressions.Regex.Match(commandLineArgs[i + 1], @"&culture=(.*?)&");
+                var cultureMatch = System.Text.RegularExpressions.Regex.Match(value, @"&culture=(.*?)&");
                 if (cultureMatch.Success)
                 {
                     // For "?a=1&culture=fr-FR&b=2" this stores "fr-FR", stripping the literal

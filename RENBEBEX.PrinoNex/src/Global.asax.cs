@@ -245,8 +245,9 @@ namespace RENBEBEX.PrinoNex
         private void WriteXsrfCookie()
         {
             var xsrfCookie = HttpContext.Current.Request.Cookies["XSRF-TOKEN"];
-            // An existing cookie is kept as is; only a missing one is regenerated.
-            if (xsrfCookie == null)
+            // An existing cookie is kept as is; only a missing one is regenerated, once the handler
+            // has session state (Session is null for handlers without it).
+            if (xsrfCookie == null && HttpContext.Current.Session != null)
             {
                 var xsrfService = ServiceLocator.Current.Create<IXsrfManager>();
                 // The token is derived from SessionID, so Session must be available here.

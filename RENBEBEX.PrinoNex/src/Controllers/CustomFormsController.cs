@@ -52,7 +52,7 @@ namespace RENBEBEX.PrinoNex.Controllers
         {
             // The form list is built for the user's current database, while the database dropdown
             // lists every gateway database.
-            var model = GetCustomFormsModel(databaseId: _settings.CurrentDatabaseID);
+            var model = GetCustomFormsModel(databaseId: _settings.CurrentDatabaseID.GetValueOrDefault());
             // With no databases there is nothing to pick from, so the user is sent to a message
             // page instead of an empty screen.
             if (model?.Databases == null || !model.Databases.Any())
