@@ -25,12 +25,12 @@ namespace RENBEBEX.DAL.Repositories.Mappings.MonitoringSchedules
 
         private void ConfigureMonitoringScheduleProfile()
         {
-            // The included object is always a sample type whose id comes from lTestCostId. The
+            // The included object is always a sample template whose id comes from lTestCostId. The
             // owning object is the sample point when lSamplePointId is positive. Otherwise
             // lSampleTypeId is used with ObjectType.SampleType, so a zero or negative point id never
             // marks the owner as a sample point.
             CreateMap<MonitoringScheduleSampleTemplateInclusionResult, IncludedObject>()
-            .ForMember(m => m.eIncludedObjectType, s => s.MapFrom(i => ObjectType.SampleType))
+            .ForMember(m => m.eIncludedObjectType, s => s.MapFrom(i => ObjectType.SampleTemplate))
             .ForMember(m => m.lIncludedObjectId, s => s.MapFrom(i => i.lTestCostId))
             .ForMember(m => m.lObjectId, s => s.MapFrom(i => i.lSamplePointId > 0 ? i.lSamplePointId : i.lSampleTypeId))
             .ForMember(m => m.eObjectType, s => s.MapFrom(i => i.lSamplePointId > 0 ? ObjectType.SamplePoint : ObjectType.SampleType))

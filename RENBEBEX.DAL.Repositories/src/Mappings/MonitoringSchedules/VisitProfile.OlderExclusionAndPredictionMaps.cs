@@ -18,13 +18,15 @@ namespace RENBEBEX.DAL.Repositories.Mappings.MonitoringSchedules
         public VisitProfile()
         {
 
-            // A row names either a sample point or a sample type: a positive lSamplePointId wins,
-            // otherwise the sample type id is used. A point id of zero or below is treated as
-            // absent, so such a row maps to the sample type. bExclude is always false here,
-            // whatever the row holds.
+            // Variable exclusions: the variable id is the object, and its parent is either a sample
+            // point or a sample type: a positive lSamplePointId wins, otherwise the sample type id
+            // is used. A point id of zero or below is treated as absent, so such a row's parent is
+            // the sample type. bExclude is always false here, whatever the row holds.
             CreateMap<VisitRecordVariableExclusionResult, ExcludedObject>()
-                .ForMember(o => o.lId, m => m.MapFrom(s => s.lSamplePointId > 0 ? s.lSamplePointId : s.lSampleTypeId))
-                .ForMember(o => o.lObjectType, m => m.MapFrom(s => s.lSamplePointId > 0 ? ObjectType.APP_SamplePoints : ObjectType.APP_SampleTypes))
+                .ForMember(o => o.lObjectType, m => m.MapFrom(s => ObjectType.APP_Variables))
+                .ForMember(o => o.lId, m => m.MapFrom(s => s.lVariableId))
+                .ForMember(o => o.lParentId, m => m.MapFrom(s => s.lSamplePointId > 0 ? s.lSamplePointId : s.lSampleTypeId))
+                .ForMember(o => o.lParentObjectType, m => m.MapFrom(s => s.lSamplePointId > 0 ? ObjectType.APP_SamplePoints : ObjectType.APP_SampleTypes))
                 .ForMember(o => o.bExclude, m => m.MapFrom( s => false));
 
 
