@@ -66,6 +66,31 @@ public class ExportTests
     }
 
     [Fact]
+    public void The_excel_export_writes_a_dotted_date_text_as_a_date_where_the_dot_also_groups_thousands()
+    {
+        var directory = Fake<IWebExcelDirectoryService>.Create();
+        directory.Fake.Answers["get_FilePath"] = _ => Path.GetTempPath();
+        var formatter = new ExcelFormatter(directory.Instance, new ExcelService(new ExcelReferenceService()), Fake<ITranslationService>.Create().Instance);
+        var columns = new Collection<ExportColumn>
+        {
+            new ExportColumn { Name = "SheetName", Order = 0 },
+            new ExportColumn { Name = "Sampled", Order = 1 },
+            new ExportColumn { Name = "Value", Order = 2 },
+        };
+        using var output = new MemoryStream();
+
+        formatter.ExportStart(new ExportConfiguration { CultureInfo = CultureInfo.GetCultureInfo("de-DE"), IncludeHeader = true }, null);
+        formatter.ExportHeader(output, columns, true);
+        formatter.ExportRow(output, new ExportData(columns, new object[] { "North", "13.12.2026", "1234,5" }));
+        formatter.ExportComplete(output);
+
+        using var document = SpreadsheetDocument.Open(new MemoryStream(output.ToArray()), false);
+        var cells = document.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Cell>();
+        Assert.Equal(new DateTime(2026, 12, 13).ToOADate().ToString(CultureInfo.InvariantCulture), cells.Single(x => x.CellReference == "A2").CellValue.Text);
+        Assert.Equal("1234.5", cells.Single(x => x.CellReference == "B2").CellValue.Text);
+    }
+
+    [Fact]
     public void A_list_csv_row_has_as_many_fields_as_its_header()
     {
         var translations = Fake<ITranslationService>.Create();

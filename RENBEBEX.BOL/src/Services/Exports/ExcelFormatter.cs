@@ -282,8 +282,9 @@ public class ExcelFormatter : IFormatter
                 if (value is string && !string.IsNullOrEmpty((string)value))
                 {
                     // Text that parses as a number becomes numeric. This check runs before the
-                    // date checks, so "2024" becomes a number, not a date.
-                    if (decimal.TryParse(value.ToString(), NumberStyles.Any, _configuration.CultureInfo ?? _configuration.SystemCultureInfo, out decimal number))
+                    // date checks, so "2024" becomes a number, not a date. Group separators are not
+                    // accepted, so a dotted date such as "13.12.2026" is not read as 13122026.
+                    if (decimal.TryParse(value.ToString(), NumberStyles.Any & ~NumberStyles.AllowThousands, _configuration.CultureInfo ?? _configuration.SystemCultureInfo, out decimal number))
                     {
                         cellValueType = CellValueType.Numeric;
                         decodedValue = number.ToString(_configuration.CultureInfo ?? _configuration.SystemCultureInfo);
