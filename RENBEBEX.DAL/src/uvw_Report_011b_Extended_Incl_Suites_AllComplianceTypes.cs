@@ -1,14 +1,17 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
     /// <summary>
     /// Read-only row of a report view, one per selection, site, sample point, sample date,
-    /// variable, data source and data record, carrying the value found and the compliance level it
-    /// is judged against.
+    /// variable, data source, data record and compliance level, carrying the value found and the
+    /// level it is judged against. Rows of one data record differ only in level details, so it is
+    /// keyless: each row materialises as its own entity.
     /// </summary>
+    [Keyless]
     public class uvw_Report_011b_Extended_Incl_Suites_AllComplianceTypes
     {
         [StringLength(160)]
@@ -34,12 +37,6 @@ namespace RENBEBEX.DAL
 
         public int? Level_Importance { get; set; }
 
-        /// <summary>
-        /// The seven [Key] columns form one composite key in Column Order 0 to 6. Entity Framework
-        /// needs a key to track view rows, and rows sharing all seven values would be returned as
-        /// the same entity.
-        /// </summary>
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -55,7 +52,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -71,14 +67,12 @@ namespace RENBEBEX.DAL
         public double? Northing { get; set; }
 
         /// <summary>
-        /// Sample_Date is part of the key, so it is a non-nullable DateTime. A null date in the
-        /// view would fail materialisation.
+        /// Sample_Date is a non-nullable DateTime. A null date in the view would fail
+        /// materialisation.
         /// </summary>
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -101,7 +95,6 @@ namespace RENBEBEX.DAL
         /// </summary>
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -119,12 +112,10 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }

@@ -1,13 +1,16 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
     /// <summary>
-    /// Exceedance row covering all compliance types. It has the same shape and key as the
-    /// ComplianceGridsOnly variant, and only the mapped view differs.
+    /// Exceedance row covering all compliance types. It has the same shape as the
+    /// ComplianceGridsOnly variant. A data row comes once per compliance level, and those rows
+    /// differ only in level details, so it is keyless: each row materialises as its own entity.
     /// </summary>
+    [Keyless]
     public class uvw_Report_012b_Exceedences_Raw_Data_AllComplianceTypes
     {
         [StringLength(160)]
@@ -39,11 +42,6 @@ namespace RENBEBEX.DAL
 
         public int? Level_Importance { get; set; }
 
-        /// <summary>
-        /// The composite key runs over Column Order 0 to 6. Entity Framework merges rows that agree
-        /// on all seven values, so the view must keep them distinct.
-        /// </summary>
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -58,7 +56,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -74,14 +71,12 @@ namespace RENBEBEX.DAL
         public double? Northing { get; set; }
 
         /// <summary>
-        /// Key member without DatabaseGenerated(None). As a DateTime it is never an identity
+        /// Without DatabaseGenerated(None): as a DateTime it is never an identity
         /// column, and it must be non-null in every row.
         /// </summary>
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -103,7 +98,6 @@ namespace RENBEBEX.DAL
         /// </summary>
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -121,12 +115,10 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }

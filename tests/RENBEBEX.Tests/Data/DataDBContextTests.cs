@@ -47,6 +47,9 @@ namespace RENBEBEX.Tests.Data
             public DbSet<tblCalcRootHistory> tblCalcRootHistory { get; set; }
             public DbSet<tblEmailAlert_EmailAddress> tblEmailAlert_EmailAddress { get; set; }
             public DbSet<tblHTMLReportStructure> tblHTMLReportStructure { get; set; }
+            public DbSet<uvw_Report_006b_Data_Extended_AllComplianceTypes> uvw_Report_006b_Data_Extended_AllComplianceTypes { get; set; }
+            public DbSet<uvw_Report_011b_Extended_Incl_Suites_AllComplianceTypes> uvw_Report_011b_Extended_Incl_Suites_AllComplianceTypes { get; set; }
+            public DbSet<uvw_Report_012b_Exceedences_Raw_Data_AllComplianceTypes> uvw_Report_012b_Exceedences_Raw_Data_AllComplianceTypes { get; set; }
         }
 
         [Fact]
@@ -85,6 +88,21 @@ namespace RENBEBEX.Tests.Data
                 new Dictionary<string, object> { ["lReportID"] = 4, ["lPartID"] = 3 }));
 
             Assert.Equal(new int?[] { null, 2, null }, context.tblHTMLReportStructure.ToList().Select(r => r.lGroupID));
+        }
+
+        [Fact]
+        public void AllComplianceTypesReports_ADataRowCheckedAgainstTwoLevels_LoadBothLevels()
+        {
+            var server = new ScriptedServer();
+            using var context = new TableContext(server.Options<TableContext>());
+            Dictionary<string, object>[] Levels() => new[] { "Warning", "Alarm" }.Select(level => new Dictionary<string, object> { ["lDataID"] = 9L, ["Level_Name"] = level }).ToArray();
+            server.Answer("uvw_Report_006b", ScriptedServer.RowsOf<uvw_Report_006b_Data_Extended_AllComplianceTypes>(context, Levels()))
+                .Answer("uvw_Report_011b", ScriptedServer.RowsOf<uvw_Report_011b_Extended_Incl_Suites_AllComplianceTypes>(context, Levels()))
+                .Answer("uvw_Report_012b", ScriptedServer.RowsOf<uvw_Report_012b_Exceedences_Raw_Data_AllComplianceTypes>(context, Levels()));
+
+            Assert.Equal(new[] { "Warning", "Alarm" }, context.uvw_Report_006b_Data_Extended_AllComplianceTypes.ToList().Select(r => r.Level_Name));
+            Assert.Equal(new[] { "Warning", "Alarm" }, context.uvw_Report_011b_Extended_Incl_Suites_AllComplianceTypes.ToList().Select(r => r.Level_Name));
+            Assert.Equal(new[] { "Warning", "Alarm" }, context.uvw_Report_012b_Exceedences_Raw_Data_AllComplianceTypes.ToList().Select(r => r.Level_Name));
         }
     }
 
