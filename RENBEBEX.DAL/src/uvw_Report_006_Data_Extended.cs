@@ -2,15 +2,16 @@ using System;
 using System.Data.SqlClient;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
     /// <summary>
-    /// This maps the Extended report view. The key is lSelectionID, Sample_Point_ID, Sample_Date,
-    /// Variable_ID, Data_Source_ID, Site_ID and lDataID, in the order 0 to 6. The Level_ columns
-    /// are outside the key, so duplicate key rows that carry different levels materialise as one
-    /// entity.
+    /// This maps the Extended report view. A data row comes once per compliance level it is
+    /// checked against, and rows that differ only in level details share every other column, so
+    /// it is keyless: each row materialises as its own entity.
     /// </summary>
+    [Keyless]
     public class uvw_Report_006_Data_Extended
     {
         [StringLength(160)]
@@ -38,7 +39,6 @@ namespace RENBEBEX.DAL
 
         public int? Level_Importance { get; set; }
 
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -53,7 +53,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -68,11 +67,9 @@ namespace RENBEBEX.DAL
 
         public double? Northing { get; set; }
 
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -91,7 +88,6 @@ namespace RENBEBEX.DAL
 
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -109,16 +105,14 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
         /// <summary>
-        /// This key part is a long rather than an int. It must stay 64-bit to match the view
+        /// This column is a long rather than an int. It must stay 64-bit to match the view
         /// column.
         /// </summary>
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }

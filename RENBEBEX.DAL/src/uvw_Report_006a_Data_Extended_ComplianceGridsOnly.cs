@@ -2,15 +2,16 @@ using System;
 using System.Data.SqlClient;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
     /// <summary>
-    /// This maps a report view that adds compliance level columns to each data row. The key is
-    /// lSelectionID, Sample_Point_ID, Sample_Date, Variable_ID, Data_Source_ID, Site_ID and the
-    /// long lDataID, in the order 0 to 6. The Level_ columns are not part of the key, so several
-    /// level rows for one data item collapse into a single entity.
+    /// This maps a report view that adds compliance level columns to each data row. A data item
+    /// comes once per level, and those rows differ only in level details, so it is keyless: each
+    /// level row materialises as its own entity.
     /// </summary>
+    [Keyless]
     public class uvw_Report_006a_Data_Extended_ComplianceGridsOnly
     {
         [StringLength(160)]
@@ -38,7 +39,6 @@ namespace RENBEBEX.DAL
 
         public int? Level_Importance { get; set; }
 
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -54,7 +54,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -69,11 +68,9 @@ namespace RENBEBEX.DAL
 
         public double? Northing { get; set; }
 
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -92,7 +89,6 @@ namespace RENBEBEX.DAL
 
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -110,16 +106,14 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
         /// <summary>
-        /// This key part is a long rather than an int. It must stay 64-bit to match the view
+        /// This column is a long rather than an int. It must stay 64-bit to match the view
         /// column.
         /// </summary>
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }

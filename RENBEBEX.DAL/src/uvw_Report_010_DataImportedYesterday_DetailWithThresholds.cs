@@ -1,9 +1,11 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
+    [Keyless]
     public partial class uvw_Report_010_DataImportedYesterday_DetailWithThresholds
     {
         /// <summary>
@@ -33,30 +35,25 @@ namespace RENBEBEX.DAL
         public int? Level_Importance { get; set; }
 
         /// <summary>
-        /// The key is the same as in the plain detail view. The Level_ columns are not part of it,
-        /// so two levels matched to one data row share a key and collapse to one tracked entity.
+        /// Unlike the plain detail view, this view is keyless, so two levels matched to one data
+        /// row load as two entities.
         /// </summary>
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lVariableID { get; set; }
 
-        [Key]
         [Column(Order = 2)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSamplePointID { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSourceID { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         public DateTime dtDate { get; set; }
 
@@ -68,7 +65,6 @@ namespace RENBEBEX.DAL
         [StringLength(5)]
         public string sTag { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lBatchID { get; set; }
@@ -78,12 +74,10 @@ namespace RENBEBEX.DAL
         [StringLength(1000)]
         public string sComment { get; set; }
 
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSampleTypeID { get; set; }
 
-        [Key]
         [Column(Order = 7)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int bDeleted { get; set; }
@@ -92,23 +86,15 @@ namespace RENBEBEX.DAL
 
         public int? lUpdateUserID { get; set; }
 
-        [Key]
         [Column(Order = 8)]
         public DateTime dtEndDate { get; set; }
 
-        /// <summary>
-        /// These double keys compare exactly. A tiny difference in a coordinate gives a separate
-        /// entity.
-        /// </summary>
-        [Key]
         [Column(Order = 9)]
         public double dLocationX { get; set; }
 
-        [Key]
         [Column(Order = 10)]
         public double dLocationY { get; set; }
 
-        [Key]
         [Column(Order = 11)]
         public double dLocationZ { get; set; }
 
@@ -156,9 +142,8 @@ namespace RENBEBEX.DAL
         public int? lLabRefID { get; set; }
 
         /// <summary>
-        /// lSelectionID is last in the key order, after the three location doubles.
+        /// lSelectionID is last in the column order, after the three location doubles.
         /// </summary>
-        [Key]
         [Column(Order = 13)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }

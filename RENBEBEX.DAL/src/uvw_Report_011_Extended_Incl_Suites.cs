@@ -1,13 +1,16 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
     /// <summary>
-    /// Same columns and key as the AllComplianceTypes variant. The mapped view decides which
-    /// compliance levels appear, not the class.
+    /// Same columns as the AllComplianceTypes variant, and keyless like it, so each level row
+    /// materialises as its own entity. The mapped view decides which compliance levels appear,
+    /// not the class.
     /// </summary>
+    [Keyless]
     public class uvw_Report_011_Extended_Incl_Suites
     {
         [StringLength(160)]
@@ -33,11 +36,6 @@ namespace RENBEBEX.DAL
 
         public int? Level_Importance { get; set; }
 
-        /// <summary>
-        /// The composite key spans Column Order 0 to 6. Rows matching on all seven values collapse
-        /// into one tracked entity, so the view must keep them unique.
-        /// </summary>
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -53,7 +51,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -69,14 +66,12 @@ namespace RENBEBEX.DAL
         public double? Northing { get; set; }
 
         /// <summary>
-        /// Key member without DatabaseGenerated(None). Being a DateTime rather than an int, it is
-        /// never treated as an identity column, and it must be non-null in every row.
+        /// Without DatabaseGenerated(None): being a DateTime rather than an int, it is never
+        /// treated as an identity column, and it must be non-null in every row.
         /// </summary>
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -99,7 +94,6 @@ namespace RENBEBEX.DAL
         /// </summary>
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -117,12 +111,10 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }

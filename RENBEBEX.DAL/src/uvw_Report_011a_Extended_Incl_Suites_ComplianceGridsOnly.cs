@@ -1,14 +1,16 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
+    [Keyless]
     public partial class uvw_Report_011a_Extended_Incl_Suites_ComplianceGridsOnly
     {
         /// <summary>
-        /// The Level_ columns are nullable and outside the key. Several levels for one sample share
-        /// a key and come back as one tracked entity unless the query uses AsNoTracking.
+        /// The Level_ columns are nullable. The view is keyless, so several levels for one sample
+        /// come back as separate entities.
         /// </summary>
         [StringLength(160)]
         public string Level_Name { get; set; }
@@ -30,11 +32,6 @@ namespace RENBEBEX.DAL
 
         public int? Level_Importance { get; set; }
 
-        /// <summary>
-        /// The seven Key properties in this Order identify a row, and the Level_ and Suite_ columns
-        /// are not part of the identity.
-        /// </summary>
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -50,7 +47,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -66,14 +62,11 @@ namespace RENBEBEX.DAL
         public double? Northing { get; set; }
 
         /// <summary>
-        /// A DateTime key matches to the tick, so samples on the same day at different times stay
-        /// distinct.
+        /// Sample_Date holds the time of day as well, to the tick.
         /// </summary>
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -92,7 +85,6 @@ namespace RENBEBEX.DAL
 
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -110,16 +102,14 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
         /// <summary>
-        /// lDataID is a long, unlike the int keys, so it must stay long to hold values beyond the
+        /// lDataID is a long, unlike the int IDs, so it must stay long to hold values beyond the
         /// int range.
         /// </summary>
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }

@@ -1,13 +1,16 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
     /// <summary>
-    /// Exceedance row with no restriction on compliance type in its name. The columns and the
-    /// seven-part key match the 012a and 012b classes.
+    /// Exceedance row with no restriction on compliance type in its name. The columns match the
+    /// 012a and 012b classes, and like them it is keyless: each level row of a data row
+    /// materialises as its own entity.
     /// </summary>
+    [Keyless]
     public class uvw_Report_012_Exceedences_Raw_Data
     {
         [StringLength(160)]
@@ -39,11 +42,6 @@ namespace RENBEBEX.DAL
 
         public int? Level_Importance { get; set; }
 
-        /// <summary>
-        /// Column Order 0 to 6 fixes the sequence of the composite key. Rows equal on all seven
-        /// values materialise as one entity.
-        /// </summary>
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -59,7 +57,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -75,13 +72,11 @@ namespace RENBEBEX.DAL
         public double? Northing { get; set; }
 
         /// <summary>
-        /// Part of the key and non-nullable. A null date in the view cannot be materialised.
+        /// Non-nullable. A null date in the view cannot be materialised.
         /// </summary>
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -104,7 +99,6 @@ namespace RENBEBEX.DAL
         /// </summary>
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -122,12 +116,10 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace RENBEBEX.DAL
 {
@@ -8,6 +9,7 @@ namespace RENBEBEX.DAL
     /// Exceedance row limited to compliance grids. Unlike the 011 views it adds Level_End_Date and
     /// has no suite column.
     /// </summary>
+    [Keyless]
     public class uvw_Report_012a_Exceedences_Raw_Data_ComplianceGridsOnly
     {
         [StringLength(160)]
@@ -39,11 +41,6 @@ namespace RENBEBEX.DAL
 
         public int? Level_Importance { get; set; }
 
-        /// <summary>
-        /// The seven [Key] properties, Column Order 0 to 6, form the composite key Entity Framework
-        /// uses to identify view rows. All of them must be non-null and unique together.
-        /// </summary>
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -58,7 +55,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -74,14 +70,11 @@ namespace RENBEBEX.DAL
         public double? Northing { get; set; }
 
         /// <summary>
-        /// Part of the key, so a non-nullable DateTime. A null in the view would fail when the row
-        /// is read.
+        /// A non-nullable DateTime. A null in the view would fail when the row is read.
         /// </summary>
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -103,7 +96,6 @@ namespace RENBEBEX.DAL
         /// </summary>
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -121,12 +113,10 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }

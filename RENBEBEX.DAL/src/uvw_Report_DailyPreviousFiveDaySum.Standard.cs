@@ -5,18 +5,19 @@ namespace RENBEBEX.DAL
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
+    using Microsoft.EntityFrameworkCore;
 
     /// <summary>
-    /// Read-only row of a database view, identified by the seven-part composite key below; Entity
-    /// Framework needs every key part, with its Column Order, to tell rows apart.
+    /// Read-only row of a database view. A data row can come once per level, and those rows
+    /// differ only in level details, so it is keyless: each row materialises as its own entity.
     /// </summary>
+    [Keyless]
     public class uvw_Report_DailyPreviousFiveDaySum
     {
         /// <summary>
-        /// DatabaseGeneratedOption.None keeps Entity Framework from treating this int key part as
+        /// DatabaseGeneratedOption.None keeps Entity Framework from treating this int column as
         /// an identity column.
         /// </summary>
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -32,7 +33,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -44,14 +44,11 @@ namespace RENBEBEX.DAL
         public string Sample_Point_Long_Name { get; set; }
 
         /// <summary>
-        /// Sample_Date is a key part and not nullable, so a view row with a null date cannot be
-        /// materialised.
+        /// Sample_Date is not nullable, so a view row with a null date cannot be materialised.
         /// </summary>
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -74,7 +71,6 @@ namespace RENBEBEX.DAL
 
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -92,7 +88,6 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
@@ -101,7 +96,6 @@ namespace RENBEBEX.DAL
         /// lDataID is a long, not an int, so the view's column must be a 64-bit type for the
         /// mapping to load.
         /// </summary>
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }

@@ -5,13 +5,14 @@ namespace RENBEBEX.DAL
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
+    using Microsoft.EntityFrameworkCore;
 
     /// <summary>
-    /// Same columns and seven-part key as the daily five-day view, plus bThresholdBreach.
+    /// Same columns as the daily five-day view, plus bThresholdBreach, and keyless like it.
     /// </summary>
+    [Keyless]
     public class uvw_Report_MonthlyMaxAnnualRollingAverage
     {
-        [Key]
         [Column(Order = 0)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int lSelectionID { get; set; }
@@ -26,7 +27,6 @@ namespace RENBEBEX.DAL
         [StringLength(50)]
         public string Site__Long_Name { get; set; }
 
-        [Key]
         [Column(Order = 1)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Sample_Point_ID { get; set; }
@@ -38,13 +38,11 @@ namespace RENBEBEX.DAL
         public string Sample_Point_Long_Name { get; set; }
 
         /// <summary>
-        /// Sample_Date is a non-nullable key part; a null in the view cannot be loaded.
+        /// Sample_Date is non-nullable; a null in the view cannot be loaded.
         /// </summary>
-        [Key]
         [Column(Order = 2)]
         public DateTime Sample_Date { get; set; }
 
-        [Key]
         [Column(Order = 3)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Variable_ID { get; set; }
@@ -63,7 +61,6 @@ namespace RENBEBEX.DAL
 
         public double? Data_Value { get; set; }
 
-        [Key]
         [Column(Order = 4)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Data_Source_ID { get; set; }
@@ -81,15 +78,13 @@ namespace RENBEBEX.DAL
 
         public DateTime? Selection_End_Date { get; set; }
 
-        [Key]
         [Column(Order = 5)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int Site_ID { get; set; }
 
         /// <summary>
-        /// lDataID is a 64-bit key part and needs a matching view column type.
+        /// lDataID is a 64-bit column and needs a matching view column type.
         /// </summary>
-        [Key]
         [Column(Order = 6)]
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long lDataID { get; set; }
